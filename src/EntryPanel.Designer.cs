@@ -312,7 +312,7 @@ public sealed class EntryPanel : UserControl
             Cursor = Cursors.WaitCursor;
             if (columnClicked != null)
             {
-                TextEventArgs6 args = new TextEventArgs6();
+                TextEventArgs7 args = new TextEventArgs7();
                 args.SetText(e.GetText());
                 columnClicked(this, args);
             }

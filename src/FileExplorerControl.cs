@@ -1826,4 +1826,6 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
     internal delegate void ItemsChangedHandler(object sender, System.EventArgs e);
 
     internal delegate void ClipboardChangedHandler(object sender, System.EventArgs e);
+
+    internal enum ClipboardOperation { Cut, Copy }
 }

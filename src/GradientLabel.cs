@@ -11,6 +11,8 @@ using System.Windows.Forms;
 [DefaultProperty("Text")]
 internal sealed class GradientLabel : UserControl
 {
+    internal enum GradientStyle { Vertical, BackwardDiagonal, ForwardDiagonal, Horizontal }
+
     /// <summary>
     /// Nothing here assigns components, so it stays null and the check in Dispose skips it.
     /// </summary>

@@ -313,9 +313,9 @@ public sealed partial class ItemListPanel4 : UserControl
                 // 選択されたアイテムを伝達する
                 if (this.m_ItemActivated != null)
                 {
-                    ItemSelectedEventArgs args = new ItemSelectedEventArgs();
+                    ListItemEventArgs2 args = new ListItemEventArgs2();
                     args.SetText(sCode);
-                    args.SetItem(item);
+                    args.SetListItem(item);
                     this.m_ItemActivated(this, args);
                 }
             }

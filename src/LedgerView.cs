@@ -548,8 +548,8 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 					// 選択変更イベント
 					if ( this.recordSelected != null )
 					{
-						ItemEventArgs hfe = new ItemEventArgs();
-						hfe.SetLabel( key );
+						ItemEventArgs2 hfe = new ItemEventArgs2();
+						hfe.SetDisplayText( key );
 						hfe.SetItem( lvi );
 						this.recordSelected( this, hfe );
 					}
@@ -629,7 +629,7 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			if ( this.recordChanged != null )
 			{
-				TextEventArgs3 hnj = new TextEventArgs3();
+				TextEventArgs7 hnj = new TextEventArgs7();
 				hnj.SetText( e.GetText() );
 				this.recordChanged( this, hnj );
 			}

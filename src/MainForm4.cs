@@ -474,7 +474,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     /// クリックイベント
     /// Open Click
     /// </summary>
-    void OpenClick(object sender, EventArgs e)
+    void OpenSubmenuClick(object sender, EventArgs e)
     {
         try
         {
@@ -1296,7 +1296,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     /// <summary>
     /// ShowFirstPanel
     /// </summary>
-    void ShowFirstPanel()
+    void RestoreFirstPanel()
     {
         // LoadPanelPlacement creates actionGroupA if needed, so Show is never called on null. The
         // null check below only guards the hide path. The other four Show...Panel methods follow
@@ -1319,7 +1319,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     /// <summary>
     /// ShowSecondPanel
     /// </summary>
-    void ShowSecondPanel()
+    void RestoreSecondPanel()
     {
         bool blVisible = false;
         LoadPanelPlacement(PanelId.Second, out blVisible);
@@ -1337,7 +1337,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     /// <summary>
     /// ShowThirdPanel
     /// </summary>
-    void ShowThirdPanel()
+    void RestoreThirdPanel()
     {
         bool blVisible = false;
         LoadPanelPlacement(PanelId.Third, out blVisible);
@@ -1355,7 +1355,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     /// <summary>
     /// ShowFourthPanel
     /// </summary>
-    void ShowFourthPanel()
+    void RestoreFourthPanel()
     {
         bool blVisible = false;
         LoadPanelPlacement(PanelId.Fourth, out blVisible);
@@ -1373,7 +1373,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     /// <summary>
     /// ShowFifthPanel
     /// </summary>
-    void ShowFifthPanel()
+    void RestoreFifthPanel()
     {
         bool blVisible = false;
         LoadPanelPlacement(PanelId.Fifth, out blVisible);

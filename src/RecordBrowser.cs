@@ -677,7 +677,7 @@ public sealed class RecordBrowser : UserControl
                 string s = tag[DisplayNameColumn].ToString();
                 if (this.selectedHandler != null)
                 {
-                    ListItemEventArgs4 args = new ListItemEventArgs4();
+                    ListItemEventArgs2 args = new ListItemEventArgs2();
                     args.SetText(s);
                     args.SetListItem(item);
                     // Subscribers receive the row's display name together with the list item. The

@@ -4,20 +4,20 @@ using System.Windows.Forms;
 /// <summary>
 /// Carries a selected list item and its text to event handlers; both stay null until set.
 /// </summary>
-internal sealed class ItemSelectedEventArgs : EventArgs
+internal sealed class ListItemEventArgs2 : EventArgs
 {
 	private ListViewItem m_Item;
 	private string m_Text;
 
-	internal ItemSelectedEventArgs()
+	internal ListItemEventArgs2()
 	{
 	}
 
-	internal ListViewItem GetItem()
+	internal ListViewItem GetListItem()
 	{
 		return m_Item;
 	}
-	internal void SetItem(ListViewItem item)
+	internal void SetListItem(ListViewItem item)
 	{
 		m_Item = item;
 	}

@@ -1,0 +1,5 @@
+using System.Windows.Forms;
+
+internal class CaptionLabel : Label
+{
+}

@@ -1,0 +1,6 @@
+namespace Man.Windows.Tools
+{
+    internal class FileSystemSearcherInfoCollection
+    {
+    }
+}
