@@ -938,8 +938,7 @@ internal sealed class AppUtilities
 					string name = fileInfo.Name;
 					string directoryName = fileInfo.DirectoryName;
 					FileAttributes attributes = fileInfo.Attributes;
-					Type shellType = Type.GetTypeFromProgID(EmbeddedStrings.LookupString(-896148893 ));
-					Shell32.IShellDispatch shell = (Shell32.IShellDispatch)(Activator.CreateInstance(shellType ) );
+					Shell32.IShellDispatch shell = new Shell32.Shell();
 					Shell32.Folder folder = shell.NameSpace(directoryName);
 					Shell32.FolderItems items = folder.Items();
 					Shell32.FolderItem folderItem = items.Item(name);
@@ -969,8 +968,7 @@ internal sealed class AppUtilities
 	{
 		path.ToUpper();
 		string text = string.Empty;
-		Type typeFromCLSID = Type.GetTypeFromCLSID(new Guid(EmbeddedStrings.LookupString(-896148988) ));
-		Shell32.Shell shell = (Shell32.Shell)(Activator.CreateInstance(typeFromCLSID ));
+		Shell32.Shell shell = new Shell32.Shell();
 		Shell32.Folder folder = shell.NameSpace(0 );
 		Shell32.FolderItem folderItem = folder.ParseName(path );
 		text = folderItem.Name;
@@ -1532,13 +1530,12 @@ internal sealed class AppUtilities
 		string text3 = targetPath;
 		string text4 = workingDirectory;
 
-		IWshRuntimeLibrary.IWshShell_Class Wsh = (IWshRuntimeLibrary.IWshShell_Class)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(EmbeddedStrings.LookupString(-896164486))));
+		IWshRuntimeLibrary.IWshShell_Class Wsh = new IWshRuntimeLibrary.IWshShell_Class();
 		IWshRuntimeLibrary.IWshShortcut sc = ((IWshRuntimeLibrary.IWshShortcut)(Wsh.CreateShortcut(text2)));
 
 		sc.TargetPath = text3 ;
 		sc.WorkingDirectory = text4 ;
 		sc.Save();
-		System.Runtime.InteropServices.Marshal.ReleaseComObject(sc );
 	}
 
 	internal static void CreateStartupShortcut()
@@ -1614,8 +1611,7 @@ internal sealed class AppUtilities
 
 	internal static void OpenShellExplorer()
 	{
-		Type typeFromCLSID = Type.GetTypeFromCLSID(new Guid(EmbeddedStrings.LookupString(-896148988) ));
-		Shell32.Shell shell = (Shell32.Shell)(Activator.CreateInstance(typeFromCLSID ));
+		Shell32.Shell shell = new Shell32.Shell();
 		shell.Explore(0 );
 		shell = null;
 	}

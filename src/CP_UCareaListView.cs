@@ -326,7 +326,7 @@ internal sealed class ShellLauncher
 /// <summary>
 /// 图标列表视图。
 /// </summary>
-public sealed class ImageGalleryView : PageListControl
+public class ImageGalleryView : PageListControl
 {
     #region 类变量
     /// <summary>
@@ -361,7 +361,7 @@ public sealed class ImageGalleryView : PageListControl
         this.Load += new EventHandler(this.MyListViewCursor_Load);
         // Double-clicking a shortcut goes through MyListViewCursor_Open, which opens the selected
         // item's key.
-        this.GetListView().lnl(new HyperlinkEventHandler(this.MyListViewCursor_Open));
+        this.GetListView().AddItemActivatedHandler(new HyperlinkEventHandler(this.MyListViewCursor_Open));
         this.toolTip.SetToolTip(this.GetListView(), EmbeddedStrings.LookupString(-896147669));
     }
     #endregion
@@ -424,6 +424,28 @@ public sealed class ImageGalleryView : PageListControl
     #endregion
 
     #region 内部方法
+    /// <summary>
+    /// 设置基础表数据（宿主窗口的分类表）。
+    /// </summary>
+    /// <param name="value">基础表数据。</param>
+    internal void SetCategoryTable(DataTable value)
+    {
+        this.SetTable(value);
+    }
+    /// <summary>
+    /// 按基础表数据重新加载项目。
+    /// </summary>
+    internal void Reload()
+    {
+        this.ReloadItems();
+    }
+    /// <summary>
+    /// 设置标签可否关闭。列表没有标签，所以无事可做。
+    /// </summary>
+    /// <param name="value">可否关闭。</param>
+    internal void SetTabsClosable(bool value)
+    {
+    }
     /// <summary>
     /// 项目变更处理。
     /// </summary>
@@ -500,7 +522,7 @@ public sealed class ImageGalleryView : PageListControl
             {
                 // Any failure to read the row image falls back to a stock icon, so every key still
                 // has an image.
-                img = icons.cmz();
+                img = icons.GetLeadingImage();
             }
             // 将指定了与指定键关联的图像添加到列表中。
             this.GetImageList().Images.Add(key, img);
@@ -606,4 +628,22 @@ public sealed class ImageGalleryView : PageListControl
         this.ResumeLayout(false);
     }
     #endregion
+}
+/// <summary>
+/// 系统功能列表。与 <see cref="ImageGalleryView"/> 相同，只是加载前未设置表时，取 ToolbarDataFactory.FillSecondaryRows 的行。
+/// </summary>
+internal partial class ImageBrowserForm : ImageGalleryView
+{
+    /// <summary>
+    /// 在基类的加载事件之前设置默认表。
+    /// </summary>
+    /// <param name="e">事件成员。</param>
+    protected override void OnLoad(EventArgs e)
+    {
+        if (!this.DesignMode && this.GetTable() == null)
+        {
+            this.SetTable(ToolbarDataFactory.FillSecondaryRows(this.Handle, ToolbarDataFactory.BuildDataSet().Tables[ThemeCatalog.StateKey]));
+        }
+        base.OnLoad(e);
+    }
 }

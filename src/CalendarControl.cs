@@ -163,7 +163,7 @@ public sealed class CalendarControl : UserControl
         // The photo and item views get this control as their date navigator; Initialize had set it
         // to null, so these calls must come after it.
         this.photoJournal.SetDateNavigator(this);
-        this.itemBrowser.SetDateNavigator(this);
+        this.itemBrowser.SetCalendar(this);
         this.leftChecklist.SetStateTracker(this);
         this.rightChecklist.SetStateTracker(this);
 
@@ -347,7 +347,7 @@ public sealed class CalendarControl : UserControl
     public void TaskTable2(DataTable s)
     {
         dt2_2 = s;
-        itemBrowser.SetItemTable(dt2_2);
+        itemBrowser.SetDataTable(dt2_2);
     }
     public DataTable LeftTable2()
     {
@@ -660,7 +660,7 @@ public sealed class CalendarControl : UserControl
         noteEditor.SelectedDate(s);
         if (ss == true) Call_mCalBaseStyle();
         photoJournal.SetSelectedDate(s);
-        itemBrowser.SetSelectedDate(s);
+        itemBrowser.SetCurrentDate(s);
         diaryControl.SetSelectedDate(s);
         leftChecklist.SetSelectedDate(s);
         rightChecklist.SetSelectedDate(s);
@@ -892,7 +892,7 @@ public sealed class CalendarControl : UserControl
         recordViewPanel.ClearFields();
         noteEditor.ClearEntry();
         photoJournal.ClearAllItems();
-        itemBrowser.ClearAllItems();
+        itemBrowser.ClearList();
         diaryControl.ClearItems();
         leftChecklist.ClearItems();
         rightChecklist.ClearItems();
@@ -1166,8 +1166,8 @@ public sealed class CalendarControl : UserControl
         // 
         // itemBrowser
         // 
-        this.itemBrowser.SetSelectedDate(new System.DateTime(0L));
-        this.itemBrowser.SetDateNavigator(null);
+        this.itemBrowser.SetCurrentDate(new System.DateTime(0L));
+        this.itemBrowser.SetCalendar(null);
         this.itemBrowser.Location = new System.Drawing.Point(4, 4);
         this.itemBrowser.Name = EmbeddedStrings.LookupString(-896238912);
         this.itemBrowser.Size = new System.Drawing.Size(392, 92);

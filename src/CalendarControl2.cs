@@ -104,8 +104,8 @@ public sealed class CalendarControl2 : System.Windows.Forms.UserControl
         m_monthSelector1.Dock = DockStyle.Fill;
         calendarcommon.Dock = DockStyle.Fill;
 
-        m_monthSelector1.jna(Color.White);
-        m_monthSelector1.jnb(Color.LightGray);
+        m_monthSelector1.SetHighlightColor(Color.White);
+        m_monthSelector1.BackColor = Color.LightGray;
         m_monthSelector1.Font = new Font(m_monthSelector1.Font.Name, 12);
 
         // The designer disables the cells, and they are enabled here once layout is complete.
@@ -182,7 +182,7 @@ public sealed class CalendarControl2 : System.Windows.Forms.UserControl
     {
         // The value is read back from the selector, so it reflects the selector's current color
         // rather than only what was last set here.
-        m_color = m_monthSelector1.jnb();
+        m_color = m_monthSelector1.BackColor;
         return m_color;
     }
 
@@ -193,8 +193,8 @@ public sealed class CalendarControl2 : System.Windows.Forms.UserControl
     internal void SetBackColor(Color color)
     {
         m_color = color;
-        m_monthSelector1.jnb(m_color);
-        m_monthSelector1.jna(AppUtilities.BrightenColor(m_color));
+        m_monthSelector1.BackColor = m_color;
+        m_monthSelector1.SetHighlightColor(AppUtilities.BrightenColor(m_color));
 
         panel1.SetBorderColor(AppUtilities.DarkenColor(m_color));
 
@@ -233,7 +233,7 @@ public sealed class CalendarControl2 : System.Windows.Forms.UserControl
         // The header text is m_date formatted with the catalog's format string.
         string s = m_date.ToString(ThemeCatalog.StyleSheet);
 
-        m_monthSelector1.jna(s);
+        m_monthSelector1.SetText(s);
     }
 
 
@@ -295,7 +295,7 @@ public sealed class CalendarControl2 : System.Windows.Forms.UserControl
             hakuMen_c01.Month(medt);
             hakuMen_c01.ConvertWeekday(dwdt);
             // This value goes into both week-of-month filter variants as text.
-            int date_f_youbi_00starter = hakuMen_c01.FindCompleteWeekDay(WeekDay.Sun, dedt);
+            int date_f_youbi_00starter = hakuMen_c01.GetNthX(WeekDay.Sun, dedt);
             hakuMen_c01.CompleteWeeks();
 
             string youbi_00num_touno = date_f_youbi_00starter.ToString("0");

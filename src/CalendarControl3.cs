@@ -24,7 +24,7 @@ internal sealed class CalendarControl3 : System.Windows.Forms.UserControl
     private GradientPanel weekdayLabel6;
     private GradientPanel weekdayLabel7;
     private StatusTile[,] dayCells;
-    private bool isLayingOut;
+    private bool isLayingOut = true;
     private bool showsWeekdayTitles;
     private CalendarCulture viewMode;
     private int cellSpacing;
@@ -38,6 +38,7 @@ internal sealed class CalendarControl3 : System.Windows.Forms.UserControl
     private MonthCalendar monthModel;
     private bool isHoverOnEmptyCell;
     private bool isSelectionEnabled;
+    private int maxSelectionCount;
     private System.Drawing.Color cellForeColor;
     private System.Drawing.Color cellBackColor;
     private TileCollection dayNotes;
@@ -426,6 +427,13 @@ internal sealed class CalendarControl3 : System.Windows.Forms.UserControl
     public void SetSelectionEnabled(bool value)
     {
         this.isSelectionEnabled = value;
+    }
+    /// <summary>
+    /// The calendar selects one day at a time, so the count is only kept.
+    /// </summary>
+    public void SetMaxSelectionCount(int value)
+    {
+        this.maxSelectionCount = value;
     }
     public System.Drawing.Color GetCellForeColor()
     {
@@ -960,8 +968,8 @@ internal sealed class CalendarControl3 : System.Windows.Forms.UserControl
         }
         for (int i = 0; i < this.dayNotes.Count; ++i)
         {
-            int noteDay = this.dayNotes.GetItem(i).GetDayNumber();
-            string noteText = this.dayNotes.GetItem(i).GetNote();
+            int noteDay = this.dayNotes.GetItem(i).GetIndex();
+            string noteText = this.dayNotes.GetItem(i).GetName();
             for (int y = 0; y < 6; ++y)
             {
                 for (int x = 0; x < 7; ++x)

@@ -29,9 +29,9 @@ internal sealed class CalendarControl4 : UserControl
 	private DayCell[,] _buttons;
 	/// <summary>
 	/// Set true while ReSizing lays out children, so that OnResize ignores the resize events those
-	/// layout changes raise.
+	/// layout changes raise. It starts true until BuildControl has made the children.
 	/// </summary>
-	private bool _construction;
+	private bool _construction = true;
 	private bool _showheading;
 	private CalendarCulture _display;
 	private int _gridlinewidth;

@@ -29,9 +29,9 @@ internal sealed class CalendarControl5 : UserControl {
     private StatusPanel[,] dayCells = new StatusPanel[6, 7];
     /// <summary>
     /// Set while LayoutCells runs so that the resizes it triggers do not re-enter layout through
-    /// OnResize.
+    /// OnResize. It starts set, so a resize during InitializeComponent waits for the cells.
     /// </summary>
-    private bool isLayingOut = false;
+    private bool isLayingOut = true;
     private bool showHeader = true;
     private CalendarCulture mode = CalendarCulture.English;
     private int cellSpacing = 1;

@@ -47,8 +47,8 @@ public sealed class CalendarForm : StatusBarForm2
 		// The context menu, toolbar buttons and Ctrl+arrow keys all route to the same three
 		// handlers.
 		this.monthCalendar.ContextMenuStrip = this.contextMenuStrip;
-		this.monthCalendar.SetShowToday(false);
-		this.monthCalendar.SetMarkColor(Color.Red);
+		this.monthCalendar.SetSelectionEnabled(false);
+		this.monthCalendar.SetCellForeColor(Color.Red);
 
 		this.prevMonthMenuItem.Click += eventHandler_PrevMonth;
 		this.todayMenuItem.Click    += eventHandler_Today;
@@ -97,18 +97,18 @@ public sealed class CalendarForm : StatusBarForm2
 		// MonthCalendar
 		// 
 		this.monthCalendar.SetBorderColor(Color.FromArgb(127, 157, 185));
-		this.monthCalendar.SetGridColor(Color.Silver);
+		this.monthCalendar.SetCellBackColor(Color.Silver);
 		this.monthCalendar.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.monthCalendar.SetShowToday(false);
+		this.monthCalendar.SetSelectionEnabled(false);
 		this.monthCalendar.Location = new System.Drawing.Point(0, 25);
 		this.monthCalendar.SetMaxSelectionCount(6);
 		this.monthCalendar.Name = "monthCalendar";
-		this.monthCalendar.SetDate(new DateTime(2011, 6, 12, 0, 0, 0, 0));
+		this.monthCalendar.SetSelectedDate(new DateTime(2011, 6, 12, 0, 0, 0, 0));
 		this.monthCalendar.Size = new System.Drawing.Size(295, 236);
 		this.monthCalendar.TabIndex = 1;
-		this.monthCalendar.SetTitleBackColor(Color.FromArgb(127, 157, 185));
-		this.monthCalendar.SetMarkColor(System.Drawing.SystemColors.ControlText);
-		this.monthCalendar.SetTiles(null);
+		this.monthCalendar.SetHeaderBackColor(Color.FromArgb(127, 157, 185));
+		this.monthCalendar.SetCellForeColor(System.Drawing.SystemColors.ControlText);
+		this.monthCalendar.SetDayNotes(null);
 		this.monthCalendar.SetYear(2011);
 		// 
 		// ContextMenuStrip
@@ -281,7 +281,7 @@ public sealed class CalendarForm : StatusBarForm2
 			this.todayButton.Image = this.imageList.Images["Next_16x16.png"];
 			this.nextMonthButton.Image = this.imageList.Images["Back_16x16.png"];
 
-			this.monthCalendar.SetShowToday(false);
+			this.monthCalendar.SetSelectionEnabled(false);
 			// currentDate must be set before the form loads; it picks the first month shown.
 			this.ShowMonth(this.currentDate);
 			this.UpdateStatusText();
@@ -385,11 +385,11 @@ public sealed class CalendarForm : StatusBarForm2
 	private void ShowMonth(DateTime pv_dt)
 	{
 		// The date is set before tiles are built so the marks and the shown month stay in step.
-		this.monthCalendar.SetDate(pv_dt);
+		this.monthCalendar.SetSelectedDate(pv_dt);
 
 		TileCollection tiles = this.BuildTiles(pv_dt);
 
-		this.monthCalendar.SetTiles(tiles);
+		this.monthCalendar.SetDayNotes(tiles);
 	}
 	//Обновить строку состояния (в соответствии с положением календаря)
 	private void UpdateStatusText()

@@ -772,19 +772,19 @@ public sealed partial class CalendarForm2 : StatusBarForm2 {
 	void showPrintPreview( DataTable v_dt, TextAlignment[] v_align, Font v_font, Color v_color ) {
 		PrintPreviewDialog dlg = new PrintPreviewDialog();
 		try {
-			dlg.SetFitToPage( true );
+			dlg.SetFitToWidth( true );
 			dlg.SetDataSource( v_dt );
 			dlg.SetColumnAlignments( v_align );
 			dlg.SetPaperKind( PaperKind.A4 );
 			dlg.SetLandscape( true );
 			dlg.SetHeaderColor( v_color );
 			dlg.SetLineColor( Color.DimGray );
-			dlg.SetShowPageNumber( true );
+			dlg.SetBorderless( true );
 			dlg.SetTitle( GetTitleText() );
-			dlg.SetTitleFont( v_font );
-			dlg.SetPageMargins( new Margins( ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout ));
 			dlg.SetBodyFont( v_font );
-			dlg.SetLineWidth( 2f );
+			dlg.SetMargins( new Margins( ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout ));
+			dlg.SetHeaderFont( v_font );
+			dlg.SetLineSpacing( 2f );
 			dlg.StartPosition = FormStartPosition.CenterScreen;
 			dlg.ShowDialog( this );
 		} finally {

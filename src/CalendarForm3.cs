@@ -1222,19 +1222,19 @@ public sealed class CalendarForm3 : StatusBarForm2
 
 		try {
 			// 情報をフォームに引き渡す
-			wkprintForm.SetPrintDisplayOnly(true);
-			wkprintForm.SetPrintDataTable(aDataTable);
-			wkprintForm.SetPrintAlign(aPrintAlign);
-			wkprintForm.SetPaperSize(System.Drawing.Printing.PaperKind.A4);
-			wkprintForm.SetDispHeaderOnly(true);
+			wkprintForm.SetFitToWidth(true);
+			wkprintForm.SetDataSource(aDataTable);
+			wkprintForm.SetColumnAlignments(aPrintAlign);
+			wkprintForm.SetPaperKind(System.Drawing.Printing.PaperKind.A4);
+			wkprintForm.SetLandscape(true);
 			wkprintForm.SetHeaderColor(aBgColor);
-			wkprintForm.SetHeaderFontColor(System.Drawing.Color.DimGray);
-			wkprintForm.SetDispHeader(true);
-			wkprintForm.SetDispHeaderPrintString(TitleText());
+			wkprintForm.SetLineColor(System.Drawing.Color.DimGray);
+			wkprintForm.SetBorderless(true);
+			wkprintForm.SetTitle(TitleText());
+			wkprintForm.SetBodyFont(aFont);
+			wkprintForm.SetMargins(new System.Drawing.Printing.Margins(ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout));
 			wkprintForm.SetHeaderFont(aFont);
-			wkprintForm.SetReportMargins(new System.Drawing.Printing.Margins(ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout));
-			wkprintForm.SetPrintFont(aFont);
-			wkprintForm.SetPrintFontHeight(2f);
+			wkprintForm.SetLineSpacing(2f);
 
 			wkprintForm.StartPosition = FormStartPosition.CenterScreen;
 			wkprintForm.ShowDialog(this);

@@ -112,7 +112,7 @@ internal sealed class CalendarView : UserControl
 
     //month and day controls and properties
 	private ItemListPanel2[,] arrCal;
-	private bool flagLoaded;
+	private bool flagLoaded = true;
 	private bool flagShowWeekDays;
 	private CalendarCulture flagWhichLanguage;
 	private int cellSpacing;
@@ -410,9 +410,9 @@ internal sealed class CalendarView : UserControl
 	#region Calendar Sizing
 	protected override void OnResize(EventArgs e)
 	{
-		// flagLoaded is true only while LayoutCalendarAndHeader runs, so resizes caused by its own
-		// size changes return here instead of starting a nested layout. The early return also
-		// skips base.OnResize, so Resize handlers are not raised during that window.
+		// flagLoaded is true until the calendar is built and while LayoutCalendarAndHeader runs, so
+		// resizes caused by its own size changes return here instead of starting a nested layout.
+		// The early return also skips base.OnResize, so Resize handlers are not raised then.
 		if (flagLoaded)  return; base.OnResize (e); LayoutCalendarAndHeader(); 
 	}	
 	#endregion
@@ -654,7 +654,7 @@ internal sealed class CalendarView : UserControl
 				ItemListPanel2 dday = GetCalendarCell(dayIntToday);
 				// GetCalendarCell can return null for a day outside the model's range, so this
 				// relies on dayIntToday belonging to the shown month.
-				dday.UsesPadding = true;
+				dday.UsesPadding(true);
 			}
 
 		}
@@ -750,12 +750,12 @@ internal sealed class CalendarView : UserControl
 					ItemListPanel2 cal = arrCal[i, j];
 
 					// set cell id
-					cal.Level = i;
-					cal.Offset = j;
+					cal.Level(i);
+					cal.Offset(j);
 
 					// The highlight is cleared on every cell before the fill sets it again, so no
 					// mark is left over from the previous month.
-					cal.UsesPadding = false;
+					cal.UsesPadding(false);
 
 					// init section
 					int intDayOfWeek = (j + 1);
@@ -769,7 +769,7 @@ internal sealed class CalendarView : UserControl
 					{
 						// Inactive cells are shown greyed and ignore clicks. GetCalendarCell also
 						// skips them.
-						cal.DisplayState = ControlState.InActive;
+						cal.DisplayState(ControlState.InActive);
 						if (blnContinueNextMonthDateDisplay == true)
 						{
 							blnUsePrevNextMonthDates = true;
@@ -779,14 +779,14 @@ internal sealed class CalendarView : UserControl
 							dtMonthYearDay = mctNext.FindWeekDayIndex (nextMonthDay, intDayOfWeek);
 							// Next-month slots take their day number from the week counted by
 							// nextMonthDay at the same weekday.
-							cal.ItemCount = dtMonthYearDay.DayNumber;
+							cal.ItemCount(dtMonthYearDay.DayNumber());
 						} 
 						else
 						{
 							// Leading slots take the matching weekday from the previous month's
 							// last week, so the numbers run on toward day 1.
-							dtMonthYearDay = mctPrev.FindWeekDayIndex (mctPrev.WeekCount, intDayOfWeek);
-							cal.ItemCount = dtMonthYearDay.DayNumber;
+							dtMonthYearDay = mctPrev.FindWeekDayIndex (mctPrev.WeekCount(), intDayOfWeek);
+							cal.ItemCount(dtMonthYearDay.DayNumber());
 						}
 					}
 					else 
@@ -794,25 +794,25 @@ internal sealed class CalendarView : UserControl
 						// fired when first row hits and no more prev dates
 						blnContinueNextMonthDateDisplay = true;
 
-						if (intDayOfWeek.Equals (1)) cal.DisplayState = ControlState.WeekStart;
-						else if (intDayOfWeek.Equals (7)) cal.DisplayState = ControlState.WeekEnd;
-						else cal.DisplayState = ControlState.Regular;
+						if (intDayOfWeek.Equals (1)) cal.DisplayState(ControlState.WeekStart);
+						else if (intDayOfWeek.Equals (7)) cal.DisplayState(ControlState.WeekEnd);
+						else cal.DisplayState(ControlState.Regular);
 
 						// set day number
-						cal.ItemCount = dtMonthYearDay.DayNumber;
+						cal.ItemCount(dtMonthYearDay.DayNumber());
 
 						if (yearIntToPut.Equals (currentDateDay.Year) && monthIntToPut.Equals (currentDateDay.Month))
 						{
-							int intRealCurrentDay = dtMonthYearDay.DayNumber;
+							int intRealCurrentDay = dtMonthYearDay.DayNumber();
 							if (intRealCurrentDay.Equals (currentDateDay.Day))
 							{
-								cal.DisplayState = ControlState.TodayDate;
+								cal.DisplayState(ControlState.TodayDate);
 								// Today gets the padding mark only on the first population; on
 								// later calls the selected date is marked by the block below
 								// instead.
 								if (flagIsLayoutMethod == true)
 								{
-									cal.UsesPadding = true;
+									cal.UsesPadding(true);
 								}
 							}
 						}
@@ -821,13 +821,13 @@ internal sealed class CalendarView : UserControl
 					// mark the selected date
 					if (flagIsLayoutMethod == false && yearIntToPut.Equals (flagDateToday.Year) && monthIntToPut.Equals (flagDateToday.Month))
 					{
-						if (dtMonthYearDay.Date.Year.Equals (flagDateToday.Year))
+						if (dtMonthYearDay.Date().Year.Equals (flagDateToday.Year))
 						{
-							if (dtMonthYearDay.Date.Month.Equals (flagDateToday.Month))
+							if (dtMonthYearDay.Date().Month.Equals (flagDateToday.Month))
 							{
-								if (dtMonthYearDay.Date.Day.Equals (flagDateToday.Day))
+								if (dtMonthYearDay.Date().Day.Equals (flagDateToday.Day))
 								{
-									cal.UsesPadding = true;
+									cal.UsesPadding(true);
 								}
 							}
 						}
@@ -849,8 +849,8 @@ internal sealed class CalendarView : UserControl
 	private ItemListPanel2 GetCalendarCell(int day)
 	{
 		// get array boundries
-		int intStart = mctTipper.FirstDay;
-		int intEnd = mctTipper.LastDay;
+		int intStart = mctTipper.FirstDay();
+		int intEnd = mctTipper.LastDay();
 
 		// if day not in range exit
 		if (day < intStart || intEnd < day) return null;
@@ -864,10 +864,10 @@ internal sealed class CalendarView : UserControl
 				ItemListPanel2 cal = arrCal[i, j];
 				
 				// if day not in month continue
-				if (cal.DisplayState == ControlState.InActive) continue;
+				if (cal.DisplayState() == ControlState.InActive) continue;
 
 				// get date
-				if (cal.ItemCount.Equals (day))
+				if (cal.ItemCount().Equals (day))
 				{
 					return cal;
 				}
@@ -886,7 +886,7 @@ internal sealed class CalendarView : UserControl
 		{
 			for(int j = 0; j < 7; j++)
 			{
-				arrCal[i, j].Images = imageList;
+				arrCal[i, j].Images(imageList);
 			}
 		}
 	}
@@ -897,7 +897,7 @@ internal sealed class CalendarView : UserControl
 		{
 			for(int j = 0; j < 7; j++)
 			{
-				arrCal[i, j].IsRedrawEnabled = set;
+				arrCal[i, j].IsRedrawEnabled(set);
 			}
 		}
 	}
@@ -944,7 +944,7 @@ internal sealed class CalendarView : UserControl
 	{
 		ItemListPanel2 send = (ItemListPanel2) sender; // get day
 		// The hover flag is true only while the pointer is over a day of a neighbouring month.
-		if (send.DisplayState == ControlState.InActive) {flagIssetEnterCursor = true;}
+		if (send.DisplayState() == ControlState.InActive) {flagIssetEnterCursor = true;}
 		else {flagIssetEnterCursor = false;}
 		this.OnMouseEnter(e);
 	}
@@ -963,37 +963,37 @@ internal sealed class CalendarView : UserControl
 		ItemListPanel2 send = (ItemListPanel2) sender; 
 
 		// return if not valid
-		if (send.DisplayState == ControlState.InActive) return;
+		if (send.DisplayState() == ControlState.InActive) return;
 		// Clicking the cell that is already selected raises nothing again.
-		if (send.Level.Equals (selectedLevel) && send.Offset.Equals (selectedOffset)) return;
+		if (send.Level().Equals (selectedLevel) && send.Offset().Equals (selectedOffset)) return;
 
 		// change selected day
 		for (int i = 0; i < 6 ;i++) 
 		{
 			for(int j = 0; j < 7; j++)
 			{
-				arrCal[i, j].UsesPadding = false;
+				arrCal[i, j].UsesPadding(false);
 			}
 		}
 		// The highlight follows the SetSelectionAllowed flag, but the selection state and the
 		// event below are updated either way.
-		if (showToday == true) send.UsesPadding = true;
+		if (showToday == true) send.UsesPadding(true);
 
 
 		// save current row and column
-		selectedLevel = send.Level;
-		selectedOffset = send.Offset;
+		selectedLevel = send.Level();
+		selectedOffset = send.Offset();
 		
 		// add event
 		TimedValueEventArgs e1 = new TimedValueEventArgs();
 		// Only active cells reach here, so their ItemCount is a day of the current month and the
 		// date can be built.
-		DateTime dt = new DateTime(currentYearIndex, currentMonthIndex, send.ItemCount);
-		e1.intValue = send.ItemCount;
+		DateTime dt = new DateTime(currentYearIndex, currentMonthIndex, send.ItemCount());
+		e1.intValue = send.ItemCount();
 		e1.timestampValue = dt;			
 
 		// needed for day binding using Day
-		dayIntToday = send.ItemCount;
+		dayIntToday = send.ItemCount();
 		flagDateToday = dt;
 
 		RaiseDateSelected(e1);

@@ -670,10 +670,10 @@ public sealed partial class ChecklistView : UserControl
         CalendarForm3 dialog = new CalendarForm3();
         try
         {
-            dialog.SetTitle(this.m_folderPath + Constants.ClipboardFilePrefix);
-            dialog.SetDate(this.m_selectedDate);
-            dialog.SetSourceTable(this.dtSourceTable);
-            dialog.SetSelectionTable(this.dtSelectionTable);
+            dialog.SetTitleText(this.m_folderPath + Constants.ClipboardFilePrefix);
+            dialog.SetSelectedDate(this.m_selectedDate);
+            dialog.SetItemTable(this.dtSourceTable);
+            dialog.SetDayRecords(this.dtSelectionTable);
             dialog.SetColumnDefinitions(this.dtCheckTable);
             dialog.SetEntryRecords(this.dtRecordTable);
 

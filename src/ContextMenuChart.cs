@@ -92,7 +92,7 @@ internal sealed class ContextMenuChart : System.Windows.Forms.DataVisualization.
         ChartPreviewDialog dialog = new ChartPreviewDialog();
 
         try {
-          dialog.afv(chart);
+          dialog.SetChart(chart);
           dialog.ShowDialog(this.FindForm());
         }
         finally {

@@ -59,11 +59,11 @@ public sealed class DataTreeEditor : UserControl {
         this.entryEditor.Dock = System.Windows.Forms.DockStyle.Fill;
         this.folderTree.ContextMenuStrip = this.treeContextMenu;
         this.folderTree.Dock = System.Windows.Forms.DockStyle.Fill;
-        // The root key is set before any table is loaded, since LoadNodes hangs rows under this
+        // The root key is set before any table is loaded, since SetTable hangs rows under this
         // root.
-        this.folderTree.SetRootKey(EmbeddedStrings.LookupString(-896217295));
-        this.folderTree.SetRootText("サンプル");
-        this.folderTree.SetImageList(this.treeImageList);
+        SearchRecordHelper.ReadRecord(this.folderTree.RootNode().Tag).SetTitle(EmbeddedStrings.LookupString(-896217295));
+        this.folderTree.RootNode().Text = "サンプル";
+        this.folderTree.SetImages(this.treeImageList);
         this.addButton.Click += new System.EventHandler(this.AddButton_Click);
         this.insertButton.Click += new System.EventHandler(this.InsertButton_Click);
         this.subItemButton.Click += new System.EventHandler(this.SubItemButton_Click);
@@ -79,11 +79,11 @@ public sealed class DataTreeEditor : UserControl {
         this.moveUpMenuItem.Click += new System.EventHandler(this.MoveUpButton_Click);
         this.moveDownMenuItem.Click += new System.EventHandler(this.MoveDownButton_Click);
         this.showListMenuItem.Click += new System.EventHandler(this.ExportButton_Click);
-        this.folderTree.AddRootSelectedHandler(new System.Windows.Forms.TreeViewEventHandler(this.Tree_RootSelected));
-        this.folderTree.AddGroupSelectedHandler(new System.Windows.Forms.TreeViewEventHandler(this.Tree_GroupSelected));
-        this.folderTree.AddItemSelectedHandler(new System.Windows.Forms.TreeViewEventHandler(this.Tree_ItemSelected));
-        this.folderTree.AddSelectionClearedHandler(new System.Windows.Forms.TreeViewEventHandler(this.Tree_SelectionCleared));
-        this.folderTree.AddLabelEditedHandler(new System.Windows.Forms.NodeLabelEditEventHandler(this.Tree_LabelEdited));
+        this.folderTree.NodeRootSelected += new System.Windows.Forms.TreeViewEventHandler(this.Tree_RootSelected);
+        this.folderTree.NodeChildSelected += new System.Windows.Forms.TreeViewEventHandler(this.Tree_GroupSelected);
+        this.folderTree.NodeItemSelected += new System.Windows.Forms.TreeViewEventHandler(this.Tree_ItemSelected);
+        this.folderTree.NodeRemoved += new System.Windows.Forms.TreeViewEventHandler(this.Tree_SelectionCleared);
+        this.folderTree.BeforeItemRename += new System.Windows.Forms.NodeLabelEditEventHandler(this.Tree_LabelEdited);
         this.Load += new System.EventHandler(this.DataTreeEditor_Load);
         // The designer images are replaced by keys from commandImageList; renaming a key there
         // leaves its button with no image, since a missing key yields null.
@@ -166,9 +166,9 @@ public sealed class DataTreeEditor : UserControl {
         // 
         // folderTree
         // 
-        this.folderTree.SetSourceTable(null);
-        this.folderTree.SetShowCheckBoxes(false);
-        this.folderTree.SetAllowLabelEdit(false);
+        this.folderTree.SetTable(null);
+        this.folderTree.GetTreeView().CheckBoxes = false;
+        this.folderTree.GetTreeView().LabelEdit = false;
         this.folderTree.Location = new System.Drawing.Point(20, 68);
         this.folderTree.Name = "folderTree";
         this.folderTree.Size = new System.Drawing.Size(104, 68);
@@ -402,16 +402,16 @@ public sealed class DataTreeEditor : UserControl {
         this.sectionHeader.BackColor = System.Drawing.Color.SlateGray;
         this.sectionHeader.Dock = System.Windows.Forms.DockStyle.Top;
         this.sectionHeader.ForeColor = System.Drawing.Color.White;
-        this.sectionHeader.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896213609))));
+        this.sectionHeader.BackgroundImage(((System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896213609)))));
         this.sectionHeader.Location = new System.Drawing.Point(0, 0);
         this.sectionHeader.Name = "sectionHeader";
-        this.sectionHeader.BottomLineVisible = true;
-        this.sectionHeader.LeftBorderVisible = true;
-        this.sectionHeader.RightBorderVisible = true;
+        this.sectionHeader.BottomLineVisible(true);
+        this.sectionHeader.LeftBorderVisible(true);
+        this.sectionHeader.RightBorderVisible(true);
         this.sectionHeader.Size = new System.Drawing.Size(805, 24);
         this.sectionHeader.TabIndex = 0;
         this.sectionHeader.TabStop = false;
-        this.sectionHeader.Caption = "サンプル";
+        this.sectionHeader.Caption("サンプル");
         // 
         // borderPanel
         // 
@@ -457,11 +457,11 @@ public sealed class DataTreeEditor : UserControl {
     internal System.Windows.Forms.TreeNode GetSelectedTreeNode() {
         // This returns the tree's root node, not the user's selection, so every Get/Set of node
         // text and expansion below acts on the root.
-        return folderTree.RootNode;
+        return folderTree.RootNode();
     }
 
     internal System.Data.DataTable GetDataTable() {
-        dataTable = folderTree.Table;
+        dataTable = folderTree.Table();
         return dataTable;
     }
 
@@ -472,13 +472,13 @@ public sealed class DataTreeEditor : UserControl {
     internal void SetDataTable(System.Data.DataTable value) {
         dataTable = value;
         try {
-            folderTree.GetTree().BeginUpdate();
-            folderTree.SetSourceTable(dataTable);
+            folderTree.GetTreeView().BeginUpdate();
+            folderTree.SetTable(dataTable);
             // The stored table is reloaded again on Load if it was set before the control loaded,
             // so a table set early is loaded twice.
-            folderTree.LoadNodes(this.GetSelectedTreeNode(), dataTable);
+            folderTree.ExpandedVisitedNode(this.GetSelectedTreeNode(), dataTable);
         } finally {
-            folderTree.GetTree().EndUpdate();
+            folderTree.GetTreeView().EndUpdate();
         }
     }
 
@@ -490,7 +490,7 @@ public sealed class DataTreeEditor : UserControl {
 
     internal void SelectNodeByKey(string value) {
         key = value;
-        folderTree.SelectByKey(key);
+        folderTree.SelectNode(key);
         TreeNode node = folderTree.GetCurrentNode();
         try {
             // A node with no parent throws here, and the empty catch lets selection go on; if
@@ -536,7 +536,7 @@ public sealed class DataTreeEditor : UserControl {
     }
 
     internal System.Windows.Forms.TreeView GetTreeView() {
-        return folderTree.GetTree();
+        return folderTree.GetTreeView();
     }
 
     internal System.Windows.Forms.Control GetDetailControl() {
@@ -544,14 +544,14 @@ public sealed class DataTreeEditor : UserControl {
     }
 
     internal void SelectCurrentNode() {
-        folderTree.GetTree().SelectedNode = this.GetSelectedTreeNode();
+        folderTree.GetTreeView().SelectedNode = this.GetSelectedTreeNode();
         entryEditor.ClearFields();
     }
 
     private void DataTreeEditor_Load(object sender, System.EventArgs e) {
         
         if (dataTable != null) {
-            folderTree.LoadNodes(this.GetSelectedTreeNode(), dataTable);
+            folderTree.ExpandedVisitedNode(this.GetSelectedTreeNode(), dataTable);
         }
     }
 
@@ -587,7 +587,7 @@ public sealed class DataTreeEditor : UserControl {
             Cursor = Cursors.WaitCursor;
             // A false result means nothing was changed, so the handler returns early; the finally
             // still restores the cursor.
-            bool ret = folderTree.MakeSubItem();
+            bool ret = folderTree.AddFolderByInput();
             if (!ret) {
                 return;
             }
@@ -616,7 +616,7 @@ public sealed class DataTreeEditor : UserControl {
         
         try {
             Cursor = Cursors.WaitCursor;
-            folderTree.MoveNodeUp();
+            folderTree.GetUp();
 
         } catch (System.Exception x) {
             AppUtilities.ShowError(this, x);
@@ -629,7 +629,7 @@ public sealed class DataTreeEditor : UserControl {
         
         try {
             Cursor = Cursors.WaitCursor;
-            folderTree.MoveNodeDown();
+            folderTree.GetDown();
 
         } catch (System.Exception x) {
             AppUtilities.ShowError(this, x);
@@ -778,10 +778,10 @@ public sealed class DataTreeEditor : UserControl {
         StatusPalette.GetStatusColor(value);
         // RemoveByKey does nothing when the key is absent, so the first call works on an empty
         // list.
-        folderTree.Images.Images.RemoveByKey(NodeTreeView.ItemImageKey);
+        folderTree.Images().Images.RemoveByKey(NodeTreeView.ItemImageKey);
         IconSetComponent image_builder = new IconSetComponent();
-        Image image = image_builder.BuildImage(value);
-        folderTree.Images.Images.Add(NodeTreeView.ItemImageKey, image);
+        Image image = image_builder.GetDocumentImage(value);
+        folderTree.Images().Images.Add(NodeTreeView.ItemImageKey, image);
         folderTree.RefreshImages();
     }
 
@@ -856,7 +856,7 @@ public sealed class DataTreeEditor : UserControl {
 
     private string BuildExportText() {
         string text = string.Empty;
-        DataTable table = folderTree.Table;
+        DataTable table = folderTree.Table();
         // Only rows whose 選択 column is true are exported, so unchecked entries never reach the
         // file; with no checked rows the result is an empty string and an empty file is still
         // written.

@@ -226,7 +226,7 @@ public sealed partial class DatedItemBrowser : System.Windows.Forms.UserControl
 				return;
 			}
 			IconSetComponent iconSet = new IconSetComponent();
-			iconSet.cmz(itemImageList, true);
+			iconSet.FillImageList(itemImageList, true);
 			int year = currentDate.Year;
 			int month = currentDate.Month;
 			int day = currentDate.Day;
@@ -694,7 +694,7 @@ public sealed partial class DatedItemBrowser : System.Windows.Forms.UserControl
 			case ItemKind.File:
 				imageIndex = fileImageIndex;
 				try {
-					System.Drawing.Icon icon = IconExtractor.eph(path);
+					System.Drawing.Icon icon = IconExtractor.GetIcon(path);
 					if ((null != icon)) {
 						System.Drawing.Image image = icon.ToBitmap();
 						itemImageList.Images.Add(image);
@@ -709,7 +709,7 @@ public sealed partial class DatedItemBrowser : System.Windows.Forms.UserControl
 			case ItemKind.Folder:
 				imageIndex = folderImageIndex;
 				try {
-					System.Drawing.Icon icon = IconExtractor.eph(path);
+					System.Drawing.Icon icon = IconExtractor.GetIcon(path);
 					if ((null != icon)) {
 						System.Drawing.Image image = icon.ToBitmap();
 						itemImageList.Images.Add(image);

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 public sealed class DetailsForm : OkCancelDialog
 {
     private System.ComponentModel.IContainer components;
-    private DateRangePicker rangeHorario;
+    private DateRangePicker2 rangeHorario;
     private LabeledTextBox txtTitulo;
     private Label label4;
     private PathPickerControl caminhoArquivo;
@@ -77,7 +77,7 @@ public sealed class DetailsForm : OkCancelDialog
     {
         this.components = new System.ComponentModel.Container();
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DetailsForm));
-        this.rangeHorario = new DateRangePicker();
+        this.rangeHorario = new DateRangePicker2();
         this.txtTitulo = new LabeledTextBox();
         this.label4 = new System.Windows.Forms.Label();
         this.caminhoArquivo = new PathPickerControl();
@@ -127,7 +127,7 @@ public sealed class DetailsForm : OkCancelDialog
         this.rangeHorario.Name = EmbeddedStrings.LookupString(-896266301);
         this.rangeHorario.Size = new System.Drawing.Size(168, 44);
         this.rangeHorario.TabIndex = 3;
-        this.rangeHorario.SetLabelText(EmbeddedStrings.LookupString(-896266309));
+        this.rangeHorario.SetCaption(EmbeddedStrings.LookupString(-896266309));
         // 
         // txtTitulo
         // 
@@ -387,8 +387,8 @@ public sealed class DetailsForm : OkCancelDialog
         this.dt_DataFinPrg.Value = this.dataAgora;
         DateTime inicio = new DateTime(this.dataAgora.Year, this.dataAgora.Month, this.dataAgora.Day, 0, 0, 0);
         DateTime fim = new DateTime(this.dataAgora.Year, this.dataAgora.Month, this.dataAgora.Day, 0, 0, 0);
-        this.rangeHorario.SetStartValue(new DateTime?(inicio));
-        this.rangeHorario.SetEndValue(new DateTime?(fim));
+        this.rangeHorario.SetStartDate(new DateTime?(inicio));
+        this.rangeHorario.SetEndDate(new DateTime?(fim));
     }
 
     internal DataTable GetMainTable()
@@ -557,8 +557,8 @@ public sealed class DetailsForm : OkCancelDialog
         bool.TryParse(opcao2Text, out opcao2);
 
         this.dt_DataFinPrg.Value = data;
-        this.rangeHorario.SetStartValue(new DateTime?(inicio));
-        this.rangeHorario.SetEndValue(new DateTime?(fim));
+        this.rangeHorario.SetStartDate(new DateTime?(inicio));
+        this.rangeHorario.SetEndDate(new DateTime?(fim));
         this.txtTitulo.Text = titulo;
         this.notasEditor.Text = notas;
         this.checkBoxInativo.Checked = inativo;
@@ -611,8 +611,8 @@ public sealed class DetailsForm : OkCancelDialog
         DateTime data = this.dt_DataFinPrg.Value;
         string legenda = data.ToString(ThemeCatalog.TaskQueue);
         string dataText = this.dt_DataFinPrg.Value.ToString(ThemeCatalog.ConfigFile);
-        DateTime inicio = this.rangeHorario.GetStartValue().Value;
-        DateTime fim = this.rangeHorario.GetEndValue().Value;
+        DateTime inicio = this.rangeHorario.GetStartDate().Value;
+        DateTime fim = this.rangeHorario.GetEndDate().Value;
         string inicioHora = inicio.ToString(ThemeCatalog.TaskTag);
         string fimHora = fim.ToString(ThemeCatalog.TaskTag);
         string inicioText = inicio.ToString(ThemeCatalog.ConfigValue);

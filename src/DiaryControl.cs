@@ -368,7 +368,7 @@ public sealed class DiaryControl : UserControl
 
     private void About_Click(object sender, EventArgs e)
     {
-        using (AboutDialog2 dialog = new AboutDialog2())
+        using (AboutDialog dialog = new AboutDialog())
         {
             dialog.ShowDialog(this);
         }

@@ -517,7 +517,7 @@ public sealed partial class DirectoryBrowser : UserControl
 		// stays unique in the list; RefreshImages then redraws nodes that use it.
 		this.objFolderBrowser.GetImageList().Images.RemoveByKey(NodeTreeView.ItemImageKey);
 		IconSetComponent iconSet = new IconSetComponent();
-		Image value2 = iconSet.GetFolderImage(value);
+		Image value2 = iconSet.GetDocumentImage(value);
 		this.objFolderBrowser.GetImageList().Images.Add(NodeTreeView.ItemImageKey, value2);
 		this.objFolderBrowser.RefreshImages();
 	}

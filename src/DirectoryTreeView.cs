@@ -48,6 +48,26 @@ public sealed class ListViewItemComparer : System.Collections.IComparer
 		// With SortOrder.None every pair compares equal, so sorting changes nothing.
 		return 0;
 	}
+
+	internal int yf()
+	{
+		return this.sortColumn;
+	}
+
+	internal void yf(int column)
+	{
+		this.sortColumn = column;
+	}
+
+	internal void yf(System.Windows.Forms.SortOrder order)
+	{
+		this.sortOrder = order;
+	}
+
+	internal System.Windows.Forms.SortOrder mxy()
+	{
+		return this.sortOrder;
+	}
 }
 
 [System.Drawing.ToolboxBitmap(typeof(DirectoryTreeView), "DirectoryTreeView.ico")]
@@ -207,5 +227,180 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 			this.components.Dispose();
 		}
 		base.Dispose(disposing);
+	}
+
+	public string GetRootPath()
+	{
+		return this.rootPath;
+	}
+
+	/// <summary>
+	/// Once the control has loaded, a new root is read at once.
+	/// </summary>
+	public void SetRootPath(string value)
+	{
+		this.rootPath = value;
+		if (this.isInitialized)
+		{
+			this.zf(this.treeView);
+		}
+	}
+
+	public void SetShowFiles(bool value)
+	{
+		this.showFiles = value;
+	}
+
+	public void RefreshTree()
+	{
+		this.zf(this.treeView);
+	}
+
+	/// <summary>
+	/// Lets the user pick the root folder; Cancel keeps the current one.
+	/// </summary>
+	public void ChooseRootPath()
+	{
+		using (System.Windows.Forms.FolderBrowserDialog dialog = new System.Windows.Forms.FolderBrowserDialog())
+		{
+			dialog.SelectedPath = this.rootPath;
+			if (dialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+			{
+				this.SetRootPath(dialog.SelectedPath);
+			}
+		}
+	}
+
+	private void myv()
+	{
+		this.components = new System.ComponentModel.Container();
+		this.treeView = new System.Windows.Forms.TreeView();
+		this.imageList = new System.Windows.Forms.ImageList(this.components);
+		this.SuspendLayout();
+		this.treeView.HideSelection = false;
+		this.treeView.Name = "treeView";
+		this.imageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+		this.Controls.Add(this.treeView);
+		this.Name = "DirectoryTreeView";
+		this.ResumeLayout(false);
+	}
+
+	/// <summary>
+	/// Reads the tree again from the root folder; the root shows its full path, the folders below
+	/// it their names.
+	/// </summary>
+	private void zf(System.Windows.Forms.TreeView tree)
+	{
+		tree.BeginUpdate();
+		tree.Nodes.Clear();
+		this.rootNode = null;
+		if (!string.IsNullOrEmpty(this.rootPath) && System.IO.Directory.Exists(this.rootPath))
+		{
+			this.rootNode = this.CreateNode(this.rootPath, this.rootPath, true);
+			tree.Nodes.Add(this.rootNode);
+			this.rootNode.Expand();
+		}
+		tree.EndUpdate();
+	}
+
+	private System.Windows.Forms.TreeNode CreateNode(string text, string path, bool isFolder)
+	{
+		System.Windows.Forms.TreeNode node = new System.Windows.Forms.TreeNode(text);
+		node.Tag = path;
+		// A folder gets an empty child so it shows an expand button until it is opened.
+		if (isFolder)
+		{
+			node.Nodes.Add(new System.Windows.Forms.TreeNode());
+		}
+		return node;
+	}
+
+	/// <summary>
+	/// Fills a folder's node with its subfolders and, when files are shown, its files, in
+	/// ascending order.
+	/// </summary>
+	private void zf(object sender, System.Windows.Forms.TreeViewCancelEventArgs e)
+	{
+		if (this.isLoading)
+		{
+			return;
+		}
+		this.isLoading = true;
+		try
+		{
+			string path = (string)e.Node.Tag;
+			e.Node.Nodes.Clear();
+			string[] folders = System.IO.Directory.GetDirectories(path);
+			System.Array.Sort(folders, System.StringComparer.OrdinalIgnoreCase);
+			foreach (string folder in folders)
+			{
+				e.Node.Nodes.Add(this.CreateNode(System.IO.Path.GetFileName(folder), folder, true));
+			}
+			if (this.showFiles)
+			{
+				string[] files = System.IO.Directory.GetFiles(path);
+				System.Array.Sort(files, System.StringComparer.OrdinalIgnoreCase);
+				foreach (string file in files)
+				{
+					e.Node.Nodes.Add(this.CreateNode(System.IO.Path.GetFileName(file), file, false));
+				}
+			}
+		}
+		catch (System.UnauthorizedAccessException)
+		{
+		}
+		catch (System.IO.IOException)
+		{
+		}
+		finally
+		{
+			this.isLoading = false;
+		}
+	}
+
+	private void zf(object sender, System.Windows.Forms.TreeViewEventArgs e)
+	{
+		e.Node.EnsureVisible();
+	}
+
+	/// <summary>
+	/// On demand, a closed folder drops its children so the next opening reads them again.
+	/// </summary>
+	private void zh(object sender, System.Windows.Forms.TreeViewEventArgs e)
+	{
+		if (this.expandMode == ExpandMode.OnDemand && e.Node != this.rootNode)
+		{
+			e.Node.Nodes.Clear();
+			e.Node.Nodes.Add(new System.Windows.Forms.TreeNode());
+		}
+	}
+
+	private void zg(object sender, System.Windows.Forms.TreeViewEventArgs e)
+	{
+		this.lastSelectedNode = e.Node;
+		this.currentPath = (string)e.Node.Tag;
+	}
+
+	/// <summary>
+	/// A right click selects the node under the mouse before the context menu opens.
+	/// </summary>
+	private void zf(object sender, System.Windows.Forms.MouseEventArgs e)
+	{
+		System.Windows.Forms.TreeNode node = this.treeView.GetNodeAt(e.X, e.Y);
+		if (e.Button == System.Windows.Forms.MouseButtons.Right && node != null)
+		{
+			this.treeView.SelectedNode = node;
+		}
+	}
+
+	private void zf(object sender, System.EventArgs e)
+	{
+		this.isInitialized = true;
+		this.zf(this.treeView);
+	}
+
+	private void zg(object sender, System.EventArgs e)
+	{
+		this.treeView.ContextMenuStrip = this.ContextMenuStrip;
 	}
 }

@@ -541,7 +541,7 @@ public sealed class DocumentTreeEditor : UserControl {
 		this.treeView.GetImageList().Images.RemoveByKey(NodeTreeView.ItemImageKey);
 
 		IconSetComponent imageFactory = new IconSetComponent();
-		Image newImage = imageFactory.CreateImage(iconDocument);
+		Image newImage = imageFactory.GetDocumentImage(iconDocument);
 		this.treeView.GetImageList().Images.Add(NodeTreeView.ItemImageKey, newImage);
 		// 이미지 변경
 		this.treeView.RefreshImageKeys();
@@ -1004,16 +1004,16 @@ public sealed class DocumentTreeEditor : UserControl {
 		this.toolbarManager.BackColor = System.Drawing.Color.SlateGray;
 		this.toolbarManager.Dock = System.Windows.Forms.DockStyle.Top;
 		this.toolbarManager.ForeColor = System.Drawing.Color.White;
-		this.toolbarManager.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896213609))));
+		this.toolbarManager.BackgroundImage(((System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896213609)))));
 		this.toolbarManager.Location = new System.Drawing.Point(0, 0);
 		this.toolbarManager.Name = "toolbarManager";
-		this.toolbarManager.BottomLineVisible = true;
-		this.toolbarManager.LeftBorderVisible = true;
-		this.toolbarManager.RightBorderVisible = true;
+		this.toolbarManager.BottomLineVisible(true);
+		this.toolbarManager.LeftBorderVisible(true);
+		this.toolbarManager.RightBorderVisible(true);
 		this.toolbarManager.Size = new System.Drawing.Size(805, 24);
 		this.toolbarManager.TabIndex = 5;
 		this.toolbarManager.TabStop = false;
-		this.toolbarManager.Caption = EmbeddedStrings.LookupString(-896230236);
+		this.toolbarManager.Caption(EmbeddedStrings.LookupString(-896230236));
 		// 
 		// DocumentTreeEditor
 		// 

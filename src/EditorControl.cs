@@ -682,7 +682,7 @@ public sealed partial class EditorControl : UserControl
 
     internal void ApplyConfig(FormattingToolStrip config)
     {
-        textBox.iwx(config);
+        textBox.Font = config.GetFont();
     }
 
     private void InitControls()

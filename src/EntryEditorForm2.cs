@@ -116,9 +116,9 @@ sealed class EntryEditorForm2
 
 		// These handlers keep the reading boxes in step with the two name boxes.
 		txtMemberNo.AddTextCleared(new EventHandler(this.txtMemberNo_TextCleared));
-		txtMemberNo.AddPhonetic(new global::KeyEventHandler(this.txtMemberNo_Phonetic));
+		txtMemberNo.AddPhonetic(new EventHandler<TextEventArgs5>(this.txtMemberNo_Phonetic));
 		txtName.AddTextCleared(new EventHandler(this.txtName_TextCleared));
-		txtName.AddPhonetic(new global::KeyEventHandler(this.txtName_Phonetic));
+		txtName.AddPhonetic(new EventHandler<TextEventArgs5>(this.txtName_Phonetic));
 
 		this.txtCompanyNo.Validated += new EventHandler(this.txtCompanyNo_Validated);
 		this.Load += new EventHandler(this.EntryEditorForm2_Load);
@@ -947,7 +947,7 @@ sealed class EntryEditorForm2
 			// clicks reuse the cached table.
 			if ((null == lookupTable))
 			{
-				this.dataSource.mqx();
+				this.dataSource.PrepareResults();
 				this.SetLookupTable(this.dataSource.GetTable());
 			}
 			// If loading still gives no table, the button is disabled for the life of the dialog,

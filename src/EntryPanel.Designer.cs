@@ -10,7 +10,7 @@ public sealed class EntryPanel : UserControl
 {
     private ListEventHandler itemChosen;
     private EventHandler selectionCleared;
-    private LayoutEventHandler columnClicked;
+    private RenameEventHandler columnClicked;
     private HyperlinkEventHandler rowCommand;
     private DataTable table;
     private bool readOnly = false;
@@ -107,26 +107,26 @@ public sealed class EntryPanel : UserControl
         } while (System.Threading.Interlocked.CompareExchange<EventHandler>(ref selectionCleared, newHandler, oldHandler) != oldHandler);
     }
 
-    internal void AddColumnClicked(LayoutEventHandler value)
+    internal void AddColumnClicked(RenameEventHandler value)
     {
-        LayoutEventHandler oldHandler;
-        LayoutEventHandler newHandler;
+        RenameEventHandler oldHandler;
+        RenameEventHandler newHandler;
         do
         {
             oldHandler = columnClicked;
-            newHandler = (LayoutEventHandler)Delegate.Combine(oldHandler, value);
-        } while (System.Threading.Interlocked.CompareExchange<LayoutEventHandler>(ref columnClicked, newHandler, oldHandler) != oldHandler);
+            newHandler = (RenameEventHandler)Delegate.Combine(oldHandler, value);
+        } while (System.Threading.Interlocked.CompareExchange<RenameEventHandler>(ref columnClicked, newHandler, oldHandler) != oldHandler);
     }
 
-    internal void RemoveColumnClicked(LayoutEventHandler value)
+    internal void RemoveColumnClicked(RenameEventHandler value)
     {
-        LayoutEventHandler oldHandler;
-        LayoutEventHandler newHandler;
+        RenameEventHandler oldHandler;
+        RenameEventHandler newHandler;
         do
         {
             oldHandler = columnClicked;
-            newHandler = (LayoutEventHandler)Delegate.Remove(oldHandler, value);
-        } while (System.Threading.Interlocked.CompareExchange<LayoutEventHandler>(ref columnClicked, newHandler, oldHandler) != oldHandler);
+            newHandler = (RenameEventHandler)Delegate.Remove(oldHandler, value);
+        } while (System.Threading.Interlocked.CompareExchange<RenameEventHandler>(ref columnClicked, newHandler, oldHandler) != oldHandler);
     }
 
     internal void AddRowCommand(HyperlinkEventHandler value)
@@ -738,13 +738,13 @@ public sealed class EntryPanel : UserControl
         this.header.ForeColor = System.Drawing.Color.White;
         this.header.Location = new System.Drawing.Point(0, 0);
         this.header.Name = EmbeddedStrings.LookupString(-896208085);
-        this.header.BottomLineVisible = true;
-        this.header.LeftBorderVisible = true;
-        this.header.RightBorderVisible = true;
+        this.header.BottomLineVisible(true);
+        this.header.LeftBorderVisible(true);
+        this.header.RightBorderVisible(true);
         this.header.Size = new System.Drawing.Size(183, 24);
         this.header.TabIndex = 0;
         this.header.TabStop = false;
-        this.header.Caption = EmbeddedStrings.LookupString(-896220812);
+        this.header.Caption(EmbeddedStrings.LookupString(-896220812));
         // 
         // EntryPanel
         // 

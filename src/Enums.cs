@@ -3,18 +3,18 @@
 /// </summary>
 
 public enum CalendarCulture { Japanese, Korean, English, EnglishFull, EnglishInitial, Australian, French, German, Chinese }
-public enum CalendarMode { Sun, Mon, SundayFirst, MondayFirst }
+public enum CalendarMode { SundayFirst, MondayFirst, Sun = SundayFirst, Mon = MondayFirst }
 public enum CategoryKind { Primary, Secondary, Confirmed }
-public enum ClockMode { Countdown, Jissoku, DigitalMode }
+public enum ClockMode { Countdown, Jissoku, DigitalMode = Countdown }
 public enum ColorPreset { Standard, TextAndSpectrum, Custom }
 public enum ColorTheme { First, Second, Third, Fourth, Fifth, Sixth, Seventh, Eighth, Ninth, Tenth, Gray, Yellow, White, Black, Red, Green, Blue, Purple, Orange, Pink, None }
 public enum ContentFormat { Rtf, Text }
 public enum ControlMode { Normal, Simple, RichText }
-public enum ControlState { Disable, OtherMonth, NextMonth, Sat_Normal, Sun_Normal, Normal, Today, CalendarSunday, CalendarSaturday, CalendarWeekDay, CalendarTodayHighlighted, Sunday, Saturday, Weekday, InActive, WeekStart, WeekEnd, Regular, TodayDate, CalendarHoliday, BaseMonoB, Mono, BaseMetallicA, BaseMetallic, Hilight, Disabled, Selected, Warning, Error, Highlighted, Booked, Occupied, Reserved }
-public enum DateRangeKind { LastMonth, Range, CaptionLeft, CaptionRight }
+public enum ControlState { CalendarWeekDay, CalendarSaturday, CalendarSunday, CalendarHoliday, NextMonth, CalendarTodayHighlighted, Normal = CalendarWeekDay, Weekday = CalendarWeekDay, Regular = CalendarWeekDay, BaseMonoB = CalendarWeekDay, Selected = CalendarSaturday, Saturday = CalendarSaturday, WeekEnd = CalendarSaturday, Sat_Normal = CalendarSaturday, Mono = CalendarSaturday, Booked = CalendarSunday, Warning = CalendarSunday, Sunday = CalendarSunday, WeekStart = CalendarSunday, Sun_Normal = CalendarSunday, BaseMetallicA = CalendarSunday, Occupied = CalendarHoliday, Error = CalendarHoliday, BaseMetallic = CalendarHoliday, Disabled = NextMonth, Disable = NextMonth, OtherMonth = NextMonth, InActive = NextMonth, Reserved = CalendarTodayHighlighted, Highlighted = CalendarTodayHighlighted, Hilight = CalendarTodayHighlighted, Today = CalendarTodayHighlighted, TodayDate = CalendarTodayHighlighted }
+public enum DateRangeKind { LastMonth, Range, CaptionLeft = LastMonth, CaptionRight = Range }
 public enum DetailLevel { Normal }
-public enum DigitPosition { Hour, Minute, Second, Hours, Minutes, Seconds }
-public enum DigitState { Blank, Zero }
+public enum DigitPosition { Hour, Minute, Second, Hours = Hour, Minutes = Minute, Seconds = Second }
+public enum DigitState { Zero, One, Two, Three, Four, Five, Six, Seven, Eight, Nine, Blank }
 public enum DisplayColor { White, Red, Yellow, Green, Blue }
 public enum DisplayMode { Both, StartOnly, EndOnly, None }
 public enum DisplayMode2 { Default }
@@ -28,9 +28,9 @@ public enum DragMode3 { Move, Copy }
 public enum DropPlacement { BreadthFirst, All, Leaf, NodeOnly, TYPE1_Mine_To_Brother, Anywhere, IntoNode, TopLevel, NodeOrRoot, RootOnly, TYPE0_Mine_To_Parent, TYPE2_Parent_To_Mine }
 public enum DropPosition { ExplorerStyleTreeView, DataTable, ExplorerTreeView }
 public enum DropZone { Child, Sibling, Root, None }
-public enum EntryGroup { Nothing, Wake, Breakfast, Lunch, Dinner, Night, First, Second, Third, Fourth, Fifth, None }
+public enum EntryGroup { None, First, Second, Third, Fourth, Fifth, Nothing = None, Wake = First, Breakfast = Second, Lunch = Third, Dinner = Fourth, Night = Fifth }
 public enum EntryKind { Directory, File, pUPLOADFLAG_REGULAR }
-public enum EntryKind2 { RoleThree, CoreAttr, UserAttr, DbaAttr, CoreAttrOption, Zero, One, Two, Three, RoleZero, RoleOne, RoleTwo }
+public enum EntryKind2 { Zero, One, Two, Three, RoleZero = Zero, RoleOne = One, RoleTwo = Two, RoleThree = Three, CoreAttr = Zero, UserAttr = One, DbaAttr = Two, CoreAttrOption = Three }
 public enum ErrorKind { Name, Path, Kind, Code, Profile }
 public enum ExpandMode { OnDemand }
 public enum FilterMode { Label, MenuItem, PictureBox, ComboBoxDrawItem, Horizontal, Vertical, Separator }
@@ -39,7 +39,7 @@ public enum GradientStyle2 { NS, Vertical, NWSE, NESW, WE, BackwardDiagonal, For
 public enum ImageMode { Standard, Shell }
 public enum InputMode { Katakana, Hiragana, Hanagul, Katagana }
 public enum IoctlFlags { SmallSystemIcon }
-public enum ItemKind { Folder, File, Network, Url, Other, Mail, Unknown, FILE, Command, DIRECTORY, URL, DATA_SOURCE, TABLE, Directory, Link, Program, Document, Shortcut, Invalid, UnknownLink, FolderLink, FileLink, NormalLink, ExecComm, RunComm, WEB, 初心者, None }
+public enum ItemKind { File = 0, FILE = 0, FileLink = 0, Program = 0, Folder = 1, DIRECTORY = 1, Directory = 1, FolderLink = 1, Url = 2, URL = 2, WEB = 2, Link = 2, NormalLink = 2, Mail = 3, ExecComm = 3, Command = 4, RunComm = 4, Other = 4, Unknown = 5, UnknownLink = 5, Network = 5, 初心者 = 5, None = 6, Invalid = 6, Document = 7, Shortcut = 8, DATA_SOURCE = 9, TABLE = 10 }
 public enum LinkKind { NormalLink, SpecialFolder, SpecialFunction, Unknow }
 public enum MinuteIncrement { One }
 public enum NodeLevel { Root, Group, Item, Branch, Leaf, Folder, Page }
@@ -48,11 +48,11 @@ public enum PanelId { Main, Viewer, Passage, Diary, Addin, First, Second, Third,
 public enum PrintAlignment { BottomLeft, BottomCenter, Center, TopLeft, None }
 public enum PrintFrame { None }
 public enum ReportScope { All, Body, SecondGroup, ThirdGroup, FourthGroup }
-public enum SearchKind { All, Folders, Files, File, Directory }
+public enum SearchKind { All = 0, Folders = 1, Directory = 1, Files = 2, File = 2 }
 public enum SearchTarget { All, Folders, Files }
 public enum SortMode { Ascending }
 public enum TextAlignment { Left, Right, Center }
-public enum UnitKind { CaptionLeft, CaptionRight, Choice }
-public enum ViewMode { SmallIcon, NameDescription, NamePath, NamePathDescription, List, Tree, Name, LargeIcon, Search, Details, General, None }
+public enum UnitKind { CaptionLeft, CaptionRight, Choice = CaptionLeft }
+public enum ViewMode { None = 0, Name = 1, LargeIcon = 1, NameDescription = 2, List = 2, NamePath = 3, SmallIcon = 3, NamePathDescription = 4, Details = 4, Search = 5, General = 5, Tree = 6 }
 public enum WeekDay { Non, Sun, Mon, Tue, Wed, Thu, Fri, Sat }
 public enum WindowsVersion { Unknown, WindowsMe, Windows98, Windows95, WindowsNT4, Windows2000, WindowsXP, WindowsServer2003, WindowsVista, Windows7 }

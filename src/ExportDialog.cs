@@ -49,7 +49,7 @@ public sealed class ExportDialog: OkCancelDialog
 		RecordBrowser.KindColumn,
 		RecordBrowser.NotesColumn,
 		RecordBrowser.PhoneColumn,
-		RecordBrowser.fix,
+		RecordBrowser.CodeColumn,
 		RecordBrowser.ExtraTextColumn,
 		RecordBrowser.EndDateColumn,
 		RecordBrowser.TagsColumn,
@@ -76,7 +76,7 @@ public sealed class ExportDialog: OkCancelDialog
 		// name.
 		this.colorPicker.cqr(ColorPreset.Standard);
 		this.colorPicker.cqr(new ExportEventHandler(this.colorPicker_ColorChanged));
-		this.fontPicker.gpe(new MessageEventHandler(this.fontPicker_FontChanged));
+		this.fontPicker.AddFontChangedHandler(new MessageEventHandler(this.fontPicker_FontChanged));
 		this.colorSamplePanel.Paint+= colorSamplePanel_Paint;
 
 		this.checkAllButton.Click+= checkAllButton_Click;
@@ -365,8 +365,8 @@ public sealed class ExportDialog: OkCancelDialog
 		this.fontPicker.ForeColor = System.Drawing.SystemColors.WindowText;
 		this.fontPicker.Location = new System.Drawing.Point(8, 235);
 		this.fontPicker.Name = EmbeddedStrings.LookupString(-896211990);
-		this.fontPicker.gpe(EmbeddedStrings.LookupString(-896205668));
-		this.fontPicker.gpe(9F);
+		this.fontPicker.SetSelectedFontName(EmbeddedStrings.LookupString(-896205668));
+		this.fontPicker.SetSelectedSize(9F);
 		this.fontPicker.Size = new System.Drawing.Size(368, 28);
 		this.fontPicker.TabIndex = 5;
 		// 
@@ -549,20 +549,20 @@ public sealed class ExportDialog: OkCancelDialog
 			// picked font for its two font settings.
 			using (PrintPreviewDialog previewDialog= new PrintPreviewDialog()) {
 				Color headerColor= this.colorPicker.nkv();
-				Font printFont= this.fontPicker.oep();
-				previewDialog.kdb(true);
-				previewDialog.kda((object)table);
-				previewDialog.kda(PaperKind.A4);
-				previewDialog.kda(true);
-				previewDialog.kda(headerColor);
-				previewDialog.kdb(Color.DimGray);
-				previewDialog.kdc(true);
-				previewDialog.kdf(EmbeddedStrings.LookupString(-896212038));
-				previewDialog.kdb(printFont);
+				Font printFont= this.fontPicker.GetSelectedFont();
+				previewDialog.SetFitToWidth(true);
+				previewDialog.SetDataSource(table);
+				previewDialog.SetPaperKind(PaperKind.A4);
+				previewDialog.SetLandscape(true);
+				previewDialog.SetHeaderColor(headerColor);
+				previewDialog.SetLineColor(Color.DimGray);
+				previewDialog.SetBorderless(true);
+				previewDialog.SetTitle(EmbeddedStrings.LookupString(-896212038));
+				previewDialog.SetBodyFont(printFont);
 				// The same value is used for all four margins.
-				previewDialog.kda(new Margins(ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout));
-				previewDialog.kda(printFont);
-				previewDialog.kdf(2F);
+				previewDialog.SetMargins(new Margins(ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout));
+				previewDialog.SetHeaderFont(printFont);
+				previewDialog.SetLineSpacing(2F);
 				previewDialog.StartPosition= FormStartPosition.CenterScreen;
 				previewDialog.ShowDialog(this);
 			}
@@ -583,7 +583,7 @@ public sealed class ExportDialog: OkCancelDialog
 			this.Cursor= Cursors.WaitCursor;
 			// The sample takes the font carried by the event arguments, not a font read back from
 			// the picker.
-			this.fontSampleLabel.Font= e.gpx();
+			this.fontSampleLabel.Font= e.GetSelectedFont();
 		} catch (Exception ex) {
 			AppUtilities.ShowError(this, ex);
 		} finally {

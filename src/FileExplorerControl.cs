@@ -47,7 +47,7 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
         autoSizeColumns = true;
         showHidden = false;
         IconSetComponent iconSet = new IconSetComponent();
-        iconSet.cmz(baseImageList);
+        iconSet.FillImageList(baseImageList);
         Load += new System.EventHandler(FileExplorerControl_Load);
         listView.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(ListView_MouseDoubleClick);
     }
@@ -300,8 +300,8 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
                         AppUtilities.RunCommandCapture(path, out output);
 
                         if (0 < output.Length) {
-                            TextViewerForm2 viewer = new TextViewerForm2();
-                            viewer.SetContent(output);
+                            TextViewerForm viewer = new TextViewerForm();
+                            viewer.SetText(output);
                             viewer.ShowDialog(this);
                         }
 
@@ -574,6 +574,38 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
 
     internal void ClearItems() {
         listView.Items.Clear();
+    }
+
+    internal void Clear() {
+        ClearItems();
+    }
+
+    /// <summary>
+    /// The host's option table is the list the item dialog's table picker offers.
+    /// </summary>
+    internal void SetRowTable(System.Data.DataTable value) {
+        SetCategoryTable(value);
+    }
+
+    internal void SetDeptTable(System.Data.DataTable value) {
+        SetValueTable(value);
+    }
+
+    /// <summary>
+    /// The selected item, or null when none is selected.
+    /// </summary>
+    internal System.Windows.Forms.ListViewItem GetSelection() {
+        if (0 == listView.SelectedItems.Count) {
+            return null;
+        }
+
+        return listView.SelectedItems[0];
+    }
+
+    internal void UpdateSelection() {
+        if (0 < listView.SelectedItems.Count) {
+            listView.SelectedItems[0].EnsureVisible();
+        }
     }
 
     internal bool ShowFolder(string folder) {
@@ -927,7 +959,7 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
 
         switch (expected) {
         case ItemKind.File: {
-                System.Drawing.Icon fileIcon = IconExtractor.eph(path);
+                System.Drawing.Icon fileIcon = IconExtractor.GetIcon(path);
 
                 if (fileIcon != null) {
                     // Each lookup appends a new image, so the list grows on every call until
@@ -948,7 +980,7 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
                     folderPath += EmbeddedStrings.LookupString(-896205193);
                 }
 
-                System.Drawing.Icon folderIcon = IconExtractor.eph(folderPath);
+                System.Drawing.Icon folderIcon = IconExtractor.GetIcon(folderPath);
 
                 if (folderIcon != null) {
                     smallImageList.Images.Add(folderIcon);
@@ -1485,7 +1517,7 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
                     if (System.IO.Directory.Exists(partialPath)) {
                         System.IO.DirectoryInfo partialDirectory = new System.IO.DirectoryInfo(partialPath);
                         System.Drawing.Image partialImage = null;
-                        System.Drawing.Icon partialIcon = IconExtractor.eph(partialPath);
+                        System.Drawing.Icon partialIcon = IconExtractor.GetIcon(partialPath);
 
                         if (partialIcon != null) {
                             partialImage = partialIcon.ToBitmap();
@@ -1574,7 +1606,7 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
                 }
 
                 System.Drawing.Image image = null;
-                System.Drawing.Icon icon = IconExtractor.eph(fullName);
+                System.Drawing.Icon icon = IconExtractor.GetIcon(fullName);
 
                 if (icon != null) {
                     image = icon.ToBitmap();

@@ -88,15 +88,18 @@ public sealed class FileInfoView : UserControl {
 			return;
 		}
 
-		String fileName = fileInfo.FileName;
-		String directoryName = fileInfo.DirectoryName;
-		Decimal length = fileInfo.Length;
-		DateTime creationTime = fileInfo.CreationTime;
-		DateTime lastWriteTime = fileInfo.LastWriteTime;
-		DateTime lastAccessTime = fileInfo.LastAccessTime;
-		String typeName = fileInfo.TypeName;
-		String extension = fileInfo.Extension;
-		FileAttributes attributes = fileInfo.Attributes;
+		// FileListControl.CreateDataItem fills the record: the file name goes into path, the
+		// creation and write times into modified and created, the type into author, the full path
+		// into notes and the folder into tag.
+		String fileName = fileInfo.path;
+		String directoryName = fileInfo.tag;
+		Decimal length = fileInfo.size;
+		DateTime creationTime = fileInfo.modified;
+		DateTime lastWriteTime = fileInfo.created;
+		DateTime lastAccessTime = fileInfo.accessed;
+		String typeName = fileInfo.author;
+		String extension = fileInfo.notes;
+		FileAttributes attributes = fileInfo.attributes;
 
 		// 基本
 		ListViewItem nameItem = this.listView01.AddRow(false, new String[] { "基本", fileName });

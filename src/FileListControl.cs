@@ -796,9 +796,9 @@ public sealed class FileListControl : UserControl
 				// from IconSetComponent are used.
 				try
 				{
-					IconExtractor.ExtractedIconInfo iconInfo = IconExtractor.nvx(path);
-					type = iconInfo.esh;
-					icon = iconInfo.esg;
+					IconExtractor.ExtractedIconInfo iconInfo = IconExtractor.GetInfo(path);
+					type = iconInfo.TypeName;
+					icon = iconInfo.SmallIcon;
 					smallIcon = icon.ToBitmap();
 				}
 				catch
@@ -812,11 +812,11 @@ public sealed class FileListControl : UserControl
 				{
 					if (largeIcon == null)
 					{
-						largeIcon = iconSet.cnb();
+						largeIcon = iconSet.GetQuaternaryImage();
 					}
 					if (icon == null)
 					{
-						smallIcon = iconSet.cna();
+						smallIcon = iconSet.GetTertiaryImage();
 					}
 				}
 				this.largeImageList.Images.Add(largeIcon);
@@ -1022,12 +1022,12 @@ public sealed class FileListControl : UserControl
 				TreeNodeInfo2 value = new TreeNodeInfo2(name, path);
 				this.renamed(sender, value);
 				// When IsSelected() is true after the handlers run, the row is left untouched.
-				if (value.IsSelected())
+				if (value.IsSelected)
 				{
 					return;
 				}
 				string left = dataRow[FolderColumn].ToString();
-				string right = value.Note();
+				string right = value.Note;
 				// A changed folder is written into the row and the item is removed from the list,
 				// because the list shows only rows of the current folder. An unchanged folder
 				// leaves the list as it is.
@@ -1088,9 +1088,9 @@ public sealed class FileListControl : UserControl
 		string name = new FileInfo(path).Name;
 		try
 		{
-			IconExtractor.ExtractedIconInfo iconInfo = IconExtractor.nvx(path);
-			type = iconInfo.esh;
-			icon = iconInfo.esg;
+			IconExtractor.ExtractedIconInfo iconInfo = IconExtractor.GetInfo(path);
+			type = iconInfo.TypeName;
+			icon = iconInfo.SmallIcon;
 			smallIcon = icon.ToBitmap();
 		}
 		catch
@@ -1102,11 +1102,11 @@ public sealed class FileListControl : UserControl
 		{
 			if (largeIcon == null)
 			{
-				largeIcon = iconSet.cnb();
+				largeIcon = iconSet.GetQuaternaryImage();
 			}
 			if (icon == null)
 			{
-				smallIcon = iconSet.cna();
+				smallIcon = iconSet.GetTertiaryImage();
 			}
 		}
 		this.largeImageList.Images.Add(largeIcon);
@@ -1267,10 +1267,10 @@ public sealed class FileListControl : UserControl
 		FileAttributes attributes = fileInfo.Attributes;
 		try
 		{
-			IconExtractor.ExtractedIconInfo iconInfo = IconExtractor.nvx(path);
-			accessedOn = iconInfo.esi;
-			type = iconInfo.esh;
-			icon = iconInfo.esg;
+			IconExtractor.ExtractedIconInfo iconInfo = IconExtractor.GetInfo(path);
+			accessedOn = iconInfo.DisplayName;
+			type = iconInfo.TypeName;
+			icon = iconInfo.SmallIcon;
 			smallIcon = icon.ToBitmap();
 		}
 		catch
@@ -1281,11 +1281,11 @@ public sealed class FileListControl : UserControl
 		{
 			if (largeIcon == null)
 			{
-				largeIcon = iconSet.cnb();
+				largeIcon = iconSet.GetQuaternaryImage();
 			}
 			if (icon == null)
 			{
-				smallIcon = iconSet.cna();
+				smallIcon = iconSet.GetTertiaryImage();
 			}
 		}
 		return new DataItem(title, name, length, lastWriteTime, creationTime, lastAccessTime, accessedOn, type, path, directory, attributes, largeIcon, smallIcon);

@@ -206,7 +206,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		// The initial path and the caption come from the same string as the designer's caption, so
 		// both start equal.
 		this.path = EmbeddedStrings.LookupString( -896249021 );
-		this.header.Caption = this.path;
+		this.header.Caption(this.path);
 		this.SetShowLeftSeparator( true );
 		this.SetShowRightSeparator( false );
 		this.isDirty = false;
@@ -495,13 +495,13 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		this.header.ForeColor = System.Drawing.Color.White;
 		this.header.Location = new System.Drawing.Point(0, 0);
 		this.header.Name = EmbeddedStrings.LookupString( -896208085 );
-		this.header.BottomLineVisible = true;
-		this.header.LeftBorderVisible = true;
-		this.header.RightBorderVisible = true;
+		this.header.BottomLineVisible(true);
+		this.header.LeftBorderVisible(true);
+		this.header.RightBorderVisible(true);
 		this.header.Size = new System.Drawing.Size(253, 24);
 		this.header.TabIndex = 0;
 		this.header.TabStop = false;
-		this.header.Caption = EmbeddedStrings.LookupString( -896249021 );
+		this.header.Caption(EmbeddedStrings.LookupString( -896249021 ));
 
 		// 項目リストへの追加
 		//
@@ -641,7 +641,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 	/// </summary>
 	public string GetPath() {
 		// 見出しに表示されている名前を取得する
-		path = header.Caption;
+		path = header.Caption();
 		return this.path;
 	}
 
@@ -653,7 +653,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		this.path = value;
 		// The field and the header caption are kept equal. GetPath later reads back from the
 		// caption.
-		header.Caption = path;
+		header.Caption(path);
 	}
 
 	/// <summary>
@@ -1295,13 +1295,13 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 				using (InputDialog jfrm = new InputDialog()) {
 					jfrm.Text = EmbeddedStrings.LookupString( -896217119 );
 					// テキストボックスの初期化（テキスト項目名称）
-					jfrm.InputText = text;
+					jfrm.InputText( text );
 					// 入力キャンセル
 					if (System.Windows.Forms.DialogResult.Cancel == jfrm.ShowDialog( this )) {
 						return false;
 					}
 					// 入力更新値
-					text = jfrm.InputText;
+					text = jfrm.InputText();
 					newRow[TitleColumn] = text;
 					// 新しくなったテキスト項目を差し替える
 					item.Text = text;

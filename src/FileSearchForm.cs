@@ -720,7 +720,7 @@ public sealed partial class FileSearchForm : HideOnCloseForm
             {
                 // The shell lookup made for the type column is kept in iconInfo, so the shell-icon
                 // branch below can reuse it instead of making a second call per entry.
-                iconInfo = IconExtractor.GetShellInfo(fullName);
+                iconInfo = IconExtractor.GetInfo(fullName);
                 typeText = iconInfo.TypeName;
             }
             else
@@ -797,7 +797,7 @@ public sealed partial class FileSearchForm : HideOnCloseForm
             {
                 if (iconInfo == null)
                 {
-                    iconInfo = IconExtractor.GetShellInfo(fullName);
+                    iconInfo = IconExtractor.GetInfo(fullName);
                 }
                 Icon icon = iconInfo.SmallIcon;
                 try
@@ -1147,7 +1147,7 @@ public sealed partial class FileSearchForm : HideOnCloseForm
                 }
                 if (showType)
                 {
-                    iconInfo = IconExtractor.GetShellInfo(fullName);
+                    iconInfo = IconExtractor.GetInfo(fullName);
                     typeText = iconInfo.TypeName;
                 }
                 else
@@ -1222,7 +1222,7 @@ public sealed partial class FileSearchForm : HideOnCloseForm
                 {
                     if (iconInfo == null)
                     {
-                        iconInfo = IconExtractor.GetShellInfo(fullName);
+                        iconInfo = IconExtractor.GetInfo(fullName);
                     }
                     Icon icon = iconInfo.SmallIcon;
                     try

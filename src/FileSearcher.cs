@@ -892,10 +892,22 @@ sealed partial class FileSearcher : Component
     private sealed partial class RecursiveFileFilter
     {
         public string Pattern;
+
+        // 파일 이름에 패턴이 들어 있는지 대소문자 구분 없이 확인한다.
+        public bool Matches(string path)
+        {
+            return 0 <= System.IO.Path.GetFileName(path).IndexOf(Pattern, StringComparison.OrdinalIgnoreCase);
+        }
     }
 
     private sealed partial class TopLevelFileFilter
     {
         public string Pattern;
+
+        // 파일 이름에 패턴이 들어 있는지 대소문자 구분 없이 확인한다.
+        public bool Matches(string path)
+        {
+            return 0 <= System.IO.Path.GetFileName(path).IndexOf(Pattern, StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

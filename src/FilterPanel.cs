@@ -82,7 +82,7 @@ public sealed class FilterPanel : UserControl
 		this.valueSelector.Name = "valueSelector";
 		this.valueSelector.Size = new System.Drawing.Size(400, 44);
 		this.valueSelector.TabIndex = 7;
-		this.valueSelector.SelectedValue = 0;
+		this.valueSelector.SelectedValue(0);
 		// 
 		// valueSelector2
 		// 
@@ -96,14 +96,14 @@ public sealed class FilterPanel : UserControl
 		// 
 		// settingsControl
 		// 
-		this.settingsControl.SecondSelection = 1;
+		this.settingsControl.SecondSelection(1);
 		this.settingsControl.Location = new System.Drawing.Point(4, 56);
-		this.settingsControl.FirstSelection = 1;
+		this.settingsControl.FirstSelection(1);
 		this.settingsControl.Name = "settingsControl";
 		this.settingsControl.Size = new System.Drawing.Size(400, 88);
 		this.settingsControl.TabIndex = 4;
-		this.settingsControl.FourthSelection = 0;
-		this.settingsControl.ThirdSelection = 0;
+		this.settingsControl.FourthSelection(0);
+		this.settingsControl.ThirdSelection(0);
 		// 
 		// dateRangePanel
 		// 
@@ -144,7 +144,7 @@ public sealed class FilterPanel : UserControl
 	/// </summary>
 	internal DateTime? GetStartDate()
 	{
-		startDate = dateRangePanel.StartDate;
+		startDate = dateRangePanel.StartDate();
 		return startDate;
 	}
 	internal void SetStartDate(DateTime? value)
@@ -156,7 +156,7 @@ public sealed class FilterPanel : UserControl
 	}
 	internal DateTime? GetEndDate()
 	{
-		endDate = dateRangePanel.EndDate;
+		endDate = dateRangePanel.EndDate();
 		return endDate;
 	}
 	internal void SetEndDate(DateTime? value)
@@ -176,7 +176,7 @@ public sealed class FilterPanel : UserControl
 		day = value;
 
 		// 処置
-		settingsControl.FirstSelection = day;
+		settingsControl.FirstSelection(day);
 	}
 	/// <summary>
 	/// The editor read depends on the mode: PictureBox reads valueSelector2, and every other mode
@@ -188,14 +188,14 @@ public sealed class FilterPanel : UserControl
 		switch (mode)
 		{
 			case FilterMode.MenuItem:
-				hour = settingsControl.SecondSelection;
+				hour = settingsControl.SecondSelection();
 				break;
 			case FilterMode.PictureBox:
 				hour = valueSelector2.ChoiceIndex;
 				break;
 			case FilterMode.ComboBoxDrawItem:
 			default:
-				hour = settingsControl.SecondSelection;
+				hour = settingsControl.SecondSelection();
 				break;
 		}
 		return hour;
@@ -209,7 +209,7 @@ public sealed class FilterPanel : UserControl
 		hour = value;
 
 		// 処置
-		settingsControl.SecondSelection = hour;
+		settingsControl.SecondSelection(hour);
 		valueSelector2.ChoiceIndex = hour;
 	}
 	/// <summary>
@@ -222,14 +222,14 @@ public sealed class FilterPanel : UserControl
 		switch (mode)
 		{
 			case FilterMode.ComboBoxDrawItem:
-				minute = settingsControl.ThirdSelection;
+				minute = settingsControl.ThirdSelection();
 				break;
 			case FilterMode.Horizontal:
 				minute = valueSelector2.NumericMaximum;
 				break;
 			case FilterMode.PictureBox:
 			default:
-				minute = settingsControl.ThirdSelection;
+				minute = settingsControl.ThirdSelection();
 				break;
 		}
 		return minute;
@@ -239,7 +239,7 @@ public sealed class FilterPanel : UserControl
 		minute = value;
 
 		// 処置
-		settingsControl.ThirdSelection = minute;
+		settingsControl.ThirdSelection(minute);
 		valueSelector2.NumericMaximum = minute;
 	}
 	/// <summary>
@@ -252,16 +252,16 @@ public sealed class FilterPanel : UserControl
 		switch (mode)
 		{
 			case FilterMode.ComboBoxDrawItem:
-				second = settingsControl.FourthSelection;
+				second = settingsControl.FourthSelection();
 				break;
 			case FilterMode.Horizontal:
 				second = valueSelector2.NumericMinimum;
 				break;
 			case FilterMode.Vertical:
-				second = valueSelector.SelectedValue;
+				second = valueSelector.SelectedValue();
 				break;
 			default:
-				second = settingsControl.FourthSelection;
+				second = settingsControl.FourthSelection();
 				break;
 		}
 		return second;
@@ -271,9 +271,9 @@ public sealed class FilterPanel : UserControl
 		second = value;
 
 		// 処置
-		settingsControl.FourthSelection = second;
+		settingsControl.FourthSelection(second);
 		valueSelector2.NumericMinimum = second;
-		valueSelector.SelectedValue = second;
+		valueSelector.SelectedValue(second);
 	}
 	private void UpdateVisibility()
 	{
@@ -294,11 +294,11 @@ public sealed class FilterPanel : UserControl
 				break;
 			case FilterMode.MenuItem:
 				settingsControl.Visible = true;
-				settingsControl.Mode = UnitKind.CaptionLeft;
+				settingsControl.Mode(UnitKind.CaptionLeft);
 				break;
 			case FilterMode.ComboBoxDrawItem:
 				settingsControl.Visible = true;
-				settingsControl.Mode = UnitKind.CaptionRight;
+				settingsControl.Mode(UnitKind.CaptionRight);
 				break;
 			case FilterMode.PictureBox:
 				valueSelector2.Visible = true;

@@ -248,17 +248,17 @@ partial class MainForm4 : DataBoundForm
 		// that one failing setter does not stop the rest.
 		try{
 
-			detailView.SetDiaryLeft(sortColumn);
+			detailView.SetSelectedTabIndex(sortColumn);
 		}catch{}
 		try{
 
-			historyList.SetDiaryWidth(pageSize);
+			historyList.LeftPanelWidth(pageSize);
 		}catch{}
 		try{
-			historyList.SetDiaryHeight(pendingCount);
+			historyList.BottomPanelHeight(pendingCount);
 		}catch{}
 		try{
-			colorTheme.SetDiaryState(selectedRow);
+			colorTheme.SelectedTabIndex=selectedRow;
 		}catch{}
 
 
@@ -289,9 +289,9 @@ partial class MainForm4 : DataBoundForm
 				bottomPanel.Width=categoryWidth;
 
 				int splitTabHeight=System.Convert.ToInt32(row["splittabheight"]);
-				colorScheme.SetSplitHeight(splitTabHeight);
+				colorScheme.SetDetailHeight(splitTabHeight);
 				int splitTabWidth=System.Convert.ToInt32(row["splittabwidth"]);
-				colorScheme.SetSplitWidth(splitTabWidth);
+				colorScheme.SetLeftPanelWidth(splitTabWidth);
 
 				// The column names use the "tooblar" spelling and must match the stored table
 				// exactly.
@@ -304,53 +304,53 @@ partial class MainForm4 : DataBoundForm
 				int mainDropLinkForeColor=System.Convert.ToInt32(row["tooblardroplinkforecolormainform"]);
 				int mainExpandDictionary=System.Convert.ToInt32(row["tooblarexpanddictionarywhendictionarywindowopenclose"]);
 				int mainExpandTree=System.Convert.ToInt32(row["tooblarexpandtreewhendictionarywindowopenclose"]);
-				detailView.SetToolbarVisible(mainVisible);
-				detailView.SetToolbarButtons(mainButtons);
-				detailView.SetToolbarSize(mainSize);
-				detailView.SetToolbarDisplayStyle(mainDisplayStyle);
-				detailView.SetToolbarImageSize(mainImageSize);
-				detailView.SetDropLinkBackColor(mainDropLinkBackColor);
-				detailView.SetDropLinkForeColor(mainDropLinkForeColor);
-				detailView.SetExpandDictionaryOnToggle(mainExpandDictionary);
-				detailView.SetExpandTreeOnToggle(mainExpandTree);
+				detailView.SetBottomPanelHeight(mainVisible);
+				detailView.SetLeftPanelWidth(mainButtons);
+				detailView.SetTreeSelection(mainSize);
+				detailView.SetDetailsOffset(mainDisplayStyle);
+				detailView.SetDetailsLevel(mainImageSize);
+				detailView.SetDetailsWidth(mainDropLinkBackColor);
+				detailView.SetDetailsRowHeight(mainDropLinkForeColor);
+				detailView.SetGridFirstColumn(mainExpandDictionary);
+				detailView.SetGridSecondColumn(mainExpandTree);
 
 				int passageVisible=System.Convert.ToInt32(row["tooblarvisiblepassagedisplay"]);
 				int passageSize=System.Convert.ToInt32(row["tooblarsizepassagedisplay"]);
 				int passageDisplayStyle=System.Convert.ToInt32(row["tooblardisplaystylepassagedisplay"]);
 				int passageImageSize=System.Convert.ToInt32(row["tooblarsetimagesizepassagedisplay"]);
 
-				historyList.SetToolbarVisible(passageVisible);
-				historyList.SetToolbarSize(passageSize);
-				historyList.SetToolbarDisplayStyle(passageDisplayStyle);
-				historyList.SetToolbarImageSize(passageImageSize);
+				historyList.RightPanelWidth(passageVisible);
+				historyList.DetailPanelWidth(passageSize);
+				historyList.RightTabIndex(passageDisplayStyle);
+				historyList.BottomTabIndex(passageImageSize);
 
 				bool passageLineBoundCorrect=System.Convert.ToBoolean(row["tooblarlineboundcorrectpassagedisplay"]);
-				historyList.SetLineBoundCorrect(passageLineBoundCorrect);
+				historyList.ShowMonthView(passageLineBoundCorrect);
 
 				int viewVisible=System.Convert.ToInt32(row["tooblarvisibleview"]);
 				int viewSize=System.Convert.ToInt32(row["tooblarsizeview"]);
 				int viewDisplayStyle=System.Convert.ToInt32(row["tooblardisplaystyleview"]);
 				int viewImageSize=System.Convert.ToInt32(row["tooblarsetimagesizeview"]);
 
-				colorTheme.SetToolbarVisible(viewVisible);
-				colorTheme.SetToolbarSize(viewSize);
-				colorTheme.SetToolbarDisplayStyle(viewDisplayStyle);
-				colorTheme.SetToolbarImageSize(viewImageSize);
+				colorTheme.TopPanelHeight=viewVisible;
+				colorTheme.TreePanelWidth=viewSize;
+				colorTheme.ListPanelWidth=viewDisplayStyle;
+				colorTheme.SecondListWidth=viewImageSize;
 
 
 				int addinVisible=System.Convert.ToInt32(row["tooblarvisibleaddin"]);
 				int addinSize=System.Convert.ToInt32(row["tooblarsizeaddin"]);
 				int addinDisplayStyle=System.Convert.ToInt32(row["tooblardisplaystyleaddin"]);
-				printer.SetToolbarVisible(addinVisible);
-				printer.SetToolbarSize(addinSize);
-				printer.SetToolbarDisplayStyle(addinDisplayStyle);
+				printer.SetTreeWidth(addinVisible);
+				printer.SetDetailWidth(addinSize);
+				printer.SetListHeight(addinDisplayStyle);
 
 
 				int powerSearchVisible=System.Convert.ToInt32(row["tooblarvisiblepowersearch"]);
 				// The small view toolbar value is converted but not applied, so it only has to be
 				// numeric.
 				System.Convert.ToInt32(row["tooblarvisiblesmallview"]);
-				optionsStore.SetToolbarVisible(powerSearchVisible);
+				optionsStore.SetPageSize(powerSearchVisible);
 	
 				return true;
 
@@ -519,7 +519,7 @@ partial class MainForm4 : DataBoundForm
 		lastQuery=filePath;
 		lastFilter=fileName;
 
-		statusBar.GetPathLabel().Text=lastQuery;
+		statusBar.GetMessageLabel().Text=lastQuery;
 
 
 		
@@ -540,7 +540,7 @@ partial class MainForm4 : DataBoundForm
 		try{
 
 			this.Enabled=false;
-			statusBar.ClearMessage();
+			statusBar.GetMessageLabel().Text=string.Empty;
 
 
 			//プログレスバーを表示する
@@ -549,7 +549,7 @@ partial class MainForm4 : DataBoundForm
 			progressBar.Maximum=9;
 			progressBar.Visible=true;
 
-			statusBar.GetPathLabel().Text=lastQuery;
+			statusBar.GetMessageLabel().Text=lastQuery;
 
 			if(progressBar.Value<progressBar.Maximum){progressBar.Value+=1;}
 			LoadTree();
@@ -568,7 +568,7 @@ partial class MainForm4 : DataBoundForm
 
 			//プログレスバーを進める
 			if(progressBar.Value<progressBar.Maximum){progressBar.Value+=1;}
-			historyList.Reload();
+			historyList.ReloadSelectedDate();
 				
 			//プログレスバーを進める
 			if(progressBar.Value<progressBar.Maximum){progressBar.Value+=1;}
@@ -631,23 +631,23 @@ partial class MainForm4 : DataBoundForm
 	/// </summary>
 	bool LoadTree(){
 
-		treeManager.SetTable(catalogTable);
+		nodeTree.SetDataTable(catalogTable);
 		
 		DataRow row=vendorTable.Rows[0];
 
 		string treePath=row["treepath"].ToString();
 		string path=row["path"].ToString();
 
-		treeManager.GetRootNode().Text=treePath;
-		treeManager.SelectPath(path);
+		nodeTree.GetRootNode().Text=treePath;
+		nodeTree.SelectNodeByTag(path);
 
 		if(navigationTree.SelectedNode==null){
-			navigationTree.SelectedNode=treeManager.GetRootNode();
+			navigationTree.SelectedNode=nodeTree.GetRootNode();
 		}
 
-		treeManager.FillNodes(treeManager.GetRootNode(),catalogTable);
+		nodeTree.ExpandNodesFromData(nodeTree.GetRootNode(),catalogTable);
 
-		treeManager.GetRootNode().Expand();
+		nodeTree.GetRootNode().Expand();
 
 		if(navigationTree.SelectedNode!=null){
 			navigationTree.SelectedNode.EnsureVisible();
@@ -659,7 +659,7 @@ partial class MainForm4 : DataBoundForm
 
 	bool LoadIndex(){
 
-		addressBox.SetIndexTable(indexTable);
+		addressBox.SetItemTable(indexTable);
 
 		return true;
 	}
@@ -670,7 +670,7 @@ partial class MainForm4 : DataBoundForm
 		eventLog.SetCategoryTable(categoryTable);
 		eventLog.Reload();
 
-		reportManager.SetMappingTable(mappingTable);
+		reportManager.SetTable(mappingTable);
 		reportManager.Reload();
 
 		return true;
@@ -705,17 +705,17 @@ partial class MainForm4 : DataBoundForm
 		bool stretchToForm=System.Convert.ToBoolean(row["passagedisplaybackgroundpicturelayoutstrechtoform"]);
 
 
-		detailView.SetViewTopId(viewTopId);
-		detailView.SetRtfZoom(rtfZoom);
-		detailView.SetTreeTopId(treeTopId);
-		detailView.SetRtfZoomLevel(rtfZoomLevel);
-		colorTheme.SetRtfHeight(viewRtfHeight);
-		colorTheme.SetRtfWidth(viewRtfWidth);
-		printer.SetRtfWidth(mainRtfWidth);
-		printer.SetRtfHeight(mainRtfHeight);
-		optionsStore.SetViewBackColor(viewBackColor);
-		optionsStore.SetPassageDisplayFlag(passageDisplayFlag);
-		optionsStore.SetMainBackColor(mainBackColor);
+		detailView.SetNotesText(viewTopId);
+		detailView.SetTreeShowAll(rtfZoom);
+		detailView.SetTreeFilter(treeTopId);
+		detailView.SetTreeCaption(rtfZoomLevel);
+		colorTheme.SelectedPeriodIndex=viewRtfHeight;
+		colorTheme.SelectedKey=viewRtfWidth;
+		printer.SelectTreeKey(mainRtfWidth);
+		printer.SelectListKey(mainRtfHeight);
+		optionsStore.SetSubtitle(viewBackColor);
+		optionsStore.SetShowHeader(passageDisplayFlag);
+		optionsStore.SetTitle(mainBackColor);
 		listPanel.SetMarqueeVelocity(marqueeVelocity);
 		listPanel.SetMarqueeEnabled(marqueeEnabled);
 		listPanel.SetMarqueeText(marqueeText);
@@ -744,10 +744,10 @@ partial class MainForm4 : DataBoundForm
 		displaySettings.SetOwner(this);
 		keyTable=cacheDataSet.Tables[ThemeCatalog.XmlNamespace];
 		ReminderTable=cacheDataSet.Tables[ThemeCatalog.XmlPrefix];
-		colorScheme.SetKeyTable(keyTable);
-		colorScheme.SetReminderTable(ReminderTable);
+		colorScheme.SetEventTable(keyTable);
+		colorScheme.SetScheduleTable(ReminderTable);
 	
-		colorScheme.Rebuild();
+		colorScheme.Reload();
 		displaySettings.SetReminderTable(ReminderTable);
 		dateRange.SetKeyTable(keyTable);
 		dateRange.SetReminderTable(ReminderTable);
@@ -756,11 +756,11 @@ partial class MainForm4 : DataBoundForm
 		recordTable=cacheDataSet.Tables[ThemeCatalog.XmlValue];
 		stageTable=cacheDataSet.Tables[ThemeCatalog.XmlElement];
 		metaTable=cacheDataSet.Tables[ThemeCatalog.XmlAttribute];
-		detailView.SetTagTable(tagTable);
-		detailView.SetQueueTable(queueTable);
-		detailView.SetRecordTable(recordTable);
-		detailView.SetStageTable(stageTable);
-		detailView.SetMetaTable(metaTable);
+		detailView.SetTreeTable(tagTable);
+		detailView.SetNotesTable(queueTable);
+		detailView.SetDetailsTable(recordTable);
+		detailView.SetGridTable(stageTable);
+		detailView.SetExtraTable(metaTable);
 
 		rateTable=cacheDataSet.Tables[ThemeCatalog.XmlCdata];
 		ruleTable=cacheDataSet.Tables[ThemeCatalog.XmlDeclaration];
@@ -770,32 +770,32 @@ partial class MainForm4 : DataBoundForm
 		valueTable=cacheDataSet.Tables[ThemeCatalog.SqlOrder];
 		widgetTable=cacheDataSet.Tables[ThemeCatalog.SqlJoin];
 		xrefTable=cacheDataSet.Tables[ThemeCatalog.SqlGroup];
-		historyList.SetRateTable(rateTable);
-		historyList.SetRuleTable(ruleTable);
-		historyList.SetScheduleTable(scheduleTable);
-		historyList.SetTaskTable(taskTable);
-		historyList.SetUnitTable(unitTable);
-		historyList.SetValueTable(valueTable);
-		historyList.SetWidgetTable(widgetTable);
-		historyList.SetXrefTable(xrefTable);
+		historyList.SummaryTable2(rateTable);
+		historyList.Appointments2(ruleTable);
+		historyList.PlanTable2(scheduleTable);
+		historyList.TaskTable2(taskTable);
+		historyList.LeftTable2(unitTable);
+		historyList.RightTable2(valueTable);
+		historyList.LeftLookup2(widgetTable);
+		historyList.RightLookup2(xrefTable);
 
 		yearTable=cacheDataSet.Tables[ThemeCatalog.SqlLimit];
 		zoneTable=cacheDataSet.Tables[ThemeCatalog.JsonName];
 		branchTable=cacheDataSet.Tables[ThemeCatalog.JsonValue];
-		colorTheme.SetYearTable(yearTable);
-		colorTheme.SetZoneTable(zoneTable);
-		colorTheme.SetBranchTable(branchTable);
+		colorTheme.NavigatorData=yearTable;
+		colorTheme.RecordData=zoneTable;
+		colorTheme.SummaryData=branchTable;
 		clientTable=cacheDataSet.Tables[ThemeCatalog.JsonBody];
 		deptTable=cacheDataSet.Tables[ThemeCatalog.JsonArray];
 		eventTable=cacheDataSet.Tables[ThemeCatalog.ImageFormat];
-		printer.SetClientTable(clientTable);
-		printer.SetDeptTable(deptTable);
-		printer.SetEventTable(eventTable);
+		printer.SetTreeTable(clientTable);
+		printer.SetListTable(deptTable);
+		printer.SetDetailTable(eventTable);
 		addressBox.SetDeptTable(deptTable);
 
 		factTable=cacheDataSet.Tables[ThemeCatalog.ImagePath];
 		groupTable=cacheDataSet.Tables[ThemeCatalog.ImageSize];
-		optionsStore.SetGroupTable(groupTable);
+		optionsStore.SetTable(groupTable);
 
 		holdingTable=cacheDataSet.Tables[ThemeCatalog.ImageTag];
 		itemTable=cacheDataSet.Tables[ThemeCatalog.ImageAlt];
@@ -818,8 +818,8 @@ partial class MainForm4 : DataBoundForm
 		PageTable=cacheDataSet.Tables[ThemeCatalog.LocaleScript];
 		regionTable=cacheDataSet.Tables[ThemeCatalog.LogLevel];
 		sourceTable2=cacheDataSet.Tables[ThemeCatalog.LogFormat];
-		colorScheme.SetSmallImageTable(regionTable);
-		colorScheme.SetLargeImageTable(sourceTable2);
+		colorScheme.SetHolidayTable(regionTable);
+		colorScheme.SetCategoryTable(sourceTable2);
 {
 		// Image lists are rebuilt from base64 rows; a row that fails to decode or has a duplicate
 		// key is skipped.
@@ -861,8 +861,8 @@ partial class MainForm4 : DataBoundForm
 		
 	}
 
-		colorScheme.SetSmallImages(smallIcons);
-		colorScheme.SetLargeImages(largeIcons);
+		colorScheme.SetPrimaryIcons(smallIcons);
+		colorScheme.SetSecondaryIcons(largeIcons);
 
 
 
@@ -883,7 +883,7 @@ partial class MainForm4 : DataBoundForm
 
 	bool CollectTree(){
 
-		DataTable table=treeManager.GetTable();
+		DataTable table=nodeTree.GetDataTable();
 
 		catalogTable=table;
 
@@ -918,7 +918,7 @@ partial class MainForm4 : DataBoundForm
 			if(statusBar.GetProgressBar().Value<statusBar.GetProgressBar().Maximum){statusBar.GetProgressBar().Value+=1;}
 
 			DataRow row=vendorTable.Rows[0];
-			TreeNode rootNode=treeManager.GetRootNode();
+			TreeNode rootNode=nodeTree.GetRootNode();
 			TreeNode selectedNode=navigationTree.SelectedNode;
 			if(selectedNode==null){
 				selectedNode=rootNode;
@@ -928,21 +928,21 @@ partial class MainForm4 : DataBoundForm
 			// The selected node's Tag is stored as the path to reselect on the next load; a node
 			// without a Tag would throw here.
 			row["path"]=selectedNode.Tag.ToString();
-			row["treetopid"]=detailView.GetTreeTopId();
-			row["viewtopid"]=detailView.GetViewTopId();
-			row["rtfzoom"]=detailView.GetRtfZoom();
-			row["rtfzoomlevel"]=detailView.GetRtfZoomLevel();
+			row["treetopid"]=detailView.GetTreeFilter();
+			row["viewtopid"]=detailView.GetNotesText();
+			row["rtfzoom"]=detailView.GetTreeShowAll();
+			row["rtfzoomlevel"]=detailView.GetTreeCaption();
 
-			tagTable=detailView.GetTagTable();
+			tagTable=detailView.GetTreeTable();
 
-			row["viewrtfwidth"]=colorTheme.GetRtfWidth();
-			row["viewrtfheight"]=colorTheme.GetRtfHeight();
-			row["mainrtfwidth"]=printer.GetRtfWidth();
-			row["mainrtfheight"]=printer.GetRtfHeight();
-			row["mainbgcolor"]=optionsStore.GetMainBackColor();
-			row["viewbgcolor"]=optionsStore.GetViewBackColor();
-			row["passagedisplaybgcolor"]=optionsStore.GetPassageDisplayFlag();
-			groupTable=optionsStore.GetGroupTable();
+			row["viewrtfwidth"]=colorTheme.SelectedKey;
+			row["viewrtfheight"]=colorTheme.SelectedPeriodIndex;
+			row["mainrtfwidth"]=printer.GetSelectedTreeKey();
+			row["mainrtfheight"]=printer.GetSelectedListKey();
+			row["mainbgcolor"]=optionsStore.GetTitle();
+			row["viewbgcolor"]=optionsStore.GetSubtitle();
+			row["passagedisplaybgcolor"]=optionsStore.GetShowHeader();
+			groupTable=optionsStore.GetTable();
 
 
 			row["marqueetext"]=listPanel.GetMarqueeText();
@@ -998,7 +998,7 @@ partial class MainForm4 : DataBoundForm
 		lastQuery=string.Empty;
 		lastFilter=string.Empty;
 
-		statusBar.GetPathLabel().Text=string.Empty;
+		statusBar.GetMessageLabel().Text=string.Empty;
 
 		newButton.Enabled=false;
 		openButton.Enabled=false;
@@ -1028,7 +1028,7 @@ partial class MainForm4 : DataBoundForm
 		printMenuC.Enabled=false;
 		trayMenuW.Enabled=false;
 		treeRefreshItem.Enabled=false;
-		listCutItem.Enabled=false;
+		listNewItem.Enabled=false;
 		listCopyItem.Enabled=false;
 		listPasteItem.Enabled=false;
 		listSortItem.Enabled=false;
@@ -1042,12 +1042,12 @@ partial class MainForm4 : DataBoundForm
 
 		navigationTree.SelectedNode=null;
 
-		colorScheme.Clear();
-		detailView.Clear();
-		historyList.Clear();
-		colorTheme.Clear();
-		printer.Clear();
-		optionsStore.Clear();
+		colorScheme.RefreshCalendarAndGrid();
+		detailView.ResetEditors();
+		historyList.ResetAll();
+		colorTheme.ResetView();
+		printer.ResetListView();
+		optionsStore.ResetEditor();
 		if(listPanel!=null){
 			listPanel.Clear();
 		}
@@ -1092,7 +1092,7 @@ partial class MainForm4 : DataBoundForm
 
 		ClearWorkspace(false);
 
-		treeManager.Clear();
+		nodeTree.ClearNodes();
 		addressBox.Clear();
 
 		cacheDataSet=DataSetFactory.CreateDefaultDataSet();
@@ -1277,6 +1277,13 @@ partial class MainForm4 : DataBoundForm
 		}finally{
 			this.Cursor=Cursors.Default;
 		}
+	}
+
+	/// <summary>
+	/// Exit closes the window; HandleFormClosing then saves the session.
+	/// </summary>
+	void ExitClick(object sender,EventArgs e){
+		Close();
 	}
 
 	/// <summary>

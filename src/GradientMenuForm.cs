@@ -16,6 +16,7 @@ using System.Drawing.Drawing2D;
 public sealed class GradientMenuForm : FormBase
 {
 	private IContainer components;
+	private GradientPanel2 cxg;
 	private GradientPanel2 gradientPanel;
 	private EntryListControl entryList;
 	private DelayedToolTip toolTip;
@@ -96,6 +97,7 @@ public sealed class GradientMenuForm : FormBase
 	{
 		this.components = new System.ComponentModel.Container();
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EntryListControl));
+		this.cxg = new GradientPanel2();
 		this.gradientPanel = new GradientPanel2();
 		this.entryList = new EntryListControl();
 		this.toolTip = new DelayedToolTip();
@@ -113,6 +115,8 @@ public sealed class GradientMenuForm : FormBase
 		this.gradientPanel.SuspendLayout();
 		this.contextMenu.SuspendLayout();
 		this.SuspendLayout();
+		this.cxg.Dock = DockStyle.Top;
+		this.cxg.Size = new Size(292, 32);
 		this.gradientPanel.Controls.Add(this.entryList);
 		this.gradientPanel.Location = new Point(4, 36);
 		this.gradientPanel.Name = EmbeddedStrings.LookupString(-896209432);
@@ -183,6 +187,7 @@ public sealed class GradientMenuForm : FormBase
 		base.AutoScaleMode = AutoScaleMode.Font;
 		base.ClientSize = new Size(292, 266);
 		base.Controls.Add(this.gradientPanel);
+		base.Controls.Add(this.cxg);
 		base.Name = EmbeddedStrings.LookupString(-896235055);
 		this.Text = EmbeddedStrings.LookupString(-896235063);
 		base.Controls.SetChildIndex(this.cxg, 0);

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 [DefaultProperty("Text")]
-public sealed class GradientPanel2 : Panel
+public class GradientPanel2 : Panel
 {
     // Fields
     private IContainer components;

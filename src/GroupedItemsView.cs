@@ -45,32 +45,27 @@ public sealed class GroupedItemsView : System.Windows.Forms.UserControl
 	}
 
 	/// <summary>Table of groups.</summary>
-	internal DataTable GroupTable()
+	internal DataTable GroupTable
 	{
-		return groupTable;
-	}
-	/// <summary>Table of groups.</summary>
-	internal void GroupTable(DataTable val)
-	{
-		this.groupTable = val;
+		get { return groupTable; }
+		set { this.groupTable = value; }
 	}
 	/// <summary>Table of items; setting it loads the list.</summary>
-	internal DataTable ItemTable()
+	internal DataTable ItemTable
 	{
-		return itemTable;
-	}
-	/// <summary>Table of items; setting it loads the list.</summary>
-	internal void ItemTable(DataTable val)
-	{
-		this.itemTable = val;
-		// Setting the item table reloads at once, so the group table must be set first; LoadItems
-		// reads groupTable without a null check.
-		this.LoadItems();
+		get { return itemTable; }
+		set
+		{
+			this.itemTable = value;
+			// Setting the item table reloads at once, so the group table must be set first; LoadItems
+			// reads groupTable without a null check.
+			this.LoadItems();
+		}
 	}
 	/// <summary>Under The Hood access to the control.</summary>
-	internal TileListView ListView()
+	internal TileListView ListView
 	{
-		return itemList;
+		get { return itemList; }
 	}
 	internal void ResetView()
 	{
@@ -126,7 +121,7 @@ public sealed class GroupedItemsView : System.Windows.Forms.UserControl
 						if(ObjectBrowser.StringKeyZ == enumPossibility) {
 							mykey = ObjectBrowser.StringKeyZ;
 						}
-						ListViewItem it = itemList.AddRow(false, answerTitle, strHex, strQuestion);
+						ListViewItem it = itemList.AddRow(false, new string[] { answerTitle, strHex, strQuestion });
 						it.ImageKey = mykey;
 						it.Group = grp;
 						// Subitems 1 and 2 exist because AddRow is given two text values after the

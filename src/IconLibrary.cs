@@ -219,7 +219,7 @@ private System.Drawing.Icon LoadIcon( string text )
 {
 System.Drawing.Icon ico = null;
 string sIcon = PowerCommands.ResolveToolPath( text );
-ico = IconExtractor.eph( sIcon );
+ico = IconExtractor.GetIcon( sIcon );
 return ico;
 }
 
@@ -238,7 +238,7 @@ internal static System.Drawing.Icon LoadIconByName( string text )
 {
 System.Drawing.Icon ico = null;
 string sIcon = PowerCommands.ResolveToolPath( text );
-ico = IconExtractor.eph( sIcon );
+ico = IconExtractor.GetIcon( sIcon );
 return ico;
 }
 
@@ -293,7 +293,7 @@ if( apnlst.Images.ContainsKey( dbty ) )
 img = (System.Drawing.Image)( apnlst.Images[dbty].Clone() );
 
 if( img == null )
-img = icons.cmz();
+img = icons.GetLeadingImage();
 
 list.Images.Add( getidx, img );
 }

@@ -1,5 +1,7 @@
-using System.Windows.Forms;
-
-internal class ImageBrowserForm : UserControl
+/// <summary>
+/// The list of system functions. Its body, with ImageGalleryView as base, stands next to that twin
+/// in CP_UCareaListView.cs.
+/// </summary>
+internal partial class ImageBrowserForm
 {
 }

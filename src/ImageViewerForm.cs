@@ -258,8 +258,8 @@ public sealed class ImageViewerForm : StatusBarForm
         title = GetTitleFromPath(path);
         try
         {
-            IconExtractor.ExtractedIconInfo info = IconExtractor.GetIconInfo(path);
-            description = info.Description;
+            IconExtractor.ExtractedIconInfo info = IconExtractor.GetInfo(path);
+            description = info.TypeName;
         }
         catch
         {

@@ -175,7 +175,7 @@ public sealed class ItemBrowserControl2 : UserControl
         Load += new EventHandler(Initialize);
         refreshing = false;
         filterText = "ツール";
-        bothtitle.Caption = filterText;
+        bothtitle.Caption(filterText);
         newItemName = "新しい項目";
         SetShowLeadingSeparator(true);
         SetShowTrailingSeparator(false);
@@ -287,7 +287,7 @@ public sealed class ItemBrowserControl2 : UserControl
     {
         // The caption is read back, so a caption changed directly on the header is returned as it
         // stands.
-        filterText = bothtitle.Caption;
+        filterText = bothtitle.Caption();
         return filterText;
     }
 
@@ -295,7 +295,7 @@ public sealed class ItemBrowserControl2 : UserControl
     public void SetFilterText(string value)
     {
         filterText = value;
-        bothtitle.Caption = filterText;
+        bothtitle.Caption(filterText);
     }
 
     /// <summary> 新規項目の名称</summary>
@@ -506,14 +506,14 @@ public sealed class ItemBrowserControl2 : UserControl
             string name = row[column_item].ToString();
             var dialog = new InputDialog();
             dialog.Text = "項目名の変更";
-            dialog.InputText = name;
+            dialog.InputText(name);
             // Only Cancel abandons the edit. Any other dialog result accepts the entered text into
             // both the item and the row.
             if (DialogResult.Cancel == dialog.ShowDialog(this))
             {
                 return false;
             }
-            name = dialog.InputText;
+            name = dialog.InputText();
             item.Text = name;
             row[column_item] = name;
             itemList.ResizeColumns();
@@ -1205,13 +1205,13 @@ public sealed class ItemBrowserControl2 : UserControl
         this.bothtitle.ForeColor = System.Drawing.Color.White;
         this.bothtitle.Location = new System.Drawing.Point(0, 0);
         this.bothtitle.Name = "bothtitle";
-        this.bothtitle.BottomLineVisible = true;
-        this.bothtitle.LeftBorderVisible = true;
-        this.bothtitle.RightBorderVisible = true;
+        this.bothtitle.BottomLineVisible(true);
+        this.bothtitle.LeftBorderVisible(true);
+        this.bothtitle.RightBorderVisible(true);
         this.bothtitle.Size = new System.Drawing.Size(200, 24);
         this.bothtitle.TabIndex = 0;
         this.bothtitle.TabStop = false;
-        this.bothtitle.Caption = "ツール";
+        this.bothtitle.Caption("ツール");
         // 
         // ItemBrowserControl2
         // 

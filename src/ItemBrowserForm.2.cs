@@ -214,16 +214,16 @@ partial class ItemBrowserForm {
         this.sectionHeader.BackColor = System.Drawing.Color.SlateGray;
         this.sectionHeader.Dock = System.Windows.Forms.DockStyle.Top;
         this.sectionHeader.ForeColor = System.Drawing.Color.White;
-        this.sectionHeader.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896213609))));
+        this.sectionHeader.BackgroundImage(((System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896213609)))));
         this.sectionHeader.Location = new System.Drawing.Point(0, 0);
         this.sectionHeader.Name = EmbeddedStrings.LookupString(-896208085);
-        this.sectionHeader.BottomLineVisible = true;
-        this.sectionHeader.LeftBorderVisible = true;
-        this.sectionHeader.RightBorderVisible = true;
+        this.sectionHeader.BottomLineVisible(true);
+        this.sectionHeader.LeftBorderVisible(true);
+        this.sectionHeader.RightBorderVisible(true);
         this.sectionHeader.Size = new System.Drawing.Size(494, 24);
         this.sectionHeader.TabIndex = 8;
         this.sectionHeader.TabStop = false;
-        this.sectionHeader.Caption = EmbeddedStrings.LookupString(-896246646);
+        this.sectionHeader.Caption(EmbeddedStrings.LookupString(-896246646));
 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -279,13 +279,13 @@ public sealed partial class ItemListControl : UserControl
         this.sectionHeader.ForeColor = System.Drawing.Color.White;
         this.sectionHeader.Location = new System.Drawing.Point(0, 0);
         this.sectionHeader.Name = "sectionHeader";
-        this.sectionHeader.BottomLineVisible = true;
-        this.sectionHeader.LeftBorderVisible = true;
-        this.sectionHeader.RightBorderVisible = true;
+        this.sectionHeader.BottomLineVisible(true);
+        this.sectionHeader.LeftBorderVisible(true);
+        this.sectionHeader.RightBorderVisible(true);
         this.sectionHeader.Size = new System.Drawing.Size(200, 24);
         this.sectionHeader.TabIndex = 0;
         this.sectionHeader.TabStop = false;
-        this.sectionHeader.Caption = "ノート群";
+        this.sectionHeader.Caption("ノート群");
         // 
         // ItemListControl
         // 

@@ -70,7 +70,7 @@ public sealed partial class ItemListControl : UserControl
 		this.reordering = false;
 
 		this.title = "ノート群";
-		this.sectionHeader.Caption = this.title;
+		this.sectionHeader.Caption(this.title);
 
 		// The first separator starts visible and the right-aligned separator starts hidden.
 		// Callers can change both through the setters.
@@ -238,7 +238,7 @@ public sealed partial class ItemListControl : UserControl
 	{
 		// The caption is read back from the header, so a caption set directly on the header is
 		// what is returned and cached.
-		this.title = this.sectionHeader.Caption;
+		this.title = this.sectionHeader.Caption();
 		return this.title;
 	}
 
@@ -248,7 +248,7 @@ public sealed partial class ItemListControl : UserControl
 	public void SetTitle(string value)
 	{
 		this.title = value;
-		this.sectionHeader.Caption = this.title;
+		this.sectionHeader.Caption(this.title);
 	}
 
 	private bool firstSeparatorVisible = false;

@@ -387,7 +387,7 @@ internal sealed class ItemListPanel3 : UserControl
                 if (entry.IsVisible2())
                 {
                     RecordEventArgs args = new RecordEventArgs();
-                    args.Entry = entry;
+                    args.record = entry;
                     itemSelected.Invoke(this, args);
                 }
             }
@@ -409,7 +409,7 @@ internal sealed class ItemListPanel3 : UserControl
                 if (entry.IsVisible2())
                 {
                     RecordEventArgs args = new RecordEventArgs();
-                    args.Entry = entry;
+                    args.record = entry;
                     itemActivated.Invoke(this, args);
                 }
             }

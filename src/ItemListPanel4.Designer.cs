@@ -1,4 +1,4 @@
-partial class ItemListPanel4
+partial class ItemListPanel
 {
     /// <summary> 
     /// 必要なデザイナ変数です。
@@ -27,7 +27,7 @@ partial class ItemListPanel4
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ItemListPanel4));
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ItemListPanel));
         this.m_ListView = new DataListView();
         this.オブジェクト = new System.Windows.Forms.ColumnHeader();
         this.m_ToolStrip = new System.Windows.Forms.ToolStrip();

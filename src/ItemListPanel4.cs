@@ -7,7 +7,7 @@ using System.Data;
 /// <summary>
 /// リストコントロール
 /// </summary>
-public sealed partial class ItemListPanel4 : UserControl
+public sealed partial class ItemListPanel : UserControl
 {
     #region 変数定義
 
@@ -56,6 +56,11 @@ public sealed partial class ItemListPanel4 : UserControl
     /// アイテムのテキストを編集した時
     /// </summary>
     private event BoundsEventHandler m_ItemEdited;
+
+    /// <summary>
+    /// エラーの通知先 (このパネルは自分でエラーを表示するので、今は呼ばれません)
+    /// </summary>
+    private event ErrorEventHandler m_Error;
     #endregion
 
     #region コンストラクタ
@@ -63,7 +68,7 @@ public sealed partial class ItemListPanel4 : UserControl
     /// <summary>
     /// コンストラクタ
     /// </summary>
-    public ItemListPanel4()
+    public ItemListPanel()
     {
         InitializeComponent();
 
@@ -149,6 +154,14 @@ public sealed partial class ItemListPanel4 : UserControl
     internal void RemoveItemEdited(BoundsEventHandler value)
     {
         m_ItemEdited = (BoundsEventHandler)System.Delegate.Remove(m_ItemEdited, value);
+    }
+    /// <summary>
+    /// エラーの通知先を登録します
+    /// </summary>
+    /// <param name="value"></param>
+    internal void AddErrorHandler(ErrorEventHandler value)
+    {
+        m_Error = (ErrorEventHandler)System.Delegate.Combine(m_Error, value);
     }
     #endregion
 

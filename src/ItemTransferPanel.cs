@@ -131,9 +131,9 @@ public sealed partial class ItemTransferPanel : System.Windows.Forms.UserControl
 
         // Each browser gets its new table and reloads, which replaces both lists completely. Moves
         // made before this call are not kept.
-        this.leftBrowser.SetSourceTable(leftTable);
+        this.leftBrowser.SetTable(leftTable);
         this.leftBrowser.ReloadItems();
-        rightBrowser.SetSourceTable(rightTable);
+        rightBrowser.SetTable(rightTable);
         rightBrowser.ReloadItems();
     }
 

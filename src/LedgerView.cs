@@ -1300,7 +1300,7 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			p.SetDataSource( dt );
 
 			// 可視カラムにフラグを立てる
-			p.SetAlignments( ha );
+			p.SetColumnAlignments( ha );
 
 			// 用紙
 			p.SetPaperKind( System.Drawing.Printing.PaperKind.A4 );
@@ -1309,7 +1309,7 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			p.SetLandscape( false );
 
 			// グリッド表示
-			p.SetGridColor( grid );
+			p.SetHeaderColor( grid );
 
 			// 罫線の色
 			p.SetLineColor( System.Drawing.Color.DimGray );
@@ -1321,7 +1321,7 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			p.SetTitle( title );
 
 			// 文字サイズ
-			p.SetFont( font );
+			p.SetBodyFont( font );
 
 			// マージン
 			p.SetMargins( new System.Drawing.Printing.Margins(ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout, ThemeCatalog.DefaultTimeout) );

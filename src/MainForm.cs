@@ -112,7 +112,7 @@ public sealed class MainForm : HideOnCloseForm2
 	public void SetReadOnly(bool readOnly)
 	{
 		blnReadOnly = readOnly;
-		frm.SetReadOnly(blnReadOnly);
+		frm.SetShowHidden(blnReadOnly);
 	}
 
 	public bool GetAllowSort()
@@ -123,7 +123,7 @@ public sealed class MainForm : HideOnCloseForm2
 	public void SetAllowSort(bool allowSort)
 	{
 		blnAllowSort = allowSort;
-		frm.SetAllowSort(blnAllowSort);
+		frm.SetAutoRefresh(blnAllowSort);
 	}
 
 	internal DataTable GetDataSource()
@@ -138,7 +138,7 @@ public sealed class MainForm : HideOnCloseForm2
 	internal void SetDataSource(DataTable table)
 	{
 		dtb = table;
-		frm.SetDataSource(dtb);
+		frm.SetLinkTable(dtb);
 	}
 
 	internal bool GetBusy()
@@ -153,6 +153,6 @@ public sealed class MainForm : HideOnCloseForm2
 
 	internal void ApplyFilter(LinkKind kind, string strFirst, string strSecond, string strThird)
 	{
-		frm.ApplyFilter(kind, strFirst, strSecond, strThird);
+		frm.AddLink(kind, strFirst, strSecond, strThird);
 	}
 }

@@ -22,7 +22,7 @@ public sealed class MainForm2 : DoubleBufferedControl
     private ToolStripMenuItem debounceMenuItem;
     private ToolStripMenuItem setIMEModeToolStripMenuItem;
     private ImageList imageList1;
-    private DetailGridControl gridControl;
+    private RecordBrowser gridControl;
     private PageBrowserControl toolboxControl1;
     private System.Windows.Forms.TabControl tabControl1;
     private System.Windows.Forms.TabPage tabPage3;
@@ -120,7 +120,7 @@ public sealed class MainForm2 : DoubleBufferedControl
        this.panel8 = new System.Windows.Forms.Panel();
        this.splitter4 = new ThinSplitter();
        this.panel6 = new System.Windows.Forms.Panel();
-       this.gridControl = new DetailGridControl();
+       this.gridControl = new RecordBrowser();
        this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
        this.toolTip1 = new System.Windows.Forms.ToolStripMenuItem();
        this.debounceMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -377,7 +377,7 @@ public sealed class MainForm2 : DoubleBufferedControl
         internal void SetGridTable(DataTable dataTable)
         {
             fieldType2 = dataTable;
-            this.gridControl.SetTable(fieldType2);
+            this.gridControl.SetDataTable(fieldType2);
         }
 
         internal DataTable GetExtraTable()
@@ -399,7 +399,7 @@ public sealed class MainForm2 : DoubleBufferedControl
         internal void SetGridData(MainForm4 data)
         {
             gridData = data;
-            this.gridControl.SetData(gridData);
+            this.gridControl.SetSourceInfo(gridData);
         }
 
         internal int GetBottomPanelHeight()
@@ -633,7 +633,7 @@ public sealed class MainForm2 : DoubleBufferedControl
                         
                         string type = wizardNodeTag.GetFirstText();
                         string text = node.Text;
-                        this.gridControl.SetKey(type);
+                        this.gridControl.SetScope(type);
                         this.fieldControl.SetSearchText(type);
                         this.propertiesGrid1.ParentKey(type);
                         this.propertiesGrid1.FooterText(text);
@@ -641,7 +641,7 @@ public sealed class MainForm2 : DoubleBufferedControl
                     }
                     else
                     {
-                        this.gridControl.SetKey(string.Empty);
+                        this.gridControl.SetScope(string.Empty);
                         this.fieldControl.SetSearchText(string.Empty);
                         this.propertiesGrid1.ParentKey(string.Empty);
                         this.propertiesGrid1.FooterText(string.Empty);
@@ -668,7 +668,7 @@ public sealed class MainForm2 : DoubleBufferedControl
 
                     this.Cursor = Cursors.WaitCursor;
                     
-                        TreeNode tn = e.GetNode();
+                        TreeNode tn = e.GetTreeNode();
                         TextHolder3 wizardNodeTag = TextExtractor.Unpack(tn.Tag);
                         string rootCode = wizardNodeTag.GetFirstText();
 
@@ -736,11 +736,11 @@ public sealed class MainForm2 : DoubleBufferedControl
         {
             this.fieldControl.SetSearchText(string.Empty);
             this.propertiesGrid1.ParentKey(string.Empty);
-            this.gridControl.SetKey(string.Empty);
+            this.gridControl.SetScope(string.Empty);
             this.fieldControl.ClearAll();
             this.toolboxControl1.ResetSelection();
             this.propertiesGrid1.ClearAll();
-            this.gridControl.ClearAll();
+            this.gridControl.ClearRecords();
 
         }
 

@@ -699,7 +699,7 @@ internal sealed partial class MainForm4 : DataBoundForm
             ToolStripItem item = this.recentMenu.DropDownItems.Add(text);
             /// 付箋の色に対応するアイコンを表示する
             ToolStripMenuItem menuItem = (ToolStripMenuItem)item;
-            menuItem.Image = icons.GetThemeIcon(theme);
+            menuItem.Image = icons.GetThemeImage(theme);
             menuItem.Tag = note;
             /// サブメニューを追加する場合
             if (0 < path.Length) {
@@ -712,7 +712,7 @@ internal sealed partial class MainForm4 : DataBoundForm
                 }
                 string linkText = EmbeddedStrings.LookupString(-896266425) + shortPath + EmbeddedStrings.LookupString(-896266444);
                 ToolStripItem linkItem = menuItem.DropDownItems.Add(linkText);
-                linkItem.Image = icons.GetLinkIcon();
+                linkItem.Image = icons.GetQuinaryImage();
                 linkItem.Tag = path;
                 linkItem.Click += this.OnRecentLinkClick;
             } else {
@@ -949,8 +949,8 @@ internal sealed partial class MainForm4 : DataBoundForm
         this.historyList.SecondaryColor(calendarSecondaryColor);
         this.historyList.AccentColor(calendarAccentColor);
         this.historyList.HighlightColor(calendarHighlightColor);
-        this.colorTheme.ChartBackColor(chartBackColor);
-        this.colorTheme.ChartAreaColor(chartAreaColor);
+        this.colorTheme.ChartBackColor = chartBackColor;
+        this.colorTheme.ChartAreaColor = chartAreaColor;
         this.optionsStore.SetWordWrap(editorWordWrap);
         if (this.listWindows != null) {
             for (int index = 0; index < this.listWindows.Count; index++) {

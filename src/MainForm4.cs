@@ -11,6 +11,313 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed partial class MainForm4 : DataBoundForm
 {
+    #region 構成
+
+    // Workspace document (cacheDataSet, with archiveDataSet as the change baseline), the settings
+    // data set (exportDataSet) and the built-in lookup tables (mainDataSet).
+    private DataSet mainDataSet;
+    private DataSet cacheDataSet;
+    private DataSet archiveDataSet;
+    private DataSet exportDataSet;
+    private DataSet boundDataSet;
+    private DataTable settingsTable;
+    private DataTable reportTable;
+    private DataTable sourceTable;
+    private DataTable detailTable;
+    private DataTable historyTable;
+    private DataTable activeTable;
+    private DataTable catalogTable;
+    private DataTable indexTable;
+    private DataTable vendorTable;
+    private DataTable categoryTable;
+    private DataTable mappingTable;
+    private DataTable rowTable;
+    private DataTable codeTable;
+    private DataTable keyTable;
+    private DataTable ReminderTable;
+    private DataTable typeTable;
+    private DataTable tagTable;
+    private DataTable queueTable;
+    private DataTable recordTable;
+    private DataTable stageTable;
+    private DataTable metaTable;
+    private DataTable rateTable;
+    private DataTable ruleTable;
+    private DataTable scheduleTable;
+    private DataTable taskTable;
+    private DataTable unitTable;
+    private DataTable valueTable;
+    private DataTable widgetTable;
+    private DataTable xrefTable;
+    private DataTable yearTable;
+    private DataTable zoneTable;
+    private DataTable branchTable;
+    private DataTable clientTable;
+    private DataTable deptTable;
+    private DataTable eventTable;
+    private DataTable factTable;
+    private DataTable groupTable;
+    private DataTable holdingTable;
+    private DataTable itemTable;
+    private DataTable detailTable2;
+    private DataTable ledgerTable;
+    private DataTable memberTable;
+    private DataTable numberTable;
+    private DataTable PanelTable;
+    private DataTable ContentTable;
+    private DataTable PageTable;
+    private DataTable regionTable;
+    private DataTable sourceTable2;
+    private ImageList smallIcons = new ImageList();
+    private ImageList largeIcons = new ImageList();
+
+    // Floating panels 1 to 5 and what they hold, sticky notes, and the windows the form owns.
+    private FloatingPanelForm actionGroupA;
+    private FloatingPanelForm actionGroupB;
+    private FloatingPanelForm actionGroupC;
+    private FloatingPanelForm actionGroupD;
+    private FloatingPanelForm actionGroupE;
+    private PageBrowser reminderLoader;
+    private ItemBrowser itemSetA;
+    private ItemBrowser itemSetB;
+    private ItemBrowser backgroundPanel;
+    private UndoTextBox2 navigator;
+    private System.Collections.ArrayList openWindows = new System.Collections.ArrayList();
+    private System.Collections.ArrayList dirtyWindows = new System.Collections.ArrayList();
+    private System.Collections.ArrayList editorWindows = new System.Collections.ArrayList();
+    private System.Collections.ArrayList listWindows = new System.Collections.ArrayList();
+    private ToolWindowForm chartPanel;
+    private ToolWindowForm browseForm;
+    private ToolWindowForm listForm;
+    private ToolWindowForm listPanel;
+    private ToolWindowForm logPanel;
+    private ToolWindowForm dateRange;
+    private ToolWindowForm windowManager;
+    private RecordSearchForm resultsForm;
+    private SplashForm splashForm;
+    private PrintOptions commandRouter;
+
+    // Inner views of the tree and the item list, and the panel shown while no workspace is open.
+    private TreeView navigationTree;
+    private ListView itemList;
+    private Panel workspacePanel;
+
+    private DateTime lastCheck = DateTime.Today;
+    private string lastQuery = string.Empty;
+    private string lastFilter = string.Empty;
+    private string startupArgument;
+    private bool dateChecked;
+    private bool isLoading;
+    private bool isShown;
+    private bool suppressErrors;
+    private int savedTabIndex;
+    private int sortColumn;
+    private int pageSize;
+    private int pendingCount;
+    private int selectedRow;
+
+    /// <summary>
+    /// 画面の構成
+    /// The controls are built and wired here; the settings and the document are read on Load.
+    /// </summary>
+    public MainForm4()
+    {
+        mainDataSet = LookupSchema.CreateLookupDataSet();
+        InitializeComponent();
+
+        workspacePanel = new Panel();
+        workspacePanel.Dock = DockStyle.Fill;
+        workspacePanel.Visible = false;
+        this.Controls.Add(workspacePanel);
+        this.Controls.SetChildIndex(workspacePanel, 0);
+
+        chartPanel = new ToolWindowForm();
+        browseForm = new ToolWindowForm();
+        listForm = new ToolWindowForm();
+        listPanel = new ToolWindowForm();
+        logPanel = new ToolWindowForm();
+        dateRange = new ToolWindowForm();
+        windowManager = new ToolWindowForm();
+        resultsForm = new RecordSearchForm();
+
+        InitImages();
+        InitLayout();
+        InitPanelHandlers();
+        InitHostPanel();
+        BindPanelTables();
+        InitSecondPanel();
+        InitDataPanel();
+        InitFourthPanel();
+        ApplyToolStripTexts();
+        DisableToolButtons(false);
+
+        this.Load += new EventHandler(MainFormLoad);
+        this.Shown += new EventHandler(OnRestoreLayout);
+        this.FormClosing += new FormClosingEventHandler(HandleFormClosing);
+        this.FormClosed += new FormClosedEventHandler(HandleFormClosed);
+    }
+
+    /// <summary>
+    /// 文書を指定した起動
+    /// The path is opened on Load instead of the remembered document.
+    /// </summary>
+    public MainForm4(string path) : this()
+    {
+        startupArgument = path;
+    }
+
+    /// <summary>
+    /// 起動時の読込
+    /// Reads the settings file, then restores the window and opens the document. Until this has
+    /// run, closing saves nothing.
+    /// </summary>
+    void MainFormLoad(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            bool settingsFound = false;
+            LoadWorkspaceData(out settingsFound);
+            LoadSettingsAndOpen();
+            isShown = true;
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// 設定テーブル
+    /// The settings table that GetBool, GetString and ReadSettings read.
+    /// </summary>
+    internal void SetDataTable(DataTable value)
+    {
+        settingsTable = value;
+    }
+
+    /// <summary>
+    /// The lookup table that PrepareResults loaded for the search window.
+    /// </summary>
+    internal DataTable GetTable()
+    {
+        return activeTable;
+    }
+
+    /// <summary>
+    /// The workspace document the panels are bound to.
+    /// </summary>
+    internal void SetDataSet(DataSet value)
+    {
+        boundDataSet = value;
+    }
+
+    /// <summary>
+    /// A setting of the first settings row; a missing column or a value of another kind gives the
+    /// default.
+    /// </summary>
+    internal bool GetBool(string name, bool defaultValue)
+    {
+        try
+        {
+            return Convert.ToBoolean(settingsTable.Rows[0][name]);
+        }
+        catch
+        {
+            return defaultValue;
+        }
+    }
+
+    internal string GetString(string name, string defaultValue)
+    {
+        try
+        {
+            object value = settingsTable.Rows[0][name];
+            return (value == DBNull.Value) ? defaultValue : value.ToString();
+        }
+        catch
+        {
+            return defaultValue;
+        }
+    }
+
+    /// <summary>
+    /// The options of the settings table.
+    /// </summary>
+    internal EntryOptions ReadSettings()
+    {
+        return new EntryOptions(settingsTable);
+    }
+
+    /// <summary>
+    /// The sticky notes, in the order they were last changed.
+    /// </summary>
+    internal System.Collections.ArrayList GetWindowList()
+    {
+        return openWindows;
+    }
+
+    /// <summary>
+    /// Settings read on Load are applied by LoadSettingsAndOpen, and every value this window keeps
+    /// is written back from the controls by SaveWorkspaceState, so the settings file needs no
+    /// other step on load or at close.
+    /// </summary>
+    void ApplyWorkspaceData()
+    {
+    }
+
+    void ApplyLoadedPreferences()
+    {
+    }
+
+    void SaveUserPreferences()
+    {
+    }
+
+    /// <summary>
+    /// 付箋の復元
+    /// Creates the five floating panels and puts each where the document saved it, shown or hidden.
+    /// </summary>
+    void RefreshHiddenPanels()
+    {
+        RestoreFirstPanel();
+        RestoreSecondPanel();
+        RestoreThirdPanel();
+        RestoreFourthPanel();
+        RestoreFifthPanel();
+    }
+
+    /// <summary>
+    /// The tab panels take their tables in BindTables and fill themselves from them; these loading
+    /// steps of ShowWorkspace have nothing more to reload.
+    /// </summary>
+    void LoadViews()
+    {
+    }
+
+    void RefreshResultsPanel()
+    {
+    }
+
+    void RefreshEditPanel()
+    {
+    }
+
+    void RefreshSettingsPanel()
+    {
+    }
+
+    void RefreshViewMode()
+    {
+    }
+
+    #endregion
+
     #region コントロールイベント ファイルリスト ListView
 
     /// <summary>
@@ -120,9 +427,9 @@ internal sealed partial class MainForm4 : DataBoundForm
     /// </summary>
     void UpdateItemMenus()
     {
-        // The exporter content is cleared on every selection change, before the empty check, so a
+        // The exporter file is cleared on every selection change, before the empty check, so a
         // preview never outlives its item.
-        exporter.SetContent(string.Empty);
+        exporter.SetFilePath(string.Empty);
 
         // With nothing selected, every item command is disabled and both preview areas are hidden.
         // Any item control added here must also be added to the same list in ItemMenuOpening.
@@ -323,9 +630,9 @@ internal sealed partial class MainForm4 : DataBoundForm
             Image img = null;
             // A guard against an image index past the end of the shared image list. A negative
             // index, such as -1 when no image is set, is not caught here and would throw.
-            if (iImageIndex < addressBox.GetImageList().Images.Count)
+            if (iImageIndex < addressBox.GetSmallImageList().Images.Count)
             {
-                img = addressBox.GetImageList().Images[iImageIndex];
+                img = addressBox.GetSmallImageList().Images[iImageIndex];
             }
 
             // directory
@@ -480,7 +787,7 @@ internal sealed partial class MainForm4 : DataBoundForm
         {
             this.Cursor = Cursors.WaitCursor;
 
-            addressBox.OpenSelected();
+            addressBox.OpenSubmenuForSelected();
         }
         catch (Exception ex)
         {
@@ -833,9 +1140,9 @@ internal sealed partial class MainForm4 : DataBoundForm
     /// </summary>
     void UpdateTreeCommands()
     {
-        // In read-only mode only the commands that change the workspace are disabled; viewing,
-        // printing and export stay available.
-        if (workspace.IsReadOnly())
+        // With the root node selected only delete and move are disabled; the root cannot be
+        // deleted or moved, and the other commands stay available.
+        if (nodeTree.IsRootSelected())
         {
             newButton.Enabled = true;
             openButton.Enabled = true;
@@ -870,13 +1177,13 @@ internal sealed partial class MainForm4 : DataBoundForm
             treeCollapseItem.Enabled = true;
         }
         refreshButton.Enabled = true;
-        menuItemX.Enabled = true;
+        listNewItem.Enabled = true;
 
         // Assumes a tree node is selected and that it has a Tag. Either one being null throws
         // here.
         TreeNode tn = navigationTree.SelectedNode;
         string nodeTag = tn.Tag.ToString();
-        addressBox.ShowPath(nodeTag);
+        addressBox.ShowFolder(nodeTag);
     }
 
     /// <summary>
@@ -908,7 +1215,7 @@ internal sealed partial class MainForm4 : DataBoundForm
             activeTable = resultsForm.LoadLookupData();
         }
         resultsForm.SetDataTable8(activeTable);
-        printer.SetDataTable(activeTable);
+        printer.SetRowTable(activeTable);
     }
 
     /// <summary>
@@ -991,8 +1298,8 @@ internal sealed partial class MainForm4 : DataBoundForm
         {
             try
             {
-                exporter.SetContent(sendstring);
-                exporter.LoadContent();
+                exporter.SetFilePath(sendstring);
+                exporter.ReloadWithEncoding();
                 exporter.Visible = true;
             }
             catch
@@ -1104,16 +1411,16 @@ internal sealed partial class MainForm4 : DataBoundForm
             contentPanel.Visible = false;
             return;
         }
-        // The exporter's content is cleared when it is hidden, so stale text is not printed or
+        // The exporter's file is cleared when it is hidden, so a stale file is not reloaded or
         // shown later.
-        exporter.SetContent(string.Empty);
+        exporter.SetFilePath(string.Empty);
     }
 
     /// <summary>
     /// 印刷
     /// PrintSelectedItem
     /// </summary>
-    void PrintSelectedItem()
+    void PrintSelectedItem(object sender, EventArgs e)
     {
         try
         {
@@ -1603,7 +1910,7 @@ internal sealed partial class MainForm4 : DataBoundForm
         navigator.ScrollBars = ScrollBars.Vertical;
         navigator.SetUndoEnabled(true);
         // Print requests from the memo box go to PrintReport.
-        navigator.AddPrintRequested(new EventHandler(PrintReport));
+        navigator.AddChangedHandler(new EventHandler(PrintReport));
         ThemeCatalog.ColorScheme scheme = ThemeCatalog.GetScheme(ColorTheme.Gray);
         actionGroupD.SetBorderColor(scheme.GetBorderColor());
         actionGroupD.SetBaseColor(scheme.GetBaseColor());
@@ -1613,6 +1920,676 @@ internal sealed partial class MainForm4 : DataBoundForm
         actionGroupD.SetContentControl(navigator);
         actionGroupD.SetHeaderText(EmbeddedStrings.LookupString(-896166874));
         actionGroupD.SetHeaderIcon(iconList.Images[EmbeddedStrings.LookupString(-896265552)]);
+    }
+
+    #endregion
+
+    #region コマンド
+
+    /// <summary>
+    /// クリックイベント
+    /// ツリー 新規
+    /// </summary>
+    void ConfirmFirstClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            nodeTree.ShowAddNodeDialog();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// ツリー 名前の変更
+    /// </summary>
+    void ConfirmSecondClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            nodeTree.ShowRenameDialog();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// ツリー 削除
+    /// </summary>
+    void ApplyChangesClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            nodeTree.DeleteSelectedNode();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// ツリー 上へ
+    /// </summary>
+    void ExpandAllClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            nodeTree.MoveNodeUp();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// ツリー 下へ
+    /// </summary>
+    void CollapseAllClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            nodeTree.MoveNodeDown();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// 項目 新規
+    /// </summary>
+    void ImportCatalogClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            addressBox.PromptAddItem();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// 項目 編集
+    /// </summary>
+    void AddCatalogItemClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            addressBox.EditSelectedItem();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// 項目 削除
+    /// </summary>
+    void RemoveCatalogItemClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            addressBox.ConfirmDeleteSelected();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// 項目 上へ
+    /// </summary>
+    void RenameCatalogItemClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            addressBox.MoveSelectedUp();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// 項目 下へ
+    /// </summary>
+    void MoveCatalogItemClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            addressBox.MoveSelectedDown();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// 項目 切り取り
+    /// </summary>
+    void ExportCatalogClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            addressBox.Cut();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// 項目 コピー
+    /// </summary>
+    void ImportItemsClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            addressBox.Copy();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// 項目 貼り付け
+    /// </summary>
+    void ClearCatalogClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            addressBox.Paste();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// WebBrowser 戻る
+    /// </summary>
+    void BrowserBackClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            browser.GoBack();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// WebBrowser 進む
+    /// </summary>
+    void BrowserForwardClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            browser.GoForward();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// WebBrowser 印刷
+    /// </summary>
+    void PrintPreviewClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            browser.ShowPrintPreviewDialog();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリックイベント
+    /// 項目の情報 (as ExplorerForm shows it)
+    /// </summary>
+    void EditItemClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            if (this.itemList.SelectedItems.Count == 0)
+            {
+                return;
+            }
+
+            ItemDetailsForm dialog = new ItemDetailsForm();
+            dialog.ButtonVisible(false);
+            ListViewItem li = itemList.SelectedItems[0];
+            DataRow dr = (DataRow)li.Tag;
+            dialog.Populate(
+                addressBox.GetSmallImageList().Images[li.ImageIndex],
+                li.SubItems[1].Text,
+                (ItemKind)Convert.ToInt32(dr[EmbeddedStrings.LookupString(-896221023)]),
+                dr[EmbeddedStrings.LookupString(-896206348)].ToString(),
+                dr[EmbeddedStrings.LookupString(-896254865)].ToString(),
+                dr[EmbeddedStrings.LookupString(-896217772)].ToString());
+            dialog.ShowDialog(this);
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// TreeView AfterSelect
+    /// The commands follow the selected node, and the list shows its items.
+    /// </summary>
+    void TreeSelectionChanged(object sender, TreeViewEventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            UpdateTreeCommands();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ツリー ドロップ
+    /// A dropped node becomes the selection; the list shows its items again.
+    /// </summary>
+    void NodeActivated(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            UpdateTreeCommands();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// クリップボード変更
+    /// An item was cut or copied, so paste becomes possible.
+    /// </summary>
+    void EnableToolbarItems(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            reportButtonD.Enabled = true;
+            menuItem.Enabled = true;
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// 項目変更
+    /// The list changed under the clipboard item, so cut, copy and paste wait for a new selection.
+    /// </summary>
+    void DisableToolbarItems(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            DisableToolButtons(false);
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ドロップ完了
+    /// Files were dropped into the list; the commands follow the new selection.
+    /// </summary>
+    void ReloadTreeClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            UpdateItemMenus();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ビューアのエラー
+    /// </summary>
+    void ViewerError(object sender, EventArgs e)
+    {
+        AppUtilities.ShowError(this, EmbeddedStrings.LookupString(-896164057));
+    }
+
+    /// <summary>
+    /// ビューア表示
+    /// </summary>
+    void ShowPreviewClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            chartPanel.Show();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ツールウィンドウ表示
+    /// </summary>
+    void ShowBrowseClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            browseForm.Show();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ツールウィンドウ表示
+    /// </summary>
+    void ShowListClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            listForm.Show();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// 検索ウィンドウ表示
+    /// </summary>
+    void ShowResultsClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            PrepareResults();
+            resultsForm.Show();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// Wired names whose command the code does not show: the tree and list keys reach their
+    /// commands through the menus' shortcut keys, and the other items have no target yet.
+    /// </summary>
+    void TreeKeyDown(object sender, KeyEventArgs e)
+    {
+    }
+
+    void TreeKeyPress(object sender, KeyPressEventArgs e)
+    {
+    }
+
+    void ItemListDragLeave(object sender, EventArgs e)
+    {
+    }
+
+    void AddColorToolbarClick(object sender, EventArgs e)
+    {
+    }
+
+    void ShowViewerClick(object sender, EventArgs e)
+    {
+    }
+
+    void EditNodeClick(object sender, EventArgs e)
+    {
+    }
+
+    void FilterClick(object sender, EventArgs e)
+    {
+    }
+
+    void ChooseColumnsClick(object sender, EventArgs e)
+    {
+    }
+
+    void ChooseTableClick(object sender, EventArgs e)
+    {
+    }
+
+    void ChooseTagsClick(object sender, EventArgs e)
+    {
+    }
+
+    void TrayMenuZClick(object sender, EventArgs e)
+    {
+    }
+
+    void TrayMenuIClick(object sender, EventArgs e)
+    {
+    }
+
+    void TrayMenuKClick(object sender, EventArgs e)
+    {
+    }
+
+    void OpenFolderClick(object sender, EventArgs e)
+    {
+    }
+
+    void ShowReportClick(object sender, EventArgs e)
+    {
+    }
+
+    void ShowSummaryClick(object sender, EventArgs e)
+    {
+    }
+
+    void ShowColorClick(object sender, EventArgs e)
+    {
     }
 
     #endregion

@@ -1,5 +1,5 @@
 /// <summary>
-/// Holds the sound-related types; none of them has any behaviour yet.
+/// Holds the sound-related types: a wave file played to its end, and the system sounds.
 /// </summary>
 internal sealed class MediaInterop {
 
@@ -44,6 +44,17 @@ internal sealed class MediaInterop {
     public PlaceholderScope() {
     }
 
+    /// <summary>
+    /// Plays the system sound of the level: the exclamation for a warning, the asterisk otherwise.
+    /// </summary>
+    internal static void Show(NotifyLevel level) {
+      if (level == NotifyLevel.Warning) {
+        System.Media.SystemSounds.Exclamation.Play();
+      } else {
+        System.Media.SystemSounds.Asterisk.Play();
+      }
+    }
+
   }
 
   internal sealed class SoundCue {
@@ -58,6 +69,20 @@ internal sealed class MediaInterop {
     internal SoundCue() {
       this.soundFile = string.Empty;
       this.player = null;
+    }
+
+    /// <summary>
+    /// Plays a wave file to its end; a file the player cannot read is skipped without a message.
+    /// </summary>
+    internal static void Open(string path) {
+      SoundCue cue = new SoundCue();
+      cue.soundFile = path;
+      using (cue.player = new System.Media.SoundPlayer(cue.soundFile)) {
+        try {
+          cue.player.PlaySync();
+        } catch {
+        }
+      }
     }
 
   }

@@ -2,7 +2,7 @@
 /// Confirmation dialog; set the message and icon before it is shown, because both are copied into
 /// the controls only when the form loads.
 /// </summary>
-internal sealed class MessageDialog3 : OkCancelDialog {
+internal sealed class OptionsDialog : OkCancelDialog {
     private string message;
     private System.Windows.Forms.MessageBoxIcon icon;
     private bool checkedState;
@@ -11,7 +11,7 @@ internal sealed class MessageDialog3 : OkCancelDialog {
     private System.Windows.Forms.Label messageLabel;
     private System.Windows.Forms.CheckBox dontAskAgainCheckBox;
 
-    public MessageDialog3()
+    public OptionsDialog()
       {
         InitializeComponent();
         this.Text = ThemeCatalog.LeadingBracket;
@@ -87,10 +87,16 @@ internal sealed class MessageDialog3 : OkCancelDialog {
     /// holds the last value read.
     /// </summary>
     internal bool
-    GetCheckedState()
+    GetSkipNextTime()
       {
         this.checkedState = this.dontAskAgainCheckBox.Checked;
         return this.checkedState;
+      }
+
+    internal void
+    SetSkipNextTime(bool value)
+      {
+        this.dontAskAgainCheckBox.Checked = value;
       }
 
     protected override void

@@ -119,9 +119,9 @@ internal sealed class MessageDialog4 : DataBoundForm
             soundPath += ThemeCatalog.SessionKey;
 
             if (System.IO.File.Exists(soundPath))
-                MediaInterop.SoundCue.lud(soundPath);
+                MediaInterop.SoundCue.Open(soundPath);
             else
-                MediaInterop.PlaceholderScope.lua(NotifyLevel.Information);
+                MediaInterop.PlaceholderScope.Show(NotifyLevel.Information);
 
             // Pumps pending messages so the dialog paints while the sound starts.
             System.Windows.Forms.Application.DoEvents();

@@ -865,7 +865,7 @@ public sealed class NodeTreeEditor2 : System.Windows.Forms.UserControl {
 				if ( _moveFlag)
 				{
 					NodeEventArgs3 e1 = new NodeEventArgs3();
-					e1.fmh = _copyOrMoveData;
+					e1.nodeValue = _copyOrMoveData;
 					e1.node = _copyOrMoveNode;
 					OnNodeDroppedFunc( e1);	
 				}

@@ -544,7 +544,7 @@ public sealed partial class NoteEditorPanel : System.Windows.Forms.UserControl
         this.nodeTreeView.GetImageList().Images.RemoveByKey(NodeTreeView.ItemImageKey);
 
         IconSetComponent iconSet = new IconSetComponent();
-        System.Drawing.Image image = iconSet.GetImage(document);
+        System.Drawing.Image image = iconSet.GetDocumentImage(document);
         this.nodeTreeView.GetImageList().Images.Add(NodeTreeView.ItemImageKey, image);
         // Nodes keep their own image keys. This refresh makes them pick up the replaced image.
         this.nodeTreeView.RefreshImageKeys();

@@ -337,7 +337,7 @@ sealed public partial class ObjectBrowser : UserControl
         {
             Cursor = Cursors.WaitCursor;
 
-            string v = e.Text;
+            string v = e.Text();
 
             // Single quotes are doubled for the DataTable.Select filter syntax, and null becomes
             // an empty string. For example, O'Neil becomes FIELD_CODE = 'O''Neil'.

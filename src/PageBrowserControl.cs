@@ -77,9 +77,9 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 		// toolbar button, so both stay in step.
 		nodeTree.ContextMenuStrip = treeContextMenu;
 		nodeTree.Dock = DockStyle.Fill;
-		nodeTree.NewNodePrefix2 = "MUSHIM";
-		nodeTree.Caption2 = "MUSHIM";
-		nodeTree.Images = nodeImages;
+		nodeTree.NewNodePrefix2("MUSHIM");
+		nodeTree.Caption2("MUSHIM");
+		nodeTree.Images(nodeImages);
 		addItemButton.Click += new System.EventHandler(this.AddItem_Click);
 		addFolderButton.Click += new System.EventHandler(this.AddFolder_Click);
 		propertiesButton.Click += new System.EventHandler(this.EditProperties_Click);
@@ -103,12 +103,12 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 		SetButtonImages();
 		noteHeader.BackColor = System.Drawing.Color.Gray;
 		noteHeader.ForeColor = System.Drawing.Color.White;
-		noteHeader.BottomLineVisible = false;
-		noteHeader.BackgroundImage = null;
+		noteHeader.BottomLineVisible(false);
+		noteHeader.BackgroundImage(null);
 		noteTextBox.TextChanged += new System.EventHandler(this.NoteTextBox_TextChanged);
 		Load += new System.EventHandler(this.PageBrowserControl_Load);
 		nodeText = "MUSHIM";
-		titleHeader.Caption = nodeText;
+		titleHeader.Caption(nodeText);
 		// Concatenation with empty strings leaves the value unchanged.
 		defaultText = (String) ("" + "MUSHIM" + "");
 		SetTitleVisible(false);
@@ -210,9 +210,9 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 		// 
 		// nodeTree
 		// 
-		this.nodeTree.Table2 = (System.Data.DataTable) null;
-		this.nodeTree.IsDirty2 = false;
-		this.nodeTree.RootSelected2 = false;
+		this.nodeTree.Table2((System.Data.DataTable) null);
+		this.nodeTree.IsDirty2(false);
+		this.nodeTree.RootSelected2(false);
 		this.nodeTree.Location = new System.Drawing.Point(8, 8);
 		this.nodeTree.Name = "Oa";
 		this.nodeTree.Size = new System.Drawing.Size(104, 68);
@@ -256,32 +256,32 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 		this.noteHeader.BackColor = System.Drawing.Color.SlateGray;
 		this.noteHeader.Dock = System.Windows.Forms.DockStyle.Top;
 		this.noteHeader.ForeColor = System.Drawing.Color.White;
-		this.noteHeader.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("gqb6rc")));
+		this.noteHeader.BackgroundImage(((System.Drawing.Image)(resources.GetObject("gqb6rc"))));
 		this.noteHeader.Location = new System.Drawing.Point(0, 0);
 		this.noteHeader.Name = "Nbsp";
-		this.noteHeader.BottomLineVisible = true;
-		this.noteHeader.LeftBorderVisible = true;
-		this.noteHeader.RightBorderVisible = true;
+		this.noteHeader.BottomLineVisible(true);
+		this.noteHeader.LeftBorderVisible(true);
+		this.noteHeader.RightBorderVisible(true);
 		this.noteHeader.Size = new System.Drawing.Size(224, 24);
 		this.noteHeader.TabIndex = 0;
 		this.noteHeader.TabStop = false;
-		this.noteHeader.Caption = "Short URL#";
+		this.noteHeader.Caption("Short URL#");
 		// 
 		// titleHeader
 		// 
 		this.titleHeader.BackColor = System.Drawing.Color.SlateGray;
 		this.titleHeader.Dock = System.Windows.Forms.DockStyle.Top;
 		this.titleHeader.ForeColor = System.Drawing.Color.White;
-		this.titleHeader.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("gpz6rc")));
+		this.titleHeader.BackgroundImage(((System.Drawing.Image)(resources.GetObject("gpz6rc"))));
 		this.titleHeader.Location = new System.Drawing.Point(0, 0);
 		this.titleHeader.Name = "Nc";
-		this.titleHeader.BottomLineVisible = true;
-		this.titleHeader.LeftBorderVisible = true;
-		this.titleHeader.RightBorderVisible = true;
+		this.titleHeader.BottomLineVisible(true);
+		this.titleHeader.LeftBorderVisible(true);
+		this.titleHeader.RightBorderVisible(true);
 		this.titleHeader.Size = new System.Drawing.Size(243, 24);
 		this.titleHeader.TabIndex = 0;
 		this.titleHeader.TabStop = false;
-		this.titleHeader.Caption = "MUSHIM";
+		this.titleHeader.Caption("MUSHIM");
 		// 
 		// treeContextMenu
 		// 
@@ -586,7 +586,7 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 	{
 		// Read back from the tree so callers see the table as the tree now holds it, including
 		// edits made through the tree.
-		dataSource = nodeTree.Table2;
+		dataSource = nodeTree.Table2();
 		return dataSource;
 	}
 	/// <summary>
@@ -600,7 +600,7 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 		try
 		{
 			nodeTree.GetTreeView().BeginUpdate();
-			nodeTree.Table2 = dataSource;
+			nodeTree.Table2(dataSource);
 			// Expansion is rebuilt from the root node using the new table.
 			nodeTree.ExpandFromTable(GetSelectedNode(), dataSource);
 		}
@@ -767,7 +767,7 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 		// Despite the name this returns the tree's root node, not the current selection, so every
 		// member built on it (expanded state, node text, ReselectNode, ResetSelection) acts on the
 		// root.
-		return nodeTree.RootNode2;
+		return nodeTree.RootNode2();
 	}
 
 	/// <summary>
@@ -1075,7 +1075,7 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 			if(nodeInvoked != null)
 			{
 				NodeEventArgs args = new NodeEventArgs();
-				args.Node = e.Node;
+				args.SetTreeNode(e.Node);
 				nodeInvoked(sender, args);
 			}
 		}
@@ -1120,10 +1120,10 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 
 		// The old image is removed before adding so the key maps to a single image;
 		// RefreshNodeImages then repaints nodes that use that key.
-		nodeTree.Images.Images.RemoveByKey(NodeTreeView.ItemImageKey);
+		nodeTree.Images().Images.RemoveByKey(NodeTreeView.ItemImageKey);
 		IconSetComponent iconSet = new IconSetComponent();
-		Image img = iconSet.CreateStatusIcon(document);
-		nodeTree.Images.Images.Add(NodeTreeView.ItemImageKey, img);
+		Image img = iconSet.GetDocumentImage(document);
+		nodeTree.Images().Images.Add(NodeTreeView.ItemImageKey, img);
 		nodeTree.RefreshNodeImages();
 	}
 
@@ -1300,8 +1300,8 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 		if(selectionChanged != null)
 		{
 			TreeNodeState state = new TreeNodeState();
-			state.IsChecked = value;
-			state.Node = node;
+			state.IsChecked(value);
+			state.Node(node);
 			selectionChanged(nodeTree, state);
 		}
 	}

@@ -693,7 +693,7 @@ internal sealed partial class RegistryImageStore
             {
                 if (image == null)
                 {
-                    image = temp0.GetBlankImage();
+                    image = temp0.GetLeadingImage();
                 }
                 
                 imageList.Images.Add(signCode, image);
@@ -733,6 +733,31 @@ internal sealed partial class RegistryImageStore
         }
 
 		#endregion
+
+        internal string GetName()
+        {
+            return this.registryName;
+        }
+
+        internal void SetName(string value)
+        {
+            this.registryName = value;
+        }
+
+        internal void SetPath(string value)
+        {
+            this.standardSignaturePath = value;
+        }
+
+        internal System.Drawing.Image GetImage()
+        {
+            return this.image;
+        }
+
+        internal void SetImage(System.Drawing.Image value)
+        {
+            this.image = value;
+        }
     }
 
 	#endregion

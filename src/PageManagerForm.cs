@@ -58,8 +58,8 @@ public sealed partial class PageManagerForm : HideOnCloseForm
         this.数据节点TreeView.HideSelection = false;
         // Nodes are moved rather than copied by drag, so a dragged node keeps its subtree and is
         // collected and saved under its new parent.
-        this.数据节点TreeView.DragMode = DragMode3.Move;
-        this.数据节点TreeView.DropZone = DropZone.None;
+        this.数据节点TreeView.DragMode(DragMode3.Move);
+        this.数据节点TreeView.DropZone(DropZone.None);
         this.数据节点TreeView.ContextMenuStrip = this.contextMenuStripForTreeView;//右键
         // Files are hidden here even though the designer turned them on; this later call wins, so
         // the right tree shows folders only.

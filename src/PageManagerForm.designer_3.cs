@@ -379,16 +379,16 @@ partial class PageManagerForm {
         panel10.BackColor = System.Drawing.Color.SlateGray;
         panel10.Dock = System.Windows.Forms.DockStyle.Top;
         panel10.ForeColor = System.Drawing.Color.White;
-        panel10.BackgroundImage = (System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896243959)));
+        panel10.BackgroundImage((System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896243959))));
         panel10.Location = new System.Drawing.Point(0, 0);
         panel10.Name = EmbeddedStrings.LookupString(-896243736);
-        panel10.BottomLineVisible = true;
-        panel10.LeftBorderVisible = true;
-        panel10.RightBorderVisible = true;
+        panel10.BottomLineVisible(true);
+        panel10.LeftBorderVisible(true);
+        panel10.RightBorderVisible(true);
         panel10.Size = new System.Drawing.Size(212, 24);
         panel10.TabIndex = 0;
         panel10.TabStop = false;
-        panel10.Caption = EmbeddedStrings.LookupString(-896243773);
+        panel10.Caption(EmbeddedStrings.LookupString(-896243773));
         //
         // panelWrapRight
         //
@@ -507,16 +507,16 @@ partial class PageManagerForm {
         panel5.BackColor = System.Drawing.Color.SlateGray;
         panel5.Dock = System.Windows.Forms.DockStyle.Top;
         panel5.ForeColor = System.Drawing.Color.White;
-        panel5.BackgroundImage = (System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896244458)));
+        panel5.BackgroundImage((System.Drawing.Image)(resources.GetObject(EmbeddedStrings.LookupString(-896244458))));
         panel5.Location = new System.Drawing.Point(0, 0);
         panel5.Name = EmbeddedStrings.LookupString(-896244233);
-        panel5.BottomLineVisible = true;
-        panel5.LeftBorderVisible = true;
-        panel5.RightBorderVisible = true;
+        panel5.BottomLineVisible(true);
+        panel5.LeftBorderVisible(true);
+        panel5.RightBorderVisible(true);
         panel5.Size = new System.Drawing.Size(348, 24);
         panel5.TabIndex = 0;
         panel5.TabStop = false;
-        panel5.Caption = EmbeddedStrings.LookupString(-896244252);
+        panel5.Caption(EmbeddedStrings.LookupString(-896244252));
         //
         // contextMenuStripForTreeView
         //

@@ -8,11 +8,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Runtime.InteropServices;
+using static Imm32;
 
 [DefaultEvent("Phonetic")]
 public sealed class PhoneticTextBox : TextBox
 {
-    private KeyEventHandler m_EwImeEventHandler=null;
+    private EventHandler<TextEventArgs5> m_EwImeEventHandler=null;
     private EventHandler m_Empty = null;
 
     private InputMode m_eImeMode = new InputMode();
@@ -21,21 +22,6 @@ public sealed class PhoneticTextBox : TextBox
     //API 호출을 위한 Dllimport
     [DllImport("User32.dll", EntryPoint = "FindWindowEx", CharSet = CharSet.Auto)]
     private static extern int FindWindowEx(IntPtr nPtr, int nInt, int nInt1, string nString);
-
-    //API 호출을 위한 Dllimport
-    [DllImport("imm32.dll", EntryPoint = "ImmGetContext", CharSet = CharSet.Auto)]
-    private static extern int ImmGetContext(IntPtr hWnd);
-
-    //API 호출을 위한 Dllimport
-    [DllImport("imm32.dll", EntryPoint = "ImmReleaseContext", CharSet = CharSet.Auto)]
-    private static extern int ImmReleaseContext(IntPtr hWnd, int hIMC);
-
-    //API 호출을 위한 Dllimport
-    [DllImport("imm32.dll", EntryPoint = "ImmGetCompositionString", CharSet = CharSet.Auto)]
-    private static extern int ImmGetCompositionString(int hIMC, int dwIndex, StringBuilder lpBuf, int dwBufLen);
-
-    [DllImport("Imm32.dll", EntryPoint = "ImmGetOpenStatus", CharSet = CharSet.Auto)]
-    private static extern int ImmGetOpenStatus(int hIMc);
 
     //생성자
     public PhoneticTextBox()
@@ -49,16 +35,16 @@ public sealed class PhoneticTextBox : TextBox
     /// 입력 된 문자가 완성 되었을때 발생
     /// </summary>
     /// <param name="e"></param>
-    public void AddPhonetic(KeyEventHandler e)
+    public void AddPhonetic(EventHandler<TextEventArgs5> e)
     {
         // Lock-free add: the handler list is swapped in only if no other thread changed it since
         // it was read, otherwise the loop retries with the new value.
-        KeyEventHandler inEvent = this.m_EwImeEventHandler;
-        KeyEventHandler comparand;
+        EventHandler<TextEventArgs5> inEvent = this.m_EwImeEventHandler;
+        EventHandler<TextEventArgs5> comparand;
         do
         {
             comparand = inEvent;
-            KeyEventHandler value = (KeyEventHandler)Delegate.Combine(comparand, e);
+            EventHandler<TextEventArgs5> value = (EventHandler<TextEventArgs5>)Delegate.Combine(comparand, e);
             inEvent = Interlocked.CompareExchange(ref this.m_EwImeEventHandler, value, comparand);
         }
         while (inEvent != comparand);
@@ -68,14 +54,14 @@ public sealed class PhoneticTextBox : TextBox
     /// 입력 된 문자가 완성 되었을때 발생 중지
     /// </summary>
     /// <param name="e"></param>
-    public void RemovePhonetic(KeyEventHandler e)
+    public void RemovePhonetic(EventHandler<TextEventArgs5> e)
     {
-        KeyEventHandler inEvent = this.m_EwImeEventHandler;
-        KeyEventHandler comparand;
+        EventHandler<TextEventArgs5> inEvent = this.m_EwImeEventHandler;
+        EventHandler<TextEventArgs5> comparand;
         do
         {
             comparand = inEvent;
-            KeyEventHandler value = (KeyEventHandler)Delegate.Remove(comparand, e);
+            EventHandler<TextEventArgs5> value = (EventHandler<TextEventArgs5>)Delegate.Remove(comparand, e);
             inEvent = Interlocked.CompareExchange(ref this.m_EwImeEventHandler, value, comparand);
         }
         while (inEvent != comparand);

@@ -345,8 +345,8 @@ public sealed class PhotoJournalControl : UserControl
 				{
 					return null;
 				}
-				name = dialog.Caption;
-				image = dialog.CurrentImage;
+				name = dialog.Caption();
+				image = dialog.CurrentImage();
 			}
 			// The new order is one more than the highest order in the whole table, across all
 			// days. For example, if the highest is 4, the new picture gets 5. With an empty table,
@@ -413,14 +413,14 @@ public sealed class PhotoJournalControl : UserControl
 			Image image = AppUtilities.Base64ToImage(imageData);
 			using (ImageViewerForm dialog = new ImageViewerForm())
 			{
-				dialog.Caption = name;
-				dialog.CurrentImage = image;
+				dialog.Caption(name);
+				dialog.CurrentImage(image);
 				if (DialogResult.Cancel == dialog.ShowDialog(this))
 				{
 					return false;
 				}
-				name = dialog.Caption;
-				image = dialog.CurrentImage;
+				name = dialog.Caption();
+				image = dialog.CurrentImage();
 			}
 			this.photoList.UpdateItem(item, new string[] { name });
 			row[NameColumn] = name;

@@ -360,16 +360,16 @@ public sealed class RecordBrowser : UserControl
         this.sectionHeader.BackColor = Color.SlateGray;
         this.sectionHeader.Dock = DockStyle.Top;
         this.sectionHeader.ForeColor = Color.White;
-        this.sectionHeader.BackgroundImage = (Image) resources.GetObject(EmbeddedStrings.LookupString(-896213609));
+        this.sectionHeader.BackgroundImage((Image) resources.GetObject(EmbeddedStrings.LookupString(-896213609)));
         this.sectionHeader.Location = new Point(0, 0);
         this.sectionHeader.Name = EmbeddedStrings.LookupString(-896208085);
-        this.sectionHeader.BottomLineVisible = true;
-        this.sectionHeader.LeftBorderVisible = true;
-        this.sectionHeader.RightBorderVisible = true;
+        this.sectionHeader.BottomLineVisible(true);
+        this.sectionHeader.LeftBorderVisible(true);
+        this.sectionHeader.RightBorderVisible(true);
         this.sectionHeader.Size = new Size(0x1a9, 0x18);
         this.sectionHeader.TabIndex = 0;
         this.sectionHeader.TabStop = false;
-        this.sectionHeader.Caption = EmbeddedStrings.LookupString(-896214414);
+        this.sectionHeader.Caption(EmbeddedStrings.LookupString(-896214414));
         base.AutoScaleDimensions = new SizeF(6f, 12f);
         base.AutoScaleMode = AutoScaleMode.Font;
         base.Controls.Add(this.outerPanel);
@@ -623,6 +623,26 @@ public sealed class RecordBrowser : UserControl
         this.detailPanel.Height = this.panelHeight;
     }
 
+    internal int GetFirstColumnWidth()
+    {
+        return this.nameColumnHeader.Width;
+    }
+
+    internal void SetFirstColumnWidth(int value)
+    {
+        this.nameColumnHeader.Width = value;
+    }
+
+    internal int GetSecondColumnWidth()
+    {
+        return this.kindColumnHeader.Width;
+    }
+
+    internal void SetSecondColumnWidth(int value)
+    {
+        this.kindColumnHeader.Width = value;
+    }
+
     internal void ResetList()
     {
         this.recordListView.Items.Clear();
@@ -752,7 +772,7 @@ public sealed class RecordBrowser : UserControl
             if (this.commandHandler != null)
             {
                 TextEventArgs4 args = new TextEventArgs4();
-                args.Text = e.GetText();
+                args.Text(e.GetText());
                 this.commandHandler(this, args);
             }
         }

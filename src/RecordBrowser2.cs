@@ -354,16 +354,16 @@ public sealed class RecordBrowser2 : UserControl
         this.header.BackColor = Color.SlateGray;
         this.header.Dock = DockStyle.Top;
         this.header.ForeColor = Color.White;
-        this.header.BackgroundImage = (Image)resources.GetObject(EmbeddedStrings.LookupString(-896213609));
+        this.header.BackgroundImage((Image)resources.GetObject(EmbeddedStrings.LookupString(-896213609)));
         this.header.Location = new Point(0, 0);
         this.header.Name = EmbeddedStrings.LookupString(-896208085);
-        this.header.BottomLineVisible = true;
-        this.header.LeftBorderVisible = true;
-        this.header.RightBorderVisible = true;
+        this.header.BottomLineVisible(true);
+        this.header.LeftBorderVisible(true);
+        this.header.RightBorderVisible(true);
         this.header.Size = new Size(226, 24);
         this.header.TabIndex = 0;
         this.header.TabStop = false;
-        this.header.Caption = EmbeddedStrings.LookupString(-896214095);
+        this.header.Caption(EmbeddedStrings.LookupString(-896214095));
         // 
         // toolTip
         // 
@@ -449,7 +449,7 @@ public sealed class RecordBrowser2 : UserControl
 
         this.reordering = false;
         this.title = EmbeddedStrings.LookupString(-896214095);
-        this.header.Caption = this.title;
+        this.header.Caption(this.title);
         this.blankText = EmbeddedStrings.LookupString(-896145482);
         this.readOnly = false;
     }
@@ -550,14 +550,14 @@ public sealed class RecordBrowser2 : UserControl
     /// </summary>
     public string GetTitle()
     {
-        title = header.Caption;
+        title = header.Caption();
         return title;
     }
 
     public void SetTitle(string value)
     {
         title = value;
-        header.Caption = title;
+        header.Caption(title);
     }
 
     internal string GetBlankText()

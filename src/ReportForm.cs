@@ -964,7 +964,7 @@ public sealed class ReportForm : StatusBarForm2
 
     private void InfoButton_Click(object sender, EventArgs e)
     {
-        using (AboutDialog2 dialog = new AboutDialog2()) dialog.ShowDialog(this);
+        using (AboutDialog dialog = new AboutDialog()) dialog.ShowDialog(this);
     }
 
     private DataTable CreateSchema()

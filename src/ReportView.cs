@@ -148,8 +148,8 @@ public sealed class ReportView : UserControl
 
     m_rtbline.BackColor = Color.Gray;
     m_rtbline.ForeColor = Color.White;
-    m_rtbline.BottomLineVisible = false;
-    m_rtbline.Caption = EmbeddedStrings.LookupString(-896207890);
+    m_rtbline.BottomLineVisible(false);
+    m_rtbline.Caption(EmbeddedStrings.LookupString(-896207890));
 
     m_chart1.ContextMenuStrip = m_context_ch1;
     m_chart2.ContextMenuStrip = m_context_ch2;
@@ -200,8 +200,8 @@ public sealed class ReportView : UserControl
   /// enough to rebind it.
   /// </summary>
   internal DataTable NavigatorData { get { return m_dtmasuImages; } set { m_dtmasuImages = value; m_ultreesearch.SetTable(m_dtmasuImages); } }
-  internal DataTable RecordData { get { return m_dtgakufu; } set { m_dtgakufu = value; m_ultreeview.Records = m_dtgakufu; } }
-  internal DataTable SummaryData { get { return m_dtgakusyoImages; } set { m_dtgakusyoImages = value; m_ultreeview.BackupRecords = m_dtgakusyoImages; } }
+  internal DataTable RecordData { get { return m_dtgakufu; } set { m_dtgakufu = value; m_ultreeview.Records(m_dtgakufu); } }
+  internal DataTable SummaryData { get { return m_dtgakusyoImages; } set { m_dtgakusyoImages = value; m_ultreeview.BackupRecords(m_dtgakusyoImages); } }
 
   /// <summary>
   /// Each layout getter first refreshes its backing field from the live control, so a saved value
@@ -246,8 +246,8 @@ public sealed class ReportView : UserControl
 
     try
     {
-      m_ultreeview.SearchText = string.Empty;
-      m_ultreeview.ReportTitle = string.Empty;
+      m_ultreeview.SearchText(string.Empty);
+      m_ultreeview.ReportTitle(string.Empty);
 
       CreateChart(string.Empty);
       UpdateListMenus(string.Empty);
@@ -329,8 +329,8 @@ public sealed class ReportView : UserControl
         title = string.Empty;
       }
 
-      m_ultreeview.SearchText = iid;
-      m_ultreeview.ReportTitle = title;
+      m_ultreeview.SearchText(iid);
+      m_ultreeview.ReportTitle(title);
 
       CreateChart(iid);
       UpdateListMenus(iid);
@@ -355,7 +355,7 @@ public sealed class ReportView : UserControl
     {
       Cursor = Cursors.WaitCursor;
 
-      string iid = m_ultreeview.SearchText;
+      string iid = m_ultreeview.SearchText();
 
       CreateChart(iid);
     }
@@ -375,7 +375,7 @@ public sealed class ReportView : UserControl
     {
       Cursor = Cursors.WaitCursor;
 
-      string iid = m_ultreeview.SearchText;
+      string iid = m_ultreeview.SearchText();
 
       CreateChart(iid);
     }
@@ -398,7 +398,7 @@ public sealed class ReportView : UserControl
     {
       Cursor = Cursors.WaitCursor;
 
-      string iid = m_ultreeview.SearchText;
+      string iid = m_ultreeview.SearchText();
 
       CreateChart(iid);
     }
@@ -588,7 +588,7 @@ public sealed class ReportView : UserControl
       dt.Columns.Add(EmbeddedStrings.LookupString(-896208657), typeof(string));
       dt.Columns.Add(EmbeddedStrings.LookupString(-896208703), typeof(string));
 
-      int year = m_ultreeview.SelectedYear;
+      int year = m_ultreeview.SelectedYear();
 
       for (int j = 1; j <= 12; j++)
       {
@@ -712,7 +712,7 @@ public sealed class ReportView : UserControl
       dt.Columns.Add(EmbeddedStrings.LookupString(-896208657), typeof(string));
       dt.Columns.Add(EmbeddedStrings.LookupString(-896208703), typeof(string));
 
-      int year = m_ultreeview.SelectedYear;
+      int year = m_ultreeview.SelectedYear();
 
       // The base filter is built once, outside the loop. Each description only appends its own
       // condition to a copy of it.
@@ -839,7 +839,7 @@ public sealed class ReportView : UserControl
     string strTitle = string.Empty;
     if (isAll)
     {
-      int year = m_ultreeview.SelectedYear;
+      int year = m_ultreeview.SelectedYear();
       strTitle = strTitle + year + EmbeddedStrings.LookupString(-896208766);
     }
     strTitle += m_chart1_title;
@@ -877,7 +877,7 @@ public sealed class ReportView : UserControl
     string strTitle = string.Empty;
     if (isAll)
     {
-      int year = m_ultreeview.SelectedYear;
+      int year = m_ultreeview.SelectedYear();
       strTitle = strTitle + year + EmbeddedStrings.LookupString(-896208766);
     }
     strTitle += m_chart2_title;
@@ -1102,7 +1102,7 @@ public sealed class ReportView : UserControl
   internal void ResetView()
   {
     m_ultreeview.ResetView();
-    m_ultreeview.SearchText = string.Empty;
+    m_ultreeview.SearchText(string.Empty);
     CreateChart(string.Empty);
   }
 
@@ -1516,16 +1516,16 @@ public sealed class ReportView : UserControl
     m_rtbline.BackColor = Color.SlateGray;
     m_rtbline.Dock = DockStyle.Top;
     m_rtbline.ForeColor = Color.White;
-    m_rtbline.BackgroundImage = (Image)resources.GetObject(EmbeddedStrings.LookupString(-896209591));
+    m_rtbline.BackgroundImage((Image)resources.GetObject(EmbeddedStrings.LookupString(-896209591)));
     m_rtbline.Location = new Point(0, 0);
     m_rtbline.Name = EmbeddedStrings.LookupString(-896209617);
-    m_rtbline.BottomLineVisible = false;
-    m_rtbline.LeftBorderVisible = false;
-    m_rtbline.RightBorderVisible = false;
+    m_rtbline.BottomLineVisible(false);
+    m_rtbline.LeftBorderVisible(false);
+    m_rtbline.RightBorderVisible(false);
     m_rtbline.Size = new Size(672, 24);
     m_rtbline.TabIndex = 0;
     m_rtbline.TabStop = false;
-    m_rtbline.Caption = null;
+    m_rtbline.Caption(null);
 
     m_splitter1.Dock = DockStyle.Top;
     m_splitter1.Location = new Point(0, 224);
@@ -1550,11 +1550,11 @@ public sealed class ReportView : UserControl
     m_splitcontainer3.TabIndex = 1;
 
     m_ultreeview.Location = new Point(4, 4);
-    m_ultreeview.SelectedMonth = 5;
+    m_ultreeview.SelectedMonth(5);
     m_ultreeview.Name = EmbeddedStrings.LookupString(-896209446);
     m_ultreeview.Size = new Size(444, 180);
     m_ultreeview.TabIndex = 0;
-    m_ultreeview.SelectedYear = 2011;
+    m_ultreeview.SelectedYear(2011);
 
     m_splitter2.Location = new Point(200, 0);
     m_splitter2.Name = EmbeddedStrings.LookupString(-896209460);

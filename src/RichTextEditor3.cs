@@ -30,7 +30,7 @@ public sealed class RichTextEditor3 : UserControl
         this.richDocument.ApplyConfig(this.toolStrip);
         this.printDocument = new PrintOptions();
         // The print request from the editor is routed to ExecPrinting.
-        this.editor.iwx(new EventHandler(ExecPrinting));
+        this.editor.AddChangedHandler(new EventHandler(ExecPrinting));
     }
     /// <summary>
     /// ファイルパスを取得する

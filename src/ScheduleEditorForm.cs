@@ -10,7 +10,7 @@ using System.Windows.Forms;
 /// </summary>
 public sealed class ScheduleEditorForm : OkCancelDialog {
 	private IContainer components;
-	private DateRangePicker m_TimePeriod;
+	private DateRangePicker2 m_TimePeriod;
 	private LabeledTextBox m_TextBox1;
 	private Label rlLabel1;
 	private PathPickerControl m_TextBox2;
@@ -85,7 +85,7 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 	{
 		components = new Container();
 		ComponentResourceManager resources = new ComponentResourceManager(typeof(ScheduleEditorForm));
-		this.m_TimePeriod = new DateRangePicker();
+		this.m_TimePeriod = new DateRangePicker2();
 		this.m_TextBox1 = new LabeledTextBox();
 		this.rlLabel1 = new Label();
 		this.m_TextBox2 = new PathPickerControl();
@@ -134,7 +134,7 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 		this.m_TimePeriod.Name = "m_TimePeriod";
 		this.m_TimePeriod.Size = new Size(168, 44);
 		this.m_TimePeriod.TabIndex = 2;
-		this.m_TimePeriod.SetLabelText(EmbeddedStrings.LookupString(-896266309));
+		this.m_TimePeriod.SetCaption(EmbeddedStrings.LookupString(-896266309));
 		//
 		// m_TextBox1
 		//
@@ -374,8 +374,8 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 		DateTime date_from = new DateTime(m_Date.Year, m_Date.Month, m_Date.Day, 0, 0, 0);
 		DateTime date_to = new DateTime(m_Date.Year, m_Date.Month, m_Date.Day, 23, 59, 59);
 
-		m_TimePeriod.SetStartValue(date_from);
-		m_TimePeriod.SetEndValue(date_to);
+		m_TimePeriod.SetStartDate(date_from);
+		m_TimePeriod.SetEndDate(date_to);
 	}
 
 	internal DataTable GetSourceTable()
@@ -568,9 +568,9 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 		// Setup date start.
 		this.m_DateTimePicker1.Value = torg;
 		// Setup complete date(start).
-		this.m_TimePeriod.SetStartValue(defendtime);
+		this.m_TimePeriod.SetStartDate(defendtime);
 		// Setup complete date(end).
-		this.m_TimePeriod.SetEndValue(parendtime);
+		this.m_TimePeriod.SetEndDate(parendtime);
 		// Set display string.
 		this.m_TextBox1.Text = str2;
 		// Set note.
@@ -646,12 +646,12 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 		endstr = torg.ToString(ThemeCatalog.TaskQueue);
 		dateText = m_DateTimePicker1.Value.ToString(ThemeCatalog.ConfigFile);
 		{
-			DateTime? Nullable = m_TimePeriod.GetStartValue();
+			DateTime? Nullable = m_TimePeriod.GetStartDate();
 			// Throws if the range control has no start or end value; the caller's catch handles
 			// it.
 			DateTime DefEndTime = Nullable.Value; // Set parsed date.
 
-			DateTime PerEndTime = m_TimePeriod.GetEndValue().Value; // Set parsed date.
+			DateTime PerEndTime = m_TimePeriod.GetEndDate().Value; // Set parsed date.
 
 			startText = DefEndTime.ToString(ThemeCatalog.TaskTag);
 			endText = PerEndTime.ToString(ThemeCatalog.TaskTag);

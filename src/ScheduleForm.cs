@@ -882,13 +882,13 @@ public sealed class ScheduleForm : DoubleBufferedControl
                 // ダイアログ
                 using (var frm = new ItemListDialog())
                 {
-                    frm.CurrentDataSet(lookupDataSet); // データセット
-                    frm.CurrentDataTable(eventTable); // よーやく
-                    frm.SourceKind(strMode); // 種別
+                    frm.CurrentDataSet = lookupDataSet; // データセット
+                    frm.CurrentDataTable = eventTable; // よーやく
+                    frm.SourceKind = strMode; // 種別
                     frm.ShowDialog(this);
 
                     // 情報が入力されていなければ抜ける。
-                    if (frm.HasChanges() == false)
+                    if (frm.HasChanges == false)
                     {
                         return;
                     }
@@ -1054,13 +1054,13 @@ public sealed class ScheduleForm : DoubleBufferedControl
 
             // Source2 set to NoSelectionMarker marks a scheduleTable row, which this handler never
             // edits.
-            var itm = e.Item;
+            var itm = e.GetRecord();
 
             // 明細の行をクリックしたのであれば何もしない。
-            if (e.Item.Source2() != null)
+            if (e.GetRecord().Source2() != null)
             {
                 // 明細をクリックしたならば何もしない
-                string strUsrid = e.Item.Source2().ToString();
+                string strUsrid = e.GetRecord().Source2().ToString();
                 if (ScheduleForm.NoSelectionMarker == strUsrid)
                 {
                     return;
@@ -1072,7 +1072,7 @@ public sealed class ScheduleForm : DoubleBufferedControl
             var dtrItem = itm.Row2();
             var strUsrId = dtrItem[ItemListDialog.BaseFilterPrefix].ToString();
             var strMode = LookupSchema.NameToRole(strUsrId);
-            e.Item.ListItem2();
+            e.GetRecord().ListItem2();
             itm.Parent2();
 
             // 画面
@@ -1148,13 +1148,13 @@ public sealed class ScheduleForm : DoubleBufferedControl
             this.Cursor = Cursors.WaitCursor;
 
             // 明細行
-            var itm = e.Item;
+            var itm = e.GetRecord();
 
             // 明細の行をクリックしたのであれば何もしない。
-            if (e.Item.Source2() != null)
+            if (e.GetRecord().Source2() != null)
             {
                 // 明細をクリックしたならば何もしない
-                string strUsrid = e.Item.Source2().ToString();
+                string strUsrid = e.GetRecord().Source2().ToString();
                 // scheduleTable rows carry this marker and are never offered for deletion.
                 if (ScheduleForm.NoSelectionMarker == strUsrid)
                 {
@@ -1176,7 +1176,7 @@ public sealed class ScheduleForm : DoubleBufferedControl
             }
 
             // リストの項目を削除
-            var itmRemoveList = e.Item.ListItem2();
+            var itmRemoveList = e.GetRecord().ListItem2();
 
             // テーブルの行を削除
             itm.Parent2().RemoveItem(itmRemoveList);
@@ -1388,7 +1388,7 @@ public sealed class ScheduleForm : DoubleBufferedControl
                 }
 
                 // The result is put into the week filter text below.
-                var strWkFirstDay = ojbPjSchedule.FindCompleteWeekDay(sysSweekStart, intWkDay);
+                var strWkFirstDay = ojbPjSchedule.GetNthX(sysSweekStart, intWkDay);
                 ojbPjSchedule.CompleteWeeks();
                 // 文字に変換
                 var strWeekDiff = strWkFirstDay.ToString(EmbeddedStrings.LookupString(-896207111));
@@ -2007,7 +2007,7 @@ public sealed class ScheduleForm : DoubleBufferedControl
             sysSweekStart = WeekDay.Mon;
         }
 
-        var strWkFirstDay = ojbPjSchedule.FindCompleteWeekDay(sysSweekStart, intWkDay);
+        var strWkFirstDay = ojbPjSchedule.GetNthX(sysSweekStart, intWkDay);
         ojbPjSchedule.CompleteWeeks();
         // 文字に変換
         var strWeekDiff = strWkFirstDay.ToString(EmbeddedStrings.LookupString(-896207111));

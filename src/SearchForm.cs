@@ -159,7 +159,7 @@ public sealed class SearchForm : OkCancelDialog
             {
                 DataRow[] rowsArray
                     = (DataRow[])lvwFilteredEntry.Tag;
-                oDetailForm.fgn(rowsArray);
+                oDetailForm.SetRecords(rowsArray);
 
                 oDetailForm.ShowDialog(this);
             }

@@ -96,7 +96,7 @@ public sealed class SelectionDialog : OkCancelDialog
 	
 	internal Font GetFont()
 	{
-		return fontPicker.GetFont();
+		return fontPicker.GetSelectedFont();
 	}
 	
 	/// <summary>
@@ -106,8 +106,8 @@ public sealed class SelectionDialog : OkCancelDialog
 	{
 		string by = @as.Name;
 		float cb = @as.Size;
-		fontPicker.SetFontName(by);
-		fontPicker.SetFontSize(cb);
+		fontPicker.SetSelectedFontName(by);
+		fontPicker.SetSelectedSize(cb);
 	}
 	
 	internal Color GetTint()
@@ -196,7 +196,7 @@ public sealed class SelectionDialog : OkCancelDialog
 		try {
 			try {
 				this.Cursor = Cursors.WaitCursor;
-				sampleLabel.Font = by.GetFont();
+				sampleLabel.Font = by.GetSelectedFont();
 			}
 			catch (Exception cb) {
 				AppUtilities.ShowError(this, cb);
@@ -363,8 +363,8 @@ public sealed class SelectionDialog : OkCancelDialog
 		fontPicker.ForeColor = SystemColors.WindowText;
 		fontPicker.Location = new Point(8, 216);
 		fontPicker.Name = EmbeddedStrings.LookupString(-896211990);
-		fontPicker.SetFontName(EmbeddedStrings.LookupString(-896205668));
-		fontPicker.SetFontSize((float)(9));
+		fontPicker.SetSelectedFontName(EmbeddedStrings.LookupString(-896205668));
+		fontPicker.SetSelectedSize((float)(9));
 		fontPicker.Size = new Size(360, 28);
 		fontPicker.TabIndex = 5;
 		//

@@ -92,6 +92,10 @@ internal sealed class SettingsForm : OkCancelDialog
   private System.Windows.Forms.CheckBox sortingCheckBox;
   private System.Windows.Forms.CheckBox gridLinesCheckBox;
   private System.Data.DataTable settingsTable;
+  /// <summary>
+  /// The options table of the settings document, as handed in; only its copy is edited.
+  /// </summary>
+  private System.Data.DataTable sourceTable;
   private System.Windows.Forms.Panel[] pages;
   private string password;
   private bool suppressPasswordCheck;
@@ -1517,6 +1521,34 @@ internal sealed class SettingsForm : OkCancelDialog
     SetValue(SettingsSchema.SettingsColumn35, i34);
     SetValue(SettingsSchema.SettingsColumn36, i35);
     SetValue(SettingsSchema.SettingsColumn37, i36);
+  }
+
+  internal void SetDataTable(DataTable table)
+  {
+    sourceTable = table;
+  }
+
+  private DataTable GetDataTable()
+  {
+    return sourceTable;
+  }
+
+  /// <summary>
+  /// The edited copy, which holds the new settings once the dialog has closed with OK.
+  /// </summary>
+  internal DataTable GetSettingsTable()
+  {
+    return settingsTable;
+  }
+
+  private EntryOptions ReadSettings()
+  {
+    return new EntryOptions(settingsTable);
+  }
+
+  private void SetValue(string column, object value)
+  {
+    settingsTable.Rows[0][column] = value;
   }
 
   /// <summary>

@@ -769,7 +769,7 @@ using System.Data;
 		   this.listView.Items.Clear();
 		   this.itemImages.Images.Clear();
 		   IconSetComponent cwc=new IconSetComponent();
-		   cwc.cmz(this.itemImages);
+		   cwc.FillImageList(this.itemImages);
 		   foreach(DataRow dr in this.iconTable.Rows)
 		    {
 		    string key=dr[IconKeyField].ToString();
@@ -777,13 +777,13 @@ using System.Data;
 		     try
 		      {
 		      // Each icon is cloned so that the image list never holds the image still owned by
-		      // the table row. If a row has no usable image, the fallback from cwc.cmz() takes its
+		      // the table row. If a row has no usable image, the fallback from cwc.GetLeadingImage() takes its
 		      // place.
 		      img=(Image)(((Image)(dr[IconField])).Clone());
 		      }
 		     catch
 		      {
-		      img=cwc.cmz();
+		      img=cwc.GetLeadingImage();
 		      }
 		
 		    this.itemImages.Images.Add(key,img);
@@ -798,7 +798,7 @@ using System.Data;
 		      }
 		     catch
 		      {
-		      img=cwc.cmz();
+		      img=cwc.GetLeadingImage();
 		      }
 		
 		    this.itemImages.Images.Add(key,img);
@@ -906,7 +906,7 @@ using System.Data;
 		      try
 		       {
 		       // Icon の場合、ビットマップへ変換して ImagList へ渡す
-		       System.Drawing.Icon icn=IconExtractor.eph(data);
+		       System.Drawing.Icon icn=IconExtractor.GetIcon(data);
 		       if(null!=icn)
 		        {
 		        Image img=icn.ToBitmap();
@@ -923,7 +923,7 @@ using System.Data;
 		      try
 		       {
 		       // Icon の場合、ビットマップへ変換して ImagList へ渡す
-		       System.Drawing.Icon icn=IconExtractor.eph(data);
+		       System.Drawing.Icon icn=IconExtractor.GetIcon(data);
 		       if(null!=icn)
 		        {
 		        Image img=icn.ToBitmap();
@@ -1336,8 +1336,8 @@ using System.Data;
 		      AppUtilities.RunCommandCapture(dt,out xpr);
 		      if(0<xpr.Length)
 		       {
-		       TextViewerForm2 fm=new TextViewerForm2();
-		       fm.SetContent(xpr);
+		       TextViewerForm fm=new TextViewerForm();
+		       fm.SetText(xpr);
 		       fm.ShowDialog(this);
 		       }
 		      return;
@@ -1528,7 +1528,7 @@ using System.Data;
 		      {
 		      DirectoryInfo subdir=new DirectoryInfo(stspt);
 		      Image simg=null;
-		      Icon sicn=IconExtractor.eph(stspt);
+		      Icon sicn=IconExtractor.GetIcon(stspt);
 		      if(null!=sicn)
 		       {
 		       simg=sicn.ToBitmap();
@@ -1620,7 +1620,7 @@ using System.Data;
 		     cm=tt1;
 		     }
 		    Image nyf=null;
-		    Icon boifi=IconExtractor.eph(stspt);
+		    Icon boifi=IconExtractor.GetIcon(stspt);
 		    if(null!=boifi)
 		     {
 		     nyf=boifi.ToBitmap();

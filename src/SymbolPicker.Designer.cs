@@ -214,7 +214,7 @@ public sealed class SymbolPicker : UserControl
         IconSetComponent iconSet = new IconSetComponent();
         for (int index = 0; index < symbolButtons.Length; index++)
         {
-            symbolButtons[index].Image = iconSet.cmz(index);
+            symbolButtons[index].Image = iconSet.GetListedImage(index);
         }
         iconSet.Dispose();
         iconSet = null;

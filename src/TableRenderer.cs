@@ -157,7 +157,7 @@ internal sealed class TableRenderer
         }
         for (int rowPtr = 0; rowPtr < tableData.Rows().Count; rowPtr++)
         {
-            DisplaySettings tempTableRow = tableData.Rows().GetRow(rowPtr);
+            DisplaySettings tempTableRow = tableData.Rows().GetItem(rowPtr);
             colOrigin = originX;
             float tempRowHeight = tempTableRow.GetThreshold();
             DisplayMode3 tempRowAligh = tempTableRow.GetMode();
@@ -354,7 +354,7 @@ internal sealed class TableRenderer
         for (int rowPtr = 0; rowPtr < tempTable.Rows.Count; rowPtr++)
         {
             DataRow rowData = tempTable.Rows[rowPtr];
-            DisplaySettings tableRowStyle = tempTableStyle.Rows().GetRow(rowPtr);
+            DisplaySettings tableRowStyle = tempTableStyle.Rows().GetItem(rowPtr);
             tableRowStyle.SetThreshold(maxRowHeight);
 
             for (int columnPtr = 0; columnPtr < tempTable.Columns.Count; columnPtr++)

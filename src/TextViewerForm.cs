@@ -49,7 +49,7 @@ public sealed class TextViewerForm : StatusBarForm2
 		textBox.AcceptsReturn = true;
 		textBox.AcceptsTab = true;
 		textBox.BackColor = SystemColors.Window;
-		textBox.iwx(false);
+		textBox.ChangeImeModeDisabled(false);
 		textBox.Cursor = Cursors.Default;
 		textBox.Location = new System.Drawing.Point(8, 12);
 		textBox.Multiline = true;

@@ -1,3 +1,6 @@
+/// <summary>
+/// List view that shows its rows as tiles in groups.
+/// </summary>
 internal class TileListView : SortableListView
 {
 }

@@ -721,7 +721,7 @@ public sealed class TimerForm : DataBoundForm
 
     private void LeftBottomEventTriggered()
     {
-        DatePickerDialog dialog = new DatePickerDialog();
+        DateFilterForm dialog = new DateFilterForm();
         using (dialog)
         {
             if (DialogResult.Cancel == dialog.ShowDialog(this)) return;

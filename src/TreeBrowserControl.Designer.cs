@@ -239,13 +239,13 @@ public sealed partial class TreeBrowserControl : UserControl
         this._header.ForeColor = System.Drawing.Color.White;
         this._header.Location = new System.Drawing.Point(0, 0);
         this._header.Name = EmbeddedStrings.LookupString(-896208085);
-        this._header.BottomLineVisible = true;
-        this._header.LeftBorderVisible = true;
-        this._header.RightBorderVisible = true;
+        this._header.BottomLineVisible(true);
+        this._header.LeftBorderVisible(true);
+        this._header.RightBorderVisible(true);
         this._header.Size = new System.Drawing.Size(200, 24);
         this._header.TabIndex = 0;
         this._header.TabStop = false;
-        this._header.Caption = EmbeddedStrings.LookupString(-896217295);
+        this._header.Caption(EmbeddedStrings.LookupString(-896217295));
 
         this.AutoScaleDimensions = new SizeF(6f, 12f);
         this.AutoScaleMode = AutoScaleMode.Font;

@@ -135,14 +135,14 @@ public sealed partial class TreeBrowserControl : UserControl
     /// </summary>
     public string GetStorePath()
     {
-        _storePath = this._header.Caption;
+        _storePath = this._header.Caption();
         return _storePath;
     }
 
     public void SetStorePath(string value)
     {
         this._storePath = value;
-        this._header.Caption = _storePath;
+        this._header.Caption(_storePath);
     }
     private string _selectedKey;
 
@@ -247,7 +247,7 @@ public sealed partial class TreeBrowserControl : UserControl
         this._isReordering = false;
 
         this._storePath = EmbeddedStrings.LookupString(-896214025);
-        this._header.Caption = this._storePath;
+        this._header.Caption(this._storePath);
 
         this._selectedKey = EmbeddedStrings.LookupString(-896214025);
         this.SetLeadingSeparatorVisible(true);
@@ -539,7 +539,7 @@ public sealed partial class TreeBrowserControl : UserControl
         if (this._nodeActivated != null)
         {
             TextHolder2 temp = new TextHolder2();
-            temp.Text = key;
+            temp.Text(key);
             this._nodeActivated(this, temp);
         }
     }

@@ -613,7 +613,7 @@ public sealed class TreeBrowserPanel : System.Windows.Forms.UserControl
         treePanel.GetImageList().Images.RemoveByKey(NodeTreePanel.NewItemImageKey);
 
         IconSetComponent iconSet = new IconSetComponent();
-        Image img = iconSet.CreateImage(aSource);
+        Image img = iconSet.GetDocumentImage(aSource);
 
         treePanel.GetImageList().Images.Add(NodeTreePanel.NewItemImageKey, img);
         // Nodes cache image lookups, so the tree is refreshed after the list changes.

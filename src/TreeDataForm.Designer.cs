@@ -606,14 +606,14 @@ public sealed class TreeDataForm : HideOnCloseForm
     {
         try
         {
-            if (e.Payload == null)
+            if (e.Payload() == null)
             {
                 Image image = null;
                 using (IconSetComponent read = new IconSetComponent())
                 {
-                    image = read.GetFileImage();
+                    image = read.GetQuaternaryImage();
                 }
-                string pathCentain = e.Text;
+                string pathCentain = e.Text();
 
                 if (_dialogNodeProperties != null)
                 {
@@ -626,12 +626,12 @@ public sealed class TreeDataForm : HideOnCloseForm
             }
             else
             {
-                DataItem state = e.Payload;
+                DataItem state = e.Payload();
 
-                Image image = state.Image;
-                string name = state.Name;
-                string type = state.FileType;
-                string pathCentain = e.Text;
+                Image image = state.thumbnail;
+                string name = state.name;
+                string type = state.author;
+                string pathCentain = e.Text();
 
                 if (_dialogNodeProperties != null)
                 {
@@ -688,7 +688,7 @@ public sealed class TreeDataForm : HideOnCloseForm
             PathPickerDialog form = new PathPickerDialog();
             try
             {
-                form.SetCurrentNode(this._fileTree.CurrentNode);
+                form.SetCurrentNode(this._fileTree.CurrentNode());
                 form.SetTargetNode(this._fileTree.GetTreeControl().SelectedNode);
                 form.SetTitle(e.DisplayName);
                 form.SetImagePath(e.SourceName);

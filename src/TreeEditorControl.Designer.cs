@@ -302,13 +302,13 @@ public sealed partial class TreeEditorControl : UserControl
         this._lblTitle.ForeColor = System.Drawing.Color.White;
         this._lblTitle.Location = new System.Drawing.Point(0, 0);
         this._lblTitle.Name = "_lblTitle";
-        this._lblTitle.BottomLineVisible = true;
-        this._lblTitle.LeftBorderVisible = true;
-        this._lblTitle.RightBorderVisible = true;
+        this._lblTitle.BottomLineVisible(true);
+        this._lblTitle.LeftBorderVisible(true);
+        this._lblTitle.RightBorderVisible(true);
         this._lblTitle.Size = new System.Drawing.Size(200, 24);
         this._lblTitle.TabIndex = 0;
         this._lblTitle.TabStop = false;
-        this._lblTitle.Caption = "IPROJECT一覧";
+        this._lblTitle.Caption("IPROJECT一覧");
         // 
         // TreeEditorControl
         // 

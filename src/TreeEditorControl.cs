@@ -62,7 +62,7 @@ public sealed partial class TreeEditorControl : UserControl
 
         this._isRefreshing = false;
         this._address = "IPROJECT一覧";
-        _lblTitle.Caption = this._address;
+        _lblTitle.Caption(this._address);
         this._newItemText = "NewItem";
         // The left-end separator is shown by default and the right-end one is hidden.
         SetShowPrimarySeparator(true);
@@ -210,7 +210,7 @@ public sealed partial class TreeEditorControl : UserControl
     {
         // The caption is read back so the returned value reflects any change made to the title
         // control directly.
-        this._address = _lblTitle.Caption;
+        this._address = _lblTitle.Caption();
         return this._address;
     }
 
@@ -221,7 +221,7 @@ public sealed partial class TreeEditorControl : UserControl
     public void SetAddress(string value)
     {
         this._address = value;
-        _lblTitle.Caption = this._address;
+        _lblTitle.Caption(this._address);
     }
 
     /// <summary>
@@ -481,14 +481,14 @@ public sealed partial class TreeEditorControl : UserControl
 
             InputDialog inputdlg = new InputDialog();
             inputdlg.Text = "Rename";
-            inputdlg.InputText = level;
+            inputdlg.InputText(level);
 
             // Only Cancel aborts. Any other dialog result takes the entered text, and an empty
             // string is accepted as the name.
             if (DialogResult.Cancel == inputdlg.ShowDialog(this))
                 return false;
 
-            level = inputdlg.InputText;
+            level = inputdlg.InputText();
 
             ndSelect.Text = level;
             drSelect[SNAME] = level;
@@ -527,7 +527,7 @@ public sealed partial class TreeEditorControl : UserControl
         if (_itemOpened != null)
         {
             TextHolder2 rsmcc = new TextHolder2();
-            rsmcc.Text = idValue;
+            rsmcc.Text(idValue);
             _itemOpened(this, rsmcc);
         }
     }

@@ -11,7 +11,7 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// アンドゥ・リドゥ機能付きのテキストボックスです。
 /// </summary>
-internal sealed class UndoTextBox : System.Windows.Forms.TextBox
+internal class UndoTextBox : System.Windows.Forms.TextBox
 {
 
     #region "変数"
@@ -105,6 +105,9 @@ internal sealed class UndoTextBox : System.Windows.Forms.TextBox
         this.insideHaveTextContextMenu = true;
 
         this.insideFilePath = string.Empty;
+        // The history starts from the empty text, so typing before a caller sets its own starting
+        // text is recorded too.
+        this.StartUndoRedoText = string.Empty;
         this.insideLoadEncodingToolStripMenuItem.Image = insideImageList1.Images[EmbeddedStrings.LookupString(-896236876)];
         this.insideReloadEncodingToolStripMenuItem.Image = insideImageList1.Images[EmbeddedStrings.LookupString(-896206450)];
     }
@@ -159,6 +162,7 @@ internal sealed class UndoTextBox : System.Windows.Forms.TextBox
         // UndoTextBox
         // 
         this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.UndoTextBox_KeyDown);
+        this.TextChanged += new System.EventHandler(this.UndoTextBox_TextChanged);
         this.ResumeLayout(false);
     }
     #endregion

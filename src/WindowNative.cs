@@ -1,3 +1,5 @@
+using static User32;
+
 /// <summary>
 /// This is a static holder for user32 calls. The private constructor prevents instances.
 /// </summary>
@@ -7,18 +9,11 @@ internal sealed class WindowNative
 	{
 	}
 
-	[System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
-	private static extern bool ReleaseCapture();
 	public static bool TryReleaseCapture()
 	{
 		return ReleaseCapture();
 	}
 
-	/// <summary>
-	/// The native return value is discarded by declaring the call void.
-	/// </summary>
-	[System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SendMessage")]
-	private static extern void SendMessage(System.IntPtr hWnd,int msg,int wParam,int lParam);
 	public static void SendWindowMessage(System.IntPtr hWnd,int msg,int wParam,int lParam)
 	{
 		SendMessage(hWnd,msg,wParam,lParam);

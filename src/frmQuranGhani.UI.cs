@@ -36,7 +36,7 @@ internal sealed partial class MainForm4 : DataBoundForm
         recentMenu.Image = iconList.Images[EmbeddedStrings.LookupString(-896165852)];
         newItem.Image = iconList.Images[EmbeddedStrings.LookupString(-896165868)];
         manageItem.Image = iconList.Images[EmbeddedStrings.LookupString(-896165881)];
-        taskMenuD.Image = iconList.Images[EmbeddedStrings.LookupString(-896165647)];
+        viewPropertiesMenuItem.Image = iconList.Images[EmbeddedStrings.LookupString(-896165647)];
         trayMenuY.Image = iconList.Images[EmbeddedStrings.LookupString(-896165664)];
         trayMenuE.Image = iconList.Images[EmbeddedStrings.LookupString(-896165671)];
         trayMenuF.Image = iconList.Images[EmbeddedStrings.LookupString(-896165709)];
@@ -101,7 +101,7 @@ internal sealed partial class MainForm4 : DataBoundForm
         reportMenuY.Image = iconsA.Images[EmbeddedStrings.LookupString(-896165446)];
         printMenuC.Image = iconsA.Images[EmbeddedStrings.LookupString(-896165435)];
         treeRefreshItem.Image = iconsB.Images[EmbeddedStrings.LookupString(-896254071)];
-        listMenuX.Image = iconsB.Images[EmbeddedStrings.LookupString(-896165485)];
+        listNewItem.Image = iconsB.Images[EmbeddedStrings.LookupString(-896165485)];
         listCopyItem.Image = iconsB.Images[EmbeddedStrings.LookupString(-896254848)];
         listPasteItem.Image = iconsB.Images[EmbeddedStrings.LookupString(-896254603)];
         listSortItem.Image = iconsB.Images[EmbeddedStrings.LookupString(-896254649)];
@@ -138,12 +138,12 @@ internal sealed partial class MainForm4 : DataBoundForm
         rightPanel.Dock = DockStyle.Fill;
 
         rightSplitPanel.Dock = DockStyle.Fill;
-        navigationHost.Dock = DockStyle.Fill;
+        nodeTree.Dock = DockStyle.Fill;
         // The list view is placed inside the navigation host. The tree and list views are taken
         // from their hosts here so that the event handlers below attach to the inner controls.
-        navigationHost.SetScrollable(true);
-        navigationHost.AddView(addressBox);
-        navigationTree = navigationHost.GetTreeView();
+        nodeTree.AutoScroll = true;
+        nodeTree.SetNodeStore(addressBox);
+        navigationTree = nodeTree.GetTreeView();
         addressBox.Dock = DockStyle.Fill;
         addressBox.SetLayout(ViewMode.List);
         itemList = addressBox.GetListView();
@@ -177,7 +177,7 @@ internal sealed partial class MainForm4 : DataBoundForm
 
         // Handlers are attached after the controls are docked and their inner views obtained.
         // Attaching them again would make each event fire twice.
-        navigationHost.AddJumpHandler(new JumpEventHandler(NodeActivated));
+        nodeTree.AddNodeDroppedHandler(new JumpEventHandler(NodeActivated));
         addressBox.AddOperationCompleted(new EventHandler(ReloadTreeClick));
         addressBox.AddClipboardChanged(new FileExplorerControl.ClipboardChangedHandler(EnableToolbarItems));
         addressBox.AddItemsChanged(new FileExplorerControl.ItemsChangedHandler(DisableToolbarItems));
@@ -188,16 +188,16 @@ internal sealed partial class MainForm4 : DataBoundForm
         itemList.SelectedIndexChanged += new EventHandler(ItemListSelectedIndexChanged);
         itemList.DragLeave += new EventHandler(ItemListDragLeave);
         viewerControl.AddErrorHandler(new ErrorEventHandler(ViewerError));
-        eventLog.GetTabControl().SelectedIndexChanged += new EventHandler(EventLogTabChanged);
-        reportManager.GetTabControl().SelectedIndexChanged += new EventHandler(ReportManagerTabChanged);
+        eventLog.GetListView().SelectedIndexChanged += new EventHandler(EventLogSelectedIndexChanged);
+        reportManager.GetListView().SelectedIndexChanged += new EventHandler(ReportManagerSelectedIndexChanged);
         browser.Navigated += new WebBrowserNavigatedEventHandler(BrowserNavigated);
         browser.CanGoBackChanged += new EventHandler(BrowserCanGoBackChanged);
         browser.CanGoForwardChanged += new EventHandler(BrowserCanGoForwardChanged);
         browser.DocumentTitleChanged += new EventHandler(BrowserDocumentTitleChanged);
         browser.StatusTextChanged += new EventHandler(BrowserStatusTextChanged);
-        exporter.AddTextChangedHandler(new EventHandler(AddColorToolbarClick));
+        exporter.AddChangedHandler(new EventHandler(AddColorToolbarClick));
 
-        navigationHost.ContextMenuStrip = navigationContextMenu;
+        nodeTree.ContextMenuStrip = treeContextMenu;
         addressBox.ContextMenuStrip = listContextMenu;
         eventLog.ContextMenuStrip = gridContextMenu;
         reportManager.ContextMenuStrip = logContextMenu;
@@ -209,8 +209,8 @@ internal sealed partial class MainForm4 : DataBoundForm
         treeCollapseItem.Click += new EventHandler(CollapseAllClick);
         reportMenuY.Click += new EventHandler(EditNodeClick);
         printMenuC.Click += new EventHandler(ShowViewerClick);
-        treeRefreshItem.Click += new EventHandler(RefreshCatalogClick);
-        listMenuX.Click += new EventHandler(ImportCatalogClick);
+        treeRefreshItem.Click += new EventHandler(LaunchItemClick);
+        listNewItem.Click += new EventHandler(ImportCatalogClick);
         listCopyItem.Click += new EventHandler(AddCatalogItemClick);
         listPasteItem.Click += new EventHandler(RemoveCatalogItemClick);
         listSortItem.Click += new EventHandler(RenameCatalogItemClick);
@@ -221,9 +221,9 @@ internal sealed partial class MainForm4 : DataBoundForm
         menuItemE.Click += new EventHandler(FilterClick);
         historyMenuO.Click += new EventHandler(ChooseColumnsClick);
         menuItemI.Click += new EventHandler(EditItemClick);
-        gridMenuO.Click += new EventHandler(SyncClick);
+        gridMenuO.Click += new EventHandler(LaunchEventLogItemClick);
         gridMenuP.Click += new EventHandler(ChooseTableClick);
-        logMenuR.Click += new EventHandler(GenerateReportClick);
+        logMenuR.Click += new EventHandler(LaunchReportItemClick);
         logMenuS.Click += new EventHandler(ChooseTagsClick);
         trayMenuZ.Click += new EventHandler(TrayMenuZClick);
         trayMenuI.Click += new EventHandler(TrayMenuIClick);
@@ -234,15 +234,15 @@ internal sealed partial class MainForm4 : DataBoundForm
     private void InitPanelHandlers()
     {
         colorScheme.Dock = DockStyle.Fill;
-        colorScheme.AddTabOpenHandler(new EventHandler(ColorSchemeTabOpened));
-        colorScheme.AddTabCloseHandler(new EventHandler(ColorSchemeTabClosed));
+        colorScheme.AddRefreshed(new EventHandler(ReloadPagesClick));
+        colorScheme.AddDetailChanged(new EventHandler(ApplyKeysClick));
     }
 
     private void InitHostPanel()
     {
         detailView.Dock = DockStyle.Fill;
-        // The detail view gets a reference to this form through SetHost.
-        detailView.SetHost(this);
+        // The detail view gets a reference to this form through SetGridData.
+        detailView.SetGridData(this);
     }
 
     private void BindPanelTables()
@@ -250,8 +250,8 @@ internal sealed partial class MainForm4 : DataBoundForm
         historyList.Dock = DockStyle.Fill;
         // The tables are looked up by name, so a table missing from mainDataSet is passed on as
         // null.
-        historyList.SetTimeZoneTable(mainDataSet.Tables[LookupSchema.TimeZoneTableName]);
-        historyList.SetFormatTable(mainDataSet.Tables[LookupSchema.FormatTableName]);
+        historyList.PrimaryTable2(mainDataSet.Tables[LookupSchema.TimeZoneTableName]);
+        historyList.SecondaryTable2(mainDataSet.Tables[LookupSchema.FormatTableName]);
     }
 
     private void InitSecondPanel()
@@ -262,8 +262,8 @@ internal sealed partial class MainForm4 : DataBoundForm
     private void InitDataPanel()
     {
         printer.Dock = DockStyle.Fill;
-        printer.SetOwnerForm(this);
-        printer.SetLanguageTable(mainDataSet.Tables[LookupSchema.LanguageTableName]);
+        printer.SetListSource(this);
+        printer.SetColumnTable(mainDataSet.Tables[LookupSchema.LanguageTableName]);
     }
 
     private void InitFourthPanel()
@@ -278,7 +278,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     private void ApplyToolStripTexts()
     {
         ToolStripItemCollection mainItems = mainToolStrip.Items;
-        ToolStripItemCollection navigationItems = navigationContextMenu.Items;
+        ToolStripItemCollection navigationItems = treeContextMenu.Items;
         ToolStripItemCollection secondaryItems = secondaryToolStrip.Items;
         ToolStripItemCollection listItems = listContextMenu.Items;
 
@@ -383,7 +383,7 @@ internal sealed partial class MainForm4 : DataBoundForm
             bool IsLoadExisting = false;
             // Settings are reloaded before saving so that values already on disk can be merged in
             // through ApplyLoadedPreferences before this session's values overwrite them.
-            bool rr = TryLoadWorkspace(out IsLoadExisting);
+            bool rr = LoadWorkspaceData(out IsLoadExisting);
             if (rr == false)
             {
                 e.Cancel = true;
@@ -595,67 +595,67 @@ internal sealed partial class MainForm4 : DataBoundForm
                 tspbStatus.Value += 1;
             }
 
-            dr[EmbeddedStrings.LookupString(-896257642)] = colorScheme.GetPreviousTabId();
-            dr[EmbeddedStrings.LookupString(-896257649)] = colorScheme.GetShownTabId();
+            dr[EmbeddedStrings.LookupString(-896257642)] = colorScheme.GetDetailHeight();
+            dr[EmbeddedStrings.LookupString(-896257649)] = colorScheme.GetLeftPanelWidth();
 
             if (tspbStatus.Value < tspbStatus.Maximum)
             {
                 tspbStatus.Value += 1;
             }
 
-            dr[EmbeddedStrings.LookupString(-896258493)] = detailView.GetWordSelection();
-            dr[EmbeddedStrings.LookupString(-896258503)] = detailView.GetWordTerminology();
-            dr[EmbeddedStrings.LookupString(-896258537)] = detailView.GetWordCodeIndex();
-            dr[EmbeddedStrings.LookupString(-896258429)] = detailView.GetWordScriptIndex();
-            dr[EmbeddedStrings.LookupString(-896258188)] = detailView.GetWordLatinIndex();
-            dr[EmbeddedStrings.LookupString(-896258195)] = detailView.GetConvertedFirst();
-            dr[EmbeddedStrings.LookupString(-896258240)] = detailView.GetConvertedSecond();
-            dr[EmbeddedStrings.LookupString(-896258248)] = detailView.GetConvertedThird();
-            dr[EmbeddedStrings.LookupString(-896258259)] = detailView.GetConvertedFourth();
+            dr[EmbeddedStrings.LookupString(-896258493)] = detailView.GetBottomPanelHeight();
+            dr[EmbeddedStrings.LookupString(-896258503)] = detailView.GetLeftPanelWidth();
+            dr[EmbeddedStrings.LookupString(-896258537)] = detailView.GetTreeSelection();
+            dr[EmbeddedStrings.LookupString(-896258429)] = detailView.GetDetailsOffset();
+            dr[EmbeddedStrings.LookupString(-896258188)] = detailView.GetDetailsLevel();
+            dr[EmbeddedStrings.LookupString(-896258195)] = detailView.GetDetailsWidth();
+            dr[EmbeddedStrings.LookupString(-896258240)] = detailView.GetDetailsRowHeight();
+            dr[EmbeddedStrings.LookupString(-896258248)] = detailView.GetGridFirstColumn();
+            dr[EmbeddedStrings.LookupString(-896258259)] = detailView.GetGridSecondColumn();
 
             if (tspbStatus.Value < tspbStatus.Maximum)
             {
                 tspbStatus.Value += 1;
             }
 
-            dr[EmbeddedStrings.LookupString(-896258304)] = historyList.GetGraphOption();
-            dr[EmbeddedStrings.LookupString(-896258065)] = historyList.GetCodeOption();
-            dr[EmbeddedStrings.LookupString(-896258128)] = historyList.GetAlgorithmOption();
-            dr[EmbeddedStrings.LookupString(-896258175)] = historyList.GetGematriaOption();
-            dr[EmbeddedStrings.LookupString(-896258136)] = historyList.GetLtcOption();
+            dr[EmbeddedStrings.LookupString(-896258304)] = historyList.LeftPanelWidth();
+            dr[EmbeddedStrings.LookupString(-896258065)] = historyList.BottomPanelHeight();
+            dr[EmbeddedStrings.LookupString(-896258128)] = historyList.RightPanelWidth();
+            dr[EmbeddedStrings.LookupString(-896258175)] = historyList.DetailPanelWidth();
+            dr[EmbeddedStrings.LookupString(-896258136)] = historyList.RightTabIndex();
 
             if (tspbStatus.Value < tspbStatus.Maximum)
             {
                 tspbStatus.Value += 1;
             }
 
-            dr[EmbeddedStrings.LookupString(-896258975)] = colorTheme.GetSurahChecked();
-            dr[EmbeddedStrings.LookupString(-896258981)] = colorTheme.GetPageChecked();
-            dr[EmbeddedStrings.LookupString(-896259000)] = colorTheme.GetVerseChecked();
-            dr[EmbeddedStrings.LookupString(-896259038)] = colorTheme.GetLtcChecked();
+            dr[EmbeddedStrings.LookupString(-896258975)] = colorTheme.TopPanelHeight;
+            dr[EmbeddedStrings.LookupString(-896258981)] = colorTheme.TreePanelWidth;
+            dr[EmbeddedStrings.LookupString(-896259000)] = colorTheme.ListPanelWidth;
+            dr[EmbeddedStrings.LookupString(-896259038)] = colorTheme.SecondListWidth;
             if (tspbStatus.Value < tspbStatus.Maximum)
             {
                 tspbStatus.Value += 1;
             }
 
-            dr[EmbeddedStrings.LookupString(-896259052)] = printer.GetNumberingChecked();
-            dr[EmbeddedStrings.LookupString(-896259058)] = printer.GetTextChecked();
-            dr[EmbeddedStrings.LookupString(-896258844)] = printer.GetSymbolChecked();
+            dr[EmbeddedStrings.LookupString(-896259052)] = printer.GetTreeWidth();
+            dr[EmbeddedStrings.LookupString(-896259058)] = printer.GetDetailWidth();
+            dr[EmbeddedStrings.LookupString(-896258844)] = printer.GetListHeight();
             if (tspbStatus.Value < tspbStatus.Maximum)
             {
                 tspbStatus.Value += 1;
             }
 
-            dr[EmbeddedStrings.LookupString(-896258878)] = optionsStore.GetModeChecked();
+            dr[EmbeddedStrings.LookupString(-896258878)] = optionsStore.GetPageSize();
             if (tspbStatus.Value < tspbStatus.Maximum)
             {
                 tspbStatus.Value += 1;
             }
 
-            dr[EmbeddedStrings.LookupString(-896258632)] = detailView.GetThresholdLimit();
-            dr[EmbeddedStrings.LookupString(-896258670)] = historyList.GetAscendingOption();
-            dr[EmbeddedStrings.LookupString(-896258683)] = historyList.GetAscendingExtendedOption();
-            dr[EmbeddedStrings.LookupString(-896259464)] = colorTheme.GetExtendedLtc();
+            dr[EmbeddedStrings.LookupString(-896258632)] = detailView.GetSelectedTabIndex();
+            dr[EmbeddedStrings.LookupString(-896258670)] = historyList.BottomTabIndex();
+            dr[EmbeddedStrings.LookupString(-896258683)] = historyList.ShowMonthView();
+            dr[EmbeddedStrings.LookupString(-896259464)] = colorTheme.SelectedTabIndex;
 
             if (tspbStatus.Value < tspbStatus.Maximum)
             {
