@@ -41,7 +41,7 @@ public enum InputMode { Katakana, Hiragana, Hanagul, Katagana }
 public enum IoctlFlags { SmallSystemIcon }
 public enum ItemKind { File = 0, FILE = 0, FileLink = 0, Program = 0, Folder = 1, DIRECTORY = 1, Directory = 1, FolderLink = 1, Url = 2, URL = 2, WEB = 2, Link = 2, NormalLink = 2, Mail = 3, ExecComm = 3, Command = 4, RunComm = 4, Other = 4, Unknown = 5, UnknownLink = 5, Network = 5, 初心者 = 5, None = 6, Invalid = 6, Document = 7, Shortcut = 8, DATA_SOURCE = 9, TABLE = 10 }
 public enum LinkKind { NormalLink, SpecialFolder, SpecialFunction, Unknow }
-public enum MinuteIncrement { One }
+public enum MinuteIncrement { One = 1 }
 public enum NodeLevel { Root, Group, Item, Branch, Leaf, Folder, Page }
 public enum NotifyLevel { Information, Warning }
 public enum PanelId { Main, Viewer, Passage, Diary, Addin, First, Second, Third, Fourth, Fifth }

@@ -408,8 +408,9 @@ internal sealed class WeekView:System.Windows.Forms.UserControl
 			}
 
 			// The control snaps its height to a whole number of cells, so leftover pixels from the
-			// floor division are dropped.
-			this.Height=headerPanel.Height+totalHeight;
+			// floor division are dropped. A docked view keeps the height its parent gives it; Mono
+			// lays the parent out again after each change, which would start this layout again.
+			if(this.Dock==System.Windows.Forms.DockStyle.None) {this.Height=headerPanel.Height+totalHeight;}
 		}
 
 		finally

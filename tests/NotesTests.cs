@@ -382,4 +382,243 @@ public class NotesTests
         }
         Assert.Equal(1, asked);
     }
+
+    [Fact]
+    public void APhoneticBoxPassesTypedLettersOnAsWideHiragana()
+    {
+        string reading = null;
+        using (PhoneticTextBox box = new PhoneticTextBox())
+        {
+            box.AddPhonetic((s, e) => reading = e.GetText());
+            Message typed = Message.Create(box.Handle, 0x102, (IntPtr)'a', IntPtr.Zero);
+            typeof(PhoneticTextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { typed });
+        }
+        Assert.Equal("\uFF41", reading);
+    }
+
+    [Fact]
+    public void ThePlainTextEditorPrintsItsTextUnderItsFilePath()
+    {
+        string caption = null;
+        using (Form host = new Form())
+        using (new Answer(f =>
+        {
+            caption = f.Text;
+            f.Close();
+        }))
+        {
+            RichTextEditor3 editor = new RichTextEditor3();
+            host.Controls.Add(editor);
+            host.Show();
+            editor.SetFilePath("/tmp/notes.txt");
+            editor.SetEditorText("a\rb\nc");
+            Assert.Equal("a\r\nb\r\nc", editor.GetEditorText());
+            Message key = Message.Create(editor.GetEditor().Handle, 0x100, (IntPtr)Keys.P, IntPtr.Zero);
+            typeof(UndoTextBox).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor.GetEditor(), new object[] { key, Keys.Control | Keys.P });
+        }
+        Assert.Equal("/tmp/notes.txt", caption);
+    }
+
+    [Fact]
+    public void ANotesEditorUndoesBackToTheTextItWasGiven()
+    {
+        using (NotesEditor editor = new NotesEditor())
+        {
+            editor.Text = "given";
+            UndoTextBox2 box = Find<UndoTextBox2>(editor);
+            box.AppendText(" typed");
+            box.Undo();
+            Assert.Equal("given", editor.Text);
+            Assert.False(box.CanUndo());
+        }
+    }
+
+    [Fact]
+    public void CalendarColoursBrightenAndDimWithinRange()
+    {
+        Assert.Equal(Color.FromArgb(192, 255, 0).ToArgb(), ColorPalette.Brighten(Color.FromArgb(128, 200, 0)).ToArgb());
+        Assert.Equal(Color.FromArgb(85, 0, 40).ToArgb(), ColorPalette.Dim(Color.FromArgb(255, 2, 120)).ToArgb());
+    }
+
+    [Fact]
+    public void TheMenuWindowListsItsEntriesAndPassesOnTheirCommands()
+    {
+        DataTable table = new DataTable();
+        table.Columns.Add(EmbeddedStrings.LookupString(-896206348));
+        table.Rows.Add("first");
+        table.Rows.Add("second");
+        string command = null;
+        using (GradientMenuForm menu = new GradientMenuForm())
+        {
+            menu.AddCommandHandler((s, e) => command = e.GetCommand());
+            menu.SetDataSource(table);
+            menu.ShowTopmost();
+            ListView list = Find<ListView>(menu);
+            Assert.Equal(new[] { "first", "second" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            list.Items[1].Selected = true;
+            typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            Assert.Equal("second", command);
+        }
+    }
+
+    [Fact]
+    public void TheFontPickerReportsTheChosenSize()
+    {
+        Font chosen = null;
+        using (Form host = new Form())
+        {
+            FontPicker picker = new FontPicker();
+            host.Controls.Add(picker);
+            host.Show();
+            picker.AddFontChangedHandler((s, e) => chosen = e.GetSelectedFont());
+            picker.SetSelectedSize(12F);
+            Assert.Equal(12F, chosen.Size);
+            picker.SetSelectedSize(10.5F);
+            Assert.Equal(12F, picker.GetSelectedSize());
+        }
+    }
+
+    [Fact]
+    public void TheViewerListsTheChildrenOfItsParentKeyByText()
+    {
+        DataTable table = new DataTable();
+        foreach (int id in new[] { -896213959, -896206526, -896206348, -896236980 })
+        {
+            table.Columns.Add(EmbeddedStrings.LookupString(id), typeof(string));
+        }
+        table.Columns.Add(EmbeddedStrings.LookupString(-896206356), typeof(int));
+        table.Rows.Add("p1", "1", "pear", "", 0);
+        table.Rows.Add("p2", "2", "fig", "", 1);
+        table.Rows.Add("p1", "3", "apple", "", 2);
+        using (ItemListPanel viewer = new ItemListPanel())
+        {
+            viewer.SetTable(table);
+            Assert.Empty(viewer.GetListView().Items);
+            viewer.SetFilterText("p1");
+            Assert.Equal(new[] { "apple", "pear" }, viewer.GetListView().Items.Cast<ListViewItem>().Select(i => i.Text));
+        }
+    }
+
+    [Fact]
+    public void TheRecordBrowsersNoteGroupsAreListedInOrderAndRenumbered()
+    {
+        DataTable table = new DataTable();
+        table.Columns.Add(EmbeddedStrings.LookupString(-896206526), typeof(string));
+        table.Columns.Add(EmbeddedStrings.LookupString(-896206348), typeof(string));
+        table.Columns.Add(EmbeddedStrings.LookupString(-896213989), typeof(string));
+        table.Columns.Add(EmbeddedStrings.LookupString(-896206356), typeof(int));
+        table.Rows.Add("1", "later", "", 7);
+        table.Rows.Add("2", "first", "", 3);
+        using (Form host = new Form())
+        {
+            ItemListControl list = new ItemListControl();
+            host.Controls.Add(list);
+            list.SetDataSource(table);
+            host.Show();
+            Assert.Equal(new[] { "first", "later" }, list.GetItemList().Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(0, table.Rows[1][EmbeddedStrings.LookupString(-896206356)]);
+        }
+    }
+
+    [Fact]
+    public void TheToolListShowsItsItemsAndSortsThemByName()
+    {
+        DataTable table = new DataTable();
+        table.Columns.Add("項目名");
+        table.Columns.Add("並び順", typeof(int));
+        table.Columns.Add("階層パス");
+        table.Rows.Add("b", 1, "k2");
+        table.Rows.Add("a", 0, "k1");
+        using (Form host = new Form())
+        {
+            ItemBrowserControl2 list = new ItemBrowserControl2();
+            host.Controls.Add(list);
+            list.SetDataTable(table);
+            host.Show();
+            ListView view = list.GetItemList();
+            Assert.Equal(new[] { "a", "b" }, view.Items.Cast<ListViewItem>().Select(i => i.Text));
+            list.RefreshItems(true);
+            Assert.Equal(new[] { "b", "a" }, view.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(0, table.Rows[0]["並び順"]);
+        }
+    }
+
+    [Fact]
+    public void TheRecordPickerReturnsTheChosenRecordAndRefusesNone()
+    {
+        DataTable items = new DataTable();
+        items.Columns.Add(EmbeddedStrings.LookupString(-896206526));
+        items.Columns.Add(EmbeddedStrings.LookupString(-896206348));
+        items.Columns.Add(EmbeddedStrings.LookupString(-896206356), typeof(int));
+        items.Rows.Add("k1", "beta", 0);
+        items.Rows.Add("k2", "alpha", 1);
+        using (ItemBrowserForm dialog = new ItemBrowserForm())
+        using (new Answer(f =>
+        {
+            ItemBrowserForm form = (ItemBrowserForm)f;
+            form.ClickOkButton();
+            if (form.Visible)
+            {
+                Find<ListView>(form).Items[0].Selected = true;
+                form.ClickOkButton();
+            }
+        }))
+        {
+            dialog.SetItemsTable(items);
+            dialog.SetRelationsTable(null);
+            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+            Assert.Equal("alpha", dialog.GetSelectedRow()[EmbeddedStrings.LookupString(-896206348)]);
+        }
+    }
+
+    [Fact]
+    public void TheFloatingToolbarListsItsTableWhenShown()
+    {
+        DataTable table = new DataTable();
+        table.Columns.Add(EmbeddedStrings.LookupString(-896206348));
+        table.Rows.Add("tool");
+        using (FloatingToolbar bar = new FloatingToolbar())
+        {
+            bar.SetDataTable2(table);
+            bar.ShowPanel();
+            Assert.Equal("tool", Find<ListView>(bar).Items[0].Text);
+            bar.Close();
+        }
+    }
+
+    private static ListEntry Entry(string label, string code)
+    {
+        ListEntry entry = new ListEntry();
+        entry.Label2(label);
+        entry.Code2(code);
+        entry.Position2(-1);
+        return entry;
+    }
+
+    [Fact]
+    public void ACalendarDayListDropsEveryEntryOfARemovedCode()
+    {
+        using (ItemListPanel2 day = new ItemListPanel2())
+        {
+            day.AddItem(Entry("dentist", "a"));
+            day.AddItem(Entry("call", "b"));
+            day.InsertItem(0, Entry("dentist again", "a"));
+            day.RemoveItemsByName("a");
+            Assert.Equal(new[] { "call" }, day.GetItems().Cast<ListEntry>().Select(e => e.Label2()));
+        }
+    }
+
+    [Fact]
+    public void AWeekDayListTiesItsEntriesToItself()
+    {
+        using (ItemListPanel3 day = new ItemListPanel3())
+        {
+            ListEntry first = Entry("meeting", "m");
+            day.AddItem(first);
+            day.InsertItem(0, Entry("breakfast", "b"));
+            Assert.Same(day, day.GetItems().Cast<ListEntry>().First().Owner2());
+            day.RemoveItem(first);
+            Assert.Equal(new[] { "breakfast" }, day.GetItems().Cast<ListEntry>().Select(e => e.Label2()));
+        }
+    }
 }

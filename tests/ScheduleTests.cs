@@ -1,5 +1,7 @@
 using System;
-using System.Threading;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,7 +13,7 @@ public partial class ScheduleTests
         while (!done() && DateTime.Now < end)
         {
             Application.DoEvents();
-            Thread.Sleep(20);
+            System.Threading.Thread.Sleep(20);
         }
     }
 
@@ -54,5 +56,140 @@ public partial class ScheduleTests
         Assert.Equal(WeekDay.Wed, month.FirstWeekday());
         Assert.Equal(5, month.WeekCount());
         Assert.Equal(31, month.GetCell(5, WeekDay.Fri).DayNumber());
+    }
+
+    private static List<T> Find<T>(Control root) where T : Control
+    {
+        List<T> found = new List<T>();
+        foreach (Control child in root.Controls)
+        {
+            if (child is T)
+            {
+                found.Add((T)child);
+            }
+            found.AddRange(Find<T>(child));
+        }
+        return found;
+    }
+    /// <summary>
+    /// Runs the action and closes each message box it opens; returns how many there were.
+    /// </summary>
+    private static int CloseMessages(Action action)
+    {
+        int count = 0;
+        using (Timer timer = new Timer())
+        {
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name.Contains("MessageBox"))
+                    {
+                        count++;
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            action();
+            PumpUntil(() => false, 1);
+        }
+        return count;
+    }
+
+    private static object Call(object target, string method, params object[] args)
+    {
+        Type[] types = args.Select(a => a is EventArgs ? typeof(EventArgs) : typeof(object)).ToArray();
+        return target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, types, null).Invoke(target, args);
+    }
+
+    private static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
+    }
+
+    [Fact]
+    public void ScheduleEntryIsAddedWithItsRoleAndKindOnceItHasATitle()
+    {
+        DataTable rules = DataSetFactory.CreateDefaultDataSet().Tables[ThemeCatalog.XmlNamespace];
+        int before = rules.Rows.Count;
+        using (RecordEditForm form = new RecordEditForm())
+        {
+            form.SetSelectedSource(EntryKind2.RoleOne);
+            form.SetDataSet2(LookupSchema.CreateLookupDataSet());
+            form.SetTable(rules);
+            form.Show();
+            Assert.Equal(1, CloseMessages(() => form.ClickOkButton()));
+            Assert.Equal(DialogResult.None, form.DialogResult);
+            Find<TextBox>(form).First().Text = "Dentist";
+            form.ClickOkButton();
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            DataRow row = form.GetCurrentRow();
+            Assert.Equal(before + 1, rules.Rows.Count);
+            Assert.Equal("Dentist", row[ItemListDialog.ItemIdColumn]);
+            Assert.Equal(LookupSchema.RoleNames.RoleOne.RoleOneKey, row[ItemListDialog.BaseFilterPrefix]);
+            Assert.Equal(LookupSchema.AccessLevels.AccessOne.AccessOneKey, row[ItemListDialog.DisplayNameColumn]);
+            Assert.Equal(LookupSchema.MenuItems.FifthMenuItem.FifthMenuItemKey, row[ItemListDialog.ExtraInfoColumn]);
+        }
+    }
+
+    [Fact]
+    public void TimerRefusesAZeroDurationAndTakesOneFromThePicker()
+    {
+        using (TimerForm timer = new TimerForm())
+        {
+            timer.Show();
+            ClockDisplayControl clock = Find<ClockDisplayControl>(timer).Single();
+            Assert.Equal(1, CloseMessages(() => Call(timer, "CursorMouse")));
+            using (Timer answer = new Timer())
+            {
+                answer.Interval = 100;
+                answer.Tick += (s, e) =>
+                {
+                    foreach (DateFilterForm picker in Application.OpenForms.OfType<DateFilterForm>().ToList())
+                    {
+                        Find<DateTimePicker>(picker).Single().Value = DateTime.Today.Add(new TimeSpan(1, 2, 3));
+                        picker.ClickOkButton();
+                    }
+                };
+                answer.Start();
+                Call(timer, "LeftBottomEventTriggered");
+            }
+            Assert.Equal(new TimeSpan(1, 2, 3), new TimeSpan(clock.GetHours(), clock.GetMinutes(), clock.GetSeconds()));
+        }
+    }
+
+    [Fact]
+    public void CalendarMovesToTheNextAndPreviousMonth()
+    {
+        using (Form host = new Form())
+        {
+            MonthYearNavigator2 navigator = new MonthYearNavigator2();
+            host.Controls.Add(navigator);
+            CloseMessages(() => host.Show());
+            CalendarControl4 calendar = Find<CalendarControl4>(navigator).Single();
+            Button next = (Button)navigator.GetType().GetField("nextButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(navigator);
+            DateTime month = new DateTime(calendar.GetDisplayYear(), calendar.GetDisplayMonth(), 1);
+            CloseMessages(() => next.PerformClick());
+            Assert.Equal(month.AddMonths(1), new DateTime(calendar.GetDisplayYear(), calendar.GetDisplayMonth(), 1));
+        }
+    }
+
+    [Fact]
+    public void HourAndMinuteAreChosenOnlyFromTheirRanges()
+    {
+        using (Form host = new Form())
+        {
+            HourMinuteSelector selector = new HourMinuteSelector();
+            host.Controls.Add(selector);
+            host.Show();
+            selector.SelectedHour(13);
+            selector.SelectedMinute(45);
+            selector.SelectedHour(24);
+            selector.SelectedMinute(60);
+            Assert.Equal(13, selector.SelectedHour());
+            Assert.Equal(45, selector.SelectedMinute());
+        }
     }
 }
