@@ -79,6 +79,9 @@ public class ColorPicker : UserControl
         this.SetColor(color);
     }
 
+    /// <summary>
+    /// SetPreset under the name SettingsForm calls it by.
+    /// </summary>
     internal void SetColorPreset(ColorPreset preset)
     {
         this.SetPreset(preset);
@@ -133,6 +136,9 @@ public class ColorPicker : UserControl
         return Color.Empty;
     }
 
+    /// <summary>
+    /// The short forms ExportDialog calls, joined to the methods above.
+    /// </summary>
     internal void cqr(ColorPreset preset) { this.SetPreset(preset); }
     internal void cqr(ExportEventHandler handler) { this.AddColorChangedHandler(handler); }
     internal void cqr(Color color) { this.SetColor(color); }

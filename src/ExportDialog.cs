@@ -675,9 +675,8 @@ public sealed class ExportDialog: OkCancelDialog
 			for (int i= 0; i < this.records.Length; i++) {
 				DataRow row= this.records[i];
 				string displayName= row[RecordBrowser.DisplayNameColumn].ToString();
-				string columnName= ColumnNames[i];
 				ListViewItem item= this.recordList.AddItem(false, new string[] { displayName });
-				item.Tag= columnName;
+				item.Tag= row;
 			}
 			this.recordList.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
 			this.recordContextMenu.SetAllChecked(true);

@@ -152,6 +152,7 @@ internal sealed partial class MainForm4 : DataBoundForm
         DisableToolButtons(false);
 
         this.Load += new EventHandler(MainFormLoad);
+        this.Shown += new EventHandler(MainFormShown);
         this.Shown += new EventHandler(OnRestoreLayout);
         this.FormClosing += new FormClosingEventHandler(HandleFormClosing);
         this.FormClosed += new FormClosedEventHandler(HandleFormClosed);
@@ -168,8 +169,7 @@ internal sealed partial class MainForm4 : DataBoundForm
 
     /// <summary>
     /// 起動時の読込
-    /// Reads the settings file, then restores the window and opens the document. Until this has
-    /// run, closing saves nothing.
+    /// Reads the settings file, then restores the window and opens the document.
     /// </summary>
     void MainFormLoad(object sender, EventArgs e)
     {
@@ -180,7 +180,6 @@ internal sealed partial class MainForm4 : DataBoundForm
             bool settingsFound = false;
             LoadWorkspaceData(out settingsFound);
             LoadSettingsAndOpen();
-            isShown = true;
         }
         catch (Exception ex)
         {
@@ -190,6 +189,15 @@ internal sealed partial class MainForm4 : DataBoundForm
         {
             this.Cursor = Cursors.Default;
         }
+    }
+
+    /// <summary>
+    /// 表示
+    /// Until the window has been shown, closing saves nothing.
+    /// </summary>
+    void MainFormShown(object sender, EventArgs e)
+    {
+        isShown = true;
     }
 
     /// <summary>

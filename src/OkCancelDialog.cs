@@ -18,14 +18,17 @@ public class OkCancelDialog : Form
         this.cancelButton = new Button();
         this.divider = new Label();
         this.SuspendLayout();
+        this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
         this.okButton.Name = "okButton";
         this.okButton.Size = new Size(80, 24);
         this.okButton.Text = "OK";
         this.okButton.Click += new EventHandler(this.OkButtonClick);
+        this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         this.cancelButton.Name = "cancelButton";
         this.cancelButton.Size = new Size(80, 24);
         this.cancelButton.Text = "Cancel";
         this.cancelButton.DialogResult = DialogResult.Cancel;
+        this.divider.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         this.divider.Name = "divider";
         this.divider.BorderStyle = BorderStyle.Fixed3D;
         this.divider.Size = new Size(284, 2);

@@ -2,8 +2,9 @@ using System.IO;
 
 /// <summary>
 /// Stand-in for a named System.Threading.Mutex held across processes: Mono keeps named mutexes
-/// inside one process, so this one locks a file named after the mutex in the temp folder, which
-/// a second process finds taken until the first one ends.
+/// inside one process, so this one locks a file named after the mutex in the user's home folder
+/// (a named mutex is per user session), which a second process of that user finds taken until the
+/// first one ends.
 /// </summary>
 internal sealed class Mutex
 {
@@ -11,7 +12,7 @@ internal sealed class Mutex
 
     internal Mutex(bool initiallyOwned, string name)
     {
-        this.file = new FileStream(Path.Combine(Path.GetTempPath(), name + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+        this.file = new FileStream(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile), "." + name + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
     }
 
     /// <summary>

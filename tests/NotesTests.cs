@@ -621,4 +621,58 @@ public class NotesTests
             Assert.Equal(new[] { "breakfast" }, day.GetItems().Cast<ListEntry>().Select(e => e.Label2()));
         }
     }
+
+    [Fact]
+    public void AStickyNoteIsEditedAndAUserCloseOnlyHidesIt()
+    {
+        int hidden = 0;
+        using (RichNoteForm note = new RichNoteForm())
+        using (new Answer(f => f.AcceptButton.PerformClick()))
+        {
+            note.AddHideRequestedHandler((s, e) => hidden++);
+            note.SetColorTheme(ColorTheme.Yellow);
+            note.SetDocumentTitle("shopping");
+            note.SetRtf(@"{\rtf1\ansi milk}");
+            note.SetSourcePath("/tmp/list.txt");
+            note.Show();
+            RichTextBox editor = Find<RichTextBox>(note);
+            editor.SelectAll();
+            Click(note, "alignCenterMenuItem");
+            Click(note, "redThemeMenuItem");
+            Click(note, "zoom200MenuItem");
+            Assert.Equal(HorizontalAlignment.Center, editor.SelectionAlignment);
+            editor.Select(editor.TextLength, 0);
+            Click(note, "insertDateTimeMenuItem");
+            Assert.Equal(ColorTheme.Red, note.GetColorTheme());
+            Assert.Equal(2F, editor.ZoomFactor);
+            Assert.Matches(@"^milk\d\d:\d\d", note.GetPlainText());
+
+            note.Close();
+            Assert.Equal(1, hidden);
+            Assert.False(note.IsDisposed);
+            Assert.False(note.Visible);
+
+            using (RichNoteForm restored = new RichNoteForm())
+            {
+                restored.SetRtf(note.GetRtf());
+                Assert.Equal(note.GetPlainText(), restored.GetPlainText().TrimEnd('\n'));
+            }
+        }
+    }
+
+    [Fact]
+    public void TheSidebarWaitsCollapsedAtTheRightEdgeOnItsChosenPage()
+    {
+        using (SidebarForm sidebar = new SidebarForm())
+        {
+            sidebar.SetExpandedSize(300, 400);
+            sidebar.SetDockEdge(DockEdge.Right);
+            sidebar.ShowOnTop();
+            sidebar.SetActiveTab(DisplayStyle.Car);
+            Application.DoEvents();
+            Assert.Equal(DisplayStyle.Car, sidebar.GetActiveTab());
+            Assert.Equal(Screen.PrimaryScreen.WorkingArea.Right, sidebar.Right);
+            sidebar.Close();
+        }
+    }
 }

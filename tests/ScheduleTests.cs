@@ -192,4 +192,114 @@ public partial class ScheduleTests
             Assert.Equal(45, selector.SelectedMinute());
         }
     }
+
+    [Fact]
+    public void MonthCalendarMarksTodayWeekendsAndOtherMonthDays()
+    {
+        using (CalendarControl5 calendar = new CalendarControl5())
+        {
+            List<StatusPanel> cells = Find<StatusPanel>(calendar);
+            int days = DateTime.DaysInMonth(DateTime.Today.Year, DateTime.Today.Month);
+            Assert.Equal(42 - days, cells.Count(c => !c.Enabled));
+            Assert.Single(cells.Where(c => c.GetState() == ControlState.Today && c.GetBadge() == DateTime.Today.Day));
+            Assert.All(cells.Where(c => c.GetLevel() == 6 && c.Enabled && c.GetState() != ControlState.Today), c => Assert.Equal(ControlState.Sat_Normal, c.GetState()));
+        }
+    }
+
+    [Fact]
+    public void WeekScheduleMovesByDayAndWeekAndBackToToday()
+    {
+        using (ScheduleForm schedule = new ScheduleForm())
+        {
+            ToolStrip strip = Find<ToolStrip>(schedule).First(t => t.Items.Count == 11);
+            WeekView week = Find<WeekView>(schedule).Single();
+            DateTime start = schedule.GetSelectedDate().Date;
+            CloseMessages(() => strip.Items[10].PerformClick());
+            Assert.Equal(start.AddDays(7), schedule.GetSelectedDate().Date);
+            CloseMessages(() => strip.Items[7].PerformClick());
+            Assert.Equal(start.AddDays(6), schedule.GetSelectedDate().Date);
+            Assert.InRange(start.AddDays(6), week.WeekStartDate().Date, week.WeekEndDate().Date);
+            CloseMessages(() => strip.Items[8].PerformClick());
+            Assert.Equal(DateTime.Today, schedule.GetSelectedDate().Date);
+        }
+    }
+
+    [Fact]
+    public void ReminderPageIsAddedForTheShownDate()
+    {
+        DataTable pages = DataSetFactory.CreateDefaultDataSet().Tables[ThemeCatalog.XmlPrefix];
+        using (PageBrowser browser = new PageBrowser())
+        {
+            browser.SetSelectedDate(DateTime.Today);
+            browser.SetPagesTable(pages);
+            using (Timer answer = new Timer())
+            {
+                answer.Interval = 100;
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (form.GetType().Name.Contains("MessageBox"))
+                        {
+                            form.Close();
+                        }
+                        else if (form is DetailsForm && form.Visible && Field<LabeledTextBox>(form, "txtTitulo").Text.Length == 0)
+                        {
+                            Field<LabeledTextBox>(form, "txtTitulo").Text = "Dentist";
+                            form.BeginInvoke((Action)(() => ((DetailsForm)form).ClickOkButton()));
+                        }
+                    }
+                };
+                answer.Start();
+                Call(browser, "AddButton_Click", null, EventArgs.Empty);
+                PumpUntil(() => false, 1);
+            }
+            Assert.Equal(1, pages.Rows.Count);
+            Assert.Equal("Dentist", pages.Rows[0][PageBrowser.LabelColumn]);
+            Assert.Equal(DateTime.Today.ToString(ThemeCatalog.TaskQueue), pages.Rows[0][PageBrowser.CaptionColumn]);
+        }
+    }
+
+    [Fact]
+    public void ReminderPageNeedsATitle()
+    {
+        using (DetailsForm form = new DetailsForm())
+        {
+            form.SetMainTable(DataSetFactory.CreateDefaultDataSet().Tables[ThemeCatalog.XmlPrefix]);
+            form.Show();
+            Assert.Equal(1, CloseMessages(() => form.ClickOkButton()));
+            Assert.Equal(DialogResult.None, form.DialogResult);
+        }
+    }
+
+    [Fact]
+    public void PageIconTablesAreListedInTheInfoDialog()
+    {
+        DataSet workspace = DataSetFactory.CreateDefaultDataSet();
+        DataTable icons = workspace.Tables[ThemeCatalog.LogLevel];
+        using (PageBrowser browser = new PageBrowser())
+        {
+            browser.SetLinksTable(icons);
+            browser.SetNotesTable(workspace.Tables[ThemeCatalog.LogFormat]);
+            browser.SetSmallImages(new ImageList());
+            browser.SetLargeImages(new ImageList());
+            int listed = -1;
+            using (Timer answer = new Timer())
+            {
+                answer.Interval = 100;
+                answer.Tick += (s, e) =>
+                {
+                    foreach (TabbedImportDialog dialog in Application.OpenForms.OfType<TabbedImportDialog>().ToList())
+                    {
+                        listed = Find<FileListView2>(dialog)[1].GetListView().Items.Count;
+                        dialog.Close();
+                    }
+                };
+                answer.Start();
+                Call(browser, "InfoButton_Click", null, EventArgs.Empty);
+            }
+            Assert.True(0 < icons.Rows.Count);
+            Assert.Equal(icons.Rows.Count, listed);
+        }
+    }
 }

@@ -101,6 +101,29 @@ public class SettingsTests
         Get<LabeledTextBox>(dialog, field).Text = text;
     }
 
+    /// <summary>
+    /// Fills in the file name of the framework's save dialog and presses its Save button.
+    /// </summary>
+    private static void SaveAs(Form dialog, string path)
+    {
+        List<Control> boxes = new List<Control>();
+        foreach (Control c in dialog.Controls)
+        {
+            if (c.GetType() == typeof(ComboBox))
+            {
+                boxes.Add(c);
+            }
+        }
+        boxes[1].Text = path;
+        foreach (Control c in dialog.Controls)
+        {
+            if (c is Button && c.Text == "Save")
+            {
+                ((Button)c).PerformClick();
+            }
+        }
+    }
+
     private static DataTable DefaultOptions()
     {
         return SettingsSchema.CreateDefaultDataSet().Tables[ThemeCatalog.TokenKey];
@@ -118,6 +141,8 @@ public class SettingsTests
             pages.SelectedNode = pages.Nodes[10];
             Assert.True(Get<Panel>(form, "tempPanel").Visible);
             Assert.False(Get<Panel>(form, "generalPanel").Visible);
+            // The dialog shrinks itself on opening; its buttons stay in sight.
+            Assert.True(form.ClientRectangle.Contains(Get<Button>(form, "cancelButton").Bounds));
             Type(form, "titleBox", "Tab one");
             Type(form, "iconKeyBox", "/tmp/icon.png");
             Get<CheckBox>(form, "customFolderCheckBox").Checked = true;
@@ -450,6 +475,7 @@ public class SettingsTests
             form.LoadFromDataRow(row);
             form.Show();
             Assert.True(Get<GroupBox>(form, "fourthGroupBox").Visible);
+            Assert.True(form.ClientRectangle.Contains(Get<Button>(form, "cancelButton").Bounds));
             Assert.False(Get<GroupBox>(form, "firstGroupBox").Visible);
             Assert.Equal(36.5m, Get<AmountUpDown>(form, "firstAmountUpDown1").Value);
             Assert.Null(Get<AmountUpDown>(form, "secondAmountUpDown1").Value);
@@ -464,5 +490,161 @@ public class SettingsTests
         Assert.Equal("999", row[CalendarControl.ResourceKeyS]);
         Assert.Equal(new DateTime(2024, 5, 6, 7, 30, 0), DateTime.Parse((string)row[CalendarControl.ResourceKeyV]));
         Assert.Equal(string.Empty, row[CalendarControl.ResourceKeyW]);
+    }
+
+    [Fact]
+    public void ExportDialogWritesTheTickedRecordsAndColumnsToAFile()
+    {
+        DataTable records = new DataTable();
+        foreach (string column in new string[] { RecordBrowser.DisplayNameColumn, RecordBrowser.GivenNameColumn, RecordBrowser.FamilyNameColumn, RecordBrowser.ReferenceColumn, RecordBrowser.CityColumn, RecordBrowser.RegionColumn, RecordBrowser.KindColumn, RecordBrowser.NotesColumn, RecordBrowser.PhoneColumn, RecordBrowser.CodeColumn, RecordBrowser.ExtraTextColumn, RecordBrowser.EndDateColumn, RecordBrowser.TagsColumn, RecordBrowser.StatusColumn, RecordBrowser.FaxColumn, RecordBrowser.EmailColumn, RecordBrowser.WebsiteColumn })
+        {
+            records.Columns.Add(column, typeof(string));
+        }
+        records.Rows.Add("Alice", "A", "L", "r1", "Oslo", "N", "friend");
+        records.Rows.Add("Bob", "B", "O", "r2", "Rome", "I", "client");
+        // More records than the dialog has columns.
+        for (int i = 0; i < 18; i++)
+        {
+            records.Rows.Add("Other " + i);
+        }
+        DataRow[] rows = new DataRow[records.Rows.Count];
+        records.Rows.CopyTo(rows, 0);
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N") + ".txt");
+        using (ExportDialog dialog = new ExportDialog())
+        {
+            dialog.SetRecords(rows);
+            Assert.Empty(Answering(delegate { dialog.Show(); }));
+            DataListView recordList = Get<DataListView>(dialog, "recordList");
+            Assert.Equal(20, recordList.CheckedItems.Count);
+            SortableListView columnList = Get<SortableListView>(dialog, "columnList");
+            Assert.Equal(2, columnList.CheckedItems.Count);
+            foreach (ListViewItem column in columnList.Items)
+            {
+                column.Checked = column.Tag.Equals(RecordBrowser.DisplayNameColumn) || column.Tag.Equals(RecordBrowser.KindColumn);
+            }
+            // The preview shows the ticked records under the captions of the ticked columns.
+            Answering(delegate { Get<Button>(dialog, "previewButton").PerformClick(); }, delegate(Form grid)
+            {
+                Assert.Equal(20, Get<DataGridView>(grid, "grid").Rows.Count);
+                grid.Close();
+            });
+            foreach (ListViewItem record in recordList.Items)
+            {
+                record.Checked = false;
+            }
+            Assert.Equal(new[] { Hidden(-896212051) }, Answering(delegate { dialog.ClickOkButton(); }).ToArray());
+            recordList.Items[1].Checked = true;
+            Answering(delegate { dialog.ClickOkButton(); }, delegate(Form save) { SaveAs(save, path); });
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        }
+        string text = System.IO.File.ReadAllText(path, System.Text.Encoding.GetEncoding(932));
+        System.IO.File.Delete(path);
+        Assert.Contains("Bob\tclient", text);
+        Assert.DoesNotContain("Alice", text);
+    }
+
+    [Fact]
+    public void DifferenceDialogShowsTheFirstAmountLessTheSecond()
+    {
+        using (DifferenceForm dialog = new DifferenceForm())
+        {
+            dialog.SetFirstAmount(1000m);
+            dialog.SetSecondAmount(80m);
+            dialog.Show();
+            TextBox difference = Get<TextBox>(dialog, "differenceTextBox");
+            Assert.Equal("920", difference.Text);
+            // Text that is not a number is cleared when the box is left, and counts as nought.
+            AmountUpDown first = Get<AmountUpDown>(dialog, "firstAmountUpDown");
+            first.Text = "abc";
+            Call(first, "AmountUpDown_Validating", first, new System.ComponentModel.CancelEventArgs());
+            Call(dialog, "OnAmountValidating", first, new System.ComponentModel.CancelEventArgs());
+            Assert.Equal(string.Empty, first.Text);
+            Assert.Equal("-80", difference.Text);
+            first.Text = "12345";
+            Call(first, "AmountUpDown_Validating", first, new System.ComponentModel.CancelEventArgs());
+            Assert.Equal("12,345", first.Text);
+            dialog.ClickOkButton();
+            Assert.Equal(12345m, dialog.GetFirstAmount());
+            Assert.Equal(80m, dialog.GetSecondAmount());
+        }
+    }
+
+    [Fact]
+    public void RecordEntryEditorNeedsANameAndReturnsTheFields()
+    {
+        using (EntryEditorForm2 dialog = new EntryEditorForm2())
+        {
+            dialog.SetFirstField("reading");
+            dialog.SetColorChoice(ObjectBrowser.StringKeyX);
+            dialog.Show();
+            Assert.Equal(new[] { "氏名は必須入力項目です。" }, Answering(delegate { dialog.ClickOkButton(); }).ToArray());
+            Assert.Equal(DialogResult.None, dialog.DialogResult);
+            dialog.SetSecondValue("Name");
+            dialog.SetCode("12-3456");
+            dialog.ClickOkButton();
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal("Name", dialog.GetSecondValue());
+            Assert.Equal("reading", dialog.GetFirstField());
+            Assert.Equal("12-3456", dialog.GetCode());
+            Assert.Equal(ObjectBrowser.StringKeyX, dialog.GetColorChoice());
+        }
+    }
+
+    [Fact]
+    public void EntryDialogNeedsANameANumberAndAPictureWhenItsOwnIsChosen()
+    {
+        using (EntryDialog dialog = new EntryDialog())
+        {
+            dialog.Show();
+            Assert.Equal(ImageKeys.Icon1, dialog.GetSelectedImageKey());
+            Assert.Equal(new[] { "漁場名が入力されていませんでした。" }, Answering(delegate { dialog.ClickOkButton(); }).ToArray());
+            dialog.SetTitle("bay");
+            dialog.SetSubtitle("7");
+            Get<RadioButton>(dialog, "rF").Checked = true;
+            Assert.Equal(new[] { "漁場図を選択してください。" }, Answering(delegate { dialog.ClickOkButton(); }).ToArray());
+            dialog.SetSelectedImageKey(ImageKeys.Icon3);
+            dialog.ClickOkButton();
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(ImageKeys.Icon3, dialog.GetSelectedImageKey());
+            Assert.Null(dialog.GetCustomImage());
+            Assert.Equal("bay", dialog.GetTitle());
+        }
+    }
+
+    [Fact]
+    public void TransferPanelMovesTheTickedItemsAcrossAndNumbersThem()
+    {
+        DataTable source = new DataTable();
+        source.Columns.Add(Hidden(-896206348), typeof(string));
+        source.Columns.Add(Hidden(-896206356), typeof(int));
+        source.Columns.Add(Hidden(-896240674), typeof(string));
+        source.Rows.Add("alpha", 0, "a");
+        source.Rows.Add("beta", 1, "b");
+        source.Rows.Add("gamma", 2, "c");
+        DataTable chosen = source.Clone();
+        chosen.Rows.Add("beta", 5, "b");
+        using (Form host = new Form())
+        {
+            TransferPanel2 panel = new TransferPanel2();
+            host.Controls.Add(panel);
+            host.Show();
+            panel.SetTable(source);
+            panel.FilterAgainst(chosen);
+            DataListView left = panel.GetSourceList();
+            DataListView right = panel.GetTargetList();
+            Assert.Equal(2, left.Items.Count);
+            Assert.Single(right.Items);
+            // Nothing ticked moves nothing.
+            Get<Button>(panel, "app_add_all").PerformClick();
+            Assert.Single(right.Items);
+            left.Items[1].Checked = true;
+            Get<Button>(panel, "app_add_all").PerformClick();
+            Assert.Single(left.Items);
+            Assert.Equal(2, right.Items.Count);
+            DataTable result = panel.ExportTargetTable();
+            Assert.Equal("beta", result.Rows[0][Hidden(-896206348)]);
+            Assert.Equal("gamma", result.Rows[1][Hidden(-896206348)]);
+            Assert.Equal(1, result.Rows[1][Hidden(-896206356)]);
+        }
     }
 }
