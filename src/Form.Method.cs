@@ -11,38 +11,36 @@ partial class MainForm4 : DataBoundForm
 		// Only the first row of the settings table is read, so the table must hold at least one
 		// row or the indexer throws before anything is applied.
 		DataRow row=reportTable.Rows[0];
-		// The form's top position is read from the "height" column and its height from
-		// "formheight"; the same column pairing is used for every window row below.
-		int formTop=System.Convert.ToInt32(row["height"]);
-		int formLeft=System.Convert.ToInt32(row["left"]);
-		int formWidth=System.Convert.ToInt32(row["width"]);
-		int formHeight=System.Convert.ToInt32(row["formheight"]);
-		int formState=System.Convert.ToInt32(row["state"]);
-		string filePath=row["treefilepathids"].ToString();
-		string fileName=row["filename"].ToString();
-		bool topMost=System.Convert.ToBoolean(row["topmost"]);
-		bool viewerTopMost=System.Convert.ToBoolean(row["viewertopmost"]);
-		int viewerHeight=System.Convert.ToInt32(row["viewerheight"]);
-		int viewerLeft=System.Convert.ToInt32(row["viewerleft"]);
-		int viewerWidth=System.Convert.ToInt32(row["viewerwidth"]);
-		bool viewerSpotlight=System.Convert.ToBoolean(row["viewerspotlight"]);
-		int viewerState=System.Convert.ToInt32(row["viewerstate"]);
+		int formTop=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257879)]);
+		int formLeft=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257860)]);
+		int formWidth=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257897)]);
+		int formHeight=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896237570)]);
+		int formState=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257917)]);
+		string filePath=row[EmbeddedStrings.LookupString(-896257679)].ToString();
+		string fileName=row[EmbeddedStrings.LookupString(-896257690)].ToString();
+		bool topMost=System.Convert.ToBoolean(row[EmbeddedStrings.LookupString(-896258904)]);
+		bool viewerTopMost=System.Convert.ToBoolean(row[EmbeddedStrings.LookupString(-896258918)]);
+		int viewerHeight=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258713)]);
+		int viewerLeft=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258750)]);
+		int viewerWidth=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258754)]);
+		bool viewerSpotlight=System.Convert.ToBoolean(row[EmbeddedStrings.LookupString(-896258794)]);
+		int viewerState=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258807)]);
 		// The viewer zoom level is converted but not kept, so a value that is not numeric still
 		// throws here.
 		System.Convert.ToInt32(row["viewerzoomlevel"]);
 
 		// These diary values go into fields, not locals, because they are applied only after the
 		// workspace has been opened and bound, at the end of this method.
-		savedTabIndex=System.Convert.ToInt32(row["diaryheight"]);
-		sortColumn=System.Convert.ToInt32(row["diaryleft"]);
-		pageSize=System.Convert.ToInt32(row["diarywidth"]);
-		pendingCount=System.Convert.ToInt32(row["diaryformheight"]);
-		selectedRow=System.Convert.ToInt32(row["diarystate"]);
-		int addinHeight=System.Convert.ToInt32(row["addinheight"]);
-		int addinLeft=System.Convert.ToInt32(row["addinleft"]);
-		int addinWidth=System.Convert.ToInt32(row["addinwidth"]);
-		int addinFormHeight=System.Convert.ToInt32(row["addinformheight"]);
-		int marqueeStyleValue=System.Convert.ToInt32(row["marqueestyle"]);
+		savedTabIndex=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258617)]);
+		sortColumn=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258632)]);
+		pageSize=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258304)]);
+		pendingCount=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258065)]);
+		selectedRow=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259464)]);
+		int addinHeight=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259502)]);
+		int addinLeft=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259515)]);
+		int addinWidth=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259521)]);
+		int addinFormHeight=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259567)]);
+		int marqueeStyleValue=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259574)]);
 
 		// The stored integer is cast to the enum without a range check, so any number is accepted
 		// here.
@@ -77,14 +75,14 @@ partial class MainForm4 : DataBoundForm
 		for(int i=0;i<detailTable.Rows.Count;i++){
 			try{
 				DataRow windowRow=detailTable.Rows[i];
-				string windowName=windowRow["name"].ToString();
-				int windowTop=System.Convert.ToInt32(windowRow["height"]);
-				int windowLeft=System.Convert.ToInt32(windowRow["left"]);
-				int windowWidth=System.Convert.ToInt32(windowRow["width"]);
-				int windowHeight=System.Convert.ToInt32(windowRow["formheight"]);
-				int windowState=System.Convert.ToInt32(windowRow["state"]);
+				string windowName=windowRow[EmbeddedStrings.LookupString(-896206348)].ToString();
+				int windowTop=System.Convert.ToInt32(windowRow[EmbeddedStrings.LookupString(-896257879)]);
+				int windowLeft=System.Convert.ToInt32(windowRow[EmbeddedStrings.LookupString(-896257860)]);
+				int windowWidth=System.Convert.ToInt32(windowRow[EmbeddedStrings.LookupString(-896257897)]);
+				int windowHeight=System.Convert.ToInt32(windowRow[EmbeddedStrings.LookupString(-896237570)]);
+				int windowState=System.Convert.ToInt32(windowRow[EmbeddedStrings.LookupString(-896257917)]);
 				bool showAtStartup=false;
-				bool.TryParse(windowRow["rtflineboundcorrect"].ToString(),out showAtStartup);
+				bool.TryParse(windowRow[EmbeddedStrings.LookupString(-896259417)].ToString(),out showAtStartup);
 				
 				Form window=null;
 
@@ -93,7 +91,7 @@ partial class MainForm4 : DataBoundForm
 				if(ThemeCatalog.LogPath==windowName){
 					window=chartPanel;
 					window.TopMost=viewerTopMost;
-					chartPanel.SetShowAtStartup(showAtStartup);
+					chartPanel.SetBusy(showAtStartup);
 				}
 
 				if(ThemeCatalog.LogTag==windowName){
@@ -126,16 +124,16 @@ partial class MainForm4 : DataBoundForm
 			}catch{}
 		}
 
-		logPanel.SetViewerHeight(viewerHeight);
-		listPanel.SetViewerLeft(viewerLeft);
-		listPanel.SetViewerWidth(viewerWidth);
-		listPanel.SetSpotlight(viewerSpotlight);
-		listForm.SetViewerState(viewerState);
-		windowManager.SetAddinHeight(addinHeight);
-		windowManager.SetAddinLeft(addinLeft);
-		windowManager.SetAddinWidth(addinWidth);
-		windowManager.SetAddinFormHeight(addinFormHeight);
-		windowManager.SetMarqueeStyle(marqueeStyle);
+		logPanel.SetSavedWidth(viewerHeight);
+		listPanel.LeftPanelWidth=viewerLeft;
+		listPanel.BottomPanelHeight=viewerWidth;
+		listPanel.ShowDetails=viewerSpotlight;
+		listForm.GetEditor().SetPanelWidth(viewerState);
+		windowManager.SetExpandedTop(addinHeight);
+		windowManager.SetExpandedLeft(addinLeft);
+		windowManager.SetExpandedWidth(addinWidth);
+		windowManager.SetExpandedHeight(addinFormHeight);
+		windowManager.SetActiveTab(marqueeStyle);
 
 		// Startup order: a file path given on the command line wins over the remembered workspace
 		// path, and with neither a new empty workspace is created.
@@ -152,7 +150,7 @@ partial class MainForm4 : DataBoundForm
 				ShowWorkspace();
 
 				SetNavigationEnabled(true);
-				if(chartPanel.GetShowAtStartup()){
+				if(chartPanel.GetBusy()){
 					chartPanel.Show();
 				}
 
@@ -206,7 +204,7 @@ partial class MainForm4 : DataBoundForm
 					ShowWorkspace();
 
 					SetNavigationEnabled(true);
-					if(chartPanel.GetShowAtStartup()){
+					if(chartPanel.GetBusy()){
 						chartPanel.Show();
 					}
 
@@ -278,32 +276,30 @@ partial class MainForm4 : DataBoundForm
 			}else{
 
 				DataRow row=reportTable.Rows[0];
-				int treeHeight=System.Convert.ToInt32(row["treeheight"]);
-				int treeWidth=System.Convert.ToInt32(row["treewidth"]);
-				int dictionaryWidth=System.Convert.ToInt32(row["dictionarywidth"]);
-				int categoryWidth=System.Convert.ToInt32(row["categorywidth"]);
+				int treeHeight=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257702)]);
+				int treeWidth=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257541)]);
+				int dictionaryWidth=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257584)]);
+				int categoryWidth=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257616)]);
 
 				centerSplitPanel.Height=treeHeight;
 				leftSplitPanel.Width=treeWidth;
 				footerPanel.Width=dictionaryWidth;
 				bottomPanel.Width=categoryWidth;
 
-				int splitTabHeight=System.Convert.ToInt32(row["splittabheight"]);
+				int splitTabHeight=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257642)]);
 				colorScheme.SetDetailHeight(splitTabHeight);
-				int splitTabWidth=System.Convert.ToInt32(row["splittabwidth"]);
+				int splitTabWidth=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896257649)]);
 				colorScheme.SetLeftPanelWidth(splitTabWidth);
 
-				// The column names use the "tooblar" spelling and must match the stored table
-				// exactly.
-				int mainVisible=System.Convert.ToInt32(row["tooblarvisiblemainform"]);
-				int mainButtons=System.Convert.ToInt32(row["tooblardisplaybuttonsmainform"]);
-				int mainSize=System.Convert.ToInt32(row["tooblarsizemainform"]);
-				int mainDisplayStyle=System.Convert.ToInt32(row["tooblardisplaystylemainform"]);
-				int mainImageSize=System.Convert.ToInt32(row["tooblarsetimagesizemainform"]);
-				int mainDropLinkBackColor=System.Convert.ToInt32(row["tooblardroplinkbackcolormainform"]);
-				int mainDropLinkForeColor=System.Convert.ToInt32(row["tooblardroplinkforecolormainform"]);
-				int mainExpandDictionary=System.Convert.ToInt32(row["tooblarexpanddictionarywhendictionarywindowopenclose"]);
-				int mainExpandTree=System.Convert.ToInt32(row["tooblarexpandtreewhendictionarywindowopenclose"]);
+				int mainVisible=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258493)]);
+				int mainButtons=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258503)]);
+				int mainSize=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258537)]);
+				int mainDisplayStyle=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258429)]);
+				int mainImageSize=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258188)]);
+				int mainDropLinkBackColor=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258195)]);
+				int mainDropLinkForeColor=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258240)]);
+				int mainExpandDictionary=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258248)]);
+				int mainExpandTree=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258259)]);
 				detailView.SetBottomPanelHeight(mainVisible);
 				detailView.SetLeftPanelWidth(mainButtons);
 				detailView.SetTreeSelection(mainSize);
@@ -314,23 +310,23 @@ partial class MainForm4 : DataBoundForm
 				detailView.SetGridFirstColumn(mainExpandDictionary);
 				detailView.SetGridSecondColumn(mainExpandTree);
 
-				int passageVisible=System.Convert.ToInt32(row["tooblarvisiblepassagedisplay"]);
-				int passageSize=System.Convert.ToInt32(row["tooblarsizepassagedisplay"]);
-				int passageDisplayStyle=System.Convert.ToInt32(row["tooblardisplaystylepassagedisplay"]);
-				int passageImageSize=System.Convert.ToInt32(row["tooblarsetimagesizepassagedisplay"]);
+				int passageVisible=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258128)]);
+				int passageSize=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258175)]);
+				int passageDisplayStyle=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258136)]);
+				int passageImageSize=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258670)]);
 
 				historyList.RightPanelWidth(passageVisible);
 				historyList.DetailPanelWidth(passageSize);
 				historyList.RightTabIndex(passageDisplayStyle);
 				historyList.BottomTabIndex(passageImageSize);
 
-				bool passageLineBoundCorrect=System.Convert.ToBoolean(row["tooblarlineboundcorrectpassagedisplay"]);
+				bool passageLineBoundCorrect=System.Convert.ToBoolean(row[EmbeddedStrings.LookupString(-896258683)]);
 				historyList.ShowMonthView(passageLineBoundCorrect);
 
-				int viewVisible=System.Convert.ToInt32(row["tooblarvisibleview"]);
-				int viewSize=System.Convert.ToInt32(row["tooblarsizeview"]);
-				int viewDisplayStyle=System.Convert.ToInt32(row["tooblardisplaystyleview"]);
-				int viewImageSize=System.Convert.ToInt32(row["tooblarsetimagesizeview"]);
+				int viewVisible=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258975)]);
+				int viewSize=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258981)]);
+				int viewDisplayStyle=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259000)]);
+				int viewImageSize=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259038)]);
 
 				colorTheme.TopPanelHeight=viewVisible;
 				colorTheme.TreePanelWidth=viewSize;
@@ -338,15 +334,15 @@ partial class MainForm4 : DataBoundForm
 				colorTheme.SecondListWidth=viewImageSize;
 
 
-				int addinVisible=System.Convert.ToInt32(row["tooblarvisibleaddin"]);
-				int addinSize=System.Convert.ToInt32(row["tooblarsizeaddin"]);
-				int addinDisplayStyle=System.Convert.ToInt32(row["tooblardisplaystyleaddin"]);
+				int addinVisible=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259052)]);
+				int addinSize=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896259058)]);
+				int addinDisplayStyle=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258844)]);
 				printer.SetTreeWidth(addinVisible);
 				printer.SetDetailWidth(addinSize);
 				printer.SetListHeight(addinDisplayStyle);
 
 
-				int powerSearchVisible=System.Convert.ToInt32(row["tooblarvisiblepowersearch"]);
+				int powerSearchVisible=System.Convert.ToInt32(row[EmbeddedStrings.LookupString(-896258878)]);
 				// The small view toolbar value is converted but not applied, so it only has to be
 				// numeric.
 				System.Convert.ToInt32(row["tooblarvisiblesmallview"]);
@@ -635,8 +631,8 @@ partial class MainForm4 : DataBoundForm
 		
 		DataRow row=vendorTable.Rows[0];
 
-		string treePath=row["treepath"].ToString();
-		string path=row["path"].ToString();
+		string treePath=row[EmbeddedStrings.LookupString(-896260684)].ToString();
+		string path=row[EmbeddedStrings.LookupString(-896260699)].ToString();
 
 		nodeTree.GetRootNode().Text=treePath;
 		nodeTree.SelectNodeByTag(path);
@@ -686,23 +682,23 @@ partial class MainForm4 : DataBoundForm
 
 		DataRow row=vendorTable.Rows[0];
 
-		string treeTopId=row["treetopid"].ToString();
-		string viewTopId=row["viewtopid"].ToString();
-		bool rtfZoom=System.Convert.ToBoolean(row["rtfzoom"]);
-		string rtfZoomLevel=row["rtfzoomlevel"].ToString();
-		string viewRtfHeight=row["viewrtfheight"].ToString();
-		string viewRtfWidth=row["viewrtfwidth"].ToString();
-		string mainRtfWidth=row["mainrtfwidth"].ToString();
-		string mainRtfHeight=row["mainrtfheight"].ToString();
-		string mainBackColor=row["mainbgcolor"].ToString();
-		string viewBackColor=row["viewbgcolor"].ToString();
-		bool passageDisplayFlag=System.Convert.ToBoolean(row["passagedisplaybgcolor"]);
-		string marqueeText=row["marqueetext"].ToString();
-		string marqueeVelocity=row["marqueevelocity"].ToString();
-		bool marqueeEnabled=System.Convert.ToBoolean(row["viewmarqueeenable"]);
-		string viewPicture=row["viewbgpicturename"].ToString();
-		string passagePicture=row["passagedisplaybgpicturename"].ToString();
-		bool stretchToForm=System.Convert.ToBoolean(row["passagedisplaybackgroundpicturelayoutstrechtoform"]);
+		string treeTopId=row[EmbeddedStrings.LookupString(-896260709)].ToString();
+		string viewTopId=row[EmbeddedStrings.LookupString(-896260726)].ToString();
+		bool rtfZoom=System.Convert.ToBoolean(row[EmbeddedStrings.LookupString(-896261417)]);
+		string rtfZoomLevel=row[EmbeddedStrings.LookupString(-896261379)].ToString();
+		string viewRtfHeight=row[EmbeddedStrings.LookupString(-896261521)].ToString();
+		string viewRtfWidth=row[EmbeddedStrings.LookupString(-896261516)].ToString();
+		string mainRtfWidth=row[EmbeddedStrings.LookupString(-896261539)].ToString();
+		string mainRtfHeight=row[EmbeddedStrings.LookupString(-896261580)].ToString();
+		string mainBackColor=row[EmbeddedStrings.LookupString(-896261589)].ToString();
+		string viewBackColor=row[EmbeddedStrings.LookupString(-896261611)].ToString();
+		bool passageDisplayFlag=System.Convert.ToBoolean(row[EmbeddedStrings.LookupString(-896261622)]);
+		string marqueeText=row[EmbeddedStrings.LookupString(-896213974)].ToString();
+		string marqueeVelocity=row[EmbeddedStrings.LookupString(-896261425)].ToString();
+		bool marqueeEnabled=System.Convert.ToBoolean(row[EmbeddedStrings.LookupString(-896261469)]);
+		string viewPicture=row[EmbeddedStrings.LookupString(-896261483)].ToString();
+		string passagePicture=row[EmbeddedStrings.LookupString(-896261493)].ToString();
+		bool stretchToForm=System.Convert.ToBoolean(row[EmbeddedStrings.LookupString(-896261252)]);
 
 
 		detailView.SetNotesText(viewTopId);
@@ -716,12 +712,12 @@ partial class MainForm4 : DataBoundForm
 		optionsStore.SetSubtitle(viewBackColor);
 		optionsStore.SetShowHeader(passageDisplayFlag);
 		optionsStore.SetTitle(mainBackColor);
-		listPanel.SetMarqueeVelocity(marqueeVelocity);
-		listPanel.SetMarqueeEnabled(marqueeEnabled);
-		listPanel.SetMarqueeText(marqueeText);
-		listForm.SetPassageBackgroundPicture(passagePicture);
-		listForm.SetStretchToForm(stretchToForm);
-		listForm.SetViewBackgroundPicture(viewPicture);
+		listPanel.SelectedPath=marqueeVelocity;
+		listPanel.ExpandAll=marqueeEnabled;
+		listPanel.FilterText=marqueeText;
+		listForm.GetEditor().SelectNodeByKey(passagePicture);
+		listForm.GetEditor().SetNodeExpanded(stretchToForm);
+		listForm.GetEditor().SetNodeText(viewPicture);
 
 	}
 
@@ -739,7 +735,7 @@ partial class MainForm4 : DataBoundForm
 		rowTable=cacheDataSet.Tables[ThemeCatalog.OptionKey];
 		addressBox.SetRowTable(rowTable);
 		codeTable=cacheDataSet.Tables[ThemeCatalog.LogFile];
-		chartPanel.SetCodeTable(codeTable);
+		chartPanel.SetDataSource(codeTable);
 		displaySettings.SetCodeTable(codeTable);
 		displaySettings.SetOwner(this);
 		keyTable=cacheDataSet.Tables[ThemeCatalog.XmlNamespace];
@@ -749,8 +745,8 @@ partial class MainForm4 : DataBoundForm
 	
 		colorScheme.Reload();
 		displaySettings.SetReminderTable(ReminderTable);
-		dateRange.SetKeyTable(keyTable);
-		dateRange.SetReminderTable(ReminderTable);
+		dateRange.PrimaryTable(keyTable);
+		dateRange.SecondaryTable(ReminderTable);
 		tagTable=cacheDataSet.Tables[ThemeCatalog.XmlRoot];
 		queueTable=cacheDataSet.Tables[ThemeCatalog.XmlComment];
 		recordTable=cacheDataSet.Tables[ThemeCatalog.XmlValue];
@@ -803,15 +799,15 @@ partial class MainForm4 : DataBoundForm
 		ledgerTable=cacheDataSet.Tables[ThemeCatalog.LocalePrefix];
 		memberTable=cacheDataSet.Tables[ThemeCatalog.LocaleCode];
 		numberTable=cacheDataSet.Tables[ThemeCatalog.LocaleName];
-		listForm.SetItemTable(itemTable);
-		listPanel.SetMarqueeTable(detailTable2);
-		listPanel.SetLedgerTable(ledgerTable);
-		logPanel.SetMemberTable(memberTable);
-		logPanel.SetNumberTable(numberTable);
-		windowManager.SetCodeTable(codeTable);
-		windowManager.SetClientTable(clientTable);
-		windowManager.SetDeptTable(deptTable);
-		windowManager.SetEventTable(eventTable);
+		listForm.GetEditor().SetDataTable(itemTable);
+		listPanel.SourceTable=detailTable2;
+		listPanel.FilteredTable=ledgerTable;
+		logPanel.SetPageTable(memberTable);
+		logPanel.SetNodeTable(numberTable);
+		windowManager.SetKeyTable(codeTable);
+		windowManager.SetValueTable(clientTable);
+		windowManager.SetValueDetailTable(deptTable);
+		windowManager.SetTreeTable(eventTable);
 
 		PanelTable=cacheDataSet.Tables[ThemeCatalog.LocaleLang];
 		ContentTable=cacheDataSet.Tables[ThemeCatalog.LocaleZone];
@@ -829,8 +825,8 @@ partial class MainForm4 : DataBoundForm
 			DataRow row=regionTable.Rows[i];
 
 			try{
-				string imageName=row["name"].ToString();
-				string imageData=row["value"].ToString();
+				string imageName=row[EmbeddedStrings.LookupString(-896213974)].ToString();
+				string imageData=row[EmbeddedStrings.LookupString(-896231428)].ToString();
 	
 				Image image=AppUtilities.Base64ToImage(imageData);
 
@@ -848,8 +844,8 @@ partial class MainForm4 : DataBoundForm
 			DataRow row=sourceTable2.Rows[i];
 
 			try{
-				string imageName=row["name"].ToString();
-				string imageData=row["value"].ToString();
+				string imageName=row[EmbeddedStrings.LookupString(-896213974)].ToString();
+				string imageData=row[EmbeddedStrings.LookupString(-896231428)].ToString();
 	
 				Image image=AppUtilities.Base64ToImage(imageData);
 
@@ -924,37 +920,37 @@ partial class MainForm4 : DataBoundForm
 				selectedNode=rootNode;
 			}
 		
-			row["treepath"]=rootNode.Text;
+			row[EmbeddedStrings.LookupString(-896260684)]=rootNode.Text;
 			// The selected node's Tag is stored as the path to reselect on the next load; a node
 			// without a Tag would throw here.
-			row["path"]=selectedNode.Tag.ToString();
-			row["treetopid"]=detailView.GetTreeFilter();
-			row["viewtopid"]=detailView.GetNotesText();
-			row["rtfzoom"]=detailView.GetTreeShowAll();
-			row["rtfzoomlevel"]=detailView.GetTreeCaption();
+			row[EmbeddedStrings.LookupString(-896260699)]=selectedNode.Tag.ToString();
+			row[EmbeddedStrings.LookupString(-896260709)]=detailView.GetTreeFilter();
+			row[EmbeddedStrings.LookupString(-896260726)]=detailView.GetNotesText();
+			row[EmbeddedStrings.LookupString(-896261417)]=detailView.GetTreeShowAll();
+			row[EmbeddedStrings.LookupString(-896261379)]=detailView.GetTreeCaption();
 
 			tagTable=detailView.GetTreeTable();
 
-			row["viewrtfwidth"]=colorTheme.SelectedKey;
-			row["viewrtfheight"]=colorTheme.SelectedPeriodIndex;
-			row["mainrtfwidth"]=printer.GetSelectedTreeKey();
-			row["mainrtfheight"]=printer.GetSelectedListKey();
-			row["mainbgcolor"]=optionsStore.GetTitle();
-			row["viewbgcolor"]=optionsStore.GetSubtitle();
-			row["passagedisplaybgcolor"]=optionsStore.GetShowHeader();
+			row[EmbeddedStrings.LookupString(-896261516)]=colorTheme.SelectedKey;
+			row[EmbeddedStrings.LookupString(-896261521)]=colorTheme.SelectedPeriodIndex;
+			row[EmbeddedStrings.LookupString(-896261539)]=printer.GetSelectedTreeKey();
+			row[EmbeddedStrings.LookupString(-896261580)]=printer.GetSelectedListKey();
+			row[EmbeddedStrings.LookupString(-896261589)]=optionsStore.GetTitle();
+			row[EmbeddedStrings.LookupString(-896261611)]=optionsStore.GetSubtitle();
+			row[EmbeddedStrings.LookupString(-896261622)]=optionsStore.GetShowHeader();
 			groupTable=optionsStore.GetTable();
 
 
-			row["marqueetext"]=listPanel.GetMarqueeText();
-			row["marqueevelocity"]=listPanel.GetMarqueeVelocity();
-			row["viewmarqueeenable"]=listPanel.GetMarqueeEnabled();
-			detailTable2=listPanel.GetMarqueeTable();
+			row[EmbeddedStrings.LookupString(-896213974)]=listPanel.FilterText;
+			row[EmbeddedStrings.LookupString(-896261425)]=listPanel.SelectedPath;
+			row[EmbeddedStrings.LookupString(-896261469)]=listPanel.ExpandAll;
+			detailTable2=listPanel.SourceTable;
 
 
-			row["viewbgpicturename"]=listForm.GetViewBackgroundPicture();
-			row["passagedisplaybgpicturename"]=listForm.GetPassageBackgroundPicture();
-			row["passagedisplaybackgroundpicturelayoutstrechtoform"]=listForm.GetStretchToForm();
-			itemTable=listForm.GetItemTable();
+			row[EmbeddedStrings.LookupString(-896261483)]=listForm.GetEditor().GetNodeText();
+			row[EmbeddedStrings.LookupString(-896261493)]=listForm.GetEditor().GetKey();
+			row[EmbeddedStrings.LookupString(-896261252)]=listForm.GetEditor().IsNodeExpanded();
+			itemTable=listForm.GetEditor().GetDataTable();
 
 
 			if(statusBar.GetProgressBar().Value<statusBar.GetProgressBar().Maximum){statusBar.GetProgressBar().Value+=1;}
@@ -1049,10 +1045,10 @@ partial class MainForm4 : DataBoundForm
 		printer.ResetListView();
 		optionsStore.ResetEditor();
 		if(listPanel!=null){
-			listPanel.Clear();
+			listPanel.ResetView();
 		}
 		if(listForm!=null){
-			listForm.Clear();
+			listForm.GetEditor().SelectCurrentNode();
 		}
 		if(actionGroupA!=null){
 			actionGroupA.Close();

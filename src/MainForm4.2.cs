@@ -639,6 +639,18 @@ internal sealed partial class MainForm4 : DataBoundForm
     }
 
     /// <summary>
+    /// 付箋一覧メニューを開く前に再作成します。
+    /// </summary>
+    private void RecentMenuDropDownOpening(object sender, System.EventArgs e)
+    {
+        try {
+            this.RebuildRecentMenu();
+        } catch (System.Exception ex) {
+            AppUtilities.ShowError(this, ex);
+        }
+    }
+
+    /// <summary>
     /// 付箋一覧メニューを再作成します。
     /// </summary>
     private void RebuildRecentMenu() {
@@ -804,6 +816,48 @@ internal sealed partial class MainForm4 : DataBoundForm
             this.ShowFifthPanel();
         }
         this.BringWindowsToFront();
+    }
+
+    /// <summary>
+    /// ウィンドウメニューの表示位置を実行します。
+    /// The five items follow the order of ApplyDockPosition's cases: left, right, top, bottom, full.
+    /// </summary>
+    private void DockMenuClick(object sender, System.EventArgs e)
+    {
+        try {
+            if (sender == this.historyMenuR) {
+                this.ApplyDockPosition(DockEdge.Left);
+            } else if (sender == this.historyMenuS) {
+                this.ApplyDockPosition(DockEdge.Right);
+            } else if (sender == this.historyMenuT) {
+                this.ApplyDockPosition(DockEdge.Top);
+            } else if (sender == this.historyMenuU) {
+                this.ApplyDockPosition(DockEdge.Bottom);
+            } else if (sender == this.historyMenuV) {
+                this.ApplyDockPosition(DockEdge.Fill);
+            }
+        } catch (System.Exception ex) {
+            AppUtilities.ShowError(this, ex);
+        }
+    }
+
+    /// <summary>
+    /// 常に手前に表示を切り替えます。ツールウィンドウも合わせます。
+    /// </summary>
+    private void TopMostMenuClick(object sender, System.EventArgs e)
+    {
+        this.TopMost = !this.TopMost;
+        this.SyncTopMost();
+        this.UpdateTopMostCheck();
+    }
+
+    /// <summary>
+    /// ビューアの常に手前に表示を切り替えます。
+    /// </summary>
+    private void ViewerTopMostMenuClick(object sender, System.EventArgs e)
+    {
+        this.chartPanel.TopMost = !this.chartPanel.TopMost;
+        this.UpdateViewerTopMostCheck();
     }
 
     /// <summary>
@@ -974,6 +1028,31 @@ internal sealed partial class MainForm4 : DataBoundForm
                 } catch {
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// 今日の予定のバルーンを表示した日付
+    /// </summary>
+    private System.DateTime balloonDate;
+
+    /// <summary>
+    /// 時計のタイマーです。
+    /// Every second: the status bar clock, today's schedule in a balloon once a day, and the
+    /// reminders that have come due. Until a workspace is open their tables are missing, so a
+    /// check that fails is tried again on the next tick.
+    /// </summary>
+    private void ClockTimerTick(object sender, System.EventArgs e)
+    {
+        try {
+            this.statusBar.UpdateStatus();
+            if (this.balloonDate != System.DateTime.Today) {
+                this.lastCheck = System.DateTime.Today;
+                this.ShowBalloonTip();
+                this.balloonDate = this.lastCheck;
+            }
+            this.CheckReminders();
+        } catch {
         }
     }
 

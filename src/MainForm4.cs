@@ -86,13 +86,13 @@ internal sealed partial class MainForm4 : DataBoundForm
     private System.Collections.ArrayList dirtyWindows = new System.Collections.ArrayList();
     private System.Collections.ArrayList editorWindows = new System.Collections.ArrayList();
     private System.Collections.ArrayList listWindows = new System.Collections.ArrayList();
-    private ToolWindowForm chartPanel;
-    private ToolWindowForm browseForm;
+    private MainForm chartPanel;
+    private FileSearchForm browseForm;
     private ToolWindowForm listForm;
-    private ToolWindowForm listPanel;
-    private ToolWindowForm logPanel;
-    private ToolWindowForm dateRange;
-    private ToolWindowForm windowManager;
+    private TreeDataForm listPanel;
+    private PageManagerForm logPanel;
+    private CalendarDialog dateRange;
+    private SidebarForm windowManager;
     private RecordSearchForm resultsForm;
     private SplashForm splashForm;
     private PrintOptions commandRouter;
@@ -122,6 +122,10 @@ internal sealed partial class MainForm4 : DataBoundForm
     /// </summary>
     public MainForm4()
     {
+        // The splash shows while the window is built; LoadSettingsAndOpen closes it.
+        splashForm = new SplashForm();
+        splashForm.Show();
+        splashForm.Update();
         mainDataSet = LookupSchema.CreateLookupDataSet();
         InitializeComponent();
 
@@ -131,13 +135,13 @@ internal sealed partial class MainForm4 : DataBoundForm
         this.Controls.Add(workspacePanel);
         this.Controls.SetChildIndex(workspacePanel, 0);
 
-        chartPanel = new ToolWindowForm();
-        browseForm = new ToolWindowForm();
+        chartPanel = new MainForm();
+        browseForm = new FileSearchForm();
         listForm = new ToolWindowForm();
-        listPanel = new ToolWindowForm();
-        logPanel = new ToolWindowForm();
-        dateRange = new ToolWindowForm();
-        windowManager = new ToolWindowForm();
+        listPanel = new TreeDataForm();
+        logPanel = new PageManagerForm();
+        dateRange = new CalendarDialog();
+        windowManager = new SidebarForm();
         resultsForm = new RecordSearchForm();
 
         InitImages();
@@ -150,6 +154,11 @@ internal sealed partial class MainForm4 : DataBoundForm
         InitFourthPanel();
         ApplyToolStripTexts();
         DisableToolButtons(false);
+
+        Timer clockTimer = new Timer(components);
+        clockTimer.Interval = 1000;
+        clockTimer.Tick += new EventHandler(ClockTimerTick);
+        clockTimer.Start();
 
         this.Load += new EventHandler(MainFormLoad);
         this.Shown += new EventHandler(MainFormShown);
@@ -330,7 +339,7 @@ internal sealed partial class MainForm4 : DataBoundForm
 
     /// <summary>
     /// キー発生イベント
-    /// ListView KeyDown
+    /// TreeView KeyDown
     /// </summary>
     void ItemListKeyDown(object sender, KeyEventArgs e)
     {
@@ -381,7 +390,7 @@ internal sealed partial class MainForm4 : DataBoundForm
 
     /// <summary>
     /// キー発生イベント
-    /// ListView KeyPress
+    /// TreeView KeyPress
     /// </summary>
     void ItemListKeyPress(object sender, KeyPressEventArgs e)
     {
@@ -1131,7 +1140,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     {
         try
         {
-            dateRange.ApplyTable(keyTable);
+            dateRange.PrimaryTable(keyTable);
         }
         catch
         {
@@ -2507,6 +2516,73 @@ internal sealed partial class MainForm4 : DataBoundForm
     }
 
     /// <summary>
+    /// ツールウィンドウ表示
+    /// </summary>
+    void ShowReportClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            logPanel.Show();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ツールウィンドウ表示
+    /// </summary>
+    void ShowSummaryClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            listPanel.Show();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// タイマー表示
+    /// Each click opens one more timer in the colour of the settings; closing it disposes it.
+    /// </summary>
+    void ShowColorClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            TimerForm timerForm = new TimerForm();
+            timerForm.SetDisplayColor(ReadSettings().Font);
+            listWindows.Add(timerForm);
+            timerForm.Show();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
     /// 検索ウィンドウ表示
     /// </summary>
     void ShowResultsClick(object sender, EventArgs e)
@@ -2529,26 +2605,283 @@ internal sealed partial class MainForm4 : DataBoundForm
     }
 
     /// <summary>
-    /// Wired names whose command the code does not show: the tree and list keys reach their
-    /// commands through the menus' shortcut keys, and the other items have no target yet.
+    /// 別ウィンドウで開く
+    /// The selected category opens in an explorer window of its own. The window follows the
+    /// show-hidden option of the item list, and it is hidden with the others at close.
     /// </summary>
-    void TreeKeyDown(object sender, KeyEventArgs e)
-    {
-    }
-
-    void TreeKeyPress(object sender, KeyPressEventArgs e)
-    {
-    }
-
-    void ItemListDragLeave(object sender, EventArgs e)
-    {
-    }
-
-    void AddColorToolbarClick(object sender, EventArgs e)
-    {
-    }
-
     void ShowViewerClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            ExplorerForm explorer = new ExplorerForm();
+            explorer.SetSourceNode(navigationTree.SelectedNode);
+            explorer.SetItemTable(indexTable);
+            explorer.SetFlatView(addressBox.GetShowHidden());
+            editorWindows.Add(explorer);
+            explorer.Show();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// 割り当て
+    /// Moves items between categories; on OK the edited copy replaces the rows of the item
+    /// table and the current category is shown again.
+    /// </summary>
+    void ChooseColumnsClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            ItemAssignmentForm dialog = new ItemAssignmentForm();
+            dialog.SetItemTable(indexTable);
+            dialog.SetRootNode(nodeTree.GetRootNode());
+            dialog.SetSelectedKey(addressBox.GetCurrentFolder());
+            if (DialogResult.OK != dialog.ShowDialog(this))
+            {
+                return;
+            }
+            indexTable.Clear();
+            indexTable.Merge(dialog.GetItemTable());
+            addressBox.ShowFolder(addressBox.GetCurrentFolder());
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// 並べ替え
+    /// The current category is listed again in the order the dialog builds.
+    /// </summary>
+    void SortItemsClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            QueryBuilderForm dialog = new QueryBuilderForm();
+            if (DialogResult.OK != dialog.ShowDialog(this))
+            {
+                return;
+            }
+            addressBox.ReloadItems(addressBox.GetCurrentFolder(), dialog.GetQuery());
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// EventLog 一覧の編集
+    /// The special folders are chosen from the full list; on OK the chosen rows replace the list.
+    /// </summary>
+    void ChooseTableClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            ExportForm dialog = new ExportForm();
+            dialog.SetTable(categoryTable);
+            if (DialogResult.OK != dialog.ShowDialog(this))
+            {
+                return;
+            }
+            categoryTable.Clear();
+            categoryTable.Merge(dialog.GetExportTable(), false, MissingSchemaAction.Ignore);
+            eventLog.Reload();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ReportManager 一覧の編集
+    /// The system functions are chosen from the full list; on OK the chosen rows replace the list.
+    /// </summary>
+    void ChooseTagsClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            TableSelectionForm dialog = new TableSelectionForm();
+            dialog.SetDataTable5(mappingTable);
+            if (DialogResult.OK != dialog.ShowDialog(this))
+            {
+                return;
+            }
+            mappingTable.Clear();
+            mappingTable.Merge(dialog.GetSelectedTable(), false, MissingSchemaAction.Ignore);
+            reportManager.Reload();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ビューアへ追加
+    /// The selected item goes into the viewer's link list with the arguments it is launched with.
+    /// </summary>
+    void TrayMenuZClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            if (this.itemList.SelectedItems.Count == 0)
+            {
+                return;
+            }
+
+            DataRow dr = (DataRow)itemList.SelectedItems[0].Tag;
+            chartPanel.ApplyFilter(LinkKind.NormalLink, dr[EmbeddedStrings.LookupString(-896206348)].ToString(), dr[EmbeddedStrings.LookupString(-896217772)].ToString(), dr[EmbeddedStrings.LookupString(-896221023)].ToString());
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ビューアへ追加
+    /// The selected special folder goes into the viewer's link list.
+    /// </summary>
+    void TrayMenuIClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            if (eventLog.GetListView().SelectedItems.Count == 0)
+            {
+                return;
+            }
+
+            DataRow dr = (DataRow)eventLog.GetListView().SelectedItems[0].Tag;
+            chartPanel.ApplyFilter(LinkKind.SpecialFolder, dr[EmbeddedStrings.LookupString(-896206348)].ToString(), dr[EmbeddedStrings.LookupString(-896240674)].ToString(), string.Empty);
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// ビューアへ追加
+    /// The selected system function goes into the viewer's link list.
+    /// </summary>
+    void TrayMenuKClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            if (reportManager.GetListView().SelectedItems.Count == 0)
+            {
+                return;
+            }
+
+            DataRow dr = (DataRow)reportManager.GetListView().SelectedItems[0].Tag;
+            chartPanel.ApplyFilter(LinkKind.SpecialFunction, dr[EmbeddedStrings.LookupString(-896206348)].ToString(), dr[EmbeddedStrings.LookupString(-896240674)].ToString(), string.Empty);
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// オプション
+    /// The options are edited on a copy. On OK they go into the settings file at once, because
+    /// closing reads that file again before it saves, and then they are applied.
+    /// </summary>
+    void ShowSettingsClick(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            SettingsForm dialog = new SettingsForm();
+            dialog.SetDataTable(sourceTable);
+            if (DialogResult.OK != dialog.ShowDialog(this))
+            {
+                return;
+            }
+            sourceTable.Rows[0].ItemArray = dialog.GetSettingsTable().Rows[0].ItemArray;
+            AppUtilities.WriteDataSetToFile(GetWorkspacePath(), exportDataSet);
+            ApplySettings();
+        }
+        catch (Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// バージョン情報
+    /// </summary>
+    void ShowAboutClick(object sender, EventArgs e)
+    {
+        using (AboutDialog dialog = new AboutDialog())
+        {
+            dialog.ShowDialog(this);
+        }
+    }
+
+    /// <summary>
+    /// Wired names whose command the code does not show; these items have no target yet.
+    /// </summary>
+    void ItemListDragLeave(object sender, EventArgs e)
     {
     }
 
@@ -2556,47 +2889,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     {
     }
 
-    void FilterClick(object sender, EventArgs e)
-    {
-    }
-
-    void ChooseColumnsClick(object sender, EventArgs e)
-    {
-    }
-
-    void ChooseTableClick(object sender, EventArgs e)
-    {
-    }
-
-    void ChooseTagsClick(object sender, EventArgs e)
-    {
-    }
-
-    void TrayMenuZClick(object sender, EventArgs e)
-    {
-    }
-
-    void TrayMenuIClick(object sender, EventArgs e)
-    {
-    }
-
-    void TrayMenuKClick(object sender, EventArgs e)
-    {
-    }
-
     void OpenFolderClick(object sender, EventArgs e)
-    {
-    }
-
-    void ShowReportClick(object sender, EventArgs e)
-    {
-    }
-
-    void ShowSummaryClick(object sender, EventArgs e)
-    {
-    }
-
-    void ShowColorClick(object sender, EventArgs e)
     {
     }
 

@@ -59,47 +59,25 @@ internal static class SettingsSchema
         DataTable screenTable = dataSet.Tables.Add(ThemeCatalog.ScreenKey);
         DataTable optionTable = dataSet.Tables.Add(ThemeCatalog.TokenKey);
         DataTable windowTable = dataSet.Tables.Add(ThemeCatalog.LocaleRegion);
-        // The main window's state: the lower-case columns are the ones the layout is read back
-        // from on start, the id columns the ones it is written to on close.
+        // The main window's state, written on close and read back on start. The viewer zoom level
+        // and the small view toolbar are read but nothing writes them, so they keep their names.
         AddColumns(screenTable, new object[]
         {
-            "height", 40, "left", 40, "width", 1000, "formheight", 700, "state", 0,
-            "treefilepathids", string.Empty, "filename", string.Empty, "topmost", false,
-            "viewertopmost", false, "viewerheight", 100, "viewerleft", 100, "viewerwidth", 400,
-            "viewerspotlight", false, "viewerstate", 0, "viewerzoomlevel", 100,
-            "diaryheight", 0, "diaryleft", 0, "diarywidth", 192, "diaryformheight", 216, "diarystate", 0,
-            "addinheight", 100, "addinleft", 100, "addinwidth", 400, "addinformheight", 300, "marqueestyle", 0,
-            "treeheight", 240, "treewidth", 208, "dictionarywidth", 160, "categorywidth", 160,
-            "splittabheight", 200, "splittabwidth", 200,
-            "tooblarvisiblemainform", 1, "tooblardisplaybuttonsmainform", 1, "tooblarsizemainform", 0,
-            "tooblardisplaystylemainform", 0, "tooblarsetimagesizemainform", 0,
-            "tooblardroplinkbackcolormainform", 0, "tooblardroplinkforecolormainform", 0,
-            "tooblarexpanddictionarywhendictionarywindowopenclose", 0, "tooblarexpandtreewhendictionarywindowopenclose", 0,
-            "tooblarvisiblepassagedisplay", 156, "tooblarsizepassagedisplay", 220, "tooblardisplaystylepassagedisplay", 0,
-            "tooblarsetimagesizepassagedisplay", 0, "tooblarlineboundcorrectpassagedisplay", false,
-            "tooblarvisibleview", 1, "tooblarsizeview", 0, "tooblardisplaystyleview", 0, "tooblarsetimagesizeview", 0,
-            "tooblarvisibleaddin", 1, "tooblarsizeaddin", 0, "tooblardisplaystyleaddin", 0,
-            "tooblarvisiblepowersearch", 1, "tooblarvisiblesmallview", 1
-        });
-        AddColumns(screenTable, new object[]
-        {
-            -896257917, 0, -896257879, 40, -896257860, 40, -896257897, 1000, -896237570, 700,
+            -896257879, 40, -896257860, 40, -896257897, 1000, -896237570, 700, -896257917, 0,
             -896257679, string.Empty, -896257690, string.Empty, -896258904, false, -896258918, false,
-            -896258617, 0, -896257702, 240, -896257541, 208, -896257584, 160, -896257616, 160
+            -896258713, 100, -896258750, 100, -896258754, 400, -896258794, false, -896258807, 0,
+            "viewerzoomlevel", 100,
+            -896258617, 0, -896258632, 0, -896258304, 192, -896258065, 216, -896259464, 0,
+            -896259502, 100, -896259515, 100, -896259521, 400, -896259567, 300, -896259574, 0,
+            -896257702, 240, -896257541, 208, -896257584, 160, -896257616, 160,
+            -896257642, 200, -896257649, 200,
+            -896258493, 1, -896258503, 1, -896258537, 0, -896258429, 0, -896258188, 0,
+            -896258195, 0, -896258240, 0, -896258248, 0, -896258259, 0,
+            -896258128, 156, -896258175, 220, -896258136, 0, -896258670, 0, -896258683, false,
+            -896258975, 1, -896258981, 0, -896259000, 0, -896259038, 0,
+            -896259052, 1, -896259058, 0, -896258844, 0, -896258878, 1,
+            "tooblarvisiblesmallview", 1
         });
-        // The panel options saved next to them have no reader of their own; they are kept as text.
-        foreach (int id in new int[]
-        {
-            -896257642, -896257649, -896258493, -896258503, -896258537, -896258429, -896258188,
-            -896258195, -896258240, -896258248, -896258259, -896258304, -896258065, -896258128,
-            -896258175, -896258136, -896258975, -896258981, -896259000, -896259038, -896259052,
-            -896259058, -896258844, -896258878, -896258632, -896258670, -896258683, -896259464,
-            -896259502, -896259515, -896259521, -896259567, -896259574, -896258713, -896258750,
-            -896258754, -896258794, -896258807
-        })
-        {
-            AddColumns(screenTable, new object[] { id, string.Empty });
-        }
         AddColumns(optionTable, new object[]
         {
             SettingsColumn01, true,
@@ -123,11 +101,9 @@ internal static class SettingsSchema
             SettingsColumn37, string.Empty,
             "shannouncemessage", false
         });
-        // One row per tool window: read back by the lower-case columns, written by the id columns.
+        // One row per tool window.
         AddColumns(windowTable, new object[]
         {
-            "name", string.Empty, "height", 0, "left", 0, "width", 300, "formheight", 300, "state", 0,
-            "rtflineboundcorrect", false,
             -896206348, string.Empty, -896257879, 0, -896257860, 0, -896257897, 300, -896237570, 300,
             -896257917, 0, -896259417, false
         });

@@ -183,8 +183,8 @@ internal sealed partial class MainForm4 : DataBoundForm
         addressBox.AddItemsChanged(new FileExplorerControl.ItemsChangedHandler(DisableToolbarItems));
 
         navigationTree.AfterSelect += new TreeViewEventHandler(TreeSelectionChanged);
-        navigationTree.KeyDown += new KeyEventHandler(TreeKeyDown);
-        navigationTree.KeyPress += new KeyPressEventHandler(TreeKeyPress);
+        navigationTree.KeyDown += new KeyEventHandler(ItemListKeyDown);
+        navigationTree.KeyPress += new KeyPressEventHandler(ItemListKeyPress);
         itemList.SelectedIndexChanged += new EventHandler(ItemListSelectedIndexChanged);
         itemList.DragLeave += new EventHandler(ItemListDragLeave);
         viewerControl.AddErrorHandler(new ErrorEventHandler(ViewerError));
@@ -195,7 +195,7 @@ internal sealed partial class MainForm4 : DataBoundForm
         browser.CanGoForwardChanged += new EventHandler(BrowserCanGoForwardChanged);
         browser.DocumentTitleChanged += new EventHandler(BrowserDocumentTitleChanged);
         browser.StatusTextChanged += new EventHandler(BrowserStatusTextChanged);
-        exporter.AddChangedHandler(new EventHandler(AddColorToolbarClick));
+        exporter.AddChangedHandler(new EventHandler(PrintSelectedItem));
 
         nodeTree.ContextMenuStrip = treeContextMenu;
         addressBox.ContextMenuStrip = listContextMenu;
@@ -218,7 +218,7 @@ internal sealed partial class MainForm4 : DataBoundForm
         reportMenuI.Click += new EventHandler(ExportCatalogClick);
         reportMenuH.Click += new EventHandler(ImportItemsClick);
         menuItem.Click += new EventHandler(ClearCatalogClick);
-        menuItemE.Click += new EventHandler(FilterClick);
+        menuItemE.Click += new EventHandler(OpenLocationClick);
         historyMenuO.Click += new EventHandler(ChooseColumnsClick);
         menuItemI.Click += new EventHandler(EditItemClick);
         gridMenuO.Click += new EventHandler(LaunchEventLogItemClick);
@@ -662,22 +662,22 @@ internal sealed partial class MainForm4 : DataBoundForm
                 tspbStatus.Value += 1;
             }
 
-            dr[EmbeddedStrings.LookupString(-896259502)] = windowManager.GetDetectSurah();
-            dr[EmbeddedStrings.LookupString(-896259515)] = windowManager.GetDetectPage();
-            dr[EmbeddedStrings.LookupString(-896259521)] = windowManager.GetDetectBackground();
-            dr[EmbeddedStrings.LookupString(-896259567)] = windowManager.GetDetectLines();
-            dr[EmbeddedStrings.LookupString(-896259574)] = (int)windowManager.GetDetectText();
+            dr[EmbeddedStrings.LookupString(-896259502)] = windowManager.GetExpandedTop();
+            dr[EmbeddedStrings.LookupString(-896259515)] = windowManager.GetExpandedLeft();
+            dr[EmbeddedStrings.LookupString(-896259521)] = windowManager.GetExpandedWidth();
+            dr[EmbeddedStrings.LookupString(-896259567)] = windowManager.GetExpandedHeight();
+            dr[EmbeddedStrings.LookupString(-896259574)] = (int)windowManager.GetActiveTab();
 
             if (tspbStatus.Value < tspbStatus.Maximum)
             {
                 tspbStatus.Value += 1;
             }
 
-            dr[EmbeddedStrings.LookupString(-896258713)] = logPanel.GetFirstButtonChecked();
-            dr[EmbeddedStrings.LookupString(-896258750)] = listPanel.GetFirstOption();
-            dr[EmbeddedStrings.LookupString(-896258754)] = listPanel.GetSecondOption();
-            dr[EmbeddedStrings.LookupString(-896258794)] = listPanel.GetThirdOption();
-            dr[EmbeddedStrings.LookupString(-896258807)] = listForm.GetFourthOption();
+            dr[EmbeddedStrings.LookupString(-896258713)] = logPanel.GetSavedWidth();
+            dr[EmbeddedStrings.LookupString(-896258750)] = listPanel.LeftPanelWidth;
+            dr[EmbeddedStrings.LookupString(-896258754)] = listPanel.BottomPanelHeight;
+            dr[EmbeddedStrings.LookupString(-896258794)] = listPanel.ShowDetails;
+            dr[EmbeddedStrings.LookupString(-896258807)] = listForm.GetEditor().GetPanelWidth();
 
 
             if (tspbStatus.Value < tspbStatus.Maximum)

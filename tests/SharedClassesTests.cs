@@ -12,7 +12,7 @@ public class SharedClassesTests
         DataSet settings = SettingsSchema.CreateDefaultDataSet();
         Assert.True(SettingsSchema.IsValidSettings(settings));
         Assert.Single(settings.Tables[ThemeCatalog.ScreenKey].Rows);
-        Assert.Equal(40, settings.Tables[ThemeCatalog.ScreenKey].Rows[0]["height"]);
+        Assert.Equal(40, settings.Tables[ThemeCatalog.ScreenKey].Rows[0][EmbeddedStrings.LookupString(-896257879)]);
         EntryOptions options = new EntryOptions(settings.Tables[ThemeCatalog.TokenKey]);
         Assert.Equal(EmbeddedStrings.LookupString(-896217744), options.Title);
         Assert.True(options.ShowGridLines);
@@ -28,8 +28,9 @@ public class SharedClassesTests
         options.Rows[0][SettingsSchema.SettingsColumn02] = "mine";
         options.Columns.Remove(SettingsSchema.SettingsColumn09);
         DataTable screen = settings.Tables[ThemeCatalog.ScreenKey];
-        screen.Columns.Remove("width");
-        screen.Columns.Add("width", typeof(string));
+        string width = EmbeddedStrings.LookupString(-896257897);
+        screen.Columns.Remove(width);
+        screen.Columns.Add(width, typeof(string));
         screen.Rows.Add(screen.NewRow());
         settings.Tables.Remove(ThemeCatalog.LocaleRegion);
         Assert.False(SettingsSchema.IsValidSettings(settings));
@@ -39,7 +40,7 @@ public class SharedClassesTests
         Assert.True(SettingsSchema.IsValidSettings(repaired));
         Assert.Equal("mine", repaired.Tables[ThemeCatalog.TokenKey].Rows[0][SettingsSchema.SettingsColumn02]);
         Assert.Equal(true, repaired.Tables[ThemeCatalog.TokenKey].Rows[0][SettingsSchema.SettingsColumn09]);
-        Assert.Equal(1000, repaired.Tables[ThemeCatalog.ScreenKey].Rows[0]["width"]);
+        Assert.Equal(1000, repaired.Tables[ThemeCatalog.ScreenKey].Rows[0][width]);
     }
 
     [Fact]
