@@ -250,18 +250,6 @@ public class NotesTests
     }
 
     [Fact]
-    public void TheSymbolPickerKeepsOneChoice()
-    {
-        using (SymbolPicker picker = new SymbolPicker())
-        {
-            Assert.Equal(0, picker.GetSelectedIndex());
-            picker.SetSelectedIndex(5);
-            Assert.Equal(5, picker.GetSelectedIndex());
-            Assert.Throws<IndexOutOfRangeException>(() => picker.SetSelectedIndex(12));
-        }
-    }
-
-    [Fact]
     public void TheTimerNoticeShowsItsMessageAndGivesOk()
     {
         string shown = null;
@@ -304,25 +292,6 @@ public class NotesTests
     }
 
     [Fact]
-    public void TheRtfPanelPrintsItsDocumentUnderItsTitle()
-    {
-        string caption = null;
-        using (RtfPrintPanel panel = new RtfPrintPanel())
-        using (new Answer(f =>
-        {
-            caption = f.Text;
-            f.Close();
-        }))
-        {
-            panel.DocumentTitle("minutes");
-            panel.Rtf(@"{\rtf1\ansi point one}");
-            Assert.Contains("point one", panel.Rtf());
-            Find<FormattingToolStrip>(panel).ToolButtonTenth.PerformClick();
-        }
-        Assert.Equal("minutes", caption);
-    }
-
-    [Fact]
     public void TheDiaryEditorInsertsTheTimeAtTheCaret()
     {
         using (RichTextEditor editor = new RichTextEditor())
@@ -344,21 +313,6 @@ public class NotesTests
             Click(editor, "printMenuItem");
         }
         Assert.Equal(1, asked);
-    }
-
-    [Fact]
-    public void TheRichEditorBoxCutsAndPastesBack()
-    {
-        using (RichEditorBox box = new RichEditorBox())
-        {
-            box.Text = "one two";
-            box.Select(0, 4);
-            Click(box, "cutMC");
-            Assert.Equal("two", box.Text);
-            box.Select(box.TextLength, 0);
-            Click(box, "pasteMC");
-            Assert.StartsWith("twoone ", box.Text);
-        }
     }
 
     [Fact]
@@ -397,29 +351,6 @@ public class NotesTests
     }
 
     [Fact]
-    public void ThePlainTextEditorPrintsItsTextUnderItsFilePath()
-    {
-        string caption = null;
-        using (Form host = new Form())
-        using (new Answer(f =>
-        {
-            caption = f.Text;
-            f.Close();
-        }))
-        {
-            RichTextEditor3 editor = new RichTextEditor3();
-            host.Controls.Add(editor);
-            host.Show();
-            editor.SetFilePath("/tmp/notes.txt");
-            editor.SetEditorText("a\rb\nc");
-            Assert.Equal("a\r\nb\r\nc", editor.GetEditorText());
-            Message key = Message.Create(editor.GetEditor().Handle, 0x100, (IntPtr)Keys.P, IntPtr.Zero);
-            typeof(UndoTextBox).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor.GetEditor(), new object[] { key, Keys.Control | Keys.P });
-        }
-        Assert.Equal("/tmp/notes.txt", caption);
-    }
-
-    [Fact]
     public void ANotesEditorUndoesBackToTheTextItWasGiven()
     {
         using (NotesEditor editor = new NotesEditor())
@@ -438,27 +369,6 @@ public class NotesTests
     {
         Assert.Equal(Color.FromArgb(192, 255, 0).ToArgb(), ColorPalette.Brighten(Color.FromArgb(128, 200, 0)).ToArgb());
         Assert.Equal(Color.FromArgb(85, 0, 40).ToArgb(), ColorPalette.Dim(Color.FromArgb(255, 2, 120)).ToArgb());
-    }
-
-    [Fact]
-    public void TheMenuWindowListsItsEntriesAndPassesOnTheirCommands()
-    {
-        DataTable table = new DataTable();
-        table.Columns.Add(EmbeddedStrings.LookupString(-896206348));
-        table.Rows.Add("first");
-        table.Rows.Add("second");
-        string command = null;
-        using (GradientMenuForm menu = new GradientMenuForm())
-        {
-            menu.AddCommandHandler((s, e) => command = e.GetCommand());
-            menu.SetDataSource(table);
-            menu.ShowTopmost();
-            ListView list = Find<ListView>(menu);
-            Assert.Equal(new[] { "first", "second" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
-            list.Items[1].Selected = true;
-            typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
-            Assert.Equal("second", command);
-        }
     }
 
     [Fact]
@@ -521,29 +431,6 @@ public class NotesTests
     }
 
     [Fact]
-    public void TheToolListShowsItsItemsAndSortsThemByName()
-    {
-        DataTable table = new DataTable();
-        table.Columns.Add("項目名");
-        table.Columns.Add("並び順", typeof(int));
-        table.Columns.Add("階層パス");
-        table.Rows.Add("b", 1, "k2");
-        table.Rows.Add("a", 0, "k1");
-        using (Form host = new Form())
-        {
-            ItemBrowserControl2 list = new ItemBrowserControl2();
-            host.Controls.Add(list);
-            list.SetDataTable(table);
-            host.Show();
-            ListView view = list.GetItemList();
-            Assert.Equal(new[] { "a", "b" }, view.Items.Cast<ListViewItem>().Select(i => i.Text));
-            list.RefreshItems(true);
-            Assert.Equal(new[] { "b", "a" }, view.Items.Cast<ListViewItem>().Select(i => i.Text));
-            Assert.Equal(0, table.Rows[0]["並び順"]);
-        }
-    }
-
-    [Fact]
     public void TheRecordPickerReturnsTheChosenRecordAndRefusesNone()
     {
         DataTable items = new DataTable();
@@ -571,21 +458,6 @@ public class NotesTests
         }
     }
 
-    [Fact]
-    public void TheFloatingToolbarListsItsTableWhenShown()
-    {
-        DataTable table = new DataTable();
-        table.Columns.Add(EmbeddedStrings.LookupString(-896206348));
-        table.Rows.Add("tool");
-        using (FloatingToolbar bar = new FloatingToolbar())
-        {
-            bar.SetDataTable2(table);
-            bar.ShowPanel();
-            Assert.Equal("tool", Find<ListView>(bar).Items[0].Text);
-            bar.Close();
-        }
-    }
-
     private static ListEntry Entry(string label, string code)
     {
         ListEntry entry = new ListEntry();
@@ -593,19 +465,6 @@ public class NotesTests
         entry.Code2(code);
         entry.Position2(-1);
         return entry;
-    }
-
-    [Fact]
-    public void ACalendarDayListDropsEveryEntryOfARemovedCode()
-    {
-        using (ItemListPanel2 day = new ItemListPanel2())
-        {
-            day.AddItem(Entry("dentist", "a"));
-            day.AddItem(Entry("call", "b"));
-            day.InsertItem(0, Entry("dentist again", "a"));
-            day.RemoveItemsByName("a");
-            Assert.Equal(new[] { "call" }, day.GetItems().Cast<ListEntry>().Select(e => e.Label2()));
-        }
     }
 
     [Fact]

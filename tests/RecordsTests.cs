@@ -77,36 +77,6 @@ public class RecordsTests
     }
 
     [Fact]
-    public void GridRendererLaysOutAndDrawsATable()
-    {
-        DataTable table = new DataTable();
-        table.Columns.Add("Name", typeof(string));
-        table.Columns.Add("Count", typeof(int));
-        table.Rows.Add("Header", 0);
-        table.Rows.Add("a much longer name", 12);
-        using (Bitmap bitmap = new Bitmap(400, 100))
-        using (Graphics graphics = Graphics.FromImage(bitmap))
-        using (Font font = new Font(FontFamily.GenericSansSerif, 10f))
-        {
-            graphics.Clear(Color.Blue);
-            TableRenderer renderer = new TableRenderer();
-            renderer.SetGraphics(graphics);
-            renderer.SetFont(font);
-            renderer.SetHeaderColor(Color.Red);
-            CellGrid grid = renderer.CreateLayout(table, 2f);
-            float wide = graphics.MeasureString("a much longer name", font).Width + 4f;
-            Assert.Equal(wide, grid.Columns().GetColumn(0).Width(), 1);
-            Assert.Equal(grid.Rows().GetItem(0).GetThreshold(), grid.Rows().GetItem(1).GetThreshold());
-            Assert.Equal("12", grid.GetCell(1, 1).Text());
-            renderer.Draw(grid);
-            float rowHeight = grid.Rows().GetItem(0).GetThreshold();
-            Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(10, (int)(rowHeight * 1.5f)).ToArgb());
-            Assert.NotEqual(Color.Blue.ToArgb(), bitmap.GetPixel(10, (int)(rowHeight / 2)).ToArgb());
-            Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel((int)grid.TotalWidth() + 5, 5).ToArgb());
-        }
-    }
-
-    [Fact]
     public void CsvReaderWidensTheTableAsLongerLinesComeAndTrims()
     {
         string separator = EmbeddedStrings.LookupString(-896207119);

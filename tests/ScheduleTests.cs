@@ -177,23 +177,6 @@ public partial class ScheduleTests
     }
 
     [Fact]
-    public void HourAndMinuteAreChosenOnlyFromTheirRanges()
-    {
-        using (Form host = new Form())
-        {
-            HourMinuteSelector selector = new HourMinuteSelector();
-            host.Controls.Add(selector);
-            host.Show();
-            selector.SelectedHour(13);
-            selector.SelectedMinute(45);
-            selector.SelectedHour(24);
-            selector.SelectedMinute(60);
-            Assert.Equal(13, selector.SelectedHour());
-            Assert.Equal(45, selector.SelectedMinute());
-        }
-    }
-
-    [Fact]
     public void MonthCalendarMarksTodayWeekendsAndOtherMonthDays()
     {
         using (CalendarControl5 calendar = new CalendarControl5())

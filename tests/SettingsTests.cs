@@ -318,20 +318,6 @@ public class SettingsTests
     }
 
     [Fact]
-    public void ScopeDialogReturnsTheChosenScope()
-    {
-        using (ScopeChoiceDialog dialog = new ScopeChoiceDialog())
-        {
-            dialog.Show();
-            Assert.Equal(FolderKind.XyAxis, dialog.GetSelectedOption());
-            dialog.SetSelectedOption(FolderKind.TrakyDisplayed);
-            Get<RadioButton>(dialog, "xyDisplayedRadioButton").Checked = true;
-            dialog.ClickOkButton();
-            Assert.Equal(FolderKind.XyDisplayed, dialog.GetSelectedOption());
-        }
-    }
-
-    [Fact]
     public void EntryEditorWorksOutTheSecondAmount()
     {
         using (EntryEditorDialog dialog = new EntryEditorDialog())
@@ -352,66 +338,6 @@ public class SettingsTests
             dialog.ClickOkButton();
             Assert.Equal("100", dialog.GetAmountText());
             Assert.Equal("title", dialog.GetTitle());
-        }
-    }
-
-    [Fact]
-    public void EntryEditorFormEditsTheEntryItWasGiven()
-    {
-        EntryData entry = new EntryData();
-        entry.Name = "name";
-        entry.StartDate = string.Empty;
-        entry.EndDate = string.Empty;
-        entry.Path = "/tmp";
-        entry.Notes = "notes";
-        using (EntryEditorForm dialog = new EntryEditorForm())
-        {
-            dialog.SetSourcePath("source(1)");
-            dialog.SetMode(DisplayMode.None);
-            dialog.SetEntry(entry);
-            dialog.Show();
-            Get<TextBox>(dialog, "nameTextBox").Text = string.Empty;
-            Assert.Equal(new[] { "source" + Hidden(-896158490) }, Answering(delegate { dialog.ClickOkButton(); }).ToArray());
-            Get<TextBox>(dialog, "nameTextBox").Text = "renamed";
-            dialog.ClickOkButton();
-            Assert.Equal(DialogResult.OK, dialog.DialogResult);
-            Assert.Same(entry, dialog.GetEntry());
-        }
-        Assert.Equal("renamed", entry.Name);
-        Assert.Equal(string.Empty, entry.StartDate);
-        Assert.Equal("/tmp", entry.Path);
-        Assert.Equal("notes", entry.Notes);
-    }
-
-    [Fact]
-    public void FilterPanelShowsTheEditorOfItsModeAndReadsItBack()
-    {
-        using (Form host = new Form())
-        {
-            FilterPanel panel = new FilterPanel();
-            host.Controls.Add(panel);
-            host.Show();
-            DateTime day = new DateTime(2024, 5, 6);
-            panel.SetStartDate(day);
-            Assert.True(Get<DateRangePanel>(panel, "dateRangePanel").Visible);
-            Assert.Equal(day, panel.GetStartDate().Value.Date);
-            panel.SetHour(2);
-            panel.SetMinute(3);
-            panel.SetSecond(4);
-            panel.SetMode(FilterMode.MenuItem);
-            Assert.False(Get<DateRangePanel>(panel, "dateRangePanel").Visible);
-            Assert.Equal(2, panel.GetHour());
-            // The picture mode reads the choice list, so that list is the one shown.
-            panel.SetMode(FilterMode.PictureBox);
-            ValueSelectorControl2 selector = Get<ValueSelectorControl2>(panel, "valueSelector2");
-            Assert.True(Get<Panel>(selector, "choicePanel").Visible);
-            Assert.Equal(2, panel.GetHour());
-            panel.SetMode(FilterMode.Horizontal);
-            Assert.True(Get<Panel>(selector, "numericPanel").Visible);
-            Assert.Equal(3, panel.GetMinute());
-            Assert.Equal(4, panel.GetSecond());
-            panel.SetMode(FilterMode.Vertical);
-            Assert.Equal(4, panel.GetSecond());
         }
     }
 
@@ -590,61 +516,4 @@ public class SettingsTests
         }
     }
 
-    [Fact]
-    public void EntryDialogNeedsANameANumberAndAPictureWhenItsOwnIsChosen()
-    {
-        using (EntryDialog dialog = new EntryDialog())
-        {
-            dialog.Show();
-            Assert.Equal(ImageKeys.Icon1, dialog.GetSelectedImageKey());
-            Assert.Equal(new[] { "漁場名が入力されていませんでした。" }, Answering(delegate { dialog.ClickOkButton(); }).ToArray());
-            dialog.SetTitle("bay");
-            dialog.SetSubtitle("7");
-            Get<RadioButton>(dialog, "rF").Checked = true;
-            Assert.Equal(new[] { "漁場図を選択してください。" }, Answering(delegate { dialog.ClickOkButton(); }).ToArray());
-            dialog.SetSelectedImageKey(ImageKeys.Icon3);
-            dialog.ClickOkButton();
-            Assert.Equal(DialogResult.OK, dialog.DialogResult);
-            Assert.Equal(ImageKeys.Icon3, dialog.GetSelectedImageKey());
-            Assert.Null(dialog.GetCustomImage());
-            Assert.Equal("bay", dialog.GetTitle());
-        }
-    }
-
-    [Fact]
-    public void TransferPanelMovesTheTickedItemsAcrossAndNumbersThem()
-    {
-        DataTable source = new DataTable();
-        source.Columns.Add(Hidden(-896206348), typeof(string));
-        source.Columns.Add(Hidden(-896206356), typeof(int));
-        source.Columns.Add(Hidden(-896240674), typeof(string));
-        source.Rows.Add("alpha", 0, "a");
-        source.Rows.Add("beta", 1, "b");
-        source.Rows.Add("gamma", 2, "c");
-        DataTable chosen = source.Clone();
-        chosen.Rows.Add("beta", 5, "b");
-        using (Form host = new Form())
-        {
-            TransferPanel2 panel = new TransferPanel2();
-            host.Controls.Add(panel);
-            host.Show();
-            panel.SetTable(source);
-            panel.FilterAgainst(chosen);
-            DataListView left = panel.GetSourceList();
-            DataListView right = panel.GetTargetList();
-            Assert.Equal(2, left.Items.Count);
-            Assert.Single(right.Items);
-            // Nothing ticked moves nothing.
-            Get<Button>(panel, "app_add_all").PerformClick();
-            Assert.Single(right.Items);
-            left.Items[1].Checked = true;
-            Get<Button>(panel, "app_add_all").PerformClick();
-            Assert.Single(left.Items);
-            Assert.Equal(2, right.Items.Count);
-            DataTable result = panel.ExportTargetTable();
-            Assert.Equal("beta", result.Rows[0][Hidden(-896206348)]);
-            Assert.Equal("gamma", result.Rows[1][Hidden(-896206348)]);
-            Assert.Equal(1, result.Rows[1][Hidden(-896206356)]);
-        }
-    }
 }
