@@ -45,27 +45,32 @@ public sealed class GroupedItemsView : System.Windows.Forms.UserControl
 	}
 
 	/// <summary>Table of groups.</summary>
-	internal DataTable GroupTable
+	internal DataTable GroupTable()
 	{
-		get { return groupTable; }
-		set { this.groupTable = value; }
+		return groupTable;
+	}
+	/// <summary>Table of groups.</summary>
+	internal void GroupTable(DataTable val)
+	{
+		this.groupTable = val;
 	}
 	/// <summary>Table of items; setting it loads the list.</summary>
-	internal DataTable ItemTable
+	internal DataTable ItemTable()
 	{
-		get { return itemTable; }
-		set
-		{
-			this.itemTable = value;
-			// Setting the item table reloads at once, so the group table must be set first; LoadItems
-			// reads groupTable without a null check.
-			this.LoadItems();
-		}
+		return itemTable;
+	}
+	/// <summary>Table of items; setting it loads the list.</summary>
+	internal void ItemTable(DataTable val)
+	{
+		this.itemTable = val;
+		// Setting the item table reloads at once, so the group table must be set first; LoadItems
+		// reads groupTable without a null check.
+		this.LoadItems();
 	}
 	/// <summary>Under The Hood access to the control.</summary>
-	internal TileListView ListView
+	internal TileListView ListView()
 	{
-		get { return itemList; }
+		return itemList;
 	}
 	internal void ResetView()
 	{

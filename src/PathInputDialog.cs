@@ -72,16 +72,16 @@ using System.Windows.Forms;
 
 		// ---------- 入力パネルの初期化
 		this.selector.Anchor								= AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-		this.selector.SourceTable(null);
+		this.selector.SourceTable = null;
 		this.selector.Cursor								= System.Windows.Forms.Cursors.Default;
-		this.selector.SecondKey(-1);
-		this.selector.FirstKey(-1);
+		this.selector.SecondKey = -1;
+		this.selector.FirstKey = -1;
 		this.selector.Location							= new System.Drawing.Point(8, 8);
 		this.selector.Name								= EmbeddedStrings.LookupString(-896254117);
-		this.selector.ReverseOrder(false);
-		this.selector.LookupVisible(true);
-		this.selector.TopPanelVisible(false);
-		this.selector.LowerPanelVisible(true);
+		this.selector.ReverseOrder = false;
+		this.selector.LookupVisible = true;
+		this.selector.TopPanelVisible = false;
+		this.selector.LowerPanelVisible = true;
 		this.selector.Size								= new System.Drawing.Size(338, 180);
 		this.selector.TabIndex							= 0;
 
@@ -136,7 +136,7 @@ using System.Windows.Forms;
 	 * @return   タイトル。
 	 */
 	public String GetNameText() {
-		this.nameText = this.selector.NameText();
+		this.nameText = this.selector.NameText;
 		return this.nameText;
 	}
 	/**
@@ -146,7 +146,7 @@ using System.Windows.Forms;
 	 */
 	public void SetNameText(String value) {
 		this.nameText = value;
-		this.selector.NameText(this.nameText);
+		this.selector.NameText = this.nameText;
 	}
 	/**
 	 * 説明を取得します。
@@ -154,7 +154,7 @@ using System.Windows.Forms;
 	 * @return   説明。
 	 */
 	public String GetDescriptionText() {
-		this.descriptionText = this.selector.CodeText();
+		this.descriptionText = this.selector.CodeText;
 		return this.descriptionText;
 	}
 	/**
@@ -164,7 +164,7 @@ using System.Windows.Forms;
 	 */
 	public void SetDescriptionText(String value) {
 		this.descriptionText = value;
-		this.selector.CodeText(this.descriptionText);
+		this.selector.CodeText = this.descriptionText;
 	}
 	/**
 	 * 選択子を取得します。
@@ -172,7 +172,7 @@ using System.Windows.Forms;
 	 * @return   選択子。
 	 */
 	public String GetPathText() {
-		this.pathText = this.selector.LookupText();
+		this.pathText = this.selector.LookupText;
 		return this.pathText;
 	}
 	/**
@@ -182,7 +182,7 @@ using System.Windows.Forms;
 	 */
 	public void SetPathText(String value) {
 		this.pathText = value;
-		this.selector.LookupText(this.pathText);
+		this.selector.LookupText = this.pathText;
 	}
 	/**
 	 * 説明の変更の可否を取得します。
@@ -199,7 +199,7 @@ using System.Windows.Forms;
 	 */
 	public void SetExpanded(bool value) {
 		this.expanded = value;
-		this.selector.CodeFieldVisible(this.expanded);
+		this.selector.CodeFieldVisible = this.expanded;
 
 		// Collapsed height is the full size minus the description field's height, e.g. with a 60px
 		// field: dialog 272-60=212, selector 180-60=120.
@@ -231,7 +231,7 @@ using System.Windows.Forms;
 	 */
 	public void SetItemsTable(DataTable value) {
 		this.itemsTable = value;
-		this.selector.SecondaryTable(this.itemsTable);
+		this.selector.SecondaryTable = this.itemsTable;
 	}
 	/**
 	 * 格納先のリストを取得します。
@@ -248,7 +248,7 @@ using System.Windows.Forms;
 	 */
 	public void SetChoicesTable(DataTable value) {
 		this.choicesTable = value;
-		this.selector.TertiaryTable(this.choicesTable);
+		this.selector.TertiaryTable = this.choicesTable;
 	}
 
 	/**
@@ -259,8 +259,8 @@ using System.Windows.Forms;
 	protected override bool Validate() {
 
 		// Only exact empty strings are refused; whitespace-only titles or paths pass.
-		String		ns = this.selector.NameText();
-		String		es = this.selector.LookupText();
+		String		ns = this.selector.NameText;
+		String		es = this.selector.LookupText;
 		ItemKind	nk = this.selector.GetSourceKind();
 		String		em = string.Empty;
 

@@ -10,90 +10,97 @@ public sealed partial class ProfileSelector {
   // 控制控件可视
   private bool topPanelVisible = true;
 
-  public bool TopPanelVisible() {
-    return topPanelVisible;
-  } // method TopPanelVisible
-
-  public void TopPanelVisible(bool value) {
-    topPanelVisible = value;
-    profilePanel.Visible = topPanelVisible;
-  } // method TopPanelVisible
+  public bool TopPanelVisible {
+    get {
+      return topPanelVisible;
+    }
+    set {
+      topPanelVisible = value;
+      profilePanel.Visible = topPanelVisible;
+    }
+  } // property TopPanelVisible
 
   // 控制控件可视
   private bool lowerPanelVisible = true;
 
-  public bool LowerPanelVisible() {
-    return lowerPanelVisible;
-  } // method LowerPanelVisible
-
-  public void LowerPanelVisible(bool value) {
-    lowerPanelVisible = value;
-    kindPanel.Visible = lowerPanelVisible;
-  } // method LowerPanelVisible
+  public bool LowerPanelVisible {
+    get {
+      return lowerPanelVisible;
+    }
+    set {
+      lowerPanelVisible = value;
+      kindPanel.Visible = lowerPanelVisible;
+    }
+  } // property LowerPanelVisible
 
   // 控制默认选中末项还是首项
   private bool reverseOrder;
 
-  public bool ReverseOrder() {
-    return reverseOrder;
-  } // method ReverseOrder
-
-  public void ReverseOrder(bool value) {
-    reverseOrder = value;
-  } // method ReverseOrder
+  public bool ReverseOrder {
+    get {
+      return reverseOrder;
+    }
+    set {
+      reverseOrder = value;
+    }
+  } // property ReverseOrder
 
   // 控制控件可视
   private bool lookupVisible;
 
-  public bool LookupVisible() {
-    return lookupVisible;
-  } // method LookupVisible
-
-  public void LookupVisible(bool value) {
-    lookupVisible = value;
-    // Only the browse button is hidden; the path text stays editable.
-    pathBox.GetBrowseButton().Visible = lookupVisible;
-  } // method LookupVisible
+  public bool LookupVisible {
+    get {
+      return lookupVisible;
+    }
+    set {
+      lookupVisible = value;
+      // Only the browse button is hidden; the path text stays editable.
+      pathBox.GetBrowseButton().Visible = lookupVisible;
+    }
+  } // property LookupVisible
 
   // 提供数据绑定能力
   private DataTable sourceTable = null;
 
-  public DataTable SourceTable() {
-    // 获取
-    return sourceTable;
-  } // method SourceTable
+  public DataTable SourceTable {
+    get {
+      // 获取
+      return sourceTable;
+    }
+    set {
+      // 存储数值
+      sourceTable = value;
 
-  public void SourceTable(DataTable value) {
-    // 存储数值
-    sourceTable = value;
-
-    // 向 profileCombo 中加载数据
-    LoadSourceRows();
-  } // method SourceTable
+      // 向 profileCombo 中加载数据
+      LoadSourceRows();
+    }
+  } // property SourceTable
 
   // 提供数据绑定能力
   private DataTable secondaryTable = null;
 
-  public DataTable SecondaryTable() {
-    return secondaryTable;
-  } // method SecondaryTable
-
-  public void SecondaryTable(DataTable value) {
-    secondaryTable = value;
-    pathBox.SetPrimaryTable(secondaryTable);
-  } // method SecondaryTable
+  public DataTable SecondaryTable {
+    get {
+      return secondaryTable;
+    }
+    set {
+      secondaryTable = value;
+      pathBox.SetPrimaryTable(secondaryTable);
+    }
+  } // property SecondaryTable
 
   // 提供数据绑定能力
   private DataTable tertiaryTable = null;
 
-  public DataTable TertiaryTable() {
-    return tertiaryTable;
-  } // method TertiaryTable
-
-  public void TertiaryTable(DataTable value) {
-    tertiaryTable = value;
-    pathBox.SetSecondaryTable(tertiaryTable);
-  } // method TertiaryTable
+  public DataTable TertiaryTable {
+    get {
+      return tertiaryTable;
+    }
+    set {
+      tertiaryTable = value;
+      pathBox.SetSecondaryTable(tertiaryTable);
+    }
+  } // property TertiaryTable
 
   // 向 profileCombo 中加载数据
   private void LoadSourceRows() {
@@ -137,28 +144,30 @@ public sealed partial class ProfileSelector {
   // 控制行为
   private int firstKey = -1;
 
-  public int FirstKey() {
-    return firstKey;
-  } // method FirstKey
-
-  public void FirstKey(int value) {
-    firstKey = value;
-    // Assigning one key before the other selects nothing, because SelectByKeys waits until both
-    // are set.
-    SelectByKeys();
-  } // method FirstKey
+  public int FirstKey {
+    get {
+      return firstKey;
+    }
+    set {
+      firstKey = value;
+      // Assigning one key before the other selects nothing, because SelectByKeys waits until both
+      // are set.
+      SelectByKeys();
+    }
+  } // property FirstKey
 
   // 控制行为
   private int secondKey = -1;
 
-  public int SecondKey() {
-    return secondKey;
-  } // method SecondKey
-
-  public void SecondKey(int value) {
-    secondKey = value;
-    SelectByKeys();
-  } // method SecondKey
+  public int SecondKey {
+    get {
+      return secondKey;
+    }
+    set {
+      secondKey = value;
+      SelectByKeys();
+    }
+  } // property SecondKey
 
   // 关联 DataSource（Key）与 profileCombo（Value）
   private void SelectByKeys() {
@@ -207,61 +216,65 @@ public sealed partial class ProfileSelector {
   // 名称文本框的绑定数据源
   private string nameText = string.Empty;
 
-  internal string NameText() {
-    // 获取
-    nameText = nameBox.Text;
-    // Reading refreshes the cached text from the box, so the field only mirrors the last read or
-    // write.
-    return nameText;
-  } // method NameText
-
-  internal void NameText(string value) {
-    // 设置
-    nameText = value;
-    nameBox.Text = nameText;
-  } // method NameText
+  internal string NameText {
+    get {
+      // 获取
+      nameText = nameBox.Text;
+      // Reading refreshes the cached text from the box, so the field only mirrors the last read or
+      // write.
+      return nameText;
+    }
+    set {
+      // 设置
+      nameText = value;
+      nameBox.Text = nameText;
+    }
+  } // property NameText
 
   // 代码文本框的绑定数据源
   private string codeText = string.Empty;
 
-  internal string CodeText() {
-    // 获取
-    codeText = codeBox.Text;
-    return codeText;
-  } // method CodeText
-
-  internal void CodeText(string value) {
-    // 设置
-    codeText = value;
-    codeBox.Text = codeText;
-  } // method CodeText
+  internal string CodeText {
+    get {
+      // 获取
+      codeText = codeBox.Text;
+      return codeText;
+    }
+    set {
+      // 设置
+      codeText = value;
+      codeBox.Text = codeText;
+    }
+  } // property CodeText
 
   // 路径文本框的绑定数据源
   private string lookupText = string.Empty;
 
-  internal string LookupText() {
-    // 获取
-    lookupText = pathBox.Text;
-    return lookupText;
-  } // method LookupText
-
-  internal void LookupText(string value) {
-    // 设置
-    lookupText = value;
-    pathBox.Text = lookupText;
-  } // method LookupText
+  internal string LookupText {
+    get {
+      // 获取
+      lookupText = pathBox.Text;
+      return lookupText;
+    }
+    set {
+      // 设置
+      lookupText = value;
+      pathBox.Text = lookupText;
+    }
+  } // property LookupText
 
   // 控制控件可见
   private bool codeFieldVisible = true;
 
-  internal bool CodeFieldVisible() {
-    return codeFieldVisible;
-  } // method CodeFieldVisible
-
-  internal void CodeFieldVisible(bool value) {
-    codeFieldVisible = value;
-    codeBox.Visible = codeFieldVisible;
-  } // method CodeFieldVisible
+  internal bool CodeFieldVisible {
+    get {
+      return codeFieldVisible;
+    }
+    set {
+      codeFieldVisible = value;
+      codeBox.Visible = codeFieldVisible;
+    }
+  } // property CodeFieldVisible
 
   // 返回代码文本框
   internal LabeledTextBox GetCodeField() {

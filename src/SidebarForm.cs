@@ -95,7 +95,7 @@ public sealed class SidebarForm : DataBoundForm {
         this.shellBrowser.SetReadOnly(true);
         this.recordBrowser.SetReadOnly(true);
         this.shellBrowser.GetListView().BorderStyle = BorderStyle.None;
-        this.groupedView.ListView.BorderStyle = BorderStyle.None;
+        this.groupedView.ListView().BorderStyle = BorderStyle.None;
         this.recordBrowser.GetRecordList().BorderStyle = BorderStyle.None;
         this.handleButton.ContextMenuStrip = this.contextMenu;
 
@@ -786,8 +786,8 @@ public sealed class SidebarForm : DataBoundForm {
         expanded = expand;
         if (expand) {
             this.shellBrowser.SetItemTable(this.keyTable);
-            this.groupedView.GroupTable = this.valueTable;
-            this.groupedView.ItemTable = this.valueDetailTable;
+            this.groupedView.GroupTable(this.valueTable);
+            this.groupedView.ItemTable(this.valueDetailTable);
             this.recordBrowser.SetRecords(this.treeTable);
             // The window is shifted left by the handle width before the handle panel is hidden.
             this.Left = this.Left - HandleSize.Width;

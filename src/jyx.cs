@@ -181,9 +181,9 @@ public sealed class ResultsForm : OkCancelDialog {
 			entryListView.SetLayout( ViewMode.General );
 
 			// 閲覧リストビューの初期化
-			profileSelector.TopPanelVisible( false );
-			profileSelector.LookupVisible( false );
-			profileSelector.ReverseOrder( true );
+			profileSelector.TopPanelVisible = false;
+			profileSelector.LookupVisible = false;
+			profileSelector.ReverseOrder = true;
 			// Subscribed on load rather than in the constructor, so selection changes are tracked
 			// only once the form is actually shown.
 			entryListView.GetListView().SelectedIndexChanged += new System.EventHandler( EntryListView_SelectedIndexChanged );
@@ -222,9 +222,9 @@ public sealed class ResultsForm : OkCancelDialog {
 			string	pre_desc, pre_from, pre_to;
 			// 今設定されている値を退避
 			prekind = profileSelector.GetSourceKind();
-			pre_desc = profileSelector.NameText();
-			pre_from = profileSelector.CodeText();
-			pre_to = profileSelector.LookupText();
+			pre_desc = profileSelector.NameText;
+			pre_from = profileSelector.CodeText;
+			pre_to = profileSelector.LookupText;
 
 			entryListView.ImportItems( prekind, pre_desc, pre_from, pre_to, table, source, progressBar );
 			entryListView.Focus();
@@ -438,20 +438,20 @@ public sealed class ResultsForm : OkCancelDialog {
 		// 
 		// profileSelector1
 		// 
-		this.profileSelector.TertiaryTable( null );
+		this.profileSelector.TertiaryTable = null;
 		this.profileSelector.Anchor = ( ( System.Windows.Forms.AnchorStyles )( ( ( System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left )
 					| System.Windows.Forms.AnchorStyles.Right ) ) );
-		this.profileSelector.SourceTable( null );
-		this.profileSelector.SecondaryTable( null );
+		this.profileSelector.SourceTable = null;
+		this.profileSelector.SecondaryTable = null;
 		this.profileSelector.Cursor = System.Windows.Forms.Cursors.Default;
-		this.profileSelector.SecondKey( -1 );
-		this.profileSelector.FirstKey( -1 );
+		this.profileSelector.SecondKey = -1;
+		this.profileSelector.FirstKey = -1;
 		this.profileSelector.Location = new System.Drawing.Point( 8, 8 );
 		this.profileSelector.Name = "profileSelector1";
-		this.profileSelector.ReverseOrder( true );
-		this.profileSelector.LookupVisible( false );
-		this.profileSelector.TopPanelVisible( false );
-		this.profileSelector.LowerPanelVisible( true );
+		this.profileSelector.ReverseOrder = true;
+		this.profileSelector.LookupVisible = false;
+		this.profileSelector.TopPanelVisible = false;
+		this.profileSelector.LowerPanelVisible = true;
 		this.profileSelector.Size = new System.Drawing.Size( 490, 180 );
 		this.profileSelector.TabIndex = 0;
 		// 
