@@ -16,40 +16,17 @@ using Xunit;
 /// from the window, the tables it would hand out are given first.
 /// </summary>
 [Collection("MainWindow")]
-public class CommandsTests : IDisposable
+public class CommandsTests : MainWindowTestBase
 {
-    private readonly string home;
-    private readonly string oldConfig;
     private readonly List<Form> opened = new List<Form>();
 
-    public CommandsTests()
-    {
-        home = Path.Combine(Path.GetTempPath(), "cmd-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(home);
-        oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, "config"));
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         foreach (Form form in opened)
         {
             form.Dispose();
         }
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-        try { Directory.Delete(home, true); } catch { }
-    }
-
-    private static object Field(object o, string name)
-    {
-        return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-    }
-
-    private static object Call(object o, string name, params object[] args)
-    {
-        MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic)
-            .First(x => x.Name == name && x.GetParameters().Length == args.Length);
-        return m.Invoke(o, args);
+        base.Dispose();
     }
 
     private static void Click(MainForm4 form, string item)

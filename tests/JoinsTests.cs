@@ -14,30 +14,8 @@ using Xunit;
 /// is answered by a timer: message boxes are closed, the job's dialog gets the given action.
 /// </summary>
 [Collection("MainWindow")]
-public class JoinsTests : IDisposable
+public class JoinsTests : MainWindowTestBase
 {
-    private readonly string home;
-    private readonly string oldConfig;
-
-    public JoinsTests()
-    {
-        home = Path.Combine(Path.GetTempPath(), "joins-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(home);
-        oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-        try { Directory.Delete(home, true); } catch { }
-    }
-
-    private static object Field(object o, string name)
-    {
-        return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-    }
-
     private static void Click(MainForm4 form, string item)
     {
         ((ToolStripItem)Field(form, item)).PerformClick();

@@ -13,37 +13,8 @@ using Xunit;
 /// after the dialog is called with that path; message boxes are closed and OK dialogs confirmed.
 /// </summary>
 [Collection("MainWindow")]
-public class MainWindowTests : IDisposable
+public class MainWindowTests : MainWindowTestBase
 {
-    private readonly string home;
-    private readonly string oldConfig;
-
-    public MainWindowTests()
-    {
-        home = Path.Combine(Path.GetTempPath(), "mw-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(home);
-        oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, "config"));
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-        try { Directory.Delete(home, true); } catch { }
-    }
-
-    private static object Field(object o, string name)
-    {
-        return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-    }
-
-    private static object Call(object o, string name, params object[] args)
-    {
-        MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic)
-            .First(x => x.Name == name && x.GetParameters().Length == args.Length);
-        return m.Invoke(o, args);
-    }
-
     private static void Click(MainForm4 form, string item)
     {
         using (new Answer())
