@@ -21,6 +21,7 @@ internal sealed partial class MainForm4 : DataBoundForm
     private DataSet exportDataSet;
     private DataSet boundDataSet;
     private DataTable settingsTable;
+    private DataTable sessionSettingsTable;
     private DataTable reportTable;
     private DataTable sourceTable;
     private DataTable detailTable;
@@ -211,10 +212,12 @@ internal sealed partial class MainForm4 : DataBoundForm
 
     /// <summary>
     /// 設定テーブル
-    /// The settings table that GetBool, GetString and ReadSettings read.
+    /// The settings table that GetBool, GetString and ReadSettings read. The table it replaces is
+    /// kept: when closing reads the settings file again, it holds this session's options.
     /// </summary>
     internal void SetDataTable(DataTable value)
     {
+        sessionSettingsTable = settingsTable;
         settingsTable = value;
     }
 
@@ -280,20 +283,44 @@ internal sealed partial class MainForm4 : DataBoundForm
     }
 
     /// <summary>
-    /// Settings read on Load are applied by LoadSettingsAndOpen, and every value this window keeps
-    /// is written back from the controls by SaveWorkspaceState, so the settings file needs no
-    /// other step on load or at close.
+    /// Settings read on Load are applied by LoadSettingsAndOpen, and the window's state is written
+    /// back from the controls by SaveWorkspaceState, so reading the settings file needs no other
+    /// step.
     /// </summary>
     void ApplyWorkspaceData()
     {
     }
 
+    /// <summary>
+    /// Closing has read the settings file again: an option this session holds no value for takes
+    /// the one on disk.
+    /// </summary>
     void ApplyLoadedPreferences()
     {
+        DataRow session = sessionSettingsTable.Rows[0];
+        foreach (DataColumn column in sessionSettingsTable.Columns)
+        {
+            if (session.IsNull(column) && settingsTable.Columns.Contains(column.ColumnName))
+            {
+                session[column] = settingsTable.Rows[0][column.ColumnName];
+            }
+        }
     }
 
+    /// <summary>
+    /// This session's options overwrite those read again from the file, which SaveWorkspaceState
+    /// then writes.
+    /// </summary>
     void SaveUserPreferences()
     {
+        DataRow loaded = settingsTable.Rows[0];
+        foreach (DataColumn column in sessionSettingsTable.Columns)
+        {
+            if (settingsTable.Columns.Contains(column.ColumnName))
+            {
+                loaded[column.ColumnName] = sessionSettingsTable.Rows[0][column];
+            }
+        }
     }
 
     /// <summary>

@@ -184,6 +184,90 @@ public class JoinsTests : MainWindowTestBase
     }
 
     /// <summary>
+    /// A list row as the workspace holds it, shown and selected in the item list.
+    /// </summary>
+    private static void SelectItem(MainForm4 form, string name, string path, ItemKind kind)
+    {
+        DataTable items = (DataTable)Field(form, "indexTable");
+        DataRow row = items.NewRow();
+        row[EmbeddedStrings.LookupString(-896206348)] = name;
+        row[EmbeddedStrings.LookupString(-896217772)] = path;
+        row[EmbeddedStrings.LookupString(-896221023)] = ((int)kind).ToString();
+        items.Rows.Add(row);
+        ListView list = (ListView)Field(form, "itemList");
+        list.SelectedItems.Clear();
+        ListViewItem item = list.Items.Add(name);
+        item.Tag = row;
+        item.Selected = true;
+    }
+
+    /// <summary>
+    /// The list's open button starts an item by its kind: a missing file is only warned of, a
+    /// command runs and its output is shown. The shell that runs commands is named by a hidden
+    /// string, so the variable of the placeholder's name points at this machine's echo.
+    /// </summary>
+    [Fact]
+    public void J17_OpenButtonLaunchesTheItemByItsKind()
+    {
+        string shell = EmbeddedStrings.LookupString(-896164593);
+        Environment.SetEnvironmentVariable(shell, "/bin/echo");
+        try
+        {
+            using (MainForm4 form = Start())
+            {
+                SelectItem(form, "gone", Path.Combine(home, "gone.txt"), ItemKind.FileLink);
+                using (Answer answer = new Answer(f => f.Close()))
+                {
+                    Click(form, "backButton");
+                    Assert.Single(answer.Seen);
+                    Assert.IsNotType<TextViewerForm>(answer.Seen[0]);
+                }
+                SelectItem(form, "run", "hello", ItemKind.RunComm);
+                string shown = null;
+                using (Answer answer = new Answer(f => { shown = f.Controls.OfType<TextBox>().Single().Text; f.Close(); }))
+                {
+                    Click(form, "backButton");
+                    Assert.IsType<TextViewerForm>(answer.Seen.Single());
+                }
+                Assert.Contains("hello", shown);
+            }
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable(shell, null);
+        }
+    }
+
+    /// <summary>
+    /// The tray menu lists the link table in its order, a folder with its entries but not the
+    /// hidden ones, and a picked entry starts: a missing file is warned of.
+    /// </summary>
+    [Fact]
+    public void J30_TrayMenuListsTheLinksAndStartsThePickedOne()
+    {
+        string folder = Directory.CreateDirectory(Path.Combine(home, "folder")).FullName;
+        File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
+        File.WriteAllText(Path.Combine(folder, ".hidden"), "b");
+        using (MainForm4 form = Start())
+        {
+            DataTable links = (DataTable)Field(form, "codeTable");
+            links.Rows.Add("folder", "0", folder, 1, "1");
+            links.Rows.Add("gone", "0", Path.Combine(home, "gone.txt"), 0, "0");
+            ContextMenuStrip menu = (ContextMenuStrip)Field(form, "displaySettings");
+            menu.Show(0, 0);
+            Assert.Equal(new[] { "gone", "folder" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            ToolStripMenuItem folderItem = (ToolStripMenuItem)menu.Items[1];
+            Assert.Equal(new[] { "a.txt" }, folderItem.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+            using (Answer answer = new Answer(f => f.Close()))
+            {
+                menu.Items[0].PerformClick();
+                Assert.Single(answer.Seen);
+            }
+            menu.Close();
+        }
+    }
+
+    /// <summary>
     /// OK in the options dialog applies the options and writes them to the settings file, which
     /// closing reads again before it saves.
     /// </summary>

@@ -68,6 +68,7 @@ public class MainWindowTests : MainWindowTestBase
     {
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         internal int Seen;
+        internal int Asked;
 
         internal Answer() : this(null)
         {
@@ -94,6 +95,12 @@ public class MainWindowTests : MainWindowTestBase
                     }
                     else if (f is OkCancelDialog)
                     {
+                        // The reopen question is answered with "skip next time" ticked.
+                        if (f is OptionsDialog)
+                        {
+                            Asked++;
+                            ((OptionsDialog)f).SetSkipNextTime(true);
+                        }
                         ((OkCancelDialog)f).ClickOkButton();
                     }
                     else
@@ -152,6 +159,36 @@ public class MainWindowTests : MainWindowTestBase
             Assert.Equal(bounds, form.Bounds);
             Assert.True(form.TopMost);
             Assert.True(((Form)Field(form, "splashForm")).IsDisposed);
+        }
+    }
+
+    /// <summary>
+    /// The reopen question's "skip next time", which only the session's settings hold, is kept by
+    /// exit: the start after asks no more. Opening a document stops at a hidden filter before the
+    /// window takes its path, so the path is put in the settings file as an exit saves it.
+    /// </summary>
+    [Fact]
+    public void J09_SkipChoiceMadeAtStartIsKeptByExit()
+    {
+        string path = SavedWorkspace("a.dat"), settings;
+        using (MainForm4 first = Start(new MainForm4()))
+        {
+            settings = (string)Call(first, "GetWorkspacePath");
+            Close(first);
+        }
+        DataSet saved = AppUtilities.ReadDataSetFromFile(settings);
+        saved.Tables[ThemeCatalog.ScreenKey].Rows[0][EmbeddedStrings.LookupString(-896257679)] = path;
+        AppUtilities.WriteDataSetToFile(settings, saved);
+        for (int run = 0; run < 2; run++)
+        {
+            using (Answer answer = new Answer())
+            using (MainForm4 form = new MainForm4())
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(1 - run, answer.Asked);
+                Close(form);
+            }
         }
     }
 
