@@ -1410,6 +1410,7 @@ internal sealed partial class MainForm4 : DataBoundForm
 		trayMenuK.ShortcutKeys = System.Windows.Forms.Keys.D | System.Windows.Forms.Keys.Control;
 		trayMenuK.Size = new System.Drawing.Size(224, 22);
 		trayMenuK.Text = EmbeddedStrings.LookupString(-896170686);
+		trayIcon.Icon = Icon;
 		trayIcon.Visible = true;
 		trayIcon.ContextMenuStrip = displaySettings;
 		trayIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(NotifyIconMouseClick);
