@@ -1755,7 +1755,9 @@ internal sealed class AppUtilities
 				imageList.ColorDepth = ColorDepth.Depth32Bit;
 				imageList.ImageSize = size;
 				imageList.Images.Add(image);
+				Image original = image;
 				image = (Image)(imageList.Images[0].Clone());
+				original.Dispose();
 			}
 		}
 		catch 
