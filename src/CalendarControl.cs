@@ -808,7 +808,7 @@ public sealed class CalendarControl : UserControl
             pdf.SetRecordTable(dt1_4);
             pdf.SetDetailTable(dt2_1);
             pdf.SetArchiveTable(dt2_2);
-            pdf.SetSummaryTable(dt1_4);
+            pdf.SetSummaryTable(dt1_3);
             pdf.SetBackupTable(dt5);
             pdf.SetTempTable(dt6);
 
