@@ -61,7 +61,7 @@ internal sealed class CalendarControl3 : System.Windows.Forms.UserControl
         this.cellForeColor = day.ForeColor;
         this.cellBackColor = day.BackColor;
         InitializeCalendar();
-        this.ContextMenuChanged += new System.EventHandler(OnContextMenuChangedHandler);
+        this.ContextMenuStripChanged += new System.EventHandler(OnContextMenuChangedHandler);
     }
     protected override void Dispose(bool disposing)
     {
@@ -389,6 +389,7 @@ internal sealed class CalendarControl3 : System.Windows.Forms.UserControl
         int month = this.selectedDate.Month;
         int day = this.selectedDate.Day;
 
+        int originalyear = this.currentYear;
         int originalmonth = this.currentMonth;
         int originalday = this.selectedDay;
 
@@ -396,7 +397,8 @@ internal sealed class CalendarControl3 : System.Windows.Forms.UserControl
         // first.
         this.BuildMonthModel(year, month);
         this.FillDays(false, year, month);
-        if (year != originalday || (month != originalmonth || day != originalday))
+        this.selectedDay = day;
+        if (year != originalyear || (month != originalmonth || day != originalday))
         {
             TimedValueEventArgs e0 = new TimedValueEventArgs();
             System.DateTime datetime = new System.DateTime(year, month, day);
