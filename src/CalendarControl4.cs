@@ -441,6 +441,7 @@ internal sealed class CalendarControl4 : UserControl
 		int pdd = _selday;
 		BuildDayLabels(yy, mm);
 		Format(false, yy, mm);
+		_selday = dd;
 		if (yy != pyy || mm != pmm || dd != pdd)
 		{
 			TimedValueEventArgs ua = new TimedValueEventArgs();
