@@ -74,7 +74,7 @@ internal sealed class CalendarControl5 : UserControl {
         this.dayForeColor = cell.ForeColor;
         this.dayBackColor = cell.BackColor;
         this.InitializeCalendar();
-        this.ContextMenuChanged += new EventHandler(this.HandleContextMenuChanged);
+        this.ContextMenuStripChanged += new EventHandler(this.HandleContextMenuChanged);
     }
 
     private void HandleContextMenuChanged(object sender, EventArgs e) {
@@ -342,13 +342,13 @@ internal sealed class CalendarControl5 : UserControl {
         int year = this.selectedDate.Year;
         int month = this.selectedDate.Month;
         int day = this.selectedDate.Day;
+        int previousYear = this.year;
         int previousMonth = this.month;
         int previousDay = this.selectedDay;
         this.LoadMonth(year, month);
         this.FillDays(false, year, month);
-        // Compares the new year with previousDay and not with a previous year, so a year change
-        // alone does not cause a raise.
-        if (((year != previousDay) || (month != previousMonth)) || (day != previousDay)) {
+        this.selectedDay = day;
+        if (((year != previousYear) || (month != previousMonth)) || (day != previousDay)) {
             TimedValueEventArgs args = new TimedValueEventArgs();
             DateTime date = new DateTime(year, month, day);
             args.intValue = day;
@@ -738,42 +738,42 @@ internal sealed class CalendarControl5 : UserControl {
     private void UpdateHeaderTexts() {
         switch (this.mode) {
             case CalendarCulture.Japanese:
-                this.dayHeader1.Text = "月";
-                this.dayHeader2.Text = "火";
-                this.dayHeader3.Text = "水";
-                this.dayHeader4.Text = "木";
-                this.dayHeader5.Text = "金";
-                this.dayHeader6.Text = "土";
-                this.dayHeader7.Text = "日";
+                this.dayHeader1.Text = "日";
+                this.dayHeader2.Text = "月";
+                this.dayHeader3.Text = "火";
+                this.dayHeader4.Text = "水";
+                this.dayHeader5.Text = "木";
+                this.dayHeader6.Text = "金";
+                this.dayHeader7.Text = "土";
                 break;
 
             case CalendarCulture.English:
-                this.dayHeader1.Text = "Mon";
-                this.dayHeader2.Text = "Tue";
-                this.dayHeader3.Text = "Wed";
-                this.dayHeader4.Text = "Thu";
-                this.dayHeader5.Text = "Fri";
-                this.dayHeader6.Text = "Sat";
-                this.dayHeader7.Text = "Sun";
+                this.dayHeader1.Text = "Sun";
+                this.dayHeader2.Text = "Mon";
+                this.dayHeader3.Text = "Tue";
+                this.dayHeader4.Text = "Wed";
+                this.dayHeader5.Text = "Thu";
+                this.dayHeader6.Text = "Fri";
+                this.dayHeader7.Text = "Sat";
                 break;
 
             case CalendarCulture.EnglishFull:
-                this.dayHeader1.Text = "Monday";
-                this.dayHeader2.Text = "Tuesday";
-                this.dayHeader3.Text = "Wednesday";
-                this.dayHeader4.Text = "Thursday";
-                this.dayHeader5.Text = "Friday";
-                this.dayHeader6.Text = "Saturday";
-                this.dayHeader7.Text = "Sunday";
+                this.dayHeader1.Text = "Sunday";
+                this.dayHeader2.Text = "Monday";
+                this.dayHeader3.Text = "Tuesday";
+                this.dayHeader4.Text = "Wednesday";
+                this.dayHeader5.Text = "Thursday";
+                this.dayHeader6.Text = "Friday";
+                this.dayHeader7.Text = "Saturday";
                 break;
 
             case CalendarCulture.EnglishInitial:
-                this.dayHeader1.Text = "M";
-                this.dayHeader2.Text = "T";
-                this.dayHeader3.Text = "W";
-                this.dayHeader4.Text = "T";
-                this.dayHeader5.Text = "F";
-                this.dayHeader6.Text = "S";
+                this.dayHeader1.Text = "S";
+                this.dayHeader2.Text = "M";
+                this.dayHeader3.Text = "T";
+                this.dayHeader4.Text = "W";
+                this.dayHeader5.Text = "T";
+                this.dayHeader6.Text = "F";
                 this.dayHeader7.Text = "S";
                 break;
         }
