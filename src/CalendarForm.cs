@@ -274,12 +274,12 @@ public sealed class CalendarForm : StatusBarForm2
 			this.Text = this.title;
 
 			this.prevMonthMenuItem.Image = this.imageList.Images["Previous_16x16.png"];
-			this.todayMenuItem.Image = this.imageList.Images["Next_16x16.png"];
-			this.nextMonthMenuItem.Image = this.imageList.Images["Back_16x16.png"];
+			this.todayMenuItem.Image = this.imageList.Images["Home_16x16.png"];
+			this.nextMonthMenuItem.Image = this.imageList.Images["Next_16x16.png"];
 
 			this.prevMonthButton.Image = this.imageList.Images["Previous_16x16.png"];
-			this.todayButton.Image = this.imageList.Images["Next_16x16.png"];
-			this.nextMonthButton.Image = this.imageList.Images["Back_16x16.png"];
+			this.todayButton.Image = this.imageList.Images["Home_16x16.png"];
+			this.nextMonthButton.Image = this.imageList.Images["Next_16x16.png"];
 
 			this.monthCalendar.SetSelectionEnabled(false);
 			// currentDate must be set before the form loads; it picks the first month shown.
