@@ -467,7 +467,7 @@ public sealed partial class CalendarForm2 : StatusBarForm2 {
 			DataRow entryRow = dtEiyouCount.Rows[ 0 ];
 			strHeight = entryRow[ CalendarControl.ResourceKeyA ].ToString();
 		}
-		if ( 0 < strHeight.Length && decimal.TryParse( strHeight, out decHeight )) {
+		if ( 0 < strHeight.Length && decimal.TryParse( strHeight, out decHeight ) && decHeight != 0 ) {
 			bolHeight = true;
 		}
 		// Stored height is treated as centimetres, so 170 becomes 1.70. Left at 0 when no height
@@ -478,8 +478,7 @@ public sealed partial class CalendarForm2 : StatusBarForm2 {
 		}
 		if ( bolWeight ) {
 			// BMI is weight divided by height in metres squared. For 170 cm and 65 kg this is 65 /
-			// 1.7 / 1.7 = 22.49.... The division only runs when the height parsed, but a height of
-			// 0 parses and then throws DivideByZeroException here.
+			// 1.7 / 1.7 = 22.49.... The division only runs when a nonzero height parsed.
 			decimal decBmi = decWeight / decHeightM / decHeightM;
 			strBmi = decBmi.ToString( EmbeddedStrings.LookupString( -896225131 ));
 		}
