@@ -56,7 +56,7 @@ internal sealed class CalendarControl4 : UserControl
 		_outercolor = Color.FromArgb(127, 157, 185);
 		_innercolor = Color.Silver;
 		BuildControl();
-		ContextMenuChanged += CalendarControl_ContextMenuChanged;
+		ContextMenuStripChanged += CalendarControl_ContextMenuChanged;
 	}
 
 	protected override void Dispose( bool disposing )

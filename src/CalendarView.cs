@@ -149,7 +149,7 @@ internal sealed class CalendarView : UserControl
 		daysBackColor = Color.FromArgb(127,157,185);
 		titleBackColor = Color.Silver;
 		this.InitializeCalendarAndHeader();
-		this.ContextMenuChanged += new System.EventHandler(this._Control_ContextMenuChanged);
+		this.ContextMenuStripChanged += new System.EventHandler(this._Control_ContextMenuChanged);
 	}
 	#endregion
 
@@ -345,6 +345,7 @@ internal sealed class CalendarView : UserControl
 		int intCurrYear = flagDateToday.Year; 
 		int intCurrMonth = flagDateToday.Month; 
 		int intCurrDay = flagDateToday.Day; 
+		int intOldYear = currentYearIndex;
 		int intOldMonth = currentMonthIndex;
 		int intOldDay = dayIntToday;
 
@@ -356,13 +357,13 @@ internal sealed class CalendarView : UserControl
 		PopulateCalendarAndHeader(false, intCurrYear, intCurrMonth); 
 
 		// fire event
-		if (intCurrYear != intOldDay || intCurrMonth != intOldMonth || intCurrDay != intOldDay)
+		dayIntToday = intCurrDay;
+		if (intCurrYear != intOldYear || intCurrMonth != intOldMonth || intCurrDay != intOldDay)
 		{
 			TimedValueEventArgs e = new TimedValueEventArgs();
 			DateTime dt = new System.DateTime(intCurrYear, intCurrMonth, intCurrDay);
 			e.intValue = intCurrDay;
 			e.timestampValue = dt;
-			dayIntToday = intCurrDay;
 			currentYearIndex = intCurrYear;
 			currentMonthIndex = intCurrMonth;	
 			RaiseDateSelected(e);
