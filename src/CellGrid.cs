@@ -127,7 +127,7 @@ internal sealed class CellGrid
 		}
 	}
 	/// <summary>
-	/// Rebuilds cells at the current size and copies values across where old and new indices
+	/// Rebuilds the cell array at the current size and keeps existing cells where old and new indices
 	/// overlap; a grid shrunk from 3x3 to 2x2 keeps only the top-left four values.
 	/// </summary>
 	private void Cell_FixReset()
@@ -145,7 +145,7 @@ internal sealed class CellGrid
 		{
 			for (int j = 0; j < count2; j++)
 			{
-				this.cellData[i, j] = new Cell();
+				this.cellData[i, j] = (i < array.GetLength(0) && j < array.GetLength(1)) ? array[i, j] : new Cell();
 				this.cellData[i, j].Row(i);
 				this.cellData[i, j].Column(j);
 			}
