@@ -118,14 +118,14 @@ public sealed partial class ChecklistView
         // toolStripMenuItemCopyToOtherCase
         // 
         this.toolStripMenuItemCopyToOtherCase.Name = "toolStripMenuItemCopyToOtherCase";
-        this.toolStripMenuItemCopyToOtherCase.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.L)));
+        this.toolStripMenuItemCopyToOtherCase.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
         this.toolStripMenuItemCopyToOtherCase.Size = new System.Drawing.Size(186, 22);
         this.toolStripMenuItemCopyToOtherCase.Text = "コピー(&C)";
         // 
         // toolStripMenuItemViewChildren
         // 
         this.toolStripMenuItemViewChildren.Name = "toolStripMenuItemViewChildren";
-        this.toolStripMenuItemViewChildren.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
+        this.toolStripMenuItemViewChildren.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.L)));
         this.toolStripMenuItemViewChildren.Size = new System.Drawing.Size(186, 22);
         this.toolStripMenuItemViewChildren.Text = "開く(&L)";
         // 
