@@ -10,8 +10,8 @@ internal sealed class CountComboBox : ComboBox
 {
     internal sealed class CountItem
     {
-        public String Text;
-        public int Value;
+        public String Text { get; set; }
+        public int Value { get; set; }
         internal CountItem()
         {
             this.Text = string.Empty;
@@ -36,8 +36,8 @@ internal sealed class CountComboBox : ComboBox
     {
         InitializeComponent();
         this.DropDownStyle = ComboBoxStyle.DropDownList;
-        this.DisplayMember = "表示";
-        this.ValueMember = "値";
+        this.DisplayMember = "Text";
+        this.ValueMember = "Value";
         // Defaults to 1, the first entry when there is no blank entry.
         this.selectedValue = 1;
         this.includeEmpty = false;
@@ -70,6 +70,7 @@ internal sealed class CountComboBox : ComboBox
     /// </summary>
     public void SetIncludeEmpty(bool value)
     {
+        GetSelectedValue();
         includeEmpty = value;
         FillItems();
         SetSelectedValue(selectedValue);

@@ -15,7 +15,7 @@ internal sealed class NumberComboBox : ComboBox {
         InitializeComponent();
         DropDownStyle = ComboBoxStyle.DropDownList;
         mAllowEmpty = false;
-        DisplayMember = "Text";
+        DisplayMember = "Label";
         ValueMember = "Value";
         // Shows all 31 days without scrolling; with the blank entry added there are 32 items, so
         // the last one needs a scroll.
@@ -75,8 +75,8 @@ internal sealed class NumberComboBox : ComboBox {
     }
 
     internal sealed class NumberItem {
-        public string Label;
-        public int Value;
+        public string Label { get; set; }
+        public int Value { get; set; }
 
         internal NumberItem() {
             Label = "";

@@ -49,8 +49,8 @@ using System.Windows.Forms;
 			
 			this.DropDownStyle = ComboBoxStyle.DropDownList;	// ドロップダウンからの選択のみ可とする。
 			this.flag = false;
-			this.DisplayMember = "Catalog";
-			this.ValueMember = "Number";
+			this.DisplayMember = "Text";
+			this.ValueMember = "Value";
 			this.MaxDropDownItems = 12;
 			this.UpdateItems();
 		}
@@ -142,8 +142,8 @@ using System.Windows.Forms;
 		/// </summary>
 		public sealed class NumberItem
 		{
-			public string Text;
-			public int Value;
+			public string Text { get; set; }
+			public int Value { get; set; }
 
 			internal NumberItem()
 			{

@@ -54,7 +54,7 @@ public sealed class ValueSelectorPanel : UserControl
         // dayComboBox
         // 
         this.dayComboBox.SetIncludeEmpty(false);
-        this.dayComboBox.DisplayMember = "表示";
+        this.dayComboBox.DisplayMember = "Text";
         this.dayComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
         this.dayComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
         this.dayComboBox.FormattingEnabled = true;
@@ -62,7 +62,7 @@ public sealed class ValueSelectorPanel : UserControl
         this.dayComboBox.Name = "東土";
         this.dayComboBox.Size = new System.Drawing.Size(186, 20);
         this.dayComboBox.TabIndex = 2;
-        this.dayComboBox.ValueMember = "値";
+        this.dayComboBox.ValueMember = "Value";
         this.dayComboBox.SetSelectedValue(0);
         // 
         // splitter
@@ -76,7 +76,7 @@ public sealed class ValueSelectorPanel : UserControl
         // countComboBox
         // 
         this.countComboBox.SetIncludeEmpty(false);
-        this.countComboBox.DisplayMember = "表示";
+        this.countComboBox.DisplayMember = "Text";
         this.countComboBox.Dock = System.Windows.Forms.DockStyle.Left;
         this.countComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
         this.countComboBox.FormattingEnabled = true;
@@ -84,7 +84,7 @@ public sealed class ValueSelectorPanel : UserControl
         this.countComboBox.Name = "東土限度";
         this.countComboBox.Size = new System.Drawing.Size(186, 20);
         this.countComboBox.TabIndex = 0;
-        this.countComboBox.ValueMember = "値";
+        this.countComboBox.ValueMember = "Value";
         this.countComboBox.SetSelectedValue(1);
         // 
         // ValueSelectorPanel
