@@ -233,7 +233,7 @@ public sealed class DateLookupForm : StatusBarForm2
         
         string text = nameTextBox.Text;
         
-        string join_and = "Where ";
+        string join_and = "1 = 1";
         if (-1 < year) join_and += " AND " + CalendarControl.YearColumn + " = " + Convert.ToString(year);
         if (-1 < month) join_and += $" AND {CalendarControl.MonthColumn} = {month}";
         if (-1 < day) join_and += $" AND {CalendarControl.DayColumn} = {day}";
