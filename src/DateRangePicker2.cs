@@ -162,7 +162,7 @@ internal sealed class DateRangePicker2 : System.Windows.Forms.UserControl {
 
   internal System.DateTime? GetEndDate() {
 
-    if(this.showCheckBoxes && (!this.endPicker.Checked)) {
+    if(this.showCheckBoxes && (!(DateRangeKind.Range == this.mode ? this.endPicker : this.startPicker).Checked)) {
       return null;
     }
 
