@@ -209,9 +209,9 @@ public sealed partial class DatedItemBrowser : System.Windows.Forms.UserControl
 
 	private void ReloadItems()
 	{
-		// The default load sorts by title and then by path, which gives a stable order for rows
-		// with equal titles.
-		string sort = titleColumn + EmbeddedStrings.LookupString(-896207119) + pathColumn;
+		// The default load sorts by the stored order, then by title and path, which keeps the
+		// user's order and gives a stable order for rows with equal order values.
+		string sort = orderColumn + EmbeddedStrings.LookupString(-896207119) + titleColumn + EmbeddedStrings.LookupString(-896207119) + pathColumn;
 		LoadItems(sort);
 	}
 

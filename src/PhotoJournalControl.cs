@@ -245,9 +245,9 @@ public sealed class PhotoJournalControl : UserControl
 
 	private void LoadItems()
 	{
-		// Default order is by name, then by id, so pictures that share a name still keep a stable
-		// order.
-		string sort = NameColumn + EmbeddedStrings.LookupString(-896207119) + IdColumn;
+		// Default order is the stored order, then name and id, so the user's order is kept and
+		// pictures that share an order value still keep a stable order.
+		string sort = OrderColumn + EmbeddedStrings.LookupString(-896207119) + NameColumn + EmbeddedStrings.LookupString(-896207119) + IdColumn;
 		this.LoadItems(sort);
 	}
 
