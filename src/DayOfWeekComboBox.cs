@@ -10,8 +10,8 @@ internal sealed class DayOfWeekComboBox : ComboBox
 {
     internal sealed class DayItem
     {
-        public String Text;
-        public int Value;
+        public String Text { get; set; }
+        public int Value { get; set; }
         public DayOfWeek Day;
         internal DayItem()
         {
@@ -44,8 +44,8 @@ internal sealed class DayOfWeekComboBox : ComboBox
     {
         InitializeComponent();
         this.DropDownStyle = ComboBoxStyle.DropDownList;
-        this.DisplayMember = "表示";
-        this.ValueMember = "値";
+        this.DisplayMember = "Text";
+        this.ValueMember = "Value";
         // Selection starts at 0, which is the first weekday entry.
         this.selectedValue = 0;
         this.includeEmpty = false;
