@@ -535,7 +535,10 @@ public sealed class DetailsForm : OkCancelDialog
         DateTime data = this.dataAgora;
         if (0 < dataText.Length)
         {
-            DateTime.TryParse(dataText, out data);
+            if (!DateTime.TryParse(dataText, out data))
+            {
+                data = this.dataAgora;
+            }
         }
         DateTime inicio = DateTime.Now;
         DateTime fim = DateTime.Now;
