@@ -454,7 +454,7 @@ public sealed class DiaryControl : UserControl
         }
         // The length check skips TryParse for an empty cell; a DBNull cell also gives an empty
         // string through ToString.
-        if (0 < height.Length && decimal.TryParse(height, out heightValue))
+        if (0 < height.Length && decimal.TryParse(height, out heightValue) && 0 != heightValue)
         {
             hasHeight = true;
         }
@@ -471,8 +471,8 @@ public sealed class DiaryControl : UserControl
         if (hasWeight)
         {
             // BMI is weight over height in metres squared, e.g. 70 / 1.75 / 1.75 = 22.857..., then
-            // formatted with the embedded format string. A stored height of exactly 0 parses and
-            // reaches this division, which throws DivideByZeroException.
+            // formatted with the embedded format string. A stored height of exactly 0 is not
+            // counted as a height, so it never reaches this division.
             decimal bmiValue = weightValue / heightMeters / heightMeters;
             bmi = bmiValue.ToString(EmbeddedStrings.LookupString(-896225092));
         }
