@@ -108,9 +108,9 @@ internal sealed class DragDropTreeView : System.Windows.Forms.TreeView
 	{
 		try
 		{
-			// With DragMode3.Move the drag never starts, so every drag and drop handler returns
-			// early in that mode.
-			if (DragMode3.Move == this.dragMode)
+			// Only Move and Copy start a drag; in any other mode every drag and drop handler
+			// returns early.
+			if (DragMode3.Move != this.dragMode && DragMode3.Copy != this.dragMode)
 			{
 				return;
 			}
@@ -124,7 +124,7 @@ internal sealed class DragDropTreeView : System.Windows.Forms.TreeView
 			// DoDragDrop blocks until the drop ends; HandleDragDrop fills dropTarget and
 			// droppedNode meanwhile.
 			effect = tree.DoDragDrop(e.Item, System.Windows.Forms.DragDropEffects.All);
-			if (System.Windows.Forms.DragDropEffects.Move == effect)
+			if (System.Windows.Forms.DragDropEffects.Move == effect && this.droppedNode != null)
 			{
 				// Only the top-level collection is searched, so a moved child node is left under
 				// its old parent.
@@ -156,7 +156,7 @@ internal sealed class DragDropTreeView : System.Windows.Forms.TreeView
 
 	private void UpdateDragEffect(object sender, System.Windows.Forms.DragEventArgs e)
 	{
-		if (DragMode3.Move == this.dragMode)
+		if (DragMode3.Move != this.dragMode && DragMode3.Copy != this.dragMode)
 		{
 			return;
 		}
@@ -304,7 +304,7 @@ internal sealed class DragDropTreeView : System.Windows.Forms.TreeView
 		completed = false;
 		target = null;
 		node = null;
-		if (DragMode3.Move == this.dragMode)
+		if (DragMode3.Move != this.dragMode && DragMode3.Copy != this.dragMode)
 		{
 			return;
 		}
@@ -383,9 +383,9 @@ internal sealed class DragDropTreeView : System.Windows.Forms.TreeView
 				{
 					System.Windows.Forms.TreeNode siblingCopy;
 					siblingCopy = (System.Windows.Forms.TreeNode)draggedNode.Clone();
-					// Sibling mode also adds the clone under the target node's Nodes, the same as
-					// Child mode.
-					targetNode.Nodes.Add(siblingCopy);
+					// Sibling mode adds the clone beside the target node, in its parent's Nodes or
+					// at the top level.
+					(targetNode.Parent == null ? tree.Nodes : targetNode.Parent.Nodes).Add(siblingCopy);
 					targetNode.Expand();
 					tree.SelectedNode = siblingCopy;
 					completed = true;
