@@ -614,10 +614,10 @@ public sealed partial class EditorControl : UserControl
             {
                 return;
             }
-            // The text is appended, not overwritten, so choosing an existing file adds to its end.
+            // The text overwrites the file, so choosing an existing file replaces its content.
             // Code page 932 is Shift-JIS; characters it cannot encode are written as replacement
             // characters.
-            File.AppendAllText(path,
+            File.WriteAllText(path,
                 text,
                 Encoding.GetEncoding(932));
         }
