@@ -812,10 +812,10 @@ public sealed class EntryEditorControl : UserControl
 			string Bi = dr[KEY_Bi].ToString();
 			string En = dr[KEY_En].ToString();
 			SetSectionTexts(Ar, Mn, Bi, En);
-			this.txtEN.Enabled = true;
-			this.txtAM.Enabled = true;
-			this.txtPO.Enabled = true;
-			this.txtAR.Enabled = true;
+			this.txtEN.Enabled = !this.ppRead;
+			this.txtAM.Enabled = !this.ppRead;
+			this.txtPO.Enabled = !this.ppRead;
+			this.txtAR.Enabled = !this.ppRead;
 		}
 		catch (Exception ex)
 		{
@@ -1230,10 +1230,9 @@ public sealed class EntryEditorControl : UserControl
 				surahString = dr[KEY_Nama].ToString();
 			}
 			ListViewItem selected = null;
-			// The filter matches any row whose parent key contains ppSurah as a substring, not
-			// only rows equal to it. Single quotes are doubled so that a quote in the key cannot
-			// end the filter literal.
-			string filter = KEY_Surah + " LIKE '%" + this.ppSurah.Replace("'", "''") + "%'";
+			// The filter matches only rows whose parent key equals ppSurah. Single quotes are
+			// doubled so that a quote in the key cannot end the filter literal.
+			string filter = KEY_Surah + " = '" + this.ppSurah.Replace("'", "''") + "'";
 			string sort = KEY_Bil + EmbeddedStrings.LookupString(-896207119) + KEY_Arabic;
 			foreach (DataRow dRow in this.ppdt.Select(filter, sort))
 			{
@@ -1312,7 +1311,7 @@ public sealed class EntryEditorControl : UserControl
 	/// </summary>
 	private int NextNumber()
 	{
-		string filter = KEY_Surah + " LIKE '%" + this.ppSurah.Replace("'", "''") + "%'";
+		string filter = KEY_Surah + " = '" + this.ppSurah.Replace("'", "''") + "'";
 		string sort = KEY_Bil + EmbeddedStrings.LookupString(-896207147);
 		DataRow[] rows = this.ppdt.Select(filter, sort);
 		int number = 0;
