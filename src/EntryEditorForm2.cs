@@ -1054,7 +1054,7 @@ sealed class EntryEditorForm2
 		string memberNo = this.txtMemberNo.Text;
 		string name = this.txtName.Text;
 
-		if (memberNo.Length == 0 && name.Length == 0)
+		if (memberNo.Length == 0)
 		{
 			AppUtilities.ShowWarning("氏名は必須入力項目です。");
 			this.txtMemberNo.Focus();

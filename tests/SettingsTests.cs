@@ -505,11 +505,11 @@ public class SettingsTests
             dialog.Show();
             Assert.Equal(new[] { "氏名は必須入力項目です。" }, Answering(delegate { dialog.ClickOkButton(); }).ToArray());
             Assert.Equal(DialogResult.None, dialog.DialogResult);
-            dialog.SetSecondValue("Name");
+            dialog.SetFirstValue("Name");
             dialog.SetCode("12-3456");
             dialog.ClickOkButton();
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
-            Assert.Equal("Name", dialog.GetSecondValue());
+            Assert.Equal("Name", dialog.GetFirstValue());
             Assert.Equal("reading", dialog.GetFirstField());
             Assert.Equal("12-3456", dialog.GetCode());
             Assert.Equal(ObjectBrowser.StringKeyX, dialog.GetColorChoice());
