@@ -168,8 +168,16 @@ public sealed class EntryEditorPanel : UserControl
 
     internal void SetUsername(string value)
     {
-        _pwdChanged = false;
-        _titleLabeledTextBox.Text = value;
+        try
+        {
+            _setting = true;
+            _pwdChanged = false;
+            _titleLabeledTextBox.Text = value;
+        }
+        finally
+        {
+            _setting = false;
+        }
     }
 
     /// <summary>
