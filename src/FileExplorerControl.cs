@@ -42,6 +42,7 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
         titleBrowser = new System.Windows.Forms.WebBrowser();
         titleBrowser.ScriptErrorsSuppressed = true;
         titleBrowser.DocumentTitleChanged += new System.EventHandler(TitleBrowser_DocumentTitleChanged);
+        titleBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(TitleBrowser_DocumentCompleted);
         labelEditable = true;
         actionsEnabled = true;
         autoSizeColumns = true;
@@ -805,6 +806,15 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
     private void TitleBrowser_Navigated(object sender, System.Windows.Forms.WebBrowserNavigatedEventArgs e) {
     }
 
+    private void TitleBrowser_DocumentCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e) {
+        // A page that never changes its title still completes; this keeps the drop loop moving.
+        if (sender == titleBrowser) {
+            titleItem = null;
+            titleRow = null;
+            navigating = false;
+        }
+    }
+
     private void TitleBrowser_DocumentTitleChanged(object sender, System.EventArgs e) {
         try {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
@@ -837,6 +847,7 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
             titleBrowser.ScriptErrorsSuppressed = true;
             titleBrowser.Navigated += new System.Windows.Forms.WebBrowserNavigatedEventHandler(TitleBrowser_Navigated);
             titleBrowser.DocumentTitleChanged += new System.EventHandler(TitleBrowser_DocumentTitleChanged);
+            titleBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(TitleBrowser_DocumentCompleted);
             // Clearing these stops a later title change from renaming an item that belonged to an
             // earlier drop.
             titleItem = null;
@@ -1796,6 +1807,7 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
                 // A cut to another folder removes the old row and adds a new one under the current
                 // folder with a new key.
                 itemTable.Rows.Remove(row);
+                pendingClipboard = null;
                 AddItem(kind, name, description, path);
                 OnItemsChanged();
             } else {
