@@ -41,8 +41,8 @@ internal sealed class FileListStorage
     /// </summary>
     static internal DataTable SaveTable(DataTable dt)
     {
-        // On any failure the caller receives an empty three-column table rather than an exception,
-        // so a failed write looks the same as an empty list.
+        // On any failure the caller receives a copy of the table passed in rather than an exception,
+        // so a failed write leaves the list as it was.
         try
         {
             // アプリケーションデータフォルダにファイルを書き込む
@@ -63,7 +63,7 @@ internal sealed class FileListStorage
         catch
         {
             // 取得できなくても、無視します。警告はしません。
-            return LoadPathList(string.Empty);
+            return (dt != null) ? dt.Copy() : LoadPathList(string.Empty);
         }
     }
     //--------------------------------------------------------------------------
