@@ -478,6 +478,10 @@ sealed partial class FileSearcher : Component
 
             foreach (var item in arrstrDirAll)
             {
+                if (mbStop == true)
+                {
+                    return;
+                }
                 // A node is made even when directories are not reported, so the recursive call has
                 // a target. It is then never added to any collection.
                 SearchCriteria d = new SearchCriteria();
@@ -540,8 +544,9 @@ sealed partial class FileSearcher : Component
                 }
             }
 
-            // Files of the current folder go after all of its subfolders' entries.
-            if (_bSdFalSf)
+            // Files of the search root go after all of its subfolders' entries. Files of subfolders
+            // are added by the parent loop above.
+            if (_bSdFalSf && objFSS == objFSSearcher)
             {
                 //현재 디렉토리의 파일
                 String[] arrstrFile = GetFiles(_strPath, _strContent);
