@@ -618,10 +618,16 @@ internal sealed class FloatingPanelForm : DataBoundForm
 	public void SetHeaderVisible(bool item)
 	{
 		this.headerVisible = item;
-		// This only removes the spacer. Setting true later does not add it back.
+		// Hiding removes the spacer and hides the header; showing puts both back below the header.
+		this.headerPanel.Visible = this.headerVisible;
 		if (!this.headerVisible && this.bodyPanel.Controls.Contains(this.headerSpacer))
 		{
 			this.bodyPanel.Controls.Remove(this.headerSpacer);
+		}
+		else if (this.headerVisible && !this.bodyPanel.Controls.Contains(this.headerSpacer))
+		{
+			this.bodyPanel.Controls.Add(this.headerSpacer);
+			this.bodyPanel.Controls.SetChildIndex(this.headerSpacer, this.bodyPanel.Controls.GetChildIndex(this.headerPanel));
 		}
 	}
 	public Image GetHeaderIcon()
