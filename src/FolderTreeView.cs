@@ -707,11 +707,13 @@ internal sealed class FolderTreeView : System.Windows.Forms.UserControl
 		DataView view				= table.DefaultView;
 		view.Sort					= "ToLevel ASC, SortSeq ASC";
 		
+		int minLevel				= 0;
 		int maxLevel				= 0;
 		if (0 < view.Count)
 		{
-			DataRowView row			= view[0];
-			maxLevel				= Convert.ToInt32(row["Level"]);				
+			minLevel				= Convert.ToInt32(view[0]["ToLevel"]);
+			DataRowView row			= view[view.Count - 1];
+			maxLevel				= Convert.ToInt32(row["ToLevel"]);				
 		}
 
 		// Clone copies only the schema. This table records each created node under its TreePath in
@@ -724,7 +726,7 @@ internal sealed class FolderTreeView : System.Windows.Forms.UserControl
 
 		// Rows are processed one ToLevel at a time, so every parent node exists before its
 		// children look it up.
-		for (int level = 1; level <= maxLevel; level++)
+		for (int level = minLevel; level <= maxLevel; level++)
 		{
 			view.RowFilter				= "ToLevel = " + level;
 			view.Sort					= "Level ASC, Index ASC, ToIndex ASC";
@@ -765,7 +767,7 @@ internal sealed class FolderTreeView : System.Windows.Forms.UserControl
 				tag.SetNote(note);
 				node.Tag				= tag;
 
-				if (level == 1)
+				if (level == minLevel)
 				{
 					// one step...
 					this.rootNode.Nodes.Add(node);
