@@ -227,6 +227,7 @@ internal sealed class FontPicker : UserControl
                 maxTextWidth = textSize.Width;
             }
         }
+        graphics.Dispose();
         int textWidth = Convert.ToInt32(Math.Ceiling((double)maxTextWidth));
         int buttonWidth = 18;
         // This is the widest size label rounded up, plus 6 of padding, plus 18 for the arrow
