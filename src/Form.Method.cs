@@ -424,8 +424,9 @@ partial class MainForm4 : DataBoundForm
 			fileName=AppUtilities.GetFileDisplayName(filePath);
 		}
 
-		// Any read failure, including an unreadable or missing file, falls back to a default data
-		// set, so this method returns true even when the chosen file could not be loaded. A data
+		// Any read failure, including an unreadable or missing file, is reported and falls back to
+		// a default data set with no file path, so this method returns true even when the chosen
+		// file could not be loaded. A data
 		// set that fails the schema check is merged with the defaults instead of rejected.
 		try{
 
@@ -438,8 +439,11 @@ partial class MainForm4 : DataBoundForm
 			}
 
 		
-		}catch{
+		}catch(System.Exception ex){
+			AppUtilities.ShowError(this,ex);
 			cacheDataSet=DataSetFactory.CreateDefaultDataSet();
+			filePath=string.Empty;
+			fileName=string.Empty;
 		}
 		
 
@@ -1215,7 +1219,9 @@ partial class MainForm4 : DataBoundForm
 				return;
 			}
 			if(saveRequested){
-				SaveFile(false);
+				if(!SaveFile(false)){
+					return;
+				}
 			}
 			CreateNewWorkspace();
 			ShowWorkspace();
@@ -1236,7 +1242,9 @@ partial class MainForm4 : DataBoundForm
 				return;
 			}
 			if(saveRequested){
-				SaveFile(false);
+				if(!SaveFile(false)){
+					return;
+				}
 			}
 			if(!OpenWithDialog()){
 				return;
@@ -1303,7 +1311,9 @@ partial class MainForm4 : DataBoundForm
 				return;
 			}
 			if(saveRequested){
-				SaveFile(false);
+				if(!SaveFile(false)){
+					return;
+				}
 			}
 			// The workspace is cleared before opening; if OpenFile returns false, it stays empty.
 			ClearWorkspace(false);
