@@ -365,10 +365,15 @@ sealed class GradationButton : Button
             if (FlatStyle.Flat == FlatStyle) //Flatは独自作成グラフィック表示可能
             {
                 //クリックされた時のグラフィックを作成
-                this.patternB = null;
-                this.patternB = new System.Drawing.Bitmap(this.Width, this.Height);
-                DrawGradation(this.patternB, ButtonState.MouseDown);
-                this.Image = patternB;
+                if (this.Image != patternB)
+                {
+                    Bitmap oldB = this.patternB;
+                    this.patternB = null;
+                    this.patternB = new System.Drawing.Bitmap(this.Width, this.Height);
+                    DrawGradation(this.patternB, ButtonState.MouseDown);
+                    this.Image = patternB;
+                    if (oldB != null) oldB.Dispose();
+                }
             }
             else //それ以外は以前に作成したボタンを使用
                 this.Image = this.patternH;
@@ -428,6 +433,12 @@ sealed class GradationButton : Button
     {
         // This runs from the constructor and on every resize and colour change. Each bitmap
         // matches the current Width and Height.
+        if (this.Width <= 0 || this.Height <= 0)
+            return;
+        Bitmap oldO = patternO;
+        Bitmap oldH = patternH;
+        Bitmap oldN = patternN;
+        Bitmap oldB = patternB;
         patternO = new System.Drawing.Bitmap(this.Width, this.Height);
         patternH = new System.Drawing.Bitmap(this.Width, this.Height);
         patternN = new System.Drawing.Bitmap(this.Width, this.Height);
@@ -441,6 +452,10 @@ sealed class GradationButton : Button
         // Image is reset to the normal pattern, which discards any hover or pressed look that was
         // showing.
         this.Image = patternO;
+        if (oldO != null) oldO.Dispose();
+        if (oldH != null) oldH.Dispose();
+        if (oldN != null) oldN.Dispose();
+        if (oldB != null) oldB.Dispose();
     }
 
     /// <summary> 
