@@ -481,11 +481,17 @@ internal sealed class GradientLabel : UserControl
         Int32 m_width = ClientSize.Width - (labelPadding.Left + labelPadding.Right);
         Int32 m_height = ClientSize.Height - (labelPadding.Top + labelPadding.Bottom);
 
+        Rectangle m_bounds = innerPanel.ClientRectangle;
+        if (m_bounds.Width <= 0 || m_bounds.Height <= 0)
+        {
+            return;
+        }
+
         if (Enabled)
         {
-            // The brush bounds and the fill both use VisibleClipBounds, so the gradient spans
-            // whatever area this Graphics currently exposes.
-            LinearGradientBrush m_brush = new LinearGradientBrush(graphics.VisibleClipBounds, gradientStartColor, gradientEndColor, mode);
+            // The brush bounds span the whole inner panel, and the fill covers whatever area
+            // this Graphics currently exposes.
+            LinearGradientBrush m_brush = new LinearGradientBrush(m_bounds, gradientStartColor, gradientEndColor, mode);
             m_brush.GammaCorrection = gammaCorrection;
             graphics.FillRectangle(m_brush, graphics.VisibleClipBounds);
             TextRenderer.DrawText(graphics, text, Font, new Rectangle(m_x, m_y, m_width, m_height), ForeColor, flags);
@@ -495,7 +501,7 @@ internal sealed class GradientLabel : UserControl
         {
             // When disabled, the configured colours are ignored and fixed grays are used for both
             // the background and the text.
-            LinearGradientBrush m_brush = new LinearGradientBrush(graphics.VisibleClipBounds, Color.DarkGray, Color.LightGray, mode);
+            LinearGradientBrush m_brush = new LinearGradientBrush(m_bounds, Color.DarkGray, Color.LightGray, mode);
             m_brush.GammaCorrection = gammaCorrection;
             graphics.FillRectangle(m_brush, graphics.VisibleClipBounds);
             TextRenderer.DrawText(graphics, text, Font, new Rectangle(m_x, m_y, m_width, m_height), Color.DimGray, flags);
