@@ -33,19 +33,23 @@ internal sealed class GradientPanel : Panel {
 
 	protected override void OnPaint(PaintEventArgs e) {
 		base.OnPaint(e);
-		this.CallPaint();
+		this.CallPaint(e.Graphics);
 		this.CallAdjustSize();
 	}
 
 	private void CallPaint() {
 		Graphics grp = this.CreateGraphics();
-		LinearGradientBrush brsh = new LinearGradientBrush(grp.VisibleClipBounds, this._backColor1, this._backColor2, LinearGradientMode.Vertical);
+		this.CallPaint(grp);
+		grp.Dispose();
+	}
+
+	private void CallPaint(Graphics grp) {
+		LinearGradientBrush brsh = new LinearGradientBrush(this.ClientRectangle, this._backColor1, this._backColor2, LinearGradientMode.Vertical);
 		brsh.GammaCorrection = true;
 		grp.FillRectangle(brsh, grp.VisibleClipBounds);
 		TextRenderer.DrawText(grp, this.Text, this.Font, new Rectangle(0, 0, this.Width, this.Height), this.ForeColor,
 			TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 		brsh.Dispose();
-		grp.Dispose();
 	}
 
 	private void CallAdjustSize() {
@@ -112,6 +116,7 @@ internal sealed class GradientPanel : Panel {
 	internal Size MeasureTextSize() {
 		Graphics g = this.CreateGraphics();
 		SizeF sizeTemp01 = g.MeasureString(this.Text, this.Font);
+		g.Dispose();
 		Single widthS = sizeTemp01.Width;
 		Single heightS = sizeTemp01.Height;
 		Int32 widthI = Convert.ToInt32(Math.Ceiling(widthS));
