@@ -32,7 +32,7 @@ internal sealed class IconLoader
     {
         SearchItemData info;
         info = default(SearchItemData);
-        NativeMethods.SHGetFileInfo(path, 0u, ref info, (uint)System.Runtime.InteropServices.Marshal.SizeOf(info), 82177u);
+        NativeMethods.SHGetFileInfo(path, 0u, ref info, (uint)System.Runtime.InteropServices.Marshal.SizeOf(info), 16640u);
         System.Drawing.Icon icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(info.Handle).Clone();
         NativeMethods.DestroyIcon(info.Handle);
         return icon;
