@@ -161,7 +161,7 @@ public sealed class ImageComboBox : System.Windows.Forms.ComboBox
                 Image img = null;
                 // The image is only drawn when exactly one of index and key is given; an item with
                 // both still reserves the image width for the text.
-                if (-1 != indent && string.Empty == refpath)
+                if (-1 != indent && string.Empty == refpath && 0 <= indent && indent < this.imageList.Images.Count)
                 {
                     img = this.imageList.Images[indent];
                 }
