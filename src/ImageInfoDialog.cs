@@ -15,6 +15,7 @@ public sealed class ImageInfoDialog : OkCancelDialog {
 	public ImageInfoDialog() {
 		this.InitializeControl();
 		this.btnOK.Click += new System.EventHandler(this.btn_Click);
+		this.okButton.Click += new System.EventHandler(this.btn_Click);
 		this._okBtnClicked = false;
 	}
 	protected override void Dispose(Boolean disposing) {
