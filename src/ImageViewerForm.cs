@@ -208,14 +208,21 @@ public sealed class ImageViewerForm : StatusBarForm
 
     private void OnSaveClick(object sender, EventArgs e)
     {
-        if (this.imagePanel.BackgroundImage != null)
+        try
         {
-            string fileName = ShowSaveDialog();
-            if (fileName.Length == 0)
-                return;
-            Image image = this.imagePanel.BackgroundImage;
-            // Image.Save without a format argument; the picked file name gives the path only.
-            image.Save(fileName);
+            if (this.imagePanel.BackgroundImage != null)
+            {
+                string fileName = ShowSaveDialog();
+                if (fileName.Length == 0)
+                    return;
+                Image image = this.imagePanel.BackgroundImage;
+                // Image.Save without a format argument; the picked file name gives the path only.
+                image.Save(fileName);
+            }
+        }
+        catch (System.Exception ex)
+        {
+            AppUtilities.ShowError(this, ex);
         }
     }
 
