@@ -311,7 +311,8 @@ public sealed partial class ItemBrowserForm : StatusBarForm {
     }
 
     /// <summary>
-    /// Removes only the list entry; the DataRow stays in the table.
+    /// Removes the list entry, whose DataRow the list removes from its table, and deletes the
+    /// record's related rows.
     /// </summary>
     private void DeleteSelectedItem() {
         if (this.itemListView.SelectedItems.Count == 0) {
@@ -328,6 +329,13 @@ public sealed partial class ItemBrowserForm : StatusBarForm {
             this.copiedKey = string.Empty;
             this.pasteButton.Enabled = false;
             this.pasteMenuItem.Enabled = false;
+        }
+
+        if (this.relationsTable != null) {
+            string filterRelations = ItemBrowserForm.ParentKeyColumn + EmbeddedStrings.LookupString(-896207318) + sikteKey + EmbeddedStrings.LookupString(-896207295);
+            foreach (System.Data.DataRow drZairyo in this.relationsTable.Select(filterRelations)) {
+                this.relationsTable.Rows.Remove(drZairyo);
+            }
         }
 
         this.itemListView.RemoveItem(item, false);
