@@ -450,16 +450,16 @@ public sealed partial class ItemListControl : UserControl
 			this.itemListView.BeginUpdate();
 			string parentID = AppUtilities.GetNextValue(this.dataSource, IDCID);
 
-			string order = " asc";
+			string order = " desc";
 			DataRow[] rows = this.dataSource.Select(string.Empty, IDCOrder + order);
 
 			int newOrder = 0;
 			//元テーブルが空だった時はorderは0のまま
 			if (0 < rows.Length)
 			{
-				// After the ascending sort, rows[0] holds the smallest order value, and the new
-				// row gets that value plus one. With orders 0, 1 and 2 the new row gets 1. With an
-				// empty table it also gets 1.
+				// After the descending sort, rows[0] holds the largest order value, and the new
+				// row gets that value plus one. With orders 0, 1 and 2 the new row gets 3. With an
+				// empty table it gets 1.
 				string value = rows[0][IDCOrder].ToString();
 				int.TryParse(value, out newOrder);
 				//0 == order1 + 1で計1になる
@@ -506,7 +506,7 @@ public sealed partial class ItemListControl : UserControl
 			int num = dialog.GetSelectedIndex();
 			string parentID = AppUtilities.GetNextValue(this.dataSource, IDCID);
 
-			string order = " asc";
+			string order = " desc";
 			DataRow[] rows = this.dataSource.Select(string.Empty, IDCOrder + order);
 
 			int newOrder = 0;
@@ -674,7 +674,7 @@ public sealed partial class ItemListControl : UserControl
 		string sort = IDCName;
 		if (descending)
 		{
-			sort += " asc";
+			sort += " desc";
 		}
 		LoadItems(sort);
 		this.SaveOrder();
