@@ -410,7 +410,7 @@ public sealed class ItemListDialog : StatusBarForm2 {
 			System.Data.DataRow[] rows = dataTable.Select(filter, sort);
 			for (int index = 0, count = rows.Length; index < count; ++index) {
 				System.Data.DataRow row = rows[index];
-				string value = row[LookupSchema.ValueColumn].ToString();
+				string value = row[ItemIdColumn].ToString();
 				string description = BuildDescription(row);
 				// Rows are added in the order Select returned them, which keeps the sort.
 				System.Windows.Forms.ListViewItem item = itemListView.AddItem(false, new string[] {
