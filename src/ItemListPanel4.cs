@@ -365,6 +365,10 @@ public sealed partial class ItemListPanel : UserControl
     /// <param name="e"></param>
     private void lstItemActivated(object sender, ListItemEventArgs3 e)
     {
+        if (m_Locked)
+        {
+            return;
+        }
 
         try
         {
@@ -388,6 +392,10 @@ public sealed partial class ItemListPanel : UserControl
     /// <param name="e"></param>
     private void lstItemDeleted(object sender, ListViewItemArgs e)
     {
+        if (m_Locked)
+        {
+            return;
+        }
 
         try
         {
