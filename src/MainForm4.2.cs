@@ -1148,11 +1148,10 @@ internal sealed partial class MainForm4 : DataBoundForm
                             // then fails.
                             row[PageBrowser.ParentColumn] = true;
                             /// メッセージ表示
-                            using (MessageDialog4 dialog = new MessageDialog4()) {
-                                string message = System.Convert.ToString(row[PageBrowser.LabelColumn]);
-                                dialog.SetMessageText(message);
-                                dialog.Show(this);
-                            }
+                            MessageDialog4 dialog = new MessageDialog4();
+                            string message = System.Convert.ToString(row[PageBrowser.LabelColumn]);
+                            dialog.SetMessageText(message);
+                            dialog.Show(this);
                         }
                     }
                 }

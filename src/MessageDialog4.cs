@@ -86,6 +86,8 @@ internal sealed class MessageDialog4 : DataBoundForm
         AcceptButton = (IButtonControl)okButton;
 
         okButton.DialogResult = DialogResult.OK;
+        // A DialogResult closes only a modal dialog; a notice shown modeless closes on the click.
+        okButton.Click += delegate { Close(); };
 
         iconPanel.BackgroundImageLayout = ImageLayout.Center;
 
