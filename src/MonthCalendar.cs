@@ -847,8 +847,8 @@ internal sealed class MonthCalendar {
 		switch (y4) {
 		case 0:
 			// For example, 2024 has remainder 0 and falls in 2012..2096, so the match is September
-			// 21.
-			if (1900 <= y && y <= 2008) { d = 23; } else if (2012 <= y && y <= 2096) { d = 21; }
+			// 22.
+			if (1900 <= y && y <= 2008) { d = 23; } else if (2012 <= y && y <= 2096) { d = 22; }
 			break;
 		case 1:
 			if (1901 <= y && y <= 1917) { d = 24; } else if (1921 <= y && y <= 2041) { d = 23; } else if (2045 <= y && y <= 2097) { d = 22; }
