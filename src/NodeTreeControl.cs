@@ -440,11 +440,15 @@ internal sealed class NodeTreeControl : UserControl
 
     /// <summary>
     /// Adds a child under the selected node, gives it a fresh key and starts a label edit on it.
-    /// This assumes a node is selected. No node is added under a folder.
+    /// With no selection the child goes under rootNode. No node is added under a folder.
     /// </summary>
     internal bool AddItemNode()
     {
         TreeNode tn = treeView1.SelectedNode;
+        if (null == tn)
+        {
+            tn = rootNode;
+        }
 
         if (FolderImageKey == tn.ImageKey)
         { // No child nodes below a folder.
@@ -2086,16 +2090,16 @@ internal sealed class NodeTreeControl : UserControl
             {
                 case DropPlacement.NodeOrRoot:
                     {
-                        // An empty spot adds the clone to destinationTV.Nodes. That puts it at the
-                        // top level beside rootNode, not under it.
+                        // An empty spot adds the clone to rootNode.Nodes. That puts it directly
+                        // under rootNode.
                         if (null == pt)
                         { // Create a new node at the root.
                             TreeNode clonedTn =
                                 (TreeNode)sourceNode.Clone();
 
-                            // The clone is added to destinationTV.Nodes, making it a top-level
-                            // node alongside rootNode rather than a child of it.
-                            destinationTV.Nodes.Add(clonedTn);
+                            // The clone is added to rootNode.Nodes, making it a child of rootNode
+                            // so that it is saved with the tree.
+                            rootNode.Nodes.Add(clonedTn);
 
                             destinationTV.SelectedNode =
                                 clonedTn;
@@ -2220,7 +2224,7 @@ internal sealed class NodeTreeControl : UserControl
                         { // Create a new node at the root.
                             TreeNode clonedTn = (TreeNode)sourceNode.Clone();
 
-                            destinationTV.Nodes.Add(clonedTn);
+                            rootNode.Nodes.Add(clonedTn);
 
                             destinationTV.SelectedNode =
                                 clonedTn;
