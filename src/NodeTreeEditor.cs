@@ -591,8 +591,12 @@ internal sealed class NodeTreeEditor : UserControl
 	internal bool InsertNode(bool isFolder, string itemName, string comment)
 	{
 		TreeNode selectTrnd = this._View.SelectedNode;
-		// A new node is only added under a node that does not show the folder icon; a null
-		// selection is not checked here.
+		if (selectTrnd == null)
+		{
+			selectTrnd = this._RootNode;
+		}
+		// A new node is only added under a node that does not show the folder icon; with no
+		// selection it is added under the root node.
 		if (NodeTreeEditor.FolderImageKey == selectTrnd.ImageKey)
 		{
 			return false;
@@ -1835,13 +1839,12 @@ internal sealed class NodeTreeEditor : UserControl
 			{
 				case DropPlacement.TYPE0_Mine_To_Parent:
 					{
-						// A drop on empty space adds the clone to the tree view's own node list,
-						// beside the root node rather than under it.
+						// A drop on empty space adds the clone directly under the root node.
 						if (parentNode == null)
 						{
 							// ルート直下へ追加する場合。
 							TreeNode rootCopy = (TreeNode)newTreeNode.Clone();
-							view.Nodes.Add(rootCopy);
+							this._RootNode.Nodes.Add(rootCopy);
 							view.SelectedNode = rootCopy;
 							canCopyThis = true;
 							copyToObject = view;
@@ -1906,7 +1909,7 @@ internal sealed class NodeTreeEditor : UserControl
 						{
 							// ルート直下へ追加する場合。
 							TreeNode rootCopy = (TreeNode)newTreeNode.Clone();
-							view.Nodes.Add(rootCopy);
+							this._RootNode.Nodes.Add(rootCopy);
 							view.SelectedNode = rootCopy;
 							canCopyThis = true;
 							copyToObject = view;
