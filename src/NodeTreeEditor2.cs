@@ -280,7 +280,7 @@ public sealed class NodeTreeEditor2 : System.Windows.Forms.UserControl {
 			return false;	
 		}
 		string tableCaption = node.Tag.ToString();
-		TreeNode[] childrenNodes = GetNodeAfterCaller( node);	
+		TreeNode[] childrenNodes = (TreeNode[])GetNodeAllArrayList( node).ToArray( typeof( TreeNode));
 		ArrayList childrenTable1 = new ArrayList();
 		
 		for( int i = 0; i < childrenNodes.Length; i++)
@@ -289,10 +289,14 @@ public sealed class NodeTreeEditor2 : System.Windows.Forms.UserControl {
 		}
 		string[] childrenTable2 = (string[])childrenTable1.ToArray( typeof( string));
 		
-		// The node and all its children leave the tree, but only rows matching this node's tag are
+		// The node and all its children leave the tree, and rows matching their tags are
 		// removed from the store.
 		TreeView.Nodes.Remove( node);
 		parent.RemoveRowsMatching( tableCaption);
+		for( int i = 0; i < childrenTable2.Length; i++)
+		{
+			parent.RemoveRowsMatching( childrenTable2[i]);
+		}
 		return true;
 	}
 	
@@ -1151,12 +1155,11 @@ public sealed class NodeTreeEditor2 : System.Windows.Forms.UserControl {
 			switch( _selectionType)
 			{
 			case DropPosition.DataTable:
-				// Dropping on empty space adds a clone as a new root beside the top node, outside
-				// what TreeViewToTable saves.
+				// Dropping on empty space adds a clone directly under the top node.
 				if (target == null)
 				{
 					TreeNode rootCopy = (TreeNode) source.Clone();
-					tree.Nodes.Add( rootCopy);
+					_TopLevelNode.Nodes.Add( rootCopy);
 					tree.SelectedNode = rootCopy;
 					moveFlag = true;
 					copyOrMoveData = tree;
@@ -1222,7 +1225,7 @@ public sealed class NodeTreeEditor2 : System.Windows.Forms.UserControl {
 				if (target == null)
 				{
 					TreeNode rootCopy = (TreeNode) source.Clone();
-					tree.Nodes.Add( rootCopy);
+					_TopLevelNode.Nodes.Add( rootCopy);
 					tree.SelectedNode = rootCopy;
 					moveFlag = true;
 					copyOrMoveData = tree;
