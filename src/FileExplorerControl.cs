@@ -841,8 +841,10 @@ public sealed partial class FileExplorerControl : System.Windows.Forms.UserContr
             return;
         } finally {
             // The browser is replaced after every title change so each dropped URL gets a fresh
-            // instance; the old one is dropped without being disposed here.
-            titleBrowser = null;
+            // instance; the old one is disposed once this event has returned.
+            System.Windows.Forms.WebBrowser oldBrowser = titleBrowser;
+            oldBrowser.DocumentTitleChanged -= new System.EventHandler(TitleBrowser_DocumentTitleChanged);
+            this.BeginInvoke(new System.Windows.Forms.MethodInvoker(oldBrowser.Dispose));
             titleBrowser = new System.Windows.Forms.WebBrowser();
             titleBrowser.ScriptErrorsSuppressed = true;
             titleBrowser.Navigated += new System.Windows.Forms.WebBrowserNavigatedEventHandler(TitleBrowser_Navigated);

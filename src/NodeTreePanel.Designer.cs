@@ -24,6 +24,12 @@ using System.Windows.Forms;
 			}catch(Exception ex){
 				AppUtilities.ShowError(this, ex);
 			}finally{
+				WebBrowser oldBrowser=this.titleBrowser;
+				if(oldBrowser!=null){
+					oldBrowser.DocumentTitleChanged-=new EventHandler(this.TitleBrowser_DocumentTitleChanged);
+					// Disposed once this event has returned, not from inside the browser's own event.
+					this.BeginInvoke(new MethodInvoker(oldBrowser.Dispose));
+				}
 				this.titleBrowser=new WebBrowser();
 				this.titleBrowser.ScriptErrorsSuppressed=true;
 				this.titleBrowser.DocumentTitleChanged+=new EventHandler(this.TitleBrowser_DocumentTitleChanged);

@@ -2131,7 +2131,9 @@ using System.Data;
 		   {
 		   // A new browser is created for every load, so an old page cannot fire title events for
 		   // the next entry.
-		   this.titleBrowser=null;
+		   System.Windows.Forms.WebBrowser oldBrowser=this.titleBrowser;
+		   oldBrowser.DocumentTitleChanged-=new EventHandler(this.OnDocumentTitleChanged);
+		   this.BeginInvoke(new MethodInvoker(oldBrowser.Dispose));
 		
 		   this.titleBrowser=new System.Windows.Forms.WebBrowser();
 		   this.titleBrowser.ScriptErrorsSuppressed=true;
