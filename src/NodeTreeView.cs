@@ -483,13 +483,16 @@ sealed class NodeTreeView : System.Windows.Forms.UserControl
 	}
 
 	/// <summary>
-	/// Adds a child under the selected node and starts label editing on it. A folder node can't
-	/// take children. The selected node must not be null, since its ImageKey is read before any
-	/// check.
+	/// Adds a child under the selected node, or under the root with no selection, and starts label
+	/// editing on it. A folder node can't take children.
 	/// </summary>
 	internal bool InsertNode(bool forFile, string text, string nameWithoutExtension)
 	{
 		System.Windows.Forms.TreeNode parentNode = tree.SelectedNode;
+		if(parentNode == null)
+		{
+			parentNode = root;
+		}
 
 		if(FolderImageKey == parentNode.ImageKey) 
 		{
@@ -1218,6 +1221,26 @@ sealed class NodeTreeView : System.Windows.Forms.UserControl
 		return res;
 	}
 
+	private void AssignNewKeys(TreeNode node)
+	{
+		if(node.Tag != null)
+		{
+			WriteNodesToTable();
+			string nodeID = string.Empty;
+			string nameWithoutExtension = string.Empty;
+			PairReader.ExtractPair(node.Tag, out nodeID, out nameWithoutExtension);
+			TextPair nodeConfig = new TextPair();
+			nodeConfig.SetPrimary(AppUtilities.GetNextValue(nodeTable, EmbeddedStrings.LookupString(-896213959)));
+			nodeConfig.SetSecondary(nameWithoutExtension);
+			node.Tag = nodeConfig;
+		}
+
+		foreach(TreeNode child in node.Nodes)
+		{
+			AssignNewKeys(child);
+		}
+	}
+
 	private void OnTreeNodeMouseClick(object sender, System.Windows.Forms.TreeNodeMouseClickEventArgs e)
 	{
 		if(e.Button == System.Windows.Forms.MouseButtons.Right)
@@ -1299,7 +1322,7 @@ sealed class NodeTreeView : System.Windows.Forms.UserControl
 
 			e.Node.Text = withoutExt;
 
-			// Folders raise the folder-renamed event. Among other nodes, only those with the root
+			// Folders raise the folder-renamed event. Among other nodes, only those with the item
 			// image key raise the item-renamed event.
 			if(FolderImageKey == e.Node.ImageKey) 
 			{
@@ -1310,7 +1333,7 @@ sealed class NodeTreeView : System.Windows.Forms.UserControl
 			}
 			else
 			{
-				if(RootImageKey == e.Node.ImageKey)
+				if(ItemImageKey == e.Node.ImageKey)
 				{
 					if(itemRenamedHandlers != null) 
 					{
@@ -1749,7 +1772,7 @@ sealed class NodeTreeView : System.Windows.Forms.UserControl
 
 	/// <summary>
 	/// The same rules as UpdateDragEffect, applied at drop time. A drop on empty space adds the
-	/// clone at the top level, with the TreeView as source.
+	/// clone under the root, with the TreeView as source.
 	/// </summary>
 	private void DropDraggedNode(object sender, System.Windows.Forms.DragEventArgs e, out bool created, out object source, out System.Windows.Forms.TreeNode newNode)
 	{
@@ -1784,7 +1807,7 @@ sealed class NodeTreeView : System.Windows.Forms.UserControl
 						if(destinationNode == null)
 						{
 							TreeNode cloned = (TreeNode)dragNode.Clone(); 
-							treeView.Nodes.Add(cloned);
+							root.Nodes.Add(cloned);
 							treeView.SelectedNode = cloned;
 
 							created = true;
@@ -1819,6 +1842,11 @@ sealed class NodeTreeView : System.Windows.Forms.UserControl
 						{
 							TreeNode cloned = (TreeNode)dragNode.Clone(); 
 							destinationNode.Nodes.Add(cloned);
+							if(DragMode.MoveOrCopy == treeMode
+								&& System.Windows.Forms.DragDropEffects.Copy == e.Effect)
+							{
+								AssignNewKeys(cloned);
+							}
 							destinationNode.Expand();
 							treeView.SelectedNode = cloned;
 
@@ -1860,6 +1888,11 @@ sealed class NodeTreeView : System.Windows.Forms.UserControl
 						{
 							TreeNode cloned = (TreeNode)dragNode.Clone(); 
 							destinationNode.Nodes.Add(cloned);
+							if(DragMode.MoveOrCopy == treeMode
+								&& System.Windows.Forms.DragDropEffects.Copy == e.Effect)
+							{
+								AssignNewKeys(cloned);
+							}
 							destinationNode.Expand();
 							treeView.SelectedNode = cloned;
 
@@ -1878,7 +1911,7 @@ sealed class NodeTreeView : System.Windows.Forms.UserControl
 						if(destinationNode == null)
 						{
 							TreeNode cloned = (TreeNode)dragNode.Clone(); 
-							treeView.Nodes.Add(cloned);
+							root.Nodes.Add(cloned);
 							treeView.SelectedNode = cloned;
 
 							created = true;
