@@ -1577,10 +1577,12 @@ internal sealed class PageBrowser
 			this.editMenuItem.Click += new System.EventHandler( this.EditButton_Click );
 			this.deleteMenuItem.Click += new System.EventHandler( this.DeleteButton_Click );
 			this.openFolderMenuItem.Click += new System.EventHandler( this.OpenFolderButton_Click );
+			this.infoMenuItem.Click += new System.EventHandler( this.InfoButton_Click );
 			this.addButton.Click += new System.EventHandler( this.AddButton_Click );
 			this.editButton.Click += new System.EventHandler( this.EditButton_Click );
 			this.deleteButton.Click += new System.EventHandler( this.DeleteButton_Click );
 			this.openFolderButton.Click += new System.EventHandler( this.OpenFolderButton_Click );
+			this.infoButton.Click += new System.EventHandler( this.InfoButton_Click );
 			this.listView.AddItemEnterHandler( new EntryEventHandler( this.ListView_ItemEnter ) );
 			this.listView.AddDeleteHandler( new EntryEventHandler( this.ListView_DeleteItem ) );
 			this.listView.AddRenameHandler( new EntryEventHandler( this.ListView_RenameItem ) );
