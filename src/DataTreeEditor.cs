@@ -494,11 +494,12 @@ public sealed class DataTreeEditor : UserControl {
         TreeNode node = folderTree.GetCurrentNode();
         try {
             // A node with no parent throws here, and the empty catch lets selection go on; if
-            // SelectByKey finds no match and the current node is null, EnsureVisible below still
-            // throws.
+            // SelectByKey finds no match and the current node is null, nothing is scrolled below.
             node.Parent.Expand();
         } catch { }
-        node.EnsureVisible();
+        if (node != null) {
+            node.EnsureVisible();
+        }
     }
 
     internal bool IsNodeExpanded() {

@@ -239,9 +239,11 @@ public sealed partial class DirectoryBrowser : UserControl
 	    catch
 	    {
 	    }
-	    // If no node matched the key, CaptureSelectedNode may return null and this call throws;
-	    // callers should pass a key that exists.
-	    treeNode.EnsureVisible();
+	    // If no node matched the key, CaptureSelectedNode may return null; nothing is scrolled then.
+	    if (treeNode != null)
+	    {
+	        treeNode.EnsureVisible();
+	    }
 	}
 
 	internal bool GetExpanded()

@@ -191,7 +191,9 @@ public sealed class DocumentTreeEditor : UserControl {
 			try {
 				selectedNode.Parent.Expand();
 			} catch {}
-			selectedNode.EnsureVisible();
+			if (selectedNode != null) {
+				selectedNode.EnsureVisible();
+			}
 		}
 	}
 

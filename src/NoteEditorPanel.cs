@@ -139,7 +139,10 @@ public sealed partial class NoteEditorPanel : System.Windows.Forms.UserControl
         // EnsureVisible expands the node's parents and scrolls it into view. It relies on
         // SelectByKey having made this node the last selected one.
         System.Windows.Forms.TreeNode node = this.nodeTreeView.GetLastSelectedNode();
-        node.EnsureVisible();
+        if (node != null)
+        {
+            node.EnsureVisible();
+        }
     }
 
     internal bool GetNodeExpanded()

@@ -666,7 +666,10 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 			selectedNode.Parent.Expand();
 		}
 		catch{}
-		selectedNode.EnsureVisible();
+		if(selectedNode != null)
+		{
+			selectedNode.EnsureVisible();
+		}
 	}
 
 	/// <summary>
@@ -1042,9 +1045,9 @@ public sealed class PageBrowserControl : System.Windows.Forms.UserControl
 		{
 			this.Cursor = Cursors.WaitCursor;
 
-			// Clearing the text here also raises TextChanged and so writes an empty text into the
+			// The text is cleared through SetEditorText so the clear is not written into the
 			// Tag of whatever node is selected when this runs.
-			noteTextBox.Text = String.Empty;
+			SetEditorText(String.Empty);
 
 			notePanel.Enabled = false;
 

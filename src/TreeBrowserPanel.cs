@@ -314,8 +314,8 @@ public sealed class TreeBrowserPanel : System.Windows.Forms.UserControl
     }
 
     /// <summary>
-    /// Selects by value and scrolls it into view; throws if no node was selected afterwards,
-    /// because the last selected node is dereferenced without a check.
+    /// Selects by value and scrolls it into view; if no node is selected afterwards, nothing is
+    /// scrolled.
     /// </summary>
     internal void SelectedPath(string aPath)
     {
@@ -323,7 +323,10 @@ public sealed class TreeBrowserPanel : System.Windows.Forms.UserControl
         this.treePanel.SelectByValue(selectedPath);
 
         TreeNode tn = this.treePanel.GetLastSelectedNode();
-        tn.EnsureVisible();
+        if (tn != null)
+        {
+            tn.EnsureVisible();
+        }
     }
 
     internal bool IsExpanded()
