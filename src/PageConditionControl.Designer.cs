@@ -315,7 +315,11 @@ internal sealed partial class RegistryImageStore
         
         
         try {
-            object obj = tempRegistryKey.GetValue(name);
+            object obj;
+            using (Microsoft.Win32.RegistryKey subKey = tempRegistryKey.OpenSubKey(name))
+            {
+                obj = subKey.GetValue(string.Empty);
+            }
 
             return obj;
 
