@@ -959,8 +959,8 @@ public sealed partial class PageManagerForm : HideOnCloseForm
                 System.Windows.Forms.TreeNode node = this.数据节点TreeView.Nodes[vert];
                 string code = node.Text;
                 string dirChild = dirProject + code;
-                // Children are visited only when this folder was newly created, so a folder that
-                // already existed is logged and its subtree is skipped entirely.
+                // Children are visited when this folder exists or was newly created; a folder
+                // that could not be created is logged and its subtree is skipped entirely.
                 if (this.EnsureDirectory(dirChild, ref keys) && 0 < node.Nodes.Count) {
                     this.CreateDirectories(node, dirChild, ref keys);
                 }
@@ -1009,11 +1009,10 @@ public sealed partial class PageManagerForm : HideOnCloseForm
         }
         this.GetStatusLabel().Text = parentPath;
         Application.DoEvents();
-        // An existing folder counts as "not created" and returns false, and that makes the caller
-        // skip its children.
+        // An existing folder is logged and returns true, so the caller still visits its children.
         if (Directory.Exists(parentPath)) { //目录存在
             keys.Add(parentPath + EmbeddedStrings.LookupString(-896245865));
-            return false;//无需创建
+            return true;//无需创建
         }
         try {
             Directory.CreateDirectory(parentPath);
