@@ -108,7 +108,7 @@ internal sealed class PageNumberTextBox : System.Windows.Forms.TextBox
 		bool allDigits = true;
 		foreach (char character in text.ToCharArray())
 		{
-			if (char.IsDigit(character) == false)
+			if ((character >= '0' && character <= '9') == false)
 			{
 				allDigits = false;
 				break;
