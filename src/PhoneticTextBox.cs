@@ -164,7 +164,7 @@ public sealed class PhoneticTextBox : TextBox
                 int iSizeH = ImmGetCompositionString(iImc, 0x200, null, 0);
                 // Nothing is raised when no finished text exists yet, which is the case for
                 // composition updates still in progress.
-                if (0 < iSizeH)
+                if (0 < iSizeH && (m.LParam.ToInt64() & 0x200) != 0)
                 {
                     StringBuilder sb = new StringBuilder(iSizeH);
                     ImmGetCompositionString(iImc, 0x200, sb, sb.Capacity);
