@@ -83,6 +83,7 @@ public sealed class PhotoJournalControl : UserControl
 		// The event handlers are wired after InitializeComponent because the controls are created
 		// there. The view set here replaces the designer's Details view with large icons.
 		this.InitializeComponent();
+		this.thumbnailSize = this.thumbnailImageList.ImageSize;
 		this.photoListContextMenu.Opening += new CancelEventHandler(this.PhotoListContextMenu_Opening);
 		this.photoList.ContextMenuStrip = this.photoListContextMenu;
 		this.photoList.Dock = DockStyle.Fill;
