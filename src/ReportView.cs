@@ -746,7 +746,7 @@ public sealed class ReportView : UserControl
         }
         // Occurrences of the delimiter that closes the literal in the filter are replaced, so a
         // description containing it does not end the literal early.
-        string s = name.Replace(EmbeddedStrings.LookupString(-896207295), EmbeddedStrings.LookupString(-896207287));
+        string s = dr[LedgerView.DescriptionColumn].ToString().Replace(EmbeddedStrings.LookupString(-896207295), EmbeddedStrings.LookupString(-896207287));
 
         string strSQL2 = strSQL1;
         strSQL2 += EmbeddedStrings.LookupString(-896207298);
