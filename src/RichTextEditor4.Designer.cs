@@ -935,6 +935,7 @@ public sealed class RichTextEditor4 : System.Windows.Forms.UserControl
         temp.SelectionStart = start;
         temp.SelectionLength = length;
         editor.SelectedRtf = temp.SelectedRtf;
+        temp.Dispose();
         this.RestoreSelection(editor, work, start, length);
     }
 
@@ -974,6 +975,7 @@ public sealed class RichTextEditor4 : System.Windows.Forms.UserControl
         temp.SelectionStart = start;
         temp.SelectionLength = length;
         editor.SelectedRtf = temp.SelectedRtf;
+        temp.Dispose();
         this.RestoreSelection(editor, work, start, length);
     }
 
@@ -1020,6 +1022,7 @@ public sealed class RichTextEditor4 : System.Windows.Forms.UserControl
         temp.SelectionStart = start;
         temp.SelectionLength = length;
         editor.SelectedRtf = temp.SelectedRtf;
+        temp.Dispose();
         this.RestoreSelection(editor, work, start, length);
     }
 
@@ -1066,6 +1069,7 @@ public sealed class RichTextEditor4 : System.Windows.Forms.UserControl
         temp.SelectionStart = start;
         temp.SelectionLength = length;
         editor.SelectedRtf = temp.SelectedRtf;
+        temp.Dispose();
         this.RestoreSelection(editor, work, start, length);
     }
 
@@ -1112,6 +1116,7 @@ public sealed class RichTextEditor4 : System.Windows.Forms.UserControl
         temp.SelectionStart = start;
         temp.SelectionLength = length;
         editor.SelectedRtf = temp.SelectedRtf;
+        temp.Dispose();
         this.RestoreSelection(editor, work, start, length);
     }
 
@@ -1158,6 +1163,7 @@ public sealed class RichTextEditor4 : System.Windows.Forms.UserControl
         temp.SelectionStart = start;
         temp.SelectionLength = length;
         editor.SelectedRtf = temp.SelectedRtf;
+        temp.Dispose();
         this.RestoreSelection(editor, work, start, length);
     }
 
