@@ -536,7 +536,10 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 		// An empty or unparsable start date leaves the picker on the selected date.
 		if (0 < endstr.Length)
 		{
-			DateTime.TryParse(endstr, out torg); //Parse Start date.
+			if (!DateTime.TryParse(endstr, out torg)) //Parse Start date.
+			{
+				torg = m_Date;
+			}
 		}
 
 		// Set parsed date.
