@@ -1127,6 +1127,9 @@ public sealed class ScheduleForm : DoubleBufferedControl
 
                 // よーやく
                 this.ReloadSchedule();
+
+                // 情報更新
+                this.RaiseDetailChanged();
             }
         }
         catch (Exception ex)
