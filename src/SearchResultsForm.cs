@@ -268,7 +268,7 @@ public sealed class SearchResultsForm : OkCancelDialog
         this._btnHapus.Name = "_btnHapus";
         this._btnHapus.Size = new System.Drawing.Size(80, 28);
         this._btnHapus.TabIndex = 2;
-        this._btnHapus.Text = "閉じる(&L)";
+        this._btnHapus.Text = "検索(&S)";
         this._btnHapus.UseVisualStyleBackColor = true;
         // 
         // _txtUnggah
@@ -761,7 +761,7 @@ public sealed class SearchResultsForm : OkCancelDialog
 
         // 取得対象文字列
         string strKey = strNama1 == null ? string.Empty : strNama1.Replace("'", "''");
-        string strNama = string.Empty + strKey + "' AND _isnpn = false";
+        string strNama = "_strDkde = '" + strKey + "' AND _isnpn = false";
 
         // 該当データを検索
         DataRow[] drrSkt = _dttPesankel.Select(strNama);
