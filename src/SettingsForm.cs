@@ -1236,13 +1236,17 @@ internal sealed class SettingsForm : OkCancelDialog
         if (0 == this.password.Length) {
           string s = EmbeddedStrings.LookupString(-896269447);
           if (DialogResult.Cancel == AppUtilities.ConfirmOkCancel(this, s)) {
-            // Cancelling the confirmation or the new-password dialog returns with the box left
-            // checked and the password still empty.
+            // Cancelling the confirmation or the new-password dialog sets the box back to
+            // unchecked, so protection stays off while the password is empty.
+            this.suppressPasswordCheck = true;
+            usePasswordCheckBox.Checked = false;
             return;
           }
           using (NewPasswordDialog dialog = new NewPasswordDialog()) {
             dialog.SetAllowEmpty(false);
             if (DialogResult.Cancel == dialog.ShowDialog(this)) {
+              this.suppressPasswordCheck = true;
+              usePasswordCheckBox.Checked = false;
               return;
             }
             this.password = dialog.GetPassword();
