@@ -118,6 +118,7 @@ public sealed class DetailListView : ListView {
 		this.iconsEnabled = value;
 		if (this.iconsEnabled) {
 			this.SmallImageList = this.imageList;
+			this.HeaderStyle = ColumnHeaderStyle.Clickable;
 		} else {
 			this.SmallImageList = null;
 		}

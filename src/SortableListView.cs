@@ -75,6 +75,7 @@ public class SortableListView : System.Windows.Forms.ListView
 		if (this.sortingEnabled)
 		{
 			this.SmallImageList = this.sortImageList;
+			this.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Clickable;
 		}
 		else
 		{
