@@ -615,8 +615,8 @@ internal sealed class StatusPanel : UserControl
         // 기본 이벤트를 호출합니다.
         base.OnResize(e);
 
-        // 기본 컨트롤 값을 초기화합니다.
-        this.ResetPadding();
+        // 테두리 표시 여부에 맞게 패딩길이를 설정합니다.
+        this.SetHighlighted(this.highlighted);
     }
 
     /// <summary>
@@ -820,6 +820,13 @@ internal sealed class StatusPanel : UserControl
         this.contentPanel.Name = EmbeddedStrings.LookupString(-896215920);
         this.contentPanel.Size = new Size(150, 150);
         this.contentPanel.TabIndex = 0;
+        this.contentPanel.Click += this.Panel_Click;
+        this.contentPanel.DoubleClick += this.Panel_DoubleClick;
+        this.contentPanel.MouseDown += this.Panel_MouseDown;
+        this.contentPanel.MouseUp += this.Panel_MouseUp;
+        this.contentPanel.MouseEnter += this.Panel_MouseEnter;
+        this.contentPanel.MouseLeave += this.Panel_MouseLeave;
+        this.contentPanel.MouseMove += this.Panel_MouseMove;
         // 
         // textBox
         // 
@@ -828,6 +835,13 @@ internal sealed class StatusPanel : UserControl
         this.textBox.Name = EmbeddedStrings.LookupString(-896217385);
         this.textBox.Size = new Size(150, 19);
         this.textBox.TabIndex = 4;
+        this.textBox.Click += this.TextBox_Click;
+        this.textBox.DoubleClick += this.TextBox_DoubleClick;
+        this.textBox.MouseDown += this.TextBox_MouseDown;
+        this.textBox.MouseUp += this.TextBox_MouseUp;
+        this.textBox.MouseEnter += this.TextBox_MouseEnter;
+        this.textBox.MouseLeave += this.TextBox_MouseLeave;
+        this.textBox.MouseMove += this.TextBox_MouseMove;
         // 
         // indexLabel
         // 
