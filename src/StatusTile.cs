@@ -44,6 +44,20 @@ internal sealed class StatusTile : System.Windows.Forms.UserControl
 		// The control's own BackColor shows only through Padding, so it acts as the border colour
 		// when SetIsBordered(true) adds a 1-pixel padding.
 		this.BackColor = System.Drawing.Color.FromArgb(127, 157, 185);
+		numberLabel.Click += new System.EventHandler(this.NumberLabel_Click);
+		textLabel.Click += new System.EventHandler(this.TextLabel_Click);
+		numberLabel.DoubleClick += new System.EventHandler(this.NumberLabel_DoubleClick);
+		textLabel.DoubleClick += new System.EventHandler(this.TextLabel_DoubleClick);
+		numberLabel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.NumberLabel_MouseDown);
+		textLabel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TextLabel_MouseDown);
+		numberLabel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.NumberLabel_MouseUp);
+		textLabel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.TextLabel_MouseUp);
+		numberLabel.MouseEnter += new System.EventHandler(this.NumberLabel_MouseEnter);
+		textLabel.MouseEnter += new System.EventHandler(this.TextLabel_MouseEnter);
+		numberLabel.MouseLeave += new System.EventHandler(this.NumberLabel_MouseLeave);
+		textLabel.MouseLeave += new System.EventHandler(this.TextLabel_MouseLeave);
+		numberLabel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.NumberLabel_MouseMove);
+		textLabel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.TextLabel_MouseMove);
 	}
 	protected override void Dispose(bool disposing)
 	{
@@ -308,13 +322,13 @@ internal sealed class StatusTile : System.Windows.Forms.UserControl
 		}
 	}
 	/// <summary>
-	/// Every resize clears padding to zero, which also removes a border set by SetIsBordered(true);
-	/// callers must set it again after resizing.
+	/// Every resize sets the padding again from the bordered flag, so a border set by
+	/// SetIsBordered(true) stays.
 	/// </summary>
 	protected override void OnResize(System.EventArgs e)
 	{
 		base.OnResize(e);
-		this.ResetPadding();
+		this.SetIsBordered(this.isBordered);
 	}
 	/// <summary>
 	/// These handlers forward label events as the tile's own, so clicks and mouse events on the
