@@ -218,7 +218,7 @@ public sealed class TaskEditorForm : OkCancelDialog
 		this.startDateLabel.Name = "_lblEdited";
 		this.startDateLabel.Size = new System.Drawing.Size(356, 20);
 		this.startDateLabel.TabIndex = 0;
-		this.startDateLabel.Text = "Last edited:";
+		this.startDateLabel.Text = "Created:";
 		this.startDateLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
 		// _tifLastEdited
@@ -250,7 +250,7 @@ public sealed class TaskEditorForm : OkCancelDialog
 		this.endDateLabel.Name = "_lblCreated";
 		this.endDateLabel.Size = new System.Drawing.Size(356, 20);
 		this.endDateLabel.TabIndex = 2;
-		this.endDateLabel.Text = "Created:";
+		this.endDateLabel.Text = "Last edited:";
 		this.endDateLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
 		// MiniProblem
