@@ -525,7 +525,7 @@ public sealed class TreeDataForm : HideOnCloseForm
             for (int i = 0; i < pathList.Count; i++)
             {
                 string targetPath = pathList[i].ToString();
-                string filter = "ParentFolderPath like '" + targetPath.Replace("'", "''") + "%'";
+                string filter = "ParentFolderPath = '" + targetPath.Replace("'", "''") + "'";
                 DataRow[] rows = _fileListTable.Select(filter);
 
                 for (int j = rows.Length - 1; j >= 0; j--)
