@@ -54,12 +54,12 @@ internal sealed class TripleDesCipher {
 		using (RandomNumberGenerator random01 = RandomNumberGenerator.Create()) {
 			Int32 randomValue = NextSaltValue(random01);
 			String s = randomValue.ToString(_templateToNumberString) + _templateToHashString;
-			s = s.Substring(0, 8);
+			s = s.PadRight(8, '0').Substring(0, 8);
 			stringBuilder = new StringBuilder(s);
 			stringBuilder.Append(orgStr);
 			randomValue = NextSaltValue(random01);
 			s = randomValue.ToString(_templateToNumberString) + _templateToHashString;
-			s = s.Substring(0, 8);
+			s = s.PadRight(8, '0').Substring(0, 8);
 			stringBuilder.Append(s);
 		}
 		try {
