@@ -223,6 +223,28 @@ public class LauncherTests : IDisposable
         }
     }
 
+    /// <summary>
+    /// A cut pasted into another category moves the item once; pasting again does nothing. The
+    /// item is alone, since with other rows the new key's sort is a hidden string.
+    /// </summary>
+    [Fact]
+    public void J16_CutAndPasteIntoAnotherCategoryMovesTheItemOnce()
+    {
+        DataTable items;
+        using (Form host = new Form())
+        {
+            FileExplorerControl list = ItemList(host, out items);
+            Show(list, items, "A");
+            list.GetListView().Items[0].Selected = true;
+            list.Cut();
+            list.SetCurrentFolder("00000002");
+            list.Paste();
+            list.Paste();
+            DataRow row = items.Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "00000002", "A" }, new object[] { row[0], row[3] });
+        }
+    }
+
     [Fact]
     public void J17_LaunchingAMissingFileWarnsAndOpensNothing()
     {
@@ -301,6 +323,35 @@ public class LauncherTests : IDisposable
             Assert.Single(answer.Messages);
             Assert.True(tree.MoveNodeUp());
             Assert.Equal(new[] { "Work", "A" }, top.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+    }
+
+    /// <summary>
+    /// A folder tree written to its table and read back keeps a folder's item under the folder.
+    /// </summary>
+    [Fact]
+    public void FolderTreeKeepsItsNestingThroughItsTable()
+    {
+        DataTable table = new DataTable();
+        foreach (string name in new[] { "Name", "TreePath", "KeyCD", "FormID", "ParamDesc", "ApplicationID", "MessageSeq",
+            EmbeddedStrings.LookupString(-896218226), EmbeddedStrings.LookupString(-896206367), "ToTreePath", "ImageKey" })
+        {
+            table.Columns.Add(name, typeof(string));
+        }
+        foreach (string name in new[] { "Level", "Index", "ToLevel", "ToIndex", "SortSeq" })
+        {
+            table.Columns.Add(name, typeof(int));
+        }
+        table.Columns.Add("Expanded", typeof(bool));
+        using (FolderTreeView tree = new FolderTreeView())
+        using (FolderTreeView again = new FolderTreeView())
+        {
+            tree.SetTable(table);
+            tree.RootNode().Nodes.Add("folder").Nodes.Add("item");
+            again.SetTable(tree.Table());
+            TreeNode folderNode = again.RootNode().Nodes.Cast<TreeNode>().Single();
+            Assert.Equal("folder", folderNode.Text);
+            Assert.Equal("item", folderNode.Nodes.Cast<TreeNode>().Single().Text);
         }
     }
 

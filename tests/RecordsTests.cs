@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -121,6 +122,41 @@ public class RecordsTests
             panel.MiddleCombo().SelectedIndex = 1;
             Assert.Equal(1, changes);
             Assert.Equal("d1", panel.MiddleValue());
+        }
+    }
+
+    /// <summary>
+    /// A file found by the hidden-message search is listed with the folder that holds it.
+    /// </summary>
+    [Fact]
+    public void MessageSearchListsAHitWithItsFolder()
+    {
+        DataTable messages = new DataTable();
+        foreach (string name in new[] { "_strDkde", "_strOya", "_strFile", "_strRtf", "_strDpth" })
+        {
+            messages.Columns.Add(name, typeof(string));
+        }
+        messages.Columns.Add("_isnpn", typeof(bool));
+        messages.Rows.Add("1", string.Empty, "Docs", string.Empty, "1", false);
+        messages.Rows.Add("2", "1", "note.txt", string.Empty, "2", false);
+        int boxes = 0;
+        Timer closer = CloseModals(box => boxes++);
+        try
+        {
+            using (SearchResultsForm form = new SearchResultsForm())
+            {
+                form.SetResultsTable(messages);
+                form.Show();
+                Field<LabeledTextBox>(form, "_txtUnggah").Text = "note";
+                Field<Button>(form, "_btnHapus").PerformClick();
+                ListViewItem hit = Field<ListView>(form, "_lstHasil").Items.Cast<ListViewItem>().Single();
+                Assert.Equal(new[] { "note.txt", "Docs" }, new[] { hit.SubItems[0].Text, hit.SubItems[1].Text });
+                Assert.Equal(0, boxes);
+            }
+        }
+        finally
+        {
+            closer.Stop();
         }
     }
 

@@ -255,6 +255,30 @@ public partial class ScheduleTests
         }
     }
 
+    /// <summary>
+    /// A single-day picker with tick boxes (as the reminder page's) ends on its start date.
+    /// </summary>
+    [Fact]
+    public void SingleDayPickerEndsOnItsStartDate()
+    {
+        using (DateRangePicker2 picker = new DateRangePicker2())
+        {
+            picker.SetShowCheckBoxes(true);
+            picker.SetMode(DateRangeKind.LastMonth);
+            picker.SetStartDate(new DateTime(2024, 5, 6));
+            Assert.Equal(new DateTime(2024, 5, 6), picker.GetEndDate());
+        }
+    }
+
+    [Fact]
+    public void PageTreeSelectsAnUnknownKeyWithoutError()
+    {
+        using (PageBrowserControl pages = new PageBrowserControl())
+        {
+            Assert.Null(Record.Exception(() => pages.SelectPath("unknown")));
+        }
+    }
+
     [Fact]
     public void PageIconTablesAreListedInTheInfoDialog()
     {
