@@ -18,9 +18,9 @@ public sealed class DataTreeView2 : TreeView {
     /// 排列順序
     /// </summary>
     private static readonly string Order = EmbeddedStrings.LookupString(-896206356);
-    DataTable sortNodeTable;
-    bool mnuProgrammaticSelect;
-    bool mousedoubleclicked;
+    DataTable nodeTable;
+    bool movingNode;
+    bool clickChangedSelection;
     public DataTreeView2() {
         // 這個呼叫是 Windows.Forms 設計工具所必要的。
         InitializeComponent();
@@ -35,8 +35,8 @@ public sealed class DataTreeView2 : TreeView {
         KeyPress += new KeyPressEventHandler(this.OnTreeKeyPress);
         base.BeforeLabelEdit += new NodeLabelEditEventHandler(this.OnTreeBeforeLabelEdit);
         base.AfterLabelEdit += new NodeLabelEditEventHandler(this.OnTreeAfterLabelEdit);
-        mousedoubleclicked = false;
-        mnuProgrammaticSelect = false;
+        clickChangedSelection = false;
+        movingNode = false;
     }
     /// <summary>
     /// 清除任何使用中的資源。
@@ -57,63 +57,63 @@ public sealed class DataTreeView2 : TreeView {
     }
     #endregion
     SelectionEventHandler nodeActivated;
-    internal void AddNodeActivatedHandler(SelectionEventHandler mstcn) {
+    internal void AddNodeActivatedHandler(SelectionEventHandler handler) {
         // Lock-free add: retries the compare-exchange until no other thread replaced the handler
         // list between the read and the swap, so a concurrent add or remove is never lost.
         SelectionEventHandler ty = nodeActivated;
         SelectionEventHandler tx;
         do {
             tx = ty;
-            SelectionEventHandler tw = (SelectionEventHandler) Delegate.Combine(tx, mstcn);
+            SelectionEventHandler tw = (SelectionEventHandler) Delegate.Combine(tx, handler);
             ty = System.Threading.Interlocked.CompareExchange(ref nodeActivated, tw, tx);
         } while (ty != tx);
     }
-    internal void RemoveNodeActivatedHandler(SelectionEventHandler mstcn) {
+    internal void RemoveNodeActivatedHandler(SelectionEventHandler handler) {
         // Same retry loop as the add, using Delegate.Remove; removing a handler that was never
         // added leaves the list unchanged.
         SelectionEventHandler ty = nodeActivated;
         SelectionEventHandler tx;
         do {
             tx = ty;
-            SelectionEventHandler tw = (SelectionEventHandler) Delegate.Remove(tx, mstcn);
+            SelectionEventHandler tw = (SelectionEventHandler) Delegate.Remove(tx, handler);
             ty = System.Threading.Interlocked.CompareExchange(ref nodeActivated, tw, tx);
         } while (ty != tx);
     }
     QueryEventHandler nodeDeleteRequested;
-    internal void AddNodeDeleteRequestedHandler(QueryEventHandler mstcn) {
+    internal void AddNodeDeleteRequestedHandler(QueryEventHandler handler) {
         QueryEventHandler ty = nodeDeleteRequested;
         QueryEventHandler tx;
         do {
             tx = ty;
-            QueryEventHandler tw = (QueryEventHandler) Delegate.Combine(tx, mstcn);
+            QueryEventHandler tw = (QueryEventHandler) Delegate.Combine(tx, handler);
             ty = System.Threading.Interlocked.CompareExchange(ref nodeDeleteRequested, tw, tx);
         } while (ty != tx);
     }
-    internal void RemoveNodeDeleteRequestedHandler(QueryEventHandler mstcn) {
+    internal void RemoveNodeDeleteRequestedHandler(QueryEventHandler handler) {
         QueryEventHandler ty = nodeDeleteRequested;
         QueryEventHandler tx;
         do {
             tx = ty;
-            QueryEventHandler tw = (QueryEventHandler) Delegate.Remove(tx, mstcn);
+            QueryEventHandler tw = (QueryEventHandler) Delegate.Remove(tx, handler);
             ty = System.Threading.Interlocked.CompareExchange(ref nodeDeleteRequested, tw, tx);
         } while (ty != tx);
     }
     RenameEventHandler nodeRenamed;
-    internal void AddNodeRenamedHandler(RenameEventHandler mstcn) {
+    internal void AddNodeRenamedHandler(RenameEventHandler handler) {
         RenameEventHandler ty = nodeRenamed;
         RenameEventHandler tx;
         do {
             tx = ty;
-            RenameEventHandler tw = (RenameEventHandler) Delegate.Combine(tx, mstcn);
+            RenameEventHandler tw = (RenameEventHandler) Delegate.Combine(tx, handler);
             ty = System.Threading.Interlocked.CompareExchange(ref nodeRenamed, tw, tx);
         } while (ty != tx);
     }
-    internal void RemoveNodeRenamedHandler(RenameEventHandler mstcn) {
+    internal void RemoveNodeRenamedHandler(RenameEventHandler handler) {
         RenameEventHandler ty = nodeRenamed;
         RenameEventHandler tx;
         do {
             tx = ty;
-            RenameEventHandler tw = (RenameEventHandler) Delegate.Remove(tx, mstcn);
+            RenameEventHandler tw = (RenameEventHandler) Delegate.Remove(tx, handler);
             ty = System.Threading.Interlocked.CompareExchange(ref nodeRenamed, tw, tx);
         } while (ty != tx);
     }
@@ -124,10 +124,10 @@ public sealed class DataTreeView2 : TreeView {
     internal DataTable GetDataTable() {
         // Clears the default view's filter and sort before the table is handed out, so callers see
         // every row in its stored order.
-        DataView vzz = sortNodeTable.DefaultView;
-        vzz.RowFilter = string.Empty;
-        vzz.Sort = string.Empty;
-        return sortNodeTable;
+        DataView view = nodeTable.DefaultView;
+        view.RowFilter = string.Empty;
+        view.Sort = string.Empty;
+        return nodeTable;
     }
     /// <summary>
     /// 設定節點資料表
@@ -135,17 +135,17 @@ public sealed class DataTreeView2 : TreeView {
     /// <remarks>
     /// ●傳入的資料表必須具備編號、文字與排列順序欄位。
     /// </remarks>
-    internal void SetDataTable(DataTable mstcn) {
+    internal void SetDataTable(DataTable table) {
         // The table is stored before the column checks, so a table that fails them still stays
         // assigned.
-        sortNodeTable = mstcn;
-        if (!sortNodeTable.Columns.Contains(UID)) {
+        nodeTable = table;
+        if (!nodeTable.Columns.Contains(UID)) {
             throw (new ApplicationException(EmbeddedStrings.LookupString(-896228174)));
         }
-        if (!sortNodeTable.Columns.Contains(Text)) {
+        if (!nodeTable.Columns.Contains(Text)) {
             throw (new ApplicationException(EmbeddedStrings.LookupString(-896228178)));
         }
-        if (!sortNodeTable.Columns.Contains(Order)) {
+        if (!nodeTable.Columns.Contains(Order)) {
             throw (new ApplicationException(EmbeddedStrings.LookupString(-896228215)));
         }
     }
@@ -154,60 +154,60 @@ public sealed class DataTreeView2 : TreeView {
     /// </summary>
     /// <returns></returns>
     internal bool IsMoving() {
-        return mnuProgrammaticSelect;
+        return movingNode;
     }
-    string sortPath;
+    string selectedKey;
     /// <summary>
     /// 回傳目前節點的編號
     /// </summary>
     /// <returns></returns>
     internal string GetSelectedKey() {
-        // Also overwrites sortPath; returns an empty string when there is no selection or the node
+        // Also overwrites selectedKey; returns an empty string when there is no selection or the node
         // has no Tag.
-        sortPath = string.Empty;
+        selectedKey = string.Empty;
         if (SelectedNode !=null) {
-            TreeNode btx = SelectedNode;
-            if (btx.Tag !=null) {
-                DataRow jlygx = (DataRow) btx.Tag;
-                sortPath = jlygx[UID].ToString();
+            TreeNode node = SelectedNode;
+            if (node.Tag !=null) {
+                DataRow row = (DataRow) node.Tag;
+                selectedKey = row[UID].ToString();
             }
         }
-        return sortPath;
+        return selectedKey;
     }
     /// <summary>
     /// 設定節點路徑
     /// </summary>
-    /// <param name="mstcn"></param>
-    internal void SetSelectedKey(string mstcn) {
-        sortPath = mstcn;
+    /// <param name="key"></param>
+    internal void SetSelectedKey(string key) {
+        selectedKey = key;
     }
     /// <summary>
     /// 上移
     /// </summary>
     internal void MoveSelectedNodeUp() {
-        TreeNode mtpkq = SelectedNode;
-        if (mtpkq == null) {
+        TreeNode node = SelectedNode;
+        if (node == null) {
             return;
         }
-        int xksnw = mtpkq.Index;
-        if (xksnw == 0) {
+        int index = node.Index;
+        if (index == 0) {
             return;
         }
-        xksnw--;
+        index--;
         try {
             // Set before the remove and insert so handlers can ask IsMoving and ignore the
             // selection changes this move causes; reset in finally even if the move throws.
-            mnuProgrammaticSelect = true;
+            movingNode = true;
             BeginUpdate();
             // A node must leave the collection before it can be re-inserted. Example: a node at
             // index 3 is removed and put back at index 2, which swaps it with its previous
             // sibling.
-            Nodes.Remove(mtpkq);
-            Nodes.Insert(xksnw, mtpkq);
-            SelectedNode = mtpkq;
-            mtpkq.EnsureVisible();
+            Nodes.Remove(node);
+            Nodes.Insert(index, node);
+            SelectedNode = node;
+            node.EnsureVisible();
         } finally {
-            mnuProgrammaticSelect = false;
+            movingNode = false;
             EndUpdate();
         }
     }
@@ -215,26 +215,26 @@ public sealed class DataTreeView2 : TreeView {
     /// 下移
     /// </summary>
     internal void MoveSelectedNodeDown() {
-        TreeNode mtpkq = SelectedNode;
-        if (mtpkq == null) {
+        TreeNode node = SelectedNode;
+        if (node == null) {
             return;
         }
-        int xksnw = mtpkq.Index;
+        int index = node.Index;
         // The last root node cannot move down. Only root nodes are moved, because Nodes is the
         // top-level collection.
-        if ((Nodes.Count - 1) == xksnw) {
+        if ((Nodes.Count - 1) == index) {
             return;
         }
-        xksnw++;
+        index++;
         try {
-            mnuProgrammaticSelect = true;
+            movingNode = true;
             BeginUpdate();
-            Nodes.Remove(mtpkq);
-            Nodes.Insert(xksnw, mtpkq);
-            SelectedNode = mtpkq;
-            mtpkq.EnsureVisible();
+            Nodes.Remove(node);
+            Nodes.Insert(index, node);
+            SelectedNode = node;
+            node.EnsureVisible();
         } finally {
-            mnuProgrammaticSelect = false;
+            movingNode = false;
             EndUpdate();
         }
     }
@@ -242,25 +242,25 @@ public sealed class DataTreeView2 : TreeView {
     /// 刪除節點
     /// </summary>
     /// <returns></returns>
-    internal bool RemoveNode(TreeNode mstcn, bool mcrdq) {
-        if (mcrdq) {
-            string bqza = mstcn.Text;
-            string paek = ThemeCatalog.BuildTag(bqza);
-            if (DialogResult.Cancel == AppUtilities.ConfirmOkCancel(this, paek)) {
+    internal bool RemoveNode(TreeNode node, bool confirm) {
+        if (confirm) {
+            string nodeText = node.Text;
+            string message = ThemeCatalog.BuildTag(nodeText);
+            if (DialogResult.Cancel == AppUtilities.ConfirmOkCancel(this, message)) {
                 return false;
             }
         }
         // The node is taken off the tree before its row is removed, and the confirmation dialog
         // runs first, so Cancel leaves both the tree and the table unchanged.
-        Nodes.Remove(mstcn);
-        if (mstcn.Tag !=null) {
+        Nodes.Remove(node);
+        if (node.Tag !=null) {
             // Only a Tag whose type is exactly DataRow is deleted from its table; a row already
             // detached from a table is left alone.
-            if (mstcn.Tag.GetType() == typeof(DataRow)) {
-                DataRow geqpo = (DataRow) mstcn.Tag;
-                if (geqpo.Table !=null) {
-                    DataTable lznyq = geqpo.Table;
-                    lznyq.Rows.Remove(geqpo);
+            if (node.Tag.GetType() == typeof(DataRow)) {
+                DataRow row = (DataRow) node.Tag;
+                if (row.Table !=null) {
+                    DataTable table = row.Table;
+                    table.Rows.Remove(row);
                 }
             }
         }
@@ -269,47 +269,47 @@ public sealed class DataTreeView2 : TreeView {
     /// <summary>
     /// 透過「編號」檢測節點之存在
     /// </summary>
-    /// <param name="mstcn"></param>
-    internal void SelectNodeByKey(string mstcn) {
+    /// <param name="key"></param>
+    internal void SelectNodeByKey(string key) {
         // An empty key leaves the selection as it was; an unknown key clears it.
-        if (mstcn.Length == 0) {
+        if (key.Length == 0) {
             return;
         }
-        TreeNode fmdad = null;
-        foreach (TreeNode bikw in GetAllNodes()) {
-            if (bikw.Tag !=null) {
+        TreeNode foundNode = null;
+        foreach (TreeNode node in GetAllNodes()) {
+            if (node.Tag !=null) {
                 // Stops the whole search when any tagged node is not a DataRow, and leaves the
                 // selection as it was instead of clearing it.
-                if (bikw.Tag.GetType() != typeof(DataRow)) {
+                if (node.Tag.GetType() != typeof(DataRow)) {
                     return;
                 }
-                DataRow ytttr = (DataRow) bikw.Tag;
-                string heuwk = ytttr[UID].ToString();
-                if (heuwk == mstcn) {
-                    fmdad = bikw;
+                DataRow row = (DataRow) node.Tag;
+                string nodeKey = row[UID].ToString();
+                if (nodeKey == key) {
+                    foundNode = node;
                     break;
                 }
             }
         }
         // Keys are compared as the string form of the UID column, so a numeric key must be passed
         // in its ToString form.
-        if (fmdad !=null) {
-            SelectedNode = fmdad;
+        if (foundNode !=null) {
+            SelectedNode = foundNode;
         } else {
-            SelectedNode = ((TreeNode) null);
+            SelectedNode = null;
         }
     }
     private void OnTreeMouseDown(object sender, MouseEventArgs e) {
-        TreeNode fejwu = GetNodeAt(e.Location);
-        if (fejwu !=null) {
+        TreeNode clickedNode = GetNodeAt(e.Location);
+        if (clickedNode !=null) {
             // Mark a click that changes the selection, so BeforeLabelEdit can tell it apart from a
             // second click on the current node.
             if (SelectedNode == null) {
-                mousedoubleclicked = true;
-            } else if (SelectedNode != fejwu) {
-                mousedoubleclicked = true;
+                clickChangedSelection = true;
+            } else if (SelectedNode != clickedNode) {
+                clickChangedSelection = true;
             }
-            SelectedNode = fejwu;
+            SelectedNode = clickedNode;
         }
     }
     private void OnTreeMouseDoubleClick(object sender, MouseEventArgs e) {
@@ -318,8 +318,8 @@ public sealed class DataTreeView2 : TreeView {
             if (MouseButtons.Left == e.Button) {
                 RaiseNodeActivated();
             }
-        } catch (Exception iajfi) {
-            AppUtilities.ShowError(this, iajfi);
+        } catch (Exception ex) {
+            AppUtilities.ShowError(this, ex);
         } finally { this.Cursor = Cursors.Default; }
     }
     private void OnTreeKeyDown(object sender, KeyEventArgs e) {
@@ -360,7 +360,7 @@ public sealed class DataTreeView2 : TreeView {
             if (e.Label == null) {
                 return;
             }
-            string pfqbr = e.Label;
+            string label = e.Label;
             // An empty name is refused, and the node keeps its old text.
             if (e.Label.Length == 0) {
                 e.CancelEdit = true;
@@ -368,21 +368,21 @@ public sealed class DataTreeView2 : TreeView {
             }
             // Longer names are cut to MaxBufferSize characters before they are stored; the node
             // itself still shows the full label that was typed.
-            if (ThemeCatalog.MaxBufferSize < pfqbr.Length) {
-                pfqbr = pfqbr.Substring(0, ThemeCatalog.MaxBufferSize);
+            if (ThemeCatalog.MaxBufferSize < label.Length) {
+                label = label.Substring(0, ThemeCatalog.MaxBufferSize);
             }
-            TreeNode myooe = e.Node;
+            TreeNode node = e.Node;
             // Assumes every editable node carries its DataRow in Tag; any other Tag throws here
             // and is reported by ShowError.
-            DataRow oen = (DataRow) myooe.Tag;
-            oen[Text] = pfqbr;
+            DataRow row = (DataRow) node.Tag;
+            row[Text] = label;
             if (nodeRenamed !=null) {
-                TextEventArgs7 orslt = new TextEventArgs7();
-                orslt.SetText(pfqbr);
-                nodeRenamed(this, orslt);
+                TextEventArgs7 args = new TextEventArgs7();
+                args.SetText(label);
+                nodeRenamed(this, args);
             }
-        } catch (Exception mvoik) {
-            AppUtilities.ShowError(this, mvoik);
+        } catch (Exception ex) {
+            AppUtilities.ShowError(this, ex);
         } finally {
             this.Cursor = Cursors.Default;
         }
@@ -392,21 +392,21 @@ public sealed class DataTreeView2 : TreeView {
             // A press on a node other than the selected one (or with nothing selected) sets this
             // flag, so the label edit the TreeView starts for that click is cancelled; only a
             // click on the already selected node, or F2, starts an edit.
-            if (mousedoubleclicked) {
+            if (clickChangedSelection) {
                 e.CancelEdit = true;
             }
         } finally {
             // Cleared in finally so the flag affects one edit attempt only and a later click on
             // the selected node can edit.
-            mousedoubleclicked = false;
+            clickChangedSelection = false;
         }
     }
     private void RaiseNodeActivated() {
         if (SelectedNode !=null) {
             if (nodeActivated !=null) {
-                TreeNodeEventArgs2 ikdln = new TreeNodeEventArgs2();
-                ikdln.SetTreeNode(SelectedNode);
-                nodeActivated(this, ikdln);
+                TreeNodeEventArgs2 args = new TreeNodeEventArgs2();
+                args.SetTreeNode(SelectedNode);
+                nodeActivated(this, args);
             }
         }
     }
@@ -416,9 +416,9 @@ public sealed class DataTreeView2 : TreeView {
     private void RaiseNodeDeleteRequested() {
         if (SelectedNode !=null) {
             if (nodeDeleteRequested !=null) {
-                TreeNodeEventArgs jrkpa = new TreeNodeEventArgs();
-                jrkpa.SetNode(SelectedNode);
-                nodeDeleteRequested(this, jrkpa);
+                TreeNodeEventArgs args = new TreeNodeEventArgs();
+                args.SetNode(SelectedNode);
+                nodeDeleteRequested(this, args);
             }
         }
     }
@@ -426,54 +426,54 @@ public sealed class DataTreeView2 : TreeView {
     /// 透過節點排列之工作程序，重新註記節點資料表內的「排列順序」
     /// </summary>
     private void UpdateNodeOrder() {
-        int mqsbl;
-        DataRow abpey;
+        int index;
+        DataRow row;
         // Writes each root node's position (0-based) into the Order column; only top-level nodes
         // are numbered.
-        foreach (TreeNode mstcn in Nodes) {
-            mqsbl = mstcn.Index;
-            abpey = (DataRow) mstcn.Tag;
-            abpey[Order] = mqsbl;
+        foreach (TreeNode node in Nodes) {
+            index = node.Index;
+            row = (DataRow) node.Tag;
+            row[Order] = index;
         }
     }
     /// <summary>
     /// 點選某個節點
     /// </summary>
-    /// <param name="mstcn"></param>
-    private void SelectAndShowNode(TreeNode mstcn) {
-        SelectedNode = mstcn;
-        mstcn.EnsureVisible();
+    /// <param name="node"></param>
+    private void SelectAndShowNode(TreeNode node) {
+        SelectedNode = node;
+        node.EnsureVisible();
     }
     internal TreeNode[] GetAllNodes() {
-        ArrayList qgl = CollectNodes(this);
-        return (TreeNode[]) qgl.ToArray(typeof(TreeNode));
+        ArrayList nodes = CollectNodes(this);
+        return (TreeNode[]) nodes.ToArray(typeof(TreeNode));
     }
     /// <summary>
     /// Returns root nodes first, then the descendants of each root depth-first, so the list is not
     /// in display order.
     /// </summary>
-    internal ArrayList CollectNodes(TreeView mstcn) {
-        ArrayList abst = new ArrayList();
-        TreeNodeCollection lzyo = mstcn.Nodes;
+    internal ArrayList CollectNodes(TreeView tree) {
+        ArrayList nodes = new ArrayList();
+        TreeNodeCollection rootNodes = tree.Nodes;
         // AddRange on a TreeNodeCollection copies the nodes as they are at this moment; later
         // changes to the tree are not reflected in the list.
-        abst.AddRange(lzyo);
-        foreach (TreeNode qwr20 in lzyo) {
-            if (0 < qwr20.Nodes.Count) {
-                abst.AddRange(CollectChildNodes(qwr20));
+        nodes.AddRange(rootNodes);
+        foreach (TreeNode node in rootNodes) {
+            if (0 < node.Nodes.Count) {
+                nodes.AddRange(CollectChildNodes(node));
             }
         }
-        return abst;
+        return nodes;
     }
-    internal ArrayList CollectChildNodes(TreeNode mstcn) {
-        ArrayList abst = new ArrayList();
-        TreeNodeCollection lzyo = mstcn.Nodes;
-        abst.AddRange(lzyo);
-        foreach (TreeNode qwr20 in lzyo) {
-            if (0 < qwr20.Nodes.Count) {
-                abst.AddRange(CollectChildNodes(qwr20));
+    internal ArrayList CollectChildNodes(TreeNode parent) {
+        ArrayList nodes = new ArrayList();
+        TreeNodeCollection childNodes = parent.Nodes;
+        nodes.AddRange(childNodes);
+        foreach (TreeNode node in childNodes) {
+            if (0 < node.Nodes.Count) {
+                nodes.AddRange(CollectChildNodes(node));
             }
         }
-        return abst;
+        return nodes;
     }
 }
