@@ -11,15 +11,15 @@ using System.Windows.Forms;
 		private System.ComponentModel.IContainer components;	// 必要なデザイナ変数です。
 
 		// ネオン管特有の管理変数
-		private System.Windows.Forms.Panel forhcDisplayPanel;
-		private DigitDisplay kohByte1;
-		private DigitDisplay	kohByte2;
-		private DigitDisplay	kohByte3;
-		private DigitDisplay	kohByte4;
-		private DigitDisplay	kohByte5;
-		private DigitDisplay	kohByte6;
-		private System.Windows.Forms.Panel itfxBorderBase;
-		private System.Windows.Forms.Panel qdhywBackBase;
+		private System.Windows.Forms.Panel displayPanel;
+		private DigitDisplay hourTensDigit;
+		private DigitDisplay	secondOnesDigit;
+		private DigitDisplay	secondTensDigit;
+		private DigitDisplay	minuteOnesDigit;
+		private DigitDisplay	minuteTensDigit;
+		private DigitDisplay	hourOnesDigit;
+		private System.Windows.Forms.Panel borderBase;
+		private System.Windows.Forms.Panel backBase;
 		private System.Windows.Forms.ImageList imageList1;
 		private System.Windows.Forms.Timer timer1;
 
@@ -49,14 +49,14 @@ using System.Windows.Forms;
 			this.InitializeComponent();
 
 			// レイアウト処理
-			this.forhcDisplayPanel.Location = new System.Drawing.Point( 0, 0 );
-			this.forhcDisplayPanel.BackColor = Color.Black;
-			this.qdhywBackBase.BackColor = Color.Black;
-			this.qdhywBackBase.BackgroundImageLayout = ImageLayout.Center;
+			this.displayPanel.Location = new System.Drawing.Point( 0, 0 );
+			this.displayPanel.BackColor = Color.Black;
+			this.backBase.BackColor = Color.Black;
+			this.backBase.BackgroundImageLayout = ImageLayout.Center;
 
 			// 見た目の初期値としてWhiteを設定しておく
-			this.qdhywBackBase.BackColor = Color.Black;
-			this.qdhywBackBase.BackgroundImageLayout = ImageLayout.Center;
+			this.backBase.BackColor = Color.Black;
+			this.backBase.BackgroundImageLayout = ImageLayout.Center;
 			this.SetColor( DisplayColor.White );
 
 			// カウントダウン表示で開始する
@@ -65,7 +65,7 @@ using System.Windows.Forms;
 			this.ResetSize();
 
 			// タイマーの初期間隔は1秒
-			this.timer1.Interval = (int)1000;
+			this.timer1.Interval = 1000;
 
 			this.timer1.Tick += new EventHandler( this.timer1_Tick );
 			this.Resize += new EventHandler( this.ClockDisplayControl_Resize );
@@ -100,96 +100,96 @@ using System.Windows.Forms;
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ClockDisplayControl));
-			this.forhcDisplayPanel = new System.Windows.Forms.Panel();
-			this.itfxBorderBase = new System.Windows.Forms.Panel();
-			this.qdhywBackBase = new System.Windows.Forms.Panel();
-			this.kohByte2 = new DigitDisplay();
-			this.kohByte3 = new DigitDisplay();
-			this.kohByte4 = new DigitDisplay();
-			this.kohByte5 = new DigitDisplay();
-			this.kohByte6 = new DigitDisplay();
-			this.kohByte1 = new DigitDisplay();
+			this.displayPanel = new System.Windows.Forms.Panel();
+			this.borderBase = new System.Windows.Forms.Panel();
+			this.backBase = new System.Windows.Forms.Panel();
+			this.secondOnesDigit = new DigitDisplay();
+			this.secondTensDigit = new DigitDisplay();
+			this.minuteOnesDigit = new DigitDisplay();
+			this.minuteTensDigit = new DigitDisplay();
+			this.hourOnesDigit = new DigitDisplay();
+			this.hourTensDigit = new DigitDisplay();
 			this.imageList1 = new System.Windows.Forms.ImageList(this.components);
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
-			this.forhcDisplayPanel.SuspendLayout();
+			this.displayPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// forhcDisplayPanel
+			// displayPanel
 			// 
-			this.forhcDisplayPanel.Controls.Add(this.itfxBorderBase);
-			this.forhcDisplayPanel.Controls.Add(this.qdhywBackBase);
-			this.forhcDisplayPanel.Controls.Add(this.kohByte2);
-			this.forhcDisplayPanel.Controls.Add(this.kohByte3);
-			this.forhcDisplayPanel.Controls.Add(this.kohByte4);
-			this.forhcDisplayPanel.Controls.Add(this.kohByte5);
-			this.forhcDisplayPanel.Controls.Add(this.kohByte6);
-			this.forhcDisplayPanel.Controls.Add(this.kohByte1);
-			this.forhcDisplayPanel.Location = new System.Drawing.Point( 0, 0 );
-			this.forhcDisplayPanel.Name = "CDisplayPanel";
-			this.forhcDisplayPanel.Size = new System.Drawing.Size(176, 45);
-			this.forhcDisplayPanel.TabIndex = 0;
+			this.displayPanel.Controls.Add(this.borderBase);
+			this.displayPanel.Controls.Add(this.backBase);
+			this.displayPanel.Controls.Add(this.secondOnesDigit);
+			this.displayPanel.Controls.Add(this.secondTensDigit);
+			this.displayPanel.Controls.Add(this.minuteOnesDigit);
+			this.displayPanel.Controls.Add(this.minuteTensDigit);
+			this.displayPanel.Controls.Add(this.hourOnesDigit);
+			this.displayPanel.Controls.Add(this.hourTensDigit);
+			this.displayPanel.Location = new System.Drawing.Point( 0, 0 );
+			this.displayPanel.Name = "CDisplayPanel";
+			this.displayPanel.Size = new System.Drawing.Size(176, 45);
+			this.displayPanel.TabIndex = 0;
 			// 
-			// itfxBorderBase
+			// borderBase
 			// 
-			this.itfxBorderBase.Location = new System.Drawing.Point(115, 4);
-			this.itfxBorderBase.Name = "BorderBase";
-			this.itfxBorderBase.Size = new System.Drawing.Size(7, 37);
-			this.itfxBorderBase.TabIndex = 7;
+			this.borderBase.Location = new System.Drawing.Point(115, 4);
+			this.borderBase.Name = "BorderBase";
+			this.borderBase.Size = new System.Drawing.Size(7, 37);
+			this.borderBase.TabIndex = 7;
 			// 
-			// qdhywBackBase
+			// backBase
 			// 
-			this.qdhywBackBase.Location = new System.Drawing.Point(54, 4);
-			this.qdhywBackBase.Name = "BackBase";
-			this.qdhywBackBase.Size = new System.Drawing.Size(7, 37);
-			this.qdhywBackBase.TabIndex = 6;
+			this.backBase.Location = new System.Drawing.Point(54, 4);
+			this.backBase.Name = "BackBase";
+			this.backBase.Size = new System.Drawing.Size(7, 37);
+			this.backBase.TabIndex = 6;
 			// 
-			// kohByte2
+			// secondOnesDigit
 			// 
-			this.kohByte2.Location = new System.Drawing.Point(150, 4);
-			this.kohByte2.Name = "CNeonByte6";
-			this.kohByte2.SetState( DigitState.Zero );
-			this.kohByte2.Size = new System.Drawing.Size(22, 37);
-			this.kohByte2.TabIndex = 5;
+			this.secondOnesDigit.Location = new System.Drawing.Point(150, 4);
+			this.secondOnesDigit.Name = "CNeonByte6";
+			this.secondOnesDigit.SetState( DigitState.Zero );
+			this.secondOnesDigit.Size = new System.Drawing.Size(22, 37);
+			this.secondOnesDigit.TabIndex = 5;
 			// 
-			// kohByte3
+			// secondTensDigit
 			// 
-			this.kohByte3.Location = new System.Drawing.Point(126, 4);
-			this.kohByte3.Name = "CNeonByte5";
-			this.kohByte3.SetState( DigitState.Zero );
-			this.kohByte3.Size = new System.Drawing.Size(22, 37);
-			this.kohByte3.TabIndex = 4;
+			this.secondTensDigit.Location = new System.Drawing.Point(126, 4);
+			this.secondTensDigit.Name = "CNeonByte5";
+			this.secondTensDigit.SetState( DigitState.Zero );
+			this.secondTensDigit.Size = new System.Drawing.Size(22, 37);
+			this.secondTensDigit.TabIndex = 4;
 			// 
-			// kohByte4
+			// minuteOnesDigit
 			// 
-			this.kohByte4.Location = new System.Drawing.Point(89, 4);
-			this.kohByte4.Name = "CNeonByte4";
-			this.kohByte4.SetState( DigitState.Zero );
-			this.kohByte4.Size = new System.Drawing.Size(22, 37);
-			this.kohByte4.TabIndex = 3;
+			this.minuteOnesDigit.Location = new System.Drawing.Point(89, 4);
+			this.minuteOnesDigit.Name = "CNeonByte4";
+			this.minuteOnesDigit.SetState( DigitState.Zero );
+			this.minuteOnesDigit.Size = new System.Drawing.Size(22, 37);
+			this.minuteOnesDigit.TabIndex = 3;
 			// 
-			// kohByte5
+			// minuteTensDigit
 			// 
-			this.kohByte5.Location = new System.Drawing.Point(65, 4);
-			this.kohByte5.Name = "CNeonByte3";
-			this.kohByte5.SetState( DigitState.Zero );
-			this.kohByte5.Size = new System.Drawing.Size(22, 37);
-			this.kohByte5.TabIndex = 2;
+			this.minuteTensDigit.Location = new System.Drawing.Point(65, 4);
+			this.minuteTensDigit.Name = "CNeonByte3";
+			this.minuteTensDigit.SetState( DigitState.Zero );
+			this.minuteTensDigit.Size = new System.Drawing.Size(22, 37);
+			this.minuteTensDigit.TabIndex = 2;
 			// 
-			// kohByte6
+			// hourOnesDigit
 			// 
-			this.kohByte6.Location = new System.Drawing.Point(28, 4);
-			this.kohByte6.Name = "CNeonByte2";
-			this.kohByte6.SetState( DigitState.Zero );
-			this.kohByte6.Size = new System.Drawing.Size(22, 37);
-			this.kohByte6.TabIndex = 1;
+			this.hourOnesDigit.Location = new System.Drawing.Point(28, 4);
+			this.hourOnesDigit.Name = "CNeonByte2";
+			this.hourOnesDigit.SetState( DigitState.Zero );
+			this.hourOnesDigit.Size = new System.Drawing.Size(22, 37);
+			this.hourOnesDigit.TabIndex = 1;
 			// 
-			// kohByte1
+			// hourTensDigit
 			// 
-			this.kohByte1.Location = new System.Drawing.Point(4, 4);
-			this.kohByte1.Name = "CNeonByte1";
-			this.kohByte1.SetState( DigitState.Zero );
-			this.kohByte1.Size = new System.Drawing.Size(22, 37);
-			this.kohByte1.TabIndex = 0;
+			this.hourTensDigit.Location = new System.Drawing.Point(4, 4);
+			this.hourTensDigit.Name = "CNeonByte1";
+			this.hourTensDigit.SetState( DigitState.Zero );
+			this.hourTensDigit.Size = new System.Drawing.Size(22, 37);
+			this.hourTensDigit.TabIndex = 0;
 			// 
 			// imageList1
 			// 
@@ -209,10 +209,10 @@ using System.Windows.Forms;
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.Controls.Add(this.forhcDisplayPanel);
+			this.Controls.Add(this.displayPanel);
 			this.Name = "CDisplay";
 			this.Size = new System.Drawing.Size(192, 62);
-			this.forhcDisplayPanel.ResumeLayout(false);
+			this.displayPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
@@ -252,7 +252,7 @@ using System.Windows.Forms;
 		public void SetColor( DisplayColor newColor )
 		{
 			this.color = newColor;
-			this.saColorset();
+			this.ApplyColor();
 		}
 
 		/// <summary>
@@ -274,13 +274,13 @@ using System.Windows.Forms;
 			if( this.mode == ClockMode.Jissoku )
 			{
 				// 時刻表示なので、0.1秒ごとに更新する
-				this.timer1.Interval = (int)100;	// 0.1s
-				this.saJissokuSyori();
+				this.timer1.Interval = 100;	// 0.1s
+				this.ShowCurrentTime();
 			}
 			else
 			{
 				// カウントダウン表示なので、1秒ごとに更新する
-				this.timer1.Interval = (int)1000;	// 1.0s
+				this.timer1.Interval = 1000;	// 1.0s
 				this.ResetDigits();
 			}
 		}
@@ -306,10 +306,10 @@ using System.Windows.Forms;
 		{
 			int hours = -1;
 
-			// The tubes run left to right as kohByte1, 6, 5, 4, 3, 2 (x = 4, 28, 65, 89, 126,
-			// 150). kohByte1 is the hour tens digit and kohByte6 the hour ones digit.
-			int tens = DigitDisplay.ToNumber( this.kohByte1.GetState() ) * 10;
-			int ones = DigitDisplay.ToNumber( this.kohByte6.GetState() );
+			// The tubes run left to right as hourTensDigit, hourOnesDigit, minuteTensDigit,
+			// minuteOnesDigit, secondTensDigit, secondOnesDigit (x = 4, 28, 65, 89, 126, 150).
+			int tens = DigitDisplay.ToNumber( this.hourTensDigit.GetState() ) * 10;
+			int ones = DigitDisplay.ToNumber( this.hourOnesDigit.GetState() );
 			hours = tens + ones;
 
 			return hours;
@@ -322,8 +322,8 @@ using System.Windows.Forms;
 		{
 			int minutes = -1;
 
-			int tens = DigitDisplay.ToNumber( this.kohByte5.GetState() ) * 10;
-			int ones = DigitDisplay.ToNumber( this.kohByte4.GetState() );
+			int tens = DigitDisplay.ToNumber( this.minuteTensDigit.GetState() ) * 10;
+			int ones = DigitDisplay.ToNumber( this.minuteOnesDigit.GetState() );
 			minutes = tens + ones;
 
 			return minutes;
@@ -336,8 +336,8 @@ using System.Windows.Forms;
 		{
 			int seconds = -1;
 
-			int tens = DigitDisplay.ToNumber( this.kohByte3.GetState() ) * 10;
-			int ones = DigitDisplay.ToNumber( this.kohByte2.GetState() );
+			int tens = DigitDisplay.ToNumber( this.secondTensDigit.GetState() ) * 10;
+			int ones = DigitDisplay.ToNumber( this.secondOnesDigit.GetState() );
 			seconds = tens + ones;
 
 			return seconds;
@@ -348,12 +348,12 @@ using System.Windows.Forms;
 		/// </summary>
 		internal void ClearDigits()
 		{
-			this.kohByte2.SetState( DigitState.Blank );
-			this.kohByte6.SetState( DigitState.Blank );
-			this.kohByte5.SetState( DigitState.Blank );
-			this.kohByte4.SetState( DigitState.Blank );
-			this.kohByte3.SetState( DigitState.Blank );
-			this.kohByte1.SetState( DigitState.Blank );
+			this.secondOnesDigit.SetState( DigitState.Blank );
+			this.hourOnesDigit.SetState( DigitState.Blank );
+			this.minuteTensDigit.SetState( DigitState.Blank );
+			this.minuteOnesDigit.SetState( DigitState.Blank );
+			this.secondTensDigit.SetState( DigitState.Blank );
+			this.hourTensDigit.SetState( DigitState.Blank );
 		}
 
 		/// <summary>
@@ -361,12 +361,12 @@ using System.Windows.Forms;
 		/// </summary>
 		internal void ResetDigits()
 		{
-			this.kohByte2.SetState( DigitState.Zero );
-			this.kohByte6.SetState( DigitState.Zero );
-			this.kohByte5.SetState( DigitState.Zero );
-			this.kohByte4.SetState( DigitState.Zero );
-			this.kohByte3.SetState( DigitState.Zero );
-			this.kohByte1.SetState( DigitState.Zero );
+			this.secondOnesDigit.SetState( DigitState.Zero );
+			this.hourOnesDigit.SetState( DigitState.Zero );
+			this.minuteTensDigit.SetState( DigitState.Zero );
+			this.minuteOnesDigit.SetState( DigitState.Zero );
+			this.secondTensDigit.SetState( DigitState.Zero );
+			this.hourTensDigit.SetState( DigitState.Zero );
 		}
 		/// <summary>
 		/// 指定した位置の値を1つ進める。
@@ -374,8 +374,8 @@ using System.Windows.Forms;
 		///<param name="position">進める位置</param>
 		internal int AdvanceUnit( DigitPosition position )
 		{
-			DigitDisplay control1 = null;
-			DigitDisplay control10 = null;
+			DigitDisplay tensDigit = null;
+			DigitDisplay onesDigit = null;
 
 			int max = 59;
 			int value = -1;
@@ -384,17 +384,17 @@ using System.Windows.Forms;
 			{
 				case DigitPosition.Hour:		// 時
 					value = this.GetHours();
-					control1 = this.kohByte1;
-					control10 = this.kohByte6;
+					tensDigit = this.hourTensDigit;
+					onesDigit = this.hourOnesDigit;
 					break;
 				case DigitPosition.Minute:	// 分
-					control1 = this.kohByte5;
-					control10 = this.kohByte4;
+					tensDigit = this.minuteTensDigit;
+					onesDigit = this.minuteOnesDigit;
 					value = this.GetMinutes();
 					break;
 				case DigitPosition.Second:	// 秒
-					control1 = this.kohByte3;
-					control10 = this.kohByte2;
+					tensDigit = this.secondTensDigit;
+					onesDigit = this.secondOnesDigit;
 					value = this.GetSeconds();
 					break;
 			}
@@ -407,14 +407,14 @@ using System.Windows.Forms;
 
 			value++;
 
-			// "00" always yields two characters. number1 is the tens digit despite its name and
+			// "00" always yields two characters. tens is the tens digit and
 			// goes to the left tube: 7 gives "07", so 0 goes left and 7 goes right.
-			string numer = value.ToString( "00" );
-			int number1 = System.Convert.ToInt32( numer.Substring( 0, 1 ) );
-			int number10 = System.Convert.ToInt32( numer.Substring( 1, 1 ) );
+			string digits = value.ToString( "00" );
+			int tens = System.Convert.ToInt32( digits.Substring( 0, 1 ) );
+			int ones = System.Convert.ToInt32( digits.Substring( 1, 1 ) );
 
-			control1.SetNumber( number1 );
-			control10.SetNumber( number10 );
+			tensDigit.SetNumber( tens );
+			onesDigit.SetNumber( ones );
 
 			return value;
 		}
@@ -424,8 +424,8 @@ using System.Windows.Forms;
 		/// </summary>
 		internal int RetreatUnit( DigitPosition position )
 		{
-			DigitDisplay control1 = null;
-			DigitDisplay control10 = null;
+			DigitDisplay tensDigit = null;
+			DigitDisplay onesDigit = null;
 
 			int min = 0;
 			int value = -1;
@@ -434,17 +434,17 @@ using System.Windows.Forms;
 			{
 				case DigitPosition.Hour:		// 時
 					value = this.GetHours();
-					control1 = this.kohByte1;
-					control10 = this.kohByte6;
+					tensDigit = this.hourTensDigit;
+					onesDigit = this.hourOnesDigit;
 					break;
 				case DigitPosition.Minute:	// 分
-					control1 = this.kohByte5;
-					control10 = this.kohByte4;
+					tensDigit = this.minuteTensDigit;
+					onesDigit = this.minuteOnesDigit;
 					value = this.GetMinutes();
 					break;
 				case DigitPosition.Second:	// 秒
-					control1 = this.kohByte3;
-					control10 = this.kohByte2;
+					tensDigit = this.secondTensDigit;
+					onesDigit = this.secondOnesDigit;
 					value = this.GetSeconds();
 					break;
 			}
@@ -458,12 +458,12 @@ using System.Windows.Forms;
 
 			value--;
 
-			string numer = value.ToString( "00" );
-			int number1 = System.Convert.ToInt32( numer.Substring( 0, 1 ) );
-			int number10 = System.Convert.ToInt32( numer.Substring( 1, 1 ) );
+			string digits = value.ToString( "00" );
+			int tens = System.Convert.ToInt32( digits.Substring( 0, 1 ) );
+			int ones = System.Convert.ToInt32( digits.Substring( 1, 1 ) );
 
-			control1.SetNumber( number1 );
-			control10.SetNumber( number10 );
+			tensDigit.SetNumber( tens );
+			onesDigit.SetNumber( ones );
 
 			return value;
 		}
@@ -529,38 +529,38 @@ using System.Windows.Forms;
 		{
 			// Setting Size inside Resize raises Resize again, but with the same size, so the
 			// control always snaps back to 176x45.
-			this.forhcDisplayPanel.Size = new System.Drawing.Size(176, 45);
+			this.displayPanel.Size = new System.Drawing.Size(176, 45);
 			this.Size = new System.Drawing.Size(176, 45);
 		}
 
 		/// <summary>
 		/// 色を更新する。
 		/// </summary>
-		private void saColorset()
+		private void ApplyColor()
 		{
 			// ネオン管6本の色をセットする
-			this.kohByte1.SetColor( this.color );
-			this.kohByte6.SetColor( this.color );
-			this.kohByte5.SetColor( this.color );
-			this.kohByte4.SetColor( this.color );
-			this.kohByte3.SetColor( this.color );
-			this.kohByte2.SetColor( this.color );
+			this.hourTensDigit.SetColor( this.color );
+			this.hourOnesDigit.SetColor( this.color );
+			this.minuteTensDigit.SetColor( this.color );
+			this.minuteOnesDigit.SetColor( this.color );
+			this.secondTensDigit.SetColor( this.color );
+			this.secondOnesDigit.SetColor( this.color );
 
 			// 背景表示を色に合わせて変更する
-			string colsCouleur = string.Empty;
+			string imageKey = string.Empty;
 			switch( this.color )
 			{
-				case DisplayColor.Red: colsCouleur = "CNeonRed.bmp"; break;	// 赤
-				case DisplayColor.Yellow: colsCouleur = "CNeonYellow.bmp"; break;	// 黄
-				case DisplayColor.Green: colsCouleur = "CNeonGreen.bmp"; break;	// 緑
-				case DisplayColor.Blue: colsCouleur = "CNeonBlue.bmp"; break;	// 青
-				case DisplayColor.White: colsCouleur = "CNeonWhite.bmp"; break;	// 白
+				case DisplayColor.Red: imageKey = "CNeonRed.bmp"; break;	// 赤
+				case DisplayColor.Yellow: imageKey = "CNeonYellow.bmp"; break;	// 黄
+				case DisplayColor.Green: imageKey = "CNeonGreen.bmp"; break;	// 緑
+				case DisplayColor.Blue: imageKey = "CNeonBlue.bmp"; break;	// 青
+				case DisplayColor.White: imageKey = "CNeonWhite.bmp"; break;	// 白
 			}
 			// The key must match a name set in InitializeComponent. Both panels share the one
 			// cloned image rather than the ImageList's copy.
-			Image bImage = (Image)this.imageList1.Images[colsCouleur].Clone();
-			this.qdhywBackBase.BackgroundImage = bImage;
-			this.itfxBorderBase.BackgroundImage = bImage;
+			Image bImage = (Image)this.imageList1.Images[imageKey].Clone();
+			this.backBase.BackgroundImage = bImage;
+			this.borderBase.BackgroundImage = bImage;
 		}
 
 		private void timer1_Tick( object sender, EventArgs e )
@@ -569,7 +569,7 @@ using System.Windows.Forms;
 			{
 				if( this.mode == ClockMode.Jissoku )
 				{
-					this.saJissokuSyori();
+					this.ShowCurrentTime();
 				}
 
 				if( this.mode == ClockMode.Countdown )
@@ -603,7 +603,7 @@ using System.Windows.Forms;
 		/// <summary>
 		/// LED数字 の更新。
 		/// </summary>
-		private void saJissokuSyori()
+		private void ShowCurrentTime()
 		{
 			// 現在の時分秒を取得する
 			System.DateTime dt = System.DateTime.Now;
@@ -614,34 +614,33 @@ using System.Windows.Forms;
 			string second = dt.ToString( "ss" );
 			
 			// 桁単位で分解する
-			int hour1 = System.Convert.ToInt32( hour.Substring( 0, 1 ) );
-			int hour10 = System.Convert.ToInt32( hour.Substring( 1, 1 ) );
-			int minute1 = System.Convert.ToInt32( minute.Substring( 0, 1 ) );
-			int minute10 = System.Convert.ToInt32( minute.Substring( 1, 1 ) );
-			int second1 = System.Convert.ToInt32( second.Substring( 0, 1 ) );
-			int second10 = System.Convert.ToInt32( second.Substring( 1, 1 ) );
+			int hourTens = System.Convert.ToInt32( hour.Substring( 0, 1 ) );
+			int hourOnes = System.Convert.ToInt32( hour.Substring( 1, 1 ) );
+			int minuteTens = System.Convert.ToInt32( minute.Substring( 0, 1 ) );
+			int minuteOnes = System.Convert.ToInt32( minute.Substring( 1, 1 ) );
+			int secondTens = System.Convert.ToInt32( second.Substring( 0, 1 ) );
+			int secondOnes = System.Convert.ToInt32( second.Substring( 1, 1 ) );
 
-            this.kohByte2.SetState( DigitDisplay.ToState(second10) );
-            this.kohByte3.SetState( DigitDisplay.ToState(second1) );
-			this.kohByte4.SetState( DigitDisplay.ToState(minute10) );
-			this.kohByte5.SetState( DigitDisplay.ToState(minute1) );
-			this.kohByte6.SetState( DigitDisplay.ToState(hour10) );
-			this.kohByte1.SetState( DigitDisplay.ToState(hour1) );
+            this.secondOnesDigit.SetState( DigitDisplay.ToState(secondOnes) );
+            this.secondTensDigit.SetState( DigitDisplay.ToState(secondTens) );
+			this.minuteOnesDigit.SetState( DigitDisplay.ToState(minuteOnes) );
+			this.minuteTensDigit.SetState( DigitDisplay.ToState(minuteTens) );
+			this.hourOnesDigit.SetState( DigitDisplay.ToState(hourOnes) );
+			this.hourTensDigit.SetState( DigitDisplay.ToState(hourTens) );
 		}
 
 		private int CountDownOneSecond()
 		{
 			int hour = this.GetHours();
-			int str2m = this.GetMinutes();
-			int str2s = this.GetSeconds();
+			int minute = this.GetMinutes();
+			int second = this.GetSeconds();
 
 			// For example, 01:00:00 is 3600 seconds; after the decrement it is 3599, which
 			// displays as 00:59:59.
-			int str2_hour = hour * TimeBase * TimeBase;
-			int str2_minute = str2m * TimeBase;
-			int str2_second = str2s;
+			int hoursInSeconds = hour * TimeBase * TimeBase;
+			int minutesInSeconds = minute * TimeBase;
 
-			int Seconds = str2_hour + str2_minute + str2_second;
+			int Seconds = hoursInSeconds + minutesInSeconds + second;
 
 			Seconds--;
 			// The count is clamped at zero, so ticks after the end keep returning 0 and showing
@@ -670,23 +669,23 @@ using System.Windows.Forms;
 			
 			// Only the first two characters are used, so each part is expected to lie between 0
 			// and 99.
-			string hors = hour.ToString( "00" );
-			int hour1 = System.Convert.ToInt32( hors.Substring( 0, 1 ) );
-			int hour10 = System.Convert.ToInt32( hors.Substring( 1, 1 ) );
+			string hours = hour.ToString( "00" );
+			int hourTens = System.Convert.ToInt32( hours.Substring( 0, 1 ) );
+			int hourOnes = System.Convert.ToInt32( hours.Substring( 1, 1 ) );
 
 			string minutes = minute.ToString( "00" );
-			int minute1 = System.Convert.ToInt32( minutes.Substring( 0, 1 ) );
-			int minute10 = System.Convert.ToInt32( minutes.Substring( 1, 1 ) );
+			int minuteTens = System.Convert.ToInt32( minutes.Substring( 0, 1 ) );
+			int minuteOnes = System.Convert.ToInt32( minutes.Substring( 1, 1 ) );
 
 			string seconds = second.ToString( "00" );
-			int second1 = System.Convert.ToInt32( seconds.Substring( 0, 1 ) );
-			int second10 = System.Convert.ToInt32( seconds.Substring( 1, 1 ) );
+			int secondTens = System.Convert.ToInt32( seconds.Substring( 0, 1 ) );
+			int secondOnes = System.Convert.ToInt32( seconds.Substring( 1, 1 ) );
 
-			this.kohByte2.SetNumber( second10 );
-			this.kohByte3.SetNumber( second1 );
-			this.kohByte4.SetNumber( minute10 );
-			this.kohByte5.SetNumber( minute1 );
-			this.kohByte6.SetNumber( hour10 );
-			this.kohByte1.SetNumber( hour1 );
+			this.secondOnesDigit.SetNumber( secondOnes );
+			this.secondTensDigit.SetNumber( secondTens );
+			this.minuteOnesDigit.SetNumber( minuteOnes );
+			this.minuteTensDigit.SetNumber( minuteTens );
+			this.hourOnesDigit.SetNumber( hourOnes );
+			this.hourTensDigit.SetNumber( hourTens );
 		}
 	}
