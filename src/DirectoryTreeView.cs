@@ -136,7 +136,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 		this.SetStyle(System.Windows.Forms.ControlStyles.ResizeRedraw, true);
 		this.SetStyle(System.Windows.Forms.ControlStyles.DoubleBuffer, true);
 		this.SetStyle(System.Windows.Forms.ControlStyles.AllPaintingInWmPaint, true);
-		this.myv();
+		this.InitializeComponent();
 		base.BackColor = this.treeView.BackColor;
 		base.ForeColor = this.treeView.ForeColor;
 		this.treeView.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -154,18 +154,16 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 		this.sortMode = SortMode.Ascending;
 		this.showFiles = false;
 		this.treeView.ImageList = this.imageList;
-		// AfterExpand, BeforeExpand and MouseUp all use handlers named zf, told apart only by
-		// their delegate signatures.
-		this.treeView.AfterExpand += new System.Windows.Forms.TreeViewEventHandler(this.zf);
-		this.treeView.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.zf);
-		this.treeView.AfterCollapse += new System.Windows.Forms.TreeViewEventHandler(this.zh);
-		this.treeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.zg);
-		this.treeView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.zf);
-		// The inner tree is passed to zf once, before Load is hooked, so this runs while the
+		this.treeView.AfterExpand += new System.Windows.Forms.TreeViewEventHandler(this.TreeView_AfterExpand);
+		this.treeView.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.TreeView_BeforeExpand);
+		this.treeView.AfterCollapse += new System.Windows.Forms.TreeViewEventHandler(this.TreeView_AfterCollapse);
+		this.treeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.TreeView_AfterSelect);
+		this.treeView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.TreeView_MouseUp);
+		// The inner tree is passed to LoadTree once, before Load is hooked, so this runs while the
 		// control is built.
-		this.zf(this.treeView);
-		base.Load += new System.EventHandler(this.zf);
-		base.ContextMenuStripChanged += new System.EventHandler(this.zg);
+		this.LoadTree(this.treeView);
+		base.Load += new System.EventHandler(this.DirectoryTreeView_Load);
+		base.ContextMenuStripChanged += new System.EventHandler(this.DirectoryTreeView_ContextMenuStripChanged);
 	}
 
 	/// <summary>
@@ -242,7 +240,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 		this.rootPath = value;
 		if (this.isInitialized)
 		{
-			this.zf(this.treeView);
+			this.LoadTree(this.treeView);
 		}
 	}
 
@@ -253,7 +251,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 
 	public void RefreshTree()
 	{
-		this.zf(this.treeView);
+		this.LoadTree(this.treeView);
 	}
 
 	/// <summary>
@@ -271,7 +269,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 		}
 	}
 
-	private void myv()
+	private void InitializeComponent()
 	{
 		this.components = new System.ComponentModel.Container();
 		this.treeView = new System.Windows.Forms.TreeView();
@@ -289,7 +287,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 	/// Reads the tree again from the root folder; the root shows its full path, the folders below
 	/// it their names.
 	/// </summary>
-	private void zf(System.Windows.Forms.TreeView tree)
+	private void LoadTree(System.Windows.Forms.TreeView tree)
 	{
 		tree.BeginUpdate();
 		tree.Nodes.Clear();
@@ -319,7 +317,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 	/// Fills a folder's node with its subfolders and, when files are shown, its files, in
 	/// ascending order.
 	/// </summary>
-	private void zf(object sender, System.Windows.Forms.TreeViewCancelEventArgs e)
+	private void TreeView_BeforeExpand(object sender, System.Windows.Forms.TreeViewCancelEventArgs e)
 	{
 		if (this.isLoading)
 		{
@@ -358,7 +356,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 		}
 	}
 
-	private void zf(object sender, System.Windows.Forms.TreeViewEventArgs e)
+	private void TreeView_AfterExpand(object sender, System.Windows.Forms.TreeViewEventArgs e)
 	{
 		e.Node.EnsureVisible();
 	}
@@ -366,7 +364,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 	/// <summary>
 	/// On demand, a closed folder drops its children so the next opening reads them again.
 	/// </summary>
-	private void zh(object sender, System.Windows.Forms.TreeViewEventArgs e)
+	private void TreeView_AfterCollapse(object sender, System.Windows.Forms.TreeViewEventArgs e)
 	{
 		if (this.expandMode == ExpandMode.OnDemand && e.Node != this.rootNode)
 		{
@@ -375,7 +373,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 		}
 	}
 
-	private void zg(object sender, System.Windows.Forms.TreeViewEventArgs e)
+	private void TreeView_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 	{
 		this.lastSelectedNode = e.Node;
 		this.currentPath = (string)e.Node.Tag;
@@ -384,7 +382,7 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 	/// <summary>
 	/// A right click selects the node under the mouse before the context menu opens.
 	/// </summary>
-	private void zf(object sender, System.Windows.Forms.MouseEventArgs e)
+	private void TreeView_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 	{
 		System.Windows.Forms.TreeNode node = this.treeView.GetNodeAt(e.X, e.Y);
 		if (e.Button == System.Windows.Forms.MouseButtons.Right && node != null)
@@ -393,13 +391,13 @@ public sealed partial class DirectoryTreeView : System.Windows.Forms.UserControl
 		}
 	}
 
-	private void zf(object sender, System.EventArgs e)
+	private void DirectoryTreeView_Load(object sender, System.EventArgs e)
 	{
 		this.isInitialized = true;
-		this.zf(this.treeView);
+		this.LoadTree(this.treeView);
 	}
 
-	private void zg(object sender, System.EventArgs e)
+	private void DirectoryTreeView_ContextMenuStripChanged(object sender, System.EventArgs e)
 	{
 		this.treeView.ContextMenuStrip = this.ContextMenuStrip;
 	}
