@@ -184,7 +184,7 @@ public sealed class CalendarControl : UserControl
 
         // Leaving the note editor after an edit rebuilds the date list, so a day that just got an
         // entry appears in it.
-        noteEditor.Validated += Call_mCalClockPctrVW_Validated;
+        noteEditor.Validated += Call_mNoteEditor_Validated;
 
         diaryControl.AddDataChanged(new System.EventHandler(this.Call_mDiaryControl_DataChanged));
 
@@ -474,7 +474,7 @@ public sealed class CalendarControl : UserControl
         try
         {
             // No item is selected yet, so this disables the show button and menu item.
-            t_jDataRowsSelectedResetEnabledCtrlCreateMenu();
+            UpdateShowItemEnabled();
             DateTime dt = System.DateTime.Today;
             // The navigator starts on today's date.
             monthNavigator.SetSelectedDate(dt);
@@ -523,7 +523,7 @@ public sealed class CalendarControl : UserControl
         try
         {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            t_jDataRowsSelectedResetEnabledCtrlCreateMenu();
+            UpdateShowItemEnabled();
         }
         catch (Exception ex)
         {
@@ -620,7 +620,7 @@ public sealed class CalendarControl : UserControl
     /// <summary>
     /// Rebuilds the list after the editor loses focus with valid input.
     /// </summary>
-    void Call_mCalClockPctrVW_Validated(object s, EventArgs e)
+    void Call_mNoteEditor_Validated(object s, EventArgs e)
     {
         try
         {
@@ -710,13 +710,13 @@ public sealed class CalendarControl : UserControl
                 {
                     try
                     {
-                        string dater = nr[TitleColumn].ToString();
+                        string title = nr[TitleColumn].ToString();
                         int day = System.Convert.ToInt32(nr[DayColumn]);
                         DateTime dtt = new System.DateTime(cyear, cmonth, day);
                         string mdy = dtt.ToString(EmbeddedStrings.LookupString(-896238095));
                         ListViewItem lvt =
                             dateListView.AddRow(false,
-                                                new string[] { mdy, dater });
+                                                new string[] { mdy, title });
                         // The DataRow is kept in Tag; Call_mCalSelectedDate later reads the date
                         // back from it.
                         lvt.Tag = nr;
@@ -738,7 +738,7 @@ public sealed class CalendarControl : UserControl
                 {
                     try
                     {
-                        string dater = nr[TitleColumn].ToString();
+                        string title = nr[TitleColumn].ToString();
                         // Same steps as for the current month, using the previous month's year and
                         // month.
                         int day = System.Convert.ToInt32(nr[DayColumn]);
@@ -746,7 +746,7 @@ public sealed class CalendarControl : UserControl
                         string mdy = dtt.ToString(EmbeddedStrings.LookupString(-896238095));
                         ListViewItem lvt =
                             dateListView.AddRow(false,
-                                                new string[] { mdy, dater });
+                                                new string[] { mdy, title });
                         lvt.Tag = nr;
                         lvt.ImageIndex = 0;
                         lvt.Group = lvg2;
@@ -762,7 +762,7 @@ public sealed class CalendarControl : UserControl
 
             // Clearing the items drops any selection, so the show button and menu item are
             // disabled again.
-            t_jDataRowsSelectedResetEnabledCtrlCreateMenu();
+            UpdateShowItemEnabled();
         }
     }
     //指定日の行がなければ追加する
@@ -786,14 +786,14 @@ public sealed class CalendarControl : UserControl
         }
     }
     //リスト項目の日付を選択
-    void Call_mCalSelectedDate(ListViewItem lvtp)
+    void Call_mCalSelectedDate(ListViewItem item)
     {
-        DataRow dossier = (DataRow)lvtp.Tag;
+        DataRow row = (DataRow)item.Tag;
         try
         {
-            int year = System.Convert.ToInt32(dossier[YearColumn]);
-            int month = System.Convert.ToInt32(dossier[MonthColumn]);
-            int day = System.Convert.ToInt32(dossier[DayColumn]);
+            int year = System.Convert.ToInt32(row[YearColumn]);
+            int month = System.Convert.ToInt32(row[MonthColumn]);
+            int day = System.Convert.ToInt32(row[DayColumn]);
             DateTime dt = new System.DateTime(year, month, day);
             monthNavigator.SetSelectedDate(dt);
         }
@@ -802,33 +802,33 @@ public sealed class CalendarControl : UserControl
     //レコード選択画面を開く
     void CalenderMain_CreateClick()
     {
-        DateRecordPickerForm pdf = new DateRecordPickerForm();
+        DateRecordPickerForm pickerForm = new DateRecordPickerForm();
         try
         {
-            pdf.SetRecordTable(dt1_4);
-            pdf.SetDetailTable(dt2_1);
-            pdf.SetArchiveTable(dt2_2);
-            pdf.SetSummaryTable(dt1_3);
-            pdf.SetBackupTable(dt5);
-            pdf.SetTempTable(dt6);
+            pickerForm.SetRecordTable(dt1_4);
+            pickerForm.SetDetailTable(dt2_1);
+            pickerForm.SetArchiveTable(dt2_2);
+            pickerForm.SetSummaryTable(dt1_3);
+            pickerForm.SetBackupTable(dt5);
+            pickerForm.SetTempTable(dt6);
 
-            DialogResult dialogResult = pdf.ShowDialog();
+            DialogResult dialogResult = pickerForm.ShowDialog();
             // Deletions are checked before the cancel test, so the views refresh even when the
             // dialog was cancelled.
-            if (pdf.HasDeletions() == true)
+            if (pickerForm.HasDeletions() == true)
                 t_jSecondDataView(monthNavigator.GetSelectedDate());
 
             // On cancel the selected date is not changed.
             if (DialogResult.Cancel == dialogResult) return;
 
-            DateTime createDt = pdf.GetSelectedDate();
+            DateTime createDt = pickerForm.GetSelectedDate();
             monthNavigator.SetSelectedDate(createDt);
         }
         finally
         {
             // The dialog is disposed in finally, so it is released even if setup or showing it
             // throws.
-            pdf.Dispose();
+            pickerForm.Dispose();
         }
     }
     void t_jFirstDataRowsLightHour()
@@ -836,7 +836,7 @@ public sealed class CalendarControl : UserControl
         CalenderMain_CreateClick();
     }
     //選択の有無に依存して制御
-    void t_jDataRowsSelectedResetEnabledCtrlCreateMenu()
+    void UpdateShowItemEnabled()
     {
         if (dateListView.SelectedItems.Count == 0)
         {
@@ -888,7 +888,7 @@ public sealed class CalendarControl : UserControl
     internal void ResetAll()
     {
         dateListView.Items.Clear();
-        t_jDataRowsSelectedResetEnabledCtrlCreateMenu();
+        UpdateShowItemEnabled();
         recordViewPanel.ClearFields();
         noteEditor.ClearEntry();
         photoJournal.ClearAllItems();
