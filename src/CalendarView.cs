@@ -125,7 +125,7 @@ internal sealed class CalendarView : UserControl
 	private int dayIntToday;
 	private DateTime flagDateToday;
 	private  System.Drawing.Size tipSize;
-	private MonthCalendar mctTipper;
+	private MonthCalendar monthModel;
 	private bool flagIssetEnterCursor;
 	private bool showToday;
 	private ImageList imageList;
@@ -156,7 +156,7 @@ internal sealed class CalendarView : UserControl
 	#region Public Events
 	// notification when a day is selected
 	private RequestEventHandler dateSelectedDelegate;
-	public void AddDateSelected(RequestEventHandler cdlg)
+	public void AddDateSelected(RequestEventHandler handler)
 	{
 		RequestEventHandler dlg = dateSelectedDelegate;
 		RequestEventHandler priorDlg;
@@ -166,18 +166,18 @@ internal sealed class CalendarView : UserControl
 		do 
 		{
 			priorDlg = dlg;
-			RequestEventHandler temp = (RequestEventHandler)System.Delegate.Combine(priorDlg, cdlg);
+			RequestEventHandler temp = (RequestEventHandler)System.Delegate.Combine(priorDlg, handler);
 			dlg = System.Threading.Interlocked.CompareExchange<RequestEventHandler>(ref dateSelectedDelegate, temp, priorDlg);
 		} while (dlg != priorDlg);
 	}
-	public void RemoveDateSelected(RequestEventHandler cdlg)
+	public void RemoveDateSelected(RequestEventHandler handler)
 	{			
 		RequestEventHandler dlg = dateSelectedDelegate;
 		RequestEventHandler priorDlg;
 		do 
 		{
 			priorDlg = dlg;
-			RequestEventHandler temp = (RequestEventHandler)System.Delegate.Remove(priorDlg, cdlg);
+			RequestEventHandler temp = (RequestEventHandler)System.Delegate.Remove(priorDlg, handler);
 			dlg = System.Threading.Interlocked.CompareExchange<RequestEventHandler>(ref dateSelectedDelegate, temp, priorDlg);
 		} while (dlg != priorDlg);
 	}
@@ -189,25 +189,25 @@ internal sealed class CalendarView : UserControl
 	}
 
 	private OptionEventHandler navigatedDelegate;
-	public void AddNavigated(OptionEventHandler essDlgInstance)
+	public void AddNavigated(OptionEventHandler handler)
 	{
 		OptionEventHandler dlg = navigatedDelegate;
 		OptionEventHandler priorDlg;
 		do 
 		{
 			priorDlg = dlg;
-			OptionEventHandler temp = (OptionEventHandler)System.Delegate.Combine(priorDlg, essDlgInstance);
+			OptionEventHandler temp = (OptionEventHandler)System.Delegate.Combine(priorDlg, handler);
 			dlg = System.Threading.Interlocked.CompareExchange<OptionEventHandler>(ref navigatedDelegate, temp, priorDlg);
 		} while (dlg != priorDlg);
 	}
-	public void RemoveNavigated(OptionEventHandler essDlgInstance)
+	public void RemoveNavigated(OptionEventHandler handler)
 	{			
 		OptionEventHandler dlg =  navigatedDelegate;
 		OptionEventHandler priorDlg;
 		do 
 		{
 			priorDlg = dlg;
-			OptionEventHandler temp = (OptionEventHandler)System.Delegate.Remove(priorDlg, essDlgInstance);
+			OptionEventHandler temp = (OptionEventHandler)System.Delegate.Remove(priorDlg, handler);
 			dlg = System.Threading.Interlocked.CompareExchange<OptionEventHandler>(ref navigatedDelegate, temp, priorDlg);
 		} while (dlg != priorDlg);
 	}
@@ -218,25 +218,25 @@ internal sealed class CalendarView : UserControl
 	}
 
 	private ProgressEventHandler valueChangedDelegate;
-	public void AddValueChanged(ProgressEventHandler essDlgInstance)
+	public void AddValueChanged(ProgressEventHandler handler)
 	{
 		ProgressEventHandler dlg = valueChangedDelegate;
 		ProgressEventHandler priorDlg;
 		do 
 		{
 			priorDlg = dlg;
-			ProgressEventHandler temp = (ProgressEventHandler)System.Delegate.Combine(priorDlg, essDlgInstance);
+			ProgressEventHandler temp = (ProgressEventHandler)System.Delegate.Combine(priorDlg, handler);
 			dlg = System.Threading.Interlocked.CompareExchange<ProgressEventHandler>(ref valueChangedDelegate, temp, priorDlg);
 		} while (dlg != priorDlg);
 	}
-	public void RemoveValueChanged(ProgressEventHandler essDlgInstance)
+	public void RemoveValueChanged(ProgressEventHandler handler)
 	{			
 		ProgressEventHandler dlg =  valueChangedDelegate;
 		ProgressEventHandler priorDlg;
 		do 
 		{
 			priorDlg = dlg;
-			ProgressEventHandler temp = (ProgressEventHandler)System.Delegate.Remove(priorDlg, essDlgInstance);
+			ProgressEventHandler temp = (ProgressEventHandler)System.Delegate.Remove(priorDlg, handler);
 			dlg = System.Threading.Interlocked.CompareExchange<ProgressEventHandler>(ref valueChangedDelegate, temp, priorDlg);
 		} while (dlg != priorDlg);
 	}
@@ -371,7 +371,7 @@ internal sealed class CalendarView : UserControl
 	}
 
 	public System.Drawing.Size GetPreferredSize() { return tipSize; }
-	public MonthCalendar GetMonthModel() { return mctTipper; }
+	public MonthCalendar GetMonthModel() { return monthModel; }
 
 	public bool IsHoverEnabled()
 	{
@@ -460,7 +460,7 @@ internal sealed class CalendarView : UserControl
 
 		// The month model is rebuilt. The selection is then reset to -1 meaning none, so GetDay
 		// returns -1 until a day is picked or set again.
-		mctTipper = new MonthCalendar(year, month);
+		monthModel = new MonthCalendar(year, month);
 
 		// reset state vars
 		selectedLevel = -1;
@@ -763,7 +763,7 @@ internal sealed class CalendarView : UserControl
 					// FindWeekDayIndex gives null for grid slots outside the shown month. Nulls
 					// before the first in-month day are filled from the last week of the previous
 					// month, and nulls after it from the next month's weeks.
-					CalendarDay dtMonthYearDay = mctTipper.FindWeekDayIndex(intWeek, intDayOfWeek);
+					CalendarDay dtMonthYearDay = monthModel.FindWeekDayIndex(intWeek, intDayOfWeek);
 
 					// no date so populate prev or next month
 					if (dtMonthYearDay == null) 
@@ -850,8 +850,8 @@ internal sealed class CalendarView : UserControl
 	private ItemListPanel2 GetCalendarCell(int day)
 	{
 		// get array boundries
-		int intStart = mctTipper.FirstDay();
-		int intEnd = mctTipper.LastDay();
+		int intStart = monthModel.FirstDay();
+		int intEnd = monthModel.LastDay();
 
 		// if day not in range exit
 		if (day < intStart || intEnd < day) return null;
