@@ -171,24 +171,24 @@ internal sealed class CalendarControl4 : UserControl
 		}
 	}
 
-	protected void RaiseDateChanged(TimedValueEventArgs cae)
+	protected void RaiseDateChanged(TimedValueEventArgs args)
 	{
 		// With no subscribers the field is null, so invoking it directly would throw.
 		if (_dateChanged == null)
 			return;
 
-		_dateChanged(this, cae);
+		_dateChanged(this, args);
 	}
 
 	private void DayButton_Click(object sender, EventArgs e)
 	{
-		DayCell dbtn = (DayCell)sender;
+		DayCell cell = (DayCell)sender;
 		// Cells showing an adjacent month's day are inert and cannot become the selected date.
-		if (dbtn.GetState() == ControlState.NextMonth)
+		if (cell.GetState() == ControlState.NextMonth)
 			return;
 
 		// Clicking the cell that is already selected raises no event.
-		if (_selrow == dbtn.GetRow() && _selcolumn == dbtn.GetColumn())
+		if (_selrow == cell.GetRow() && _selcolumn == cell.GetColumn())
 			return;
 
 		// Selection is exclusive: every cell is cleared before the clicked one is marked.
@@ -203,20 +203,20 @@ internal sealed class CalendarControl4 : UserControl
 		// When selection is turned off the cell is not highlighted, but the selected date is still
 		// updated and the event still fires.
 		if (_selectable)
-			dbtn.SetSelected(true);
+			cell.SetSelected(true);
 
-		_selrow = dbtn.GetRow();
-		_selcolumn = dbtn.GetColumn();
+		_selrow = cell.GetRow();
+		_selcolumn = cell.GetColumn();
 
-		TimedValueEventArgs calendara = new TimedValueEventArgs();
+		TimedValueEventArgs args = new TimedValueEventArgs();
 		// The year and month come from the displayed month, so a cell only ever yields a date
 		// inside that month.
-		DateTime dt = new DateTime(_displayyear, _displaymonth, dbtn.GetDayNumber());
-		calendara.intValue = dbtn.GetDayNumber();
-		calendara.timestampValue = dt;
-		_selday = dbtn.GetDayNumber();
+		DateTime dt = new DateTime(_displayyear, _displaymonth, cell.GetDayNumber());
+		args.intValue = cell.GetDayNumber();
+		args.timestampValue = dt;
+		_selday = cell.GetDayNumber();
 		_showdate = dt;
-		RaiseDateChanged(calendara);
+		RaiseDateChanged(args);
 	}
 
 	private void DayButton_Dblclick(object sender, EventArgs e)
@@ -327,7 +327,7 @@ internal sealed class CalendarControl4 : UserControl
 
 	#endregion Events
 
-	#region Propereti
+	#region Properties
 	public CalendarCulture GetViewMode()
 	{
 		return _display;
@@ -738,43 +738,43 @@ internal sealed class CalendarControl4 : UserControl
 				int row = i + 1;
 				for (int j = 0; j<7;j++)
 				{
-					DayCell dby = _buttons[i, j];
-					dby.SetRow(i);
-					dby.SetColumn(j);
-					dby.SetSelected(false);
+					DayCell cell = _buttons[i, j];
+					cell.SetRow(i);
+					cell.SetColumn(j);
+					cell.SetSelected(false);
 
 					int dayofweek = j + 1;
 					CalendarDay pd = _monthModel.FindWeekDayIndex(row, dayofweek);
 					if (pd == null)
 					{
-						dby.SetState(ControlState.NextMonth);
+						cell.SetState(ControlState.NextMonth);
 						if (firstNextMonth)
 							nextMonth = true;
 
 						if (nextMonth)
 						{
 							pd = nextmonth.FindWeekDayIndex(currentDayColNum, dayofweek);
-							dby.SetDayNumber(pd.DayNumber());
+							cell.SetDayNumber(pd.DayNumber());
 						}
 						else
 						{
 							// Leading cells are filled from the previous month's final week,
 							// matched by weekday.
 							pd = premonth.FindWeekDayIndex(premonth.WeekCount(), dayofweek);
-							dby.SetDayNumber(pd.DayNumber());
+							cell.SetDayNumber(pd.DayNumber());
 						}
 					}
 					else
 					{
 						firstNextMonth = true;
 						if (dayofweek.Equals(1))
-							dby.SetState(ControlState.CalendarSunday);
+							cell.SetState(ControlState.CalendarSunday);
 						else if (dayofweek.Equals(7))
-							dby.SetState(ControlState.CalendarSaturday);
+							cell.SetState(ControlState.CalendarSaturday);
 						else
-							dby.SetState(ControlState.CalendarWeekDay);
+							cell.SetState(ControlState.CalendarWeekDay);
 
-						dby.SetDayNumber(pd.DayNumber());
+						cell.SetDayNumber(pd.DayNumber());
 						// Today's colour replaces the weekend colour when today is a Saturday or
 						// Sunday.
 						if(iY.Equals(dtt.Year) && iM.Equals(dtt.Month))
@@ -782,9 +782,9 @@ internal sealed class CalendarControl4 : UserControl
 							int idd = pd.DayNumber();
 							if(idd.Equals(dtt.Day))
 							{
-								dby.SetState(ControlState.CalendarTodayHighlighted);
+								cell.SetState(ControlState.CalendarTodayHighlighted);
 								if(updatereq)
-									dby.SetSelected(true);
+									cell.SetSelected(true);
 							}
 						}
 					}
@@ -802,7 +802,7 @@ internal sealed class CalendarControl4 : UserControl
 							{
 								if (pd.Date().Day.Equals(_showdate.Day))
 								{
-									dby.SetSelected(true);
+									cell.SetSelected(true);
 								}
 							}
 						}
