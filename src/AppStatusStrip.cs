@@ -150,11 +150,11 @@ public sealed class AppStatusStrip
     {
         // Get the time and date.
         DateTime now = DateTime.Now;
-        // tl holds the time and is written to DateLabel. tla holds the date and is written to
-        // TimeLabel. The Name values lbl_date and lbl_time are crossed the same way. Each string
+        // timeText holds the time and is written to DateLabel. dateText holds the date and is
+        // written to TimeLabel. The Name values lbl_date and lbl_time are crossed the same way. Each string
         // is padded with two spaces on both sides, for example "  14:05:09  ".
-        string tl = "  " + now.ToString("HH:mm:ss")   + "  ";
-        string tla = "  " + now.ToString("dd/MM/yyyy") + "  ";
+        string timeText = "  " + now.ToString("HH:mm:ss")   + "  ";
+        string dateText = "  " + now.ToString("dd/MM/yyyy") + "  ";
 
         // A lock key that is off leaves its label blank instead of showing a placeholder.
         string num = string.Empty;
@@ -171,8 +171,8 @@ public sealed class AppStatusStrip
         this.NumLockLabel.Text = num;
 
         // Update the time and date ...
-        this.DateLabel.Text = tl;
-        this.TimeLabel.Text = tla;
+        this.DateLabel.Text = timeText;
+        this.TimeLabel.Text = dateText;
 
         // Refresh the appearance.
         this.Refresh();
