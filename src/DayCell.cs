@@ -137,7 +137,7 @@ internal sealed class DayCell : UserControl
 	public void SetState(ControlState value)
 	{
 		_daystate = value;
-		InterfaceForIndifuallingbutton();
+		ApplyStateColors();
 	}
 
 	public int GetDayNumber()
@@ -188,7 +188,7 @@ internal sealed class DayCell : UserControl
 	/// Applies the colours for the current state. NextMonth also hides the label and disables the
 	/// cell, so it takes no clicks.
 	/// </summary>
-	private void InterfaceForIndifuallingbutton()
+	private void ApplyStateColors()
 	{
 		switch (_daystate)
 		{
