@@ -116,7 +116,7 @@ public sealed class EntryEditorControl : UserControl
 		this.Load += new EventHandler(MSurah_Load);
 		this.Resize += new EventHandler(MSurah_Resize);
 		// This hidden box is used only by RtfToText.
-		this.ses = new RichTextBox();
+		this.rtfConverter = new RichTextBox();
 		this.ReadOnly(true);
 		this.HeaderVisible(true);
 		this.WrapText(false);
@@ -592,15 +592,15 @@ public sealed class EntryEditorControl : UserControl
             this.ResumeLayout(false);
 
 	}
-	private DataTable ppdt;
+	private DataTable ppTable;
 	private string ppSurah;
 	internal DataTable Table()
 	{
-		return ppdt;
+		return ppTable;
 	}
 	internal void Table(DataTable value)
 	{
-		ppdt=value;
+		ppTable=value;
 	}
 	internal string ParentKey()
 	{
@@ -742,11 +742,11 @@ public sealed class EntryEditorControl : UserControl
 	{
 		ppSesi = value;
 	}
-	private RichTextBox ses;
+	private RichTextBox rtfConverter;
 	private bool updatingText;
 	#endregion
 
-	#region cdnter
+	#region Handlers
 	void MSurah_Load(object sender, EventArgs e)
 	{
 		if(this.DesignMode)
@@ -1064,33 +1064,33 @@ public sealed class EntryEditorControl : UserControl
 			string Bi = string.Empty;
 			string En = string.Empty;
 			string numberText = number.ToString();
-			ValueInputDialog rsm = new ValueInputDialog();
+			ValueInputDialog inputDialog = new ValueInputDialog();
 			try
 			{
-				rsm.Text = "Tambah";
-				rsm.SetNumber(number);
-				if(DialogResult.Cancel == rsm.ShowDialog(this))
+				inputDialog.Text = "Tambah";
+				inputDialog.SetNumber(number);
+				if(DialogResult.Cancel == inputDialog.ShowDialog(this))
 				{
 					return null;
 				}
-				title = rsm.GetText();
-				number = rsm.GetNumber();
+				title = inputDialog.GetText();
+				number = inputDialog.GetNumber();
 				numberText = number.ToString();
 			}
 			finally
 			{
-				rsm.Dispose();
+				inputDialog.Dispose();
 			}
 			// The new row's key comes from AppUtilities.GetNextValue over the whole table, not
 			// only the current parent's rows. Its translation column starts at 0.
-			string key = AppUtilities.GetNextValue(this.ppdt, KEY_Nama);
-			DataRow dr = this.ppdt.NewRow();
+			string key = AppUtilities.GetNextValue(this.ppTable, KEY_Nama);
+			DataRow dr = this.ppTable.NewRow();
 			dr[KEY_Surah] = this.ppSurah;
 			dr[KEY_Nama] = key;
 			dr[KEY_Arabic] = title;
 			dr[KEY_Bil] = number;
 			dr[KEY_Terjemahan] = 0;
-			this.ppdt.Rows.Add(dr);
+			this.ppTable.Rows.Add(dr);
 			// The section columns start empty, and LoadSurah rebuilds the whole list right after
 			// with the new item selected.
 			ListViewItem lst = this.lsv.AddItem(true, new string[] {title, numberText, Ar, Mn, Bi, En});
@@ -1131,23 +1131,23 @@ public sealed class EntryEditorControl : UserControl
 			string Bi = dr[KEY_Bi].ToString();
 			string En = dr[KEY_En].ToString();
 			string numberText = number.ToString();
-			ValueInputDialog rsm = new ValueInputDialog();
+			ValueInputDialog inputDialog = new ValueInputDialog();
 			try
 			{
-				rsm.Text = "Kemaskini";
-				rsm.SetText(title);
-				rsm.SetNumber(number);
-				if(DialogResult.Cancel == rsm.ShowDialog(this))
+				inputDialog.Text = "Kemaskini";
+				inputDialog.SetText(title);
+				inputDialog.SetNumber(number);
+				if(DialogResult.Cancel == inputDialog.ShowDialog(this))
 				{
 					return;
 				}
-				title = rsm.GetText();
-				number = rsm.GetNumber();
+				title = inputDialog.GetText();
+				number = inputDialog.GetNumber();
 				numberText = number.ToString();
 			}
 			finally
 			{
-				rsm.Dispose();
+				inputDialog.Dispose();
 			}
 			dr[KEY_Surah] = this.ppSurah;
 			dr[KEY_Arabic] = title;
@@ -1234,7 +1234,7 @@ public sealed class EntryEditorControl : UserControl
 			// doubled so that a quote in the key cannot end the filter literal.
 			string filter = KEY_Surah + " = '" + this.ppSurah.Replace("'", "''") + "'";
 			string sort = KEY_Bil + EmbeddedStrings.LookupString(-896207119) + KEY_Arabic;
-			foreach (DataRow dRow in this.ppdt.Select(filter, sort))
+			foreach (DataRow dRow in this.ppTable.Select(filter, sort))
 			{
 				string title = dRow[KEY_Arabic].ToString();
 				string number = dRow[KEY_Bil].ToString();
@@ -1285,8 +1285,8 @@ public sealed class EntryEditorControl : UserControl
 	/// </summary>
 	private string RtfToText(string value)
 	{
-		this.ses.Rtf = value;
-		string text = this.ses.Text;
+		this.rtfConverter.Rtf = value;
+		string text = this.rtfConverter.Text;
 		return text;
 	}
 	void EnableButton()
@@ -1313,7 +1313,7 @@ public sealed class EntryEditorControl : UserControl
 	{
 		string filter = KEY_Surah + " = '" + this.ppSurah.Replace("'", "''") + "'";
 		string sort = KEY_Bil + EmbeddedStrings.LookupString(-896207147);
-		DataRow[] rows = this.ppdt.Select(filter, sort);
+		DataRow[] rows = this.ppTable.Select(filter, sort);
 		int number = 0;
 		if(0 < rows.Length)
 		{
