@@ -756,7 +756,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 	/// <summary>
 	/// 読込み時の処理。
 	/// </summary>
-	private void FileListView2_Load(object RP, System.EventArgs SQ) {
+	private void FileListView2_Load(object sender, System.EventArgs e) {
 
 		// In the designer there is no data or image list, so the runtime setup is skipped.
 		if (this.DesignMode) {
@@ -795,7 +795,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 	/// <summary>
 	/// コンテキストメニューの捕捉。
 	/// </summary>
-	private void ContextMenu_Opening(object RP, System.ComponentModel.CancelEventArgs SQ) {
+	private void ContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.UpdateMenuState();
@@ -808,7 +808,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 
 	// ツールメニューボタンの分岐メソッド
 
-	private void AddButton_Click(object RP, System.EventArgs SQ) {
+	private void AddButton_Click(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.AddItem();
@@ -819,7 +819,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		}
 	}
 
-	private void EditButton_Click(object RP, System.EventArgs SQ) {
+	private void EditButton_Click(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.EditItem();
@@ -830,7 +830,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		}
 	}
 
-	private void RemoveButton_Click(object RP, System.EventArgs SQ) {
+	private void RemoveButton_Click(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.RemoveItem();
@@ -841,7 +841,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		}
 	}
 
-	private void MoveTopButton_Click(object RP, System.EventArgs SQ) {
+	private void MoveTopButton_Click(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.ArrangeFirst();
@@ -852,7 +852,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		}
 	}
 
-	private void MoveUpButton_Click(object RP, System.EventArgs SQ) {
+	private void MoveUpButton_Click(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.ArrangeSecond();
@@ -863,7 +863,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		}
 	}
 	
-	private void MoveDownButton_Click(object RP, System.EventArgs SQ) {
+	private void MoveDownButton_Click(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.ArrangeThird();
@@ -874,7 +874,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		}
 	}
 	
-	private void MoveBottomButton_Click(object RP, System.EventArgs SQ) {
+	private void MoveBottomButton_Click(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.ArrangeFourth();
@@ -885,7 +885,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		}
 	}
 
-	private void SortAscendingButton_Click(object RP, System.EventArgs SQ) {
+	private void SortAscendingButton_Click(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.LoadItemsWithSuffix(false);
@@ -896,7 +896,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		}
 	}
 
-	private void SortDescendingButton_Click(object RP, System.EventArgs SQ) {
+	private void SortDescendingButton_Click(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.LoadItemsWithSuffix(true);
@@ -913,7 +913,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 	/// <remarks>
 	/// 選択された項目を編集する
 	/// </remarks>
-	private void ListView_ItemActivated(object RP, ListItemEventArgs3 SQ) {
+	private void ListView_ItemActivated(object sender, ListItemEventArgs3 e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.EditItem();
@@ -930,7 +930,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 	/// <remarks>
 	/// 読み取り専用では削除しない
 	/// </remarks>
-	private void ListView_ItemDeleted(object RP, ListViewItemArgs SQ) {
+	private void ListView_ItemDeleted(object sender, ListViewItemArgs e) {
 		if (this.isReadOnly) {
 			return;
 		}
@@ -947,10 +947,10 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 	/// <summary>
 	/// ラベル編集終了イベントの捕捉。
 	/// </summary>
-	private void ListView_AfterLabelEdit(object RP, System.Windows.Forms.LabelEditEventArgs SQ) {
+	private void ListView_AfterLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e) {
 		try {
 			// ラベルが変更されていなければ終了
-			if (SQ.Label == null) {
+			if (e.Label == null) {
 				return;
 			}
 			// 名称が変更された
@@ -963,7 +963,7 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 	/// <summary>
 	/// リストビューの選択が変更されたイベントの捕捉。
 	/// </summary>
-	private void ListView_SelectedIndexChanged(object RP, System.EventArgs SQ) {
+	private void ListView_SelectedIndexChanged(object sender, System.EventArgs e) {
 		try {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.UpdateMenuState();
@@ -1157,24 +1157,24 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 			// 名称と画像の入力
 			string text = string.Empty;
 			System.Drawing.Image image = null;
-			using (ImagePickerForm fitr = new ImagePickerForm()) {
-				fitr.Text = EmbeddedStrings.LookupString( -896249635 );
+			using (ImagePickerForm dialog = new ImagePickerForm()) {
+				dialog.Text = EmbeddedStrings.LookupString( -896249635 );
 				// 参照ボタンの表示
-				fitr.SetBrowseVisible( true );
+				dialog.SetBrowseVisible( true );
 				// テキストボックスの初期化（空白）
-				fitr.SetPath( text );
+				dialog.SetPath( text );
 				// 画像の初期化（空白）
-				fitr.SetPreviewImage( image );
+				dialog.SetPreviewImage( image );
 
 				// 入力キャンセル
-				if (System.Windows.Forms.DialogResult.Cancel == fitr.ShowDialog( this )) {
+				if (System.Windows.Forms.DialogResult.Cancel == dialog.ShowDialog( this )) {
 					// Cancelling returns null and leaves the table, the list and the dirty flag
 					// unchanged.
 					return null;
 				}
 				// 入力更新値
-				text = fitr.GetPath();
-				image = fitr.GetPreviewImage();
+				text = dialog.GetPath();
+				image = dialog.GetPreviewImage();
 			}
 			//
 			// 画像参照名称の重複チェック
@@ -1188,10 +1188,10 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 			// 重複防止が完了するまで処理
 			while (true) {
 				// 重複検索式
-				string fmtr = EmbeddedStrings.LookupString( -896217905 ) + key + EmbeddedStrings.LookupString( -896207295 );
+				string filter = EmbeddedStrings.LookupString( -896217905 ) + key + EmbeddedStrings.LookupString( -896207295 );
 				// 画像参照名称重複チェック
 				System.Data.DataRow[] drs
-					= itemTable.Select( fmtr );
+					= itemTable.Select( filter );
 				if (drs.Length == 0) {
 					break;
 				}
@@ -1212,8 +1212,8 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 			// not parse, leaves 0, so the new row gets 1.
 			int index = 0;
 			if (0 < drsAlias.Length) {
-				string inde = drsAlias[0][OrderColumn].ToString();
-				int.TryParse( inde, out index );
+				string orderText = drsAlias[0][OrderColumn].ToString();
+				int.TryParse( orderText, out index );
 			}
 			// 次の番号
 			index += 1;
@@ -1292,16 +1292,16 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 			// In read-only mode only the title is edited, through a plain input dialog. The image
 			// and its stored Base64 value stay as they are.
 			if (this.isReadOnly) {
-				using (InputDialog jfrm = new InputDialog()) {
-					jfrm.Text = EmbeddedStrings.LookupString( -896217119 );
+				using (InputDialog dialog = new InputDialog()) {
+					dialog.Text = EmbeddedStrings.LookupString( -896217119 );
 					// テキストボックスの初期化（テキスト項目名称）
-					jfrm.InputText( text );
+					dialog.InputText( text );
 					// 入力キャンセル
-					if (System.Windows.Forms.DialogResult.Cancel == jfrm.ShowDialog( this )) {
+					if (System.Windows.Forms.DialogResult.Cancel == dialog.ShowDialog( this )) {
 						return false;
 					}
 					// 入力更新値
-					text = jfrm.InputText();
+					text = dialog.InputText();
 					newRow[TitleColumn] = text;
 					// 新しくなったテキスト項目を差し替える
 					item.Text = text;
@@ -1319,21 +1319,21 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 			} catch {
 			}
 
-			using (ImagePickerForm fitr = new ImagePickerForm()) {
-				fitr.Text = EmbeddedStrings.LookupString( -896249635 );
+			using (ImagePickerForm dialog = new ImagePickerForm()) {
+				dialog.Text = EmbeddedStrings.LookupString( -896249635 );
 				// 参照ボタンの表示
-				fitr.SetBrowseVisible( true );
+				dialog.SetBrowseVisible( true );
 				// テキストボックスの初期化（テキスト項目名称）
-				fitr.SetPath( text );
+				dialog.SetPath( text );
 				// 現在の画像
-				fitr.SetPreviewImage( code );
+				dialog.SetPreviewImage( code );
 				// 入力キャンセル
-				if (System.Windows.Forms.DialogResult.Cancel == fitr.ShowDialog( this )) {
+				if (System.Windows.Forms.DialogResult.Cancel == dialog.ShowDialog( this )) {
 					return false;
 				}
 				// 入力更新値
-				text = fitr.GetPath();
-				code = fitr.GetPreviewImage();
+				text = dialog.GetPath();
+				code = dialog.GetPreviewImage();
 				// 新しくなったテキスト項目を差し替える
 				item.Text = text;
 				// 画像の差し替え
@@ -1400,11 +1400,11 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		// called only after the list and images are already updated.
 		if (this.itemRemoved != null) {
 			// 変更を通知する
-			TextHolder fe = new TextHolder();
+			TextHolder args = new TextHolder();
 			// 処理ＩＤ
-			fe.SetValue( key );
+			args.SetValue( key );
 			// イベントリスナを呼び出す
-			this.itemRemoved(this, fe);
+			this.itemRemoved(this, args);
 		}
 
 		// 名称が変更された
@@ -1634,12 +1634,12 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 					after = after.Replace( EmbeddedStrings.LookupString( -896217777 ), string.Empty );
 					after = after.Replace( EmbeddedStrings.LookupString( -896217785 ), string.Empty );
 					after = after.Replace( EmbeddedStrings.LookupString( -896212924 ), string.Empty );
-					int aflMax = after.Length;
+					int afterMax = after.Length;
 					// ラベルの項目名に表示できるテキスト文字数に整理するため
-					if (labelMax < aflMax) {
-						aflMax = labelMax;
+					if (labelMax < afterMax) {
+						afterMax = labelMax;
 					}
-					after = after.Substring(0, aflMax);
+					after = after.Substring(0, afterMax);
 					
 					line = before + EmbeddedStrings.LookupString( -896212924 ) + after;
 				} else {
@@ -1677,28 +1677,28 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 			// lines, because it is assigned last. The names are sorted ordinally as strings.
 			if (flat == typeof(string[])) {
 				// ドラッグされたすべてのファイル名を列挙するためのコレクションをつくる
-				System.Collections.ArrayList fis = new 
+				System.Collections.ArrayList fileNames = new 
 					System.Collections.ArrayList();
 				foreach (string file in
 					((string[])filedata)) {
-					string fi
+					string fileName
 						= file;
 					// ラベルの項目名に表示できるテキストの長さ
-					int fiMax = fi.Length;
-					if (labelMax < fiMax) {
-						fiMax = labelMax;
+					int fileNameMax = fileName.Length;
+					if (labelMax < fileNameMax) {
+						fileNameMax = labelMax;
 					}
 					// Paths longer than labelMax are cut the same way as text lines.
-					fi = fi.Substring(0, fiMax);
+					fileName = fileName.Substring(0, fileNameMax);
 					//
-					fis.Add( fi );
+					fileNames.Add( fileName );
 				}
 				// アルファベット順に並び替え
-				fis.Sort();
+				fileNames.Sort();
 				// 確保スペースの調整
-				fis.TrimToSize();
+				fileNames.TrimToSize();
 				// 配列に戻す
-				this.droppedItems = ((string[])(fis.ToArray(typeof(string))));
+				this.droppedItems = ((string[])(fileNames.ToArray(typeof(string))));
 				// ドロップできる
 				this.canDrop = true;
 			}
@@ -1793,13 +1793,13 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 					//ドロップされたものはファイルである
 					if (System.IO.File.Exists(file)) {
 						// テキスト項目アイテムの作成
-						System.Windows.Forms.ListViewItem fit
+						System.Windows.Forms.ListViewItem addedItem
 							= this.AddFileItem(file);
 						// Only files that yielded a thumbnail count. The last such file is
 						// selected after the loop.
-						if (fit != null) {
+						if (addedItem != null) {
 							// 最後に追加した項目を選択するため
-							item = fit;
+							item = addedItem;
 						}
 					}
 				}
@@ -1838,10 +1838,10 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 	private System.Windows.Forms.ListViewItem AddFileItem(string file) {
 	
 		//アイコンの設定
-		System.Drawing.Size gr = new
+		System.Drawing.Size thumbnailSize = new
 			System.Drawing.Size(16, 16);
 		System.Drawing.Image image
-			= AppUtilities.LoadThumbnail(file, gr);
+			= AppUtilities.LoadThumbnail(file, thumbnailSize);
 
 		// A file without a 16x16 thumbnail adds no row and no item.
 		if (image == null) {
@@ -1862,10 +1862,10 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		// 重複防止が完了するまで処理
 		while (true) {
 			// 重複検索式
-			string fmtr = EmbeddedStrings.LookupString( -896217905 ) + key + EmbeddedStrings.LookupString( -896207295 );
+			string filter = EmbeddedStrings.LookupString( -896217905 ) + key + EmbeddedStrings.LookupString( -896207295 );
 			// 画像参照名称重複チェック
 			System.Data.DataRow[] drs
-				= itemTable.Select( fmtr );
+				= itemTable.Select( filter );
 			if (drs.Length == 0) {
 				break;
 			}
@@ -1882,8 +1882,8 @@ public sealed class FileListView2 : System.Windows.Forms.UserControl {
 		// Same rule as AddItem: the largest existing order plus one, or 1 on an empty table.
 		int index = 0;
 		if (0 < drsAlias.Length) {
-			string inde = drsAlias[0][OrderColumn].ToString();
-			int.TryParse( inde, out index );
+			string orderText = drsAlias[0][OrderColumn].ToString();
+			int.TryParse( orderText, out index );
 		}
 		// 次の番号
 		index += 1;
