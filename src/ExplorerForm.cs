@@ -306,30 +306,30 @@ using System.Windows.Forms;
 
 			// The row's kind column is read as an integer and cast to ItemKind; only Folder and
 			// File change which items are shown.
-			Int32			fs	= Convert.ToInt32(d[EmbeddedStrings.LookupString(-896221023)]);
-			ItemKind		k	= (ItemKind)fs;
-			String			fto	= d[EmbeddedStrings.LookupString(-896206348)].ToString();
-			String			fse	= d[EmbeddedStrings.LookupString(-896217772)].ToString();
+			Int32			kindValue	= Convert.ToInt32(d[EmbeddedStrings.LookupString(-896221023)]);
+			ItemKind		k	= (ItemKind)kindValue;
+			String			title	= d[EmbeddedStrings.LookupString(-896206348)].ToString();
+			String			path	= d[EmbeddedStrings.LookupString(-896217772)].ToString();
 
-			Int32			ii = i.ImageIndex;
-			Image			im = null;
+			Int32			imageIndex = i.ImageIndex;
+			Image			image = null;
 			// The icon is used only when the image index fits the small image list; otherwise the
 			// menu item gets no image.
-			if ((Int32)ii < this.fileExplorer.GetSmallImageList().Images.Count) {
-				im = this.fileExplorer.GetSmallImageList().Images[(Int32)ii];
+			if (imageIndex < this.fileExplorer.GetSmallImageList().Images.Count) {
+				image = this.fileExplorer.GetSmallImageList().Images[imageIndex];
 			}
 			if (ItemKind.Folder == k) {
-				this.openMenuItem.Text = fto + EmbeddedStrings.LookupString(-896240715);
-				this.openMenuItem.Image = im;
+				this.openMenuItem.Text = title + EmbeddedStrings.LookupString(-896240715);
+				this.openMenuItem.Image = image;
 				this.openMenuItem.ShortcutKeyDisplayString = EmbeddedStrings.LookupString(-896240722);
 				this.openMenuItem.Visible = true;
 
 				// A root folder has a null Parent and a bad path throws; both are swallowed, so
 				// the open-location item simply stays hidden.
 				try {
-					System.IO.DirectoryInfo		an = new System.IO.DirectoryInfo(fse);
-					String				ap = an.Parent.FullName;
-					if (System.IO.Directory.Exists(ap)) {
+					System.IO.DirectoryInfo		info = new System.IO.DirectoryInfo(path);
+					String				folder = info.Parent.FullName;
+					if (System.IO.Directory.Exists(folder)) {
 						this.openLocationMenuItem.Visible = true;
 					}
 				}
@@ -339,9 +339,9 @@ using System.Windows.Forms;
 			}
 			else if (ItemKind.File == k) {
 				try {
-					System.IO.FileInfo		an = new System.IO.FileInfo(fse);
-					String				ap = an.DirectoryName;
-					if (System.IO.Directory.Exists(ap)) {
+					System.IO.FileInfo		info = new System.IO.FileInfo(path);
+					String				folder = info.DirectoryName;
+					if (System.IO.Directory.Exists(folder)) {
 						this.openLocationMenuItem.Visible = true;
 					}
 				}
@@ -400,18 +400,18 @@ using System.Windows.Forms;
 			ListViewItem				i = this.listView.SelectedItems[0];
 			DataRow					d = (DataRow)i.Tag;
 
-			Int32					fs	= Convert.ToInt32(d[EmbeddedStrings.LookupString(-896221023)]);
-			ItemKind				k	= (ItemKind)fs;
-			String					fto	= d[EmbeddedStrings.LookupString(-896206348)].ToString();
-			String					fse	= d[EmbeddedStrings.LookupString(-896217772)].ToString();
+			Int32					kindValue	= Convert.ToInt32(d[EmbeddedStrings.LookupString(-896221023)]);
+			ItemKind				k	= (ItemKind)kindValue;
+			String					title	= d[EmbeddedStrings.LookupString(-896206348)].ToString();
+			String					path	= d[EmbeddedStrings.LookupString(-896217772)].ToString();
 
 			if (ItemKind.File == k) {
 
 				// ファイルの場合は、そのファイルを含むフォルダです。
 
 				try {
-					System.IO.FileInfo	d1 = new System.IO.FileInfo(fse);
-					String			p = d1.DirectoryName;
+					System.IO.FileInfo	info = new System.IO.FileInfo(path);
+					String			p = info.DirectoryName;
 
 					AppUtilities.TryOpenPath(p);
 				}
@@ -426,8 +426,8 @@ using System.Windows.Forms;
 				// フォルダの場合は、その親フォルダです。
 
 				try {
-					System.IO.DirectoryInfo	d1 = new System.IO.DirectoryInfo(fse);
-					String			p = d1.Parent.FullName;
+					System.IO.DirectoryInfo	info = new System.IO.DirectoryInfo(path);
+					String			p = info.Parent.FullName;
 
 					AppUtilities.TryOpenPath(p);
 				}
@@ -574,10 +574,10 @@ using System.Windows.Forms;
 			this.GetStatusLabel().Text = t + EmbeddedStrings.LookupString(-896254883) + c + EmbeddedStrings.LookupString(-896254908);
 
 			ImageItem				r = (ImageItem)this.nodeComboBox.SelectedItem;
-			String				h = r.GetSecondaryText();
+			String				selectedId = r.GetSecondaryText();
 			// The combo is searched only when it shows another node; with equal ids the index is
 			// left as is, which avoids extra change events.
-			if (id != h) {
+			if (id != selectedId) {
 				for (int i = 0; i < this.nodeComboBox.Items.Count; i++) {
 					ImageItem			r0 = (ImageItem)this.nodeComboBox.Items[i];
 					String			id0 = r0.GetSecondaryText();
@@ -616,21 +616,21 @@ using System.Windows.Forms;
 
 		// Items are added in pre-order, so the combo reads like the expanded tree, with the root
 		// first.
-		ArrayList	nl = this.CollectNodes(this.rootNode);
+		ArrayList	nodes = this.CollectNodes(this.rootNode);
 
-		Int32		il = 0;
+		Int32		indent = 0;
 		String	k = EmbeddedStrings.LookupString(-896208578);
-		ImageItem		r = new ImageItem(this.rootNode.Text, k, il, this.rootNode.Tag);
+		ImageItem		r = new ImageItem(this.rootNode.Text, k, indent, this.rootNode.Tag);
 		r.SetSecondaryText(this.rootNode.Tag.ToString());
 		combo.Items.Add(r);
 
-		for (Int32 i = 0; i < nl.Count; i++) {
-			TreeNode		n = (TreeNode)nl[i];
+		for (Int32 i = 0; i < nodes.Count; i++) {
+			TreeNode		n = (TreeNode)nodes[i];
 
 			Int32			l = n.Level;
 			// Indent grows with depth: at Level 2 the offset is 2 × ThemeCatalog.DefaultPadding.
-			il = (Int32)l * ThemeCatalog.DefaultPadding;
-			ImageItem			r0 = new ImageItem(n.Text, k, il, n.Tag);
+			indent = l * ThemeCatalog.DefaultPadding;
+			ImageItem			r0 = new ImageItem(n.Text, k, indent, n.Tag);
 			r0.SetSecondaryText(n.Tag.ToString());
 			combo.Items.Add(r0);
 		}
@@ -693,9 +693,9 @@ using System.Windows.Forms;
 			return this.rootNode;
 		}
 
-		ArrayList	nl = this.CollectNodes(this.rootNode);
-		for (int i = 0; i < nl.Count; i++) {
-			TreeNode	n = (TreeNode)nl[i];
+		ArrayList	nodes = this.CollectNodes(this.rootNode);
+		for (int i = 0; i < nodes.Count; i++) {
+			TreeNode	n = (TreeNode)nodes[i];
 			if (n.Tag.ToString() == tag) {
 				return n;
 			}
@@ -720,9 +720,9 @@ using System.Windows.Forms;
 			return parent;
 		}
 
-		ArrayList	nl = this.CollectNodes(parent);
-		for (int i = 0; i < nl.Count; i++) {
-			TreeNode	n = (TreeNode)nl[i];
+		ArrayList	nodes = this.CollectNodes(parent);
+		for (int i = 0; i < nodes.Count; i++) {
+			TreeNode	n = (TreeNode)nodes[i];
 			if (n.Tag.ToString() == tag) {
 				return n;
 			}
