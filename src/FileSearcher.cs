@@ -380,24 +380,24 @@ sealed partial class FileSearcher : Component
     // <param name="_strRoot">검색 기준 경로</param>
     // <param name="_strPath">검색할 디렉토리 경로</param>
     // <param name="_bSubSearch">하위 디렉토리 검색 여부</param>
-    // <param name="_bSdFalSa">디렉토리 검색 여부</param>
-    // <param name="_bSdFalSf">파일 검색 여부</param>
+    // <param name="_bSearchDirs">디렉토리 검색 여부</param>
+    // <param name="_bSearchFiles">파일 검색 여부</param>
     // <param name="_strContent">파일 패턴</param>
     // <param name="_strPattern">디렉토리 패턴</param>
     // <param name="objFSS">결과를 저장할 상위 인스턴스</param>
-    private void GetSubDirectories(String _strRoot, String _strPath, bool _bSubSearch, bool _bSdFalSa, bool _bSdFalSf, String _strContent, String _strPattern, SearchCriteria objFSS)
+    private void GetSubDirectories(String _strRoot, String _strPath, bool _bSubSearch, bool _bSearchDirs, bool _bSearchFiles, String _strContent, String _strPattern, SearchCriteria objFSS)
     {
         // Top-level search puts each match in the shared collection with depth 1 and no recursion.
         if (!_bSubSearch)
         {
-            if (_bSdFalSa)
+            if (_bSearchDirs)
             {
                 //sub-directories
                 string[] findFSs = GetSubDirectories(_strPath, mvComment);
 
                 foreach (var objFindFS in findFSs)
                 {
-                    System.IO.DirectoryInfo objDfs = new System.IO.DirectoryInfo(objFindFS);
+                    System.IO.DirectoryInfo objDirInfo = new System.IO.DirectoryInfo(objFindFS);
 
 
                     // For top-level nodes rootPath and excludePattern are both the bare name, with
@@ -405,11 +405,11 @@ sealed partial class FileSearcher : Component
                     SearchCriteria objNode = new SearchCriteria
                     {
                         searchType = EntryKind.Directory,
-                        rootPath = objDfs.Name,
-                        namePattern = objDfs.FullName,
-                        excludePattern = objDfs.Name,
+                        rootPath = objDirInfo.Name,
+                        namePattern = objDirInfo.FullName,
+                        excludePattern = objDirInfo.Name,
                         maxDepth = 1,
-                        fileInfo = objDfs
+                        fileInfo = objDirInfo
 
                     };
                     mvFileSystemSearcherInfoCollection.Add(objNode);
@@ -425,22 +425,22 @@ sealed partial class FileSearcher : Component
 
             }
 
-            if (_bSdFalSf)
+            if (_bSearchFiles)
             {
                 // files
                 String[] arrstrDirFile = GetFiles(_strPath, _strContent);
 
                 foreach (var objFindDF in arrstrDirFile)
                 {
-                    System.IO.FileInfo objDfi = new System.IO.FileInfo(objFindDF);
+                    System.IO.FileInfo objFileInfo = new System.IO.FileInfo(objFindDF);
                     SearchCriteria objNode = new SearchCriteria
                     {
                         searchType = EntryKind.File,
-                        rootPath = objDfi.Name,
-                        namePattern = objDfi.FullName,
-                        excludePattern = objDfi.Name,
+                        rootPath = objFileInfo.Name,
+                        namePattern = objFileInfo.FullName,
+                        excludePattern = objFileInfo.Name,
                         maxDepth = 1,
-                        fileInfo = objDfi
+                        fileInfo = objFileInfo
 
                     };
                     mvFileSystemSearcherInfoCollection.Add(objNode);
@@ -467,7 +467,7 @@ sealed partial class FileSearcher : Component
             // at any depth.
             String[] arrstrDirAll = null;
 
-            if (_bSdFalSa)
+            if (_bSearchDirs)
             {
                 arrstrDirAll = GetSubDirectories(_strPath, mvComment);
             }
@@ -485,7 +485,7 @@ sealed partial class FileSearcher : Component
                 // A node is made even when directories are not reported, so the recursive call has
                 // a target. It is then never added to any collection.
                 SearchCriteria d = new SearchCriteria();
-                if (_bSdFalSa)
+                if (_bSearchDirs)
                 {
                     int lev = 0;
                     String rel = ReviseSlashRel(_strRoot, item, out lev);
@@ -508,10 +508,10 @@ sealed partial class FileSearcher : Component
                 // The recursion runs before this directory's files are added. The shared
                 // collection therefore lists a directory, then all its descendants, then its own
                 // files.
-                GetSubDirectories(_strRoot, item, _bSubSearch, _bSdFalSa, _bSdFalSf, _strContent, _strPattern, d);
+                GetSubDirectories(_strRoot, item, _bSubSearch, _bSearchDirs, _bSearchFiles, _strContent, _strPattern, d);
                 Application.DoEvents();
 
-                if (_bSdFalSf)
+                if (_bSearchFiles)
                 { 
                     //파일 패턴이 있는 경우
                    String[] arrstrFilesInDirs = GetFiles(item, _strContent);
@@ -520,18 +520,18 @@ sealed partial class FileSearcher : Component
                        int lev = 0;
                        String rel = ReviseSlashRel(_strRoot, objFid, out lev);
 
-                       System.IO.FileInfo dChdInfo = new System.IO.FileInfo(objFid);
+                       System.IO.FileInfo childFileInfo = new System.IO.FileInfo(objFid);
 
-                       SearchCriteria dChldInModDir = new SearchCriteria();
-                       dChldInModDir.searchType = EntryKind.File;
-                       dChldInModDir.rootPath = dChdInfo.Name;
-                       dChldInModDir.namePattern = dChdInfo.FullName;
-                       dChldInModDir.maxDepth = lev;
-                       dChldInModDir.excludePattern = rel + dChdInfo.Name;
-                       dChldInModDir.fileInfo = dChdInfo;
+                       SearchCriteria childCriteria = new SearchCriteria();
+                       childCriteria.searchType = EntryKind.File;
+                       childCriteria.rootPath = childFileInfo.Name;
+                       childCriteria.namePattern = childFileInfo.FullName;
+                       childCriteria.maxDepth = lev;
+                       childCriteria.excludePattern = rel + childFileInfo.Name;
+                       childCriteria.fileInfo = childFileInfo;
 
-                       mvFileSystemSearcherInfoCollection.Add(dChldInModDir);
-                       all.Add(dChldInModDir);
+                       mvFileSystemSearcherInfoCollection.Add(childCriteria);
+                       all.Add(childCriteria);
                        Application.DoEvents();
                        if (mbStop == true)
                        {
@@ -546,7 +546,7 @@ sealed partial class FileSearcher : Component
 
             // Files of the search root go after all of its subfolders' entries. Files of subfolders
             // are added by the parent loop above.
-            if (_bSdFalSf && objFSS == objFSSearcher)
+            if (_bSearchFiles && objFSS == objFSSearcher)
             {
                 //현재 디렉토리의 파일
                 String[] arrstrFile = GetFiles(_strPath, _strContent);
@@ -575,13 +575,13 @@ sealed partial class FileSearcher : Component
             }
 
             // 조건 상단에 저장
-            if (_bSdFalSa)
+            if (_bSearchDirs)
             {
                 objFSS.searchResults = all;
                 return;
             }
 
-            if (_bSdFalSf)
+            if (_bSearchFiles)
             {
                 objFSS.searchResults = mvFileSystemSearcherInfoCollection;
             }
@@ -778,7 +778,7 @@ sealed partial class FileSearcher : Component
         // Trimmed before the separator is added, so it has no trailing backslash. Used as the root
         // in ReviseSlashRel, the remainder then starts with a separator and a direct child gets
         // level 1.
-        string strWkCont = strDir.TrimEnd('\\');
+        string strRoot = strDir.TrimEnd('\\');
         // 마지막 글자에 구분자를 붙인다.
         if (!strDir.EndsWith(constFixPatEnd)) strDir = strDir + constFixPatEnd;
 
@@ -787,19 +787,19 @@ sealed partial class FileSearcher : Component
         if (System.IO.SearchOption.AllDirectories == mvSearchOption) bSubSearch = true;
 
         // 찾고자 하는 구분을 찾는다.
-        bool bSdFalSa = false;
-        bool bSdFalSf = false;
+        bool bSearchDirs = false;
+        bool bSearchFiles = false;
         switch (mvFileType)
         {
             case SearchKind.All:
-                bSdFalSa = true;
-                bSdFalSf = true;
+                bSearchDirs = true;
+                bSearchFiles = true;
                 break;
             case SearchKind.Directory:
-                bSdFalSa = true;
+                bSearchDirs = true;
                 break;
             case SearchKind.File:
-                bSdFalSf = true;
+                bSearchFiles = true;
                 break;
         }
 
@@ -820,11 +820,11 @@ sealed partial class FileSearcher : Component
             // tree again, apart from the tree that GetSubDirectories builds.
             arrlistDirUp = GetSearchAllDirectories(vmDirectoryInfo);
             arrlistFiltDir = new System.Collections.ArrayList();
-            if (bSdFalSa) arrlistFiltDir = GetSearchAllDirectories(vmDirectoryInfo, strPatCon);
-            arrlistFilFil = new System.Collections.ArrayList();
-            if (bSdFalSf) arrlistFilFil = GetSearchAllFiles(vmDirectoryInfo, strPatMod);
+            if (bSearchDirs) arrlistFiltDir = GetSearchAllDirectories(vmDirectoryInfo, strPatCon);
+            arrlistFiltFile = new System.Collections.ArrayList();
+            if (bSearchFiles) arrlistFiltFile = GetSearchAllFiles(vmDirectoryInfo, strPatMod);
             arrlistFiltered = arrlistFiltDir;
-            arrlistFilter = arrlistFilFil;
+            arrlistFilter = arrlistFiltFile;
         }
 
         // The root node has depth 0. Every other node gets depth 1 or more from ReviseSlashRel.
@@ -836,9 +836,9 @@ sealed partial class FileSearcher : Component
         objFSSearcher.maxDepth = 0;
         objFSSearcher.fileInfo = vmDirectoryInfo;
 
-        // strWkCont is the root for the depth count and strDir is the first folder searched. The
+        // strRoot is the root for the depth count and strDir is the first folder searched. The
         // file and directory patterns come from the fields, not from the arguments.
-        GetSubDirectories(strWkCont, strDir, bSubSearch, bSdFalSa, bSdFalSf, strPatMod, strPatCon, objFSSearcher);
+        GetSubDirectories(strRoot, strDir, bSubSearch, bSearchDirs, bSearchFiles, strPatMod, strPatCon, objFSSearcher);
     }
 
     #endregion
@@ -882,7 +882,7 @@ sealed partial class FileSearcher : Component
     private System.Collections.ArrayList arrlistFiltDir;
 
     // 파일 패턴으로 찾은 하위 파일 배열
-    private System.Collections.ArrayList arrlistFilFil;
+    private System.Collections.ArrayList arrlistFiltFile;
     
     // 디렉토리 결과 배열
     private System.Collections.ArrayList arrlistFiltered;
