@@ -66,7 +66,7 @@ System.Windows.Forms.ImageList list = new System.Windows.Forms.ImageList();
 list.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
 
 // 添加图标
-string[] arys = new string[]
+string[] names = new string[]
 {
 EmbeddedStrings.LookupString( -896146971 ),
 EmbeddedStrings.LookupString( -896146985 ),
@@ -89,9 +89,9 @@ EmbeddedStrings.LookupString( -896147827 ),
 };
 
 System.Drawing.Image img = null;
-for( int i = 0; i < arys.Length; i++ )
+for( int i = 0; i < names.Length; i++ )
 {
-string text = arys[i];
+string text = names[i];
 
 
 // For this one entry the registry icons are tried first; the last name found there wins, and the
@@ -100,21 +100,21 @@ if( EmbeddedStrings.LookupString( -896147839 ) == text )
 {
 img = null;
 
-string[] arySARF = new string[]
+string[] registryNames = new string[]
 {
 ThemeCatalog.MessageText.CancelLabel,
 ThemeCatalog.MessageText.ApplyLabel,
 };
 
-RegistryImageStore cmp = new RegistryImageStore();
-System.Windows.Forms.ImageList apnlst = cmp.CreateImageList( false, arySARF );
-for( int j = 0; j < arySARF.Length; j++ )
+RegistryImageStore store = new RegistryImageStore();
+System.Windows.Forms.ImageList registryImages = store.CreateImageList( false, registryNames );
+for( int j = 0; j < registryNames.Length; j++ )
 {
-string getidx = arySARF[j].ToUpper();
+string key = registryNames[j].ToUpper();
 try
 {
-if( apnlst.Images.ContainsKey( getidx ) )
-img = (System.Drawing.Image)( apnlst.Images[getidx].Clone() );
+if( registryImages.Images.ContainsKey( key ) )
+img = (System.Drawing.Image)( registryImages.Images[key].Clone() );
 }
 catch( System.Exception ex )
 {
@@ -149,12 +149,12 @@ return list;
 }
 
 
-private System.Drawing.Image GetImage( string getidx )
+private System.Drawing.Image GetImage( string key )
 {
 try
 {
 // A missing key yields null instead of an exception.
-return this.imageList.Images[getidx];
+return this.imageList.Images[key];
 }
 catch
 {
@@ -169,11 +169,11 @@ return BuildIconList( null );
 }
 
 
-private System.Windows.Forms.ImageList BuildIconList( string[] arys )
+private System.Windows.Forms.ImageList BuildIconList( string[] names )
 {
 System.Windows.Forms.ImageList list;
-if( arys == null )
-arys = new string[]
+if( names == null )
+names = new string[]
 {
 EmbeddedStrings.LookupString( -896149649 ),
 EmbeddedStrings.LookupString( -896248587 ),
@@ -194,7 +194,7 @@ System.Drawing.Icon ico;
 
 // Names whose icon fails to load or comes back null are left out, so the list may be shorter than
 // the input.
-foreach( string text in arys )
+foreach( string text in names )
 {
 try
 {
@@ -254,7 +254,7 @@ return ico.ToBitmap();
 
 private System.Windows.Forms.ImageList BuildDatabaseIconList()
 {
-string[] dbtys = new string[]
+string[] registryNames = new string[]
 {
 ThemeCatalog.MessageText.PromptTitle,
 ThemeCatalog.MessageText.ConfirmLabel,
@@ -262,8 +262,8 @@ ThemeCatalog.MessageText.PromptBody,
 };
 
 
-// Keys in idty pair with dbtys by index; both arrays must stay the same length and order.
-string[] idty = new string[]
+// Keys in keys pair with registryNames by index; both arrays must stay the same length and order.
+string[] keys = new string[]
 {
 EmbeddedStrings.LookupString( -896148487 ),
 EmbeddedStrings.LookupString( -896149003 ),
@@ -272,30 +272,30 @@ EmbeddedStrings.LookupString( -896148710 ),
 
 
 IconSetComponent icons = new IconSetComponent();
-RegistryImageStore cmp = new RegistryImageStore();
-System.Windows.Forms.ImageList apnlst = cmp.CreateImageListDefault( dbtys );
+RegistryImageStore store = new RegistryImageStore();
+System.Windows.Forms.ImageList registryImages = store.CreateImageListDefault( registryNames );
 
 
 System.Windows.Forms.ImageList list = new System.Windows.Forms.ImageList();
 list.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
 
-for( int i = 0; i < dbtys.Length; i++ )
+for( int i = 0; i < registryNames.Length; i++ )
 {
 // Registry list keys are looked up upper-cased.
-string dbty = dbtys[i].ToUpper();
-string getidx = idty[i];
+string registryKey = registryNames[i].ToUpper();
+string key = keys[i];
 
 System.Drawing.Image img = null;
 
 try
 {
-if( apnlst.Images.ContainsKey( dbty ) )
-img = (System.Drawing.Image)( apnlst.Images[dbty].Clone() );
+if( registryImages.Images.ContainsKey( registryKey ) )
+img = (System.Drawing.Image)( registryImages.Images[registryKey].Clone() );
 
 if( img == null )
 img = icons.GetLeadingImage();
 
-list.Images.Add( getidx, img );
+list.Images.Add( key, img );
 }
 catch( System.Exception ex )
 {
@@ -304,9 +304,9 @@ ex.Message.ToString();
 }
 
 
-cmp = null;
-apnlst.Dispose();
-apnlst = null;
+store = null;
+registryImages.Dispose();
+registryImages = null;
 
 
 return list;
@@ -319,8 +319,8 @@ return list;
 /// </summary>
 internal System.Windows.Forms.ImageList BuildCombinedImageList( System.IntPtr hwnd )
 {
-System.Windows.Forms.ImageList tableL = this.BuildDefaultIconList();
-System.Windows.Forms.ImageList tableO = BuildDatabaseIconList();
+System.Windows.Forms.ImageList defaultIcons = this.BuildDefaultIconList();
+System.Windows.Forms.ImageList databaseIcons = BuildDatabaseIconList();
 
 
 System.Windows.Forms.ImageList list = new System.Windows.Forms.ImageList();
@@ -332,31 +332,31 @@ list.Images.Add( this.imageList.Images.Keys[i], (System.Drawing.Image)( this.ima
 }
 
 
-for( int i = 0; i < tableL.Images.Count; i++ )
+for( int i = 0; i < defaultIcons.Images.Count; i++ )
 {
-list.Images.Add( tableL.Images.Keys[i], (System.Drawing.Image)( tableL.Images[i].Clone() ) );
+list.Images.Add( defaultIcons.Images.Keys[i], (System.Drawing.Image)( defaultIcons.Images[i].Clone() ) );
 }
 
 
-for( int i = 0; i < tableO.Images.Count; i++ )
+for( int i = 0; i < databaseIcons.Images.Count; i++ )
 {
-list.Images.Add( tableO.Images.Keys[i], (System.Drawing.Image)( tableO.Images[i].Clone() ) );
+list.Images.Add( databaseIcons.Images.Keys[i], (System.Drawing.Image)( databaseIcons.Images[i].Clone() ) );
 }
 
 
-System.Drawing.Image svr = ShellFolderHelper.GetFileImage( hwnd, EmbeddedStrings.LookupString( -896146971 ) );
-list.Images.Add( EmbeddedStrings.LookupString( -896149247 ), (System.Drawing.Image)( svr.Clone() ) );
+System.Drawing.Image shellImage = ShellFolderHelper.GetFileImage( hwnd, EmbeddedStrings.LookupString( -896146971 ) );
+list.Images.Add( EmbeddedStrings.LookupString( -896149247 ), (System.Drawing.Image)( shellImage.Clone() ) );
 
 
 
-tableL.Dispose();
-tableL = null;
+defaultIcons.Dispose();
+defaultIcons = null;
 
-tableO.Dispose();
-tableO = null;
+databaseIcons.Dispose();
+databaseIcons = null;
 
-svr.Dispose();
-svr = null;
+shellImage.Dispose();
+shellImage = null;
 
 
 return list;
