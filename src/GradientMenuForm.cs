@@ -16,7 +16,7 @@ using System.Drawing.Drawing2D;
 public sealed class GradientMenuForm : FormBase
 {
 	private IContainer components;
-	private GradientPanel2 cxg;
+	private GradientPanel2 headerPanel;
 	private GradientPanel2 gradientPanel;
 	private EntryListControl entryList;
 	private DelayedToolTip toolTip;
@@ -51,15 +51,15 @@ public sealed class GradientMenuForm : FormBase
 		this.gradientEndColor = Color.LightBlue;
 		// The caption's gradient runs LightBlue to SteelBlue, the reverse of the body's SteelBlue
 		// to LightBlue.
-		this.cxg.SetInnerBorderVisible(false);
-		this.cxg.SetOuterBorderVisible(false);
-		this.cxg.SetGradientStartColor(Color.LightBlue);
-		this.cxg.SetGradientEndColor(Color.SteelBlue);
-		this.cxg.SetCaptionText(ThemeCatalog.LeadingBracket);
-		this.cxg.ForeColor = Color.White;
-		Font font = this.cxg.Font;
-		this.cxg.Font = new Font(font.Name, 12f, FontStyle.Bold);
-		this.cxg.ContextMenuStrip = this.contextMenu;
+		this.headerPanel.SetInnerBorderVisible(false);
+		this.headerPanel.SetOuterBorderVisible(false);
+		this.headerPanel.SetGradientStartColor(Color.LightBlue);
+		this.headerPanel.SetGradientEndColor(Color.SteelBlue);
+		this.headerPanel.SetCaptionText(ThemeCatalog.LeadingBracket);
+		this.headerPanel.ForeColor = Color.White;
+		Font font = this.headerPanel.Font;
+		this.headerPanel.Font = new Font(font.Name, 12f, FontStyle.Bold);
+		this.headerPanel.ContextMenuStrip = this.contextMenu;
 		this.menuItem6.Text = ThemeCatalog.LeadingBracket + EmbeddedStrings.LookupString(-896233798);
 		// Icons are fetched by key name, so each key must match one set by SetKeyName in
 		// InitializeComponent; a key with no match yields no image.
@@ -82,7 +82,7 @@ public sealed class GradientMenuForm : FormBase
 		// control and its list to keep the cursor correct over either.
 		this.entryList.GetItemList().MouseMove += new MouseEventHandler(this.OnEntryListMouseMove);
 		this.entryList.AddCommandHandler(new FormEventHandler(this.OnEntryCommand));
-		this.toolTip.SetToolTip(this.cxg, EmbeddedStrings.LookupString(-896235225));
+		this.toolTip.SetToolTip(this.headerPanel, EmbeddedStrings.LookupString(-896235225));
 		this.toolTip.SetToolTip(this.entryList.GetItemList(), EmbeddedStrings.LookupString(-896233716));
 	}
 	protected override void Dispose(bool disposing)
@@ -97,7 +97,7 @@ public sealed class GradientMenuForm : FormBase
 	{
 		this.components = new System.ComponentModel.Container();
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EntryListControl));
-		this.cxg = new GradientPanel2();
+		this.headerPanel = new GradientPanel2();
 		this.gradientPanel = new GradientPanel2();
 		this.entryList = new EntryListControl();
 		this.toolTip = new DelayedToolTip();
@@ -115,8 +115,8 @@ public sealed class GradientMenuForm : FormBase
 		this.gradientPanel.SuspendLayout();
 		this.contextMenu.SuspendLayout();
 		this.SuspendLayout();
-		this.cxg.Dock = DockStyle.Top;
-		this.cxg.Size = new Size(292, 32);
+		this.headerPanel.Dock = DockStyle.Top;
+		this.headerPanel.Size = new Size(292, 32);
 		this.gradientPanel.Controls.Add(this.entryList);
 		this.gradientPanel.Location = new Point(4, 36);
 		this.gradientPanel.Name = EmbeddedStrings.LookupString(-896209432);
@@ -187,10 +187,10 @@ public sealed class GradientMenuForm : FormBase
 		base.AutoScaleMode = AutoScaleMode.Font;
 		base.ClientSize = new Size(292, 266);
 		base.Controls.Add(this.gradientPanel);
-		base.Controls.Add(this.cxg);
+		base.Controls.Add(this.headerPanel);
 		base.Name = EmbeddedStrings.LookupString(-896235055);
 		this.Text = EmbeddedStrings.LookupString(-896235063);
-		base.Controls.SetChildIndex(this.cxg, 0);
+		base.Controls.SetChildIndex(this.headerPanel, 0);
 		base.Controls.SetChildIndex(this.gradientPanel, 0);
 		this.gradientPanel.ResumeLayout(false);
 		this.contextMenu.ResumeLayout(false);

@@ -44,12 +44,12 @@ internal sealed class GradientPanel : Panel {
 	}
 
 	private void CallPaint(Graphics grp) {
-		LinearGradientBrush brsh = new LinearGradientBrush(this.ClientRectangle, this._backColor1, this._backColor2, LinearGradientMode.Vertical);
-		brsh.GammaCorrection = true;
-		grp.FillRectangle(brsh, grp.VisibleClipBounds);
+		LinearGradientBrush brush = new LinearGradientBrush(this.ClientRectangle, this._backColor1, this._backColor2, LinearGradientMode.Vertical);
+		brush.GammaCorrection = true;
+		grp.FillRectangle(brush, grp.VisibleClipBounds);
 		TextRenderer.DrawText(grp, this.Text, this.Font, new Rectangle(0, 0, this.Width, this.Height), this.ForeColor,
 			TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
-		brsh.Dispose();
+		brush.Dispose();
 	}
 
 	private void CallAdjustSize() {
@@ -115,10 +115,10 @@ internal sealed class GradientPanel : Panel {
 	}
 	internal Size MeasureTextSize() {
 		Graphics g = this.CreateGraphics();
-		SizeF sizeTemp01 = g.MeasureString(this.Text, this.Font);
+		SizeF textSize = g.MeasureString(this.Text, this.Font);
 		g.Dispose();
-		Single widthS = sizeTemp01.Width;
-		Single heightS = sizeTemp01.Height;
+		Single widthS = textSize.Width;
+		Single heightS = textSize.Height;
 		Int32 widthI = Convert.ToInt32(Math.Ceiling(widthS));
 		Int32 heightI = Convert.ToInt32(Math.Ceiling(heightS));
 
