@@ -97,55 +97,55 @@ public sealed class ImageComboBox : System.Windows.Forms.ComboBox
         System.Drawing.Brush myBrush = new System.Drawing.SolidBrush(e.ForeColor);
 
         //Determine the size of the image to draw.
-        int imagheight	= 0;
-        int imagwidth	= 0;
+        int imageHeight	= 0;
+        int imageWidth	= 0;
 
         //Find the size of the image to display in the list
-        ImageItem filterbutton = null;
+        ImageItem item = null;
 
         int xOffset         = 2;
-        int indent          = -1;
-        string valtxt       = string.Empty;
-        string refpath      = string.Empty;
+        int imageIndex      = -1;
+        string text         = string.Empty;
+        string imageKey     = string.Empty;
 
         bool success	    = true;
 
         if (this.Items.Count > e.Index)
         {
-            filterbutton = (ImageItem)this.Items[e.Index];
-            valtxt       = filterbutton.GetText();
+            item = (ImageItem)this.Items[e.Index];
+            text = item.GetText();
 
-            indent = filterbutton.GetImageIndex();
-            refpath = filterbutton.GetImageKey();
+            imageIndex = item.GetImageIndex();
+            imageKey = item.GetImageKey();
 
             // A valid index wins over a key; a key is only used when the index is out of range,
             // and the chosen image is stored on the item.
-            if (0 <= indent && indent < this.imageList.Images.Count)
+            if (0 <= imageIndex && imageIndex < this.imageList.Images.Count)
             {
-                filterbutton.SetImage(this.imageList.Images[indent]);
+                item.SetImage(this.imageList.Images[imageIndex]);
             }
-            else if (refpath != null && 0 < refpath.Length && this.imageList.Images.ContainsKey(refpath))
+            else if (imageKey != null && 0 < imageKey.Length && this.imageList.Images.ContainsKey(imageKey))
             {
-                filterbutton.SetImage(this.imageList.Images[refpath]);
+                item.SetImage(this.imageList.Images[imageKey]);
             }
 
             if (this.empty == true)
             {
-                xOffset += filterbutton.GetIndentWidth(); // indent the text
+                xOffset += item.GetIndentWidth(); // indent the text
             }
             else if ((e.State & DrawItemState.ComboBoxEdit) != DrawItemState.ComboBoxEdit)
             {
-                xOffset += filterbutton.GetIndentWidth(); // indent the text
+                xOffset += item.GetIndentWidth(); // indent the text
             }
 
-            if (filterbutton.GetImage() == null)
+            if (item.GetImage() == null)
             {
                 success = false;
             }
             else
             {
-                imagheight = filterbutton.GetImage().Height;
-                imagwidth = filterbutton.GetImage().Width;
+                imageHeight = item.GetImage().Height;
+                imageWidth = item.GetImage().Width;
             }
 
         }
@@ -161,35 +161,35 @@ public sealed class ImageComboBox : System.Windows.Forms.ComboBox
                 Image img = null;
                 // The image is only drawn when exactly one of index and key is given; an item with
                 // both still reserves the image width for the text.
-                if (-1 != indent && string.Empty == refpath && 0 <= indent && indent < this.imageList.Images.Count)
+                if (-1 != imageIndex && string.Empty == imageKey && 0 <= imageIndex && imageIndex < this.imageList.Images.Count)
                 {
-                    img = this.imageList.Images[indent];
+                    img = this.imageList.Images[imageIndex];
                 }
 
-                if (-1 == indent && string.Empty != refpath)
+                if (-1 == imageIndex && string.Empty != imageKey)
                 {
-                    img = this.imageList.Images[refpath];
+                    img = this.imageList.Images[imageKey];
                 }
 
                 if (img != null)
                 {
                     // Centers the image vertically, e.g. ItemHeight 20 and image 16 gives an
                     // offset of 2; the division is integer.
-                    float ht = (ItemHeight - imagheight) / 2;
+                    float imageTop = (ItemHeight - imageHeight) / 2;
 
-                    e.Graphics.DrawImage(img, e.Bounds.X + xOffset, e.Bounds.Y + ht);
+                    e.Graphics.DrawImage(img, e.Bounds.X + xOffset, e.Bounds.Y + imageTop);
                 }
             }
         }
         else
         {
             // Without a prefix the text starts right after the indent.
-            imagwidth = 0; // make no indent
+            imageWidth = 0; // make no indent
         }
 
-        float heightpos = (ItemHeight - this.Font.Height) / 2;
+        float textTop = (ItemHeight - this.Font.Height) / 2;
 
-        e.Graphics.DrawString(valtxt, this.Font, myBrush, e.Bounds.X + xOffset + imagwidth, e.Bounds.Y + heightpos);
+        e.Graphics.DrawString(text, this.Font, myBrush, e.Bounds.X + xOffset + imageWidth, e.Bounds.Y + textTop);
 
         myBrush.Dispose();
         e.DrawFocusRectangle();//Draws the focus rectangle around the bounds of the item if the property is set appropriately
