@@ -6,12 +6,12 @@ public sealed partial class EntryDialog : OkCancelDialog {
 	//--------------------------------------------------------------
 	// プライベート
 	//--------------------------------------------------------------
-	private string spotId;
+	private string spotTitle;
 	/// <summary>
 	/// These fields hold the last values passed through the accessors; the getters refresh them
 	/// from the controls.
 	/// </summary>
-	private string spotName;
+	private string spotSubtitle;
 	private string spotMemo;
 	private string spotIcon;
 	private Image spotImage;
@@ -72,23 +72,23 @@ public sealed partial class EntryDialog : OkCancelDialog {
 	#region ObjectProperties
 
 	internal string GetTitle() {
-		spotId = this.reName.Text;
-		return spotId;
+		spotTitle = this.reName.Text;
+		return spotTitle;
 	}
 
 	internal void SetTitle(string value) {
-		spotId = value;
-		this.reName.Text = spotId;
+		spotTitle = value;
+		this.reName.Text = spotTitle;
 	}
 
 	internal string GetSubtitle() {
-		spotName = this.reId.Text;
-		return spotName;
+		spotSubtitle = this.reId.Text;
+		return spotSubtitle;
 	}
 
 	internal void SetSubtitle(string value) {
-		spotName = value;
-		this.reId.Text = spotName;
+		spotSubtitle = value;
+		this.reId.Text = spotSubtitle;
 	}
 
 	internal string GetDescription() {
@@ -308,8 +308,8 @@ public sealed partial class EntryDialog : OkCancelDialog {
 			this.reName.Focus();
 			return false;
 		}
-		string tskCd = this.reId.Text;
-		if (tskCd.Length == 0) {
+		string number = this.reId.Text;
+		if (number.Length == 0) {
 			string message = "漁場番号を入力してください。";
 			AppUtilities.ShowWarning(this, message);
 			this.reId.Focus();
