@@ -548,10 +548,10 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 					// 選択変更イベント
 					if ( this.recordSelected != null )
 					{
-						ItemEventArgs2 hfe = new ItemEventArgs2();
-						hfe.SetDisplayText( key );
-						hfe.SetItem( lvi );
-						this.recordSelected( this, hfe );
+						ItemEventArgs2 args = new ItemEventArgs2();
+						args.SetDisplayText( key );
+						args.SetItem( lvi );
+						this.recordSelected( this, args );
 					}
 				}
 			}
@@ -629,9 +629,9 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			if ( this.recordChanged != null )
 			{
-				TextEventArgs7 hnj = new TextEventArgs7();
-				hnj.SetText( e.GetText() );
-				this.recordChanged( this, hnj );
+				TextEventArgs7 args = new TextEventArgs7();
+				args.SetText( e.GetText() );
+				this.recordChanged( this, args );
 			}
 		}
 		catch( System.Exception exception )
@@ -666,9 +666,9 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			{
 				if ( this.monthChanged != null )
 				{
-					ValueEventArgs hnw = new ValueEventArgs();
-					hnw.Value( year_old );
-					this.monthChanged( this, hnw );
+					ValueEventArgs args = new ValueEventArgs();
+					args.Value( year_old );
+					this.monthChanged( this, args );
 				}
 			}
 		}
@@ -745,13 +745,13 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			this.selectedMonth = month;
 
 			System.DateTime dt = new System.DateTime(year, month, 1);
-			string datetome	= dt.ToString( ThemeCatalog.TaskQueue );
+			string dateText	= dt.ToString( ThemeCatalog.TaskQueue );
 
 			decimal total_deposit	= new decimal(0);
 			decimal total_withdraw	= new decimal(0);
 			string sql = EmbeddedStrings.LookupString(-896207312);
 			sql = sql + EmbeddedStrings.LookupString(-896207298) + SearchColumn	+ EmbeddedStrings.LookupString(-896207318) + key_to_sql	+ EmbeddedStrings.LookupString(-896207295);
-			sql = sql + EmbeddedStrings.LookupString(-896207298) + DateTextColumn	+ EmbeddedStrings.LookupString(-896207343) + datetome		+ EmbeddedStrings.LookupString(-896207295);
+			sql = sql + EmbeddedStrings.LookupString(-896207298) + DateTextColumn	+ EmbeddedStrings.LookupString(-896207343) + dateText		+ EmbeddedStrings.LookupString(-896207295);
 			if ( 0 < place.Length )
 			{
 				sql = sql + EmbeddedStrings.LookupString(-896207298) + DescriptionColumn + EmbeddedStrings.LookupString(-896207318) + place_to_sql + EmbeddedStrings.LookupString(-896207295);
@@ -970,23 +970,23 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 
 			// 現在の最大番号+1
 			string id = AppUtilities.GetNextValue( this.records , IdColumn );
-			string filterexpress = EmbeddedStrings.LookupString(-896207147);
+			string sort = EmbeddedStrings.LookupString(-896207147);
 			// The sort puts the largest sequence value first, so the new row's sequence is that
 			// value plus one; an empty table or an unreadable value gives 1.
-			DataRow[] drs = this.records.Select( string.Empty, SequenceColumn + filterexpress );
-			int hyoiku = 0;
+			DataRow[] drs = this.records.Select( string.Empty, SequenceColumn + sort );
+			int sequence = 0;
 			if ( 0 < drs.Length )
 			{
-				string hyoiku_string = drs[0][SequenceColumn].ToString();
-				int.TryParse( hyoiku_string, out hyoiku );
+				string sequence_string = drs[0][SequenceColumn].ToString();
+				int.TryParse( sequence_string, out sequence );
 			}
-			hyoiku++;
+			sequence++;
 
 			// DataRowに新規に追加
 			int year		= createwhen.Year;
 			int month		= createwhen.Month;
 			int day			= createwhen.Day;
-			string datetome	= createwhen.ToString(ThemeCatalog.TaskQueue);
+			string dateText	= createwhen.ToString(ThemeCatalog.TaskQueue);
 			DataRow newrow = this.records.NewRow();
 			newrow[ IdColumn ]	= id;
 			newrow[ YearColumn ]	= year;
@@ -1007,9 +1007,9 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			}
 			newrow[ ReferenceColumn ]	= biko;
 			newrow[ NoteColumn ]	= note;
-			newrow[ SequenceColumn ]	= hyoiku;
+			newrow[ SequenceColumn ]	= sequence;
 			newrow[ SearchColumn ]	= key;
-			newrow[ DateTextColumn ]	= datetome;
+			newrow[ DateTextColumn ]	= dateText;
 			this.records.Rows.Add( newrow );
 
 			// リストビューに追加
@@ -1083,21 +1083,21 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 
 			// Amounts start at zero and stay zero when the stored cell is empty or not a number,
 			// so the dialog shows 0 for a DBNull amount.
-			System.Nullable<decimal> koume = new System.Nullable<decimal>( new decimal(0) );
+			System.Nullable<decimal> income = new System.Nullable<decimal>( new decimal(0) );
 			try
 			{
 				string depo		= selected_datarow_old[ IncomeColumn ].ToString();		// 収入
-				koume	= new System.Nullable<decimal>(System.Convert.ToDecimal(depo));
+				income	= new System.Nullable<decimal>(System.Convert.ToDecimal(depo));
 			}
 			catch
 			{
 			}
 
-			System.Nullable<decimal> meari	= new System.Nullable<decimal>( new decimal(0) );
+			System.Nullable<decimal> expense	= new System.Nullable<decimal>( new decimal(0) );
 			try
 			{
 				string with		= selected_datarow_old[ ExpenseColumn ].ToString();		// 支出
-				meari	= new System.Nullable<decimal>(System.Convert.ToDecimal(with));
+				expense	= new System.Nullable<decimal>(System.Convert.ToDecimal(with));
 			}
 			catch
 			{
@@ -1122,8 +1122,8 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 				ht.SetItem( place_old );
 				ht.SetNoteOne( reference_old );
 				ht.SetNoteTwo( biko_old );
-				ht.SetFirstAmount( koume );
-				ht.SetSecondAmount( meari );
+				ht.SetFirstAmount( income );
+				ht.SetSecondAmount( expense );
 				if ( System.Windows.Forms.DialogResult.Cancel == ht.ShowDialog( this ) )
 				{
 					return false;
@@ -1133,8 +1133,8 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 				place_old		= ht.GetItem();
 				reference_old	= ht.GetNoteOne();
 				biko_old		= ht.GetNoteTwo();
-				koume	= ht.GetFirstAmount();			// 収入
-				meari	= ht.GetSecondAmount();			// 支出
+				income	= ht.GetFirstAmount();			// 収入
+				expense	= ht.GetSecondAmount();			// 支出
 			}
 			finally
 			{
@@ -1146,7 +1146,7 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			int day		= createwhen.Day;
 			// The date text column is written together with year, month and day; the carried-over
 			// total filters on the text and the month list on the numbers, so they must agree.
-			string datetome	= createwhen.ToString(ThemeCatalog.TaskQueue);
+			string dateText	= createwhen.ToString(ThemeCatalog.TaskQueue);
 			selected_datarow_old[ YearColumn ]	= year;
 			selected_datarow_old[ MonthColumn ]	= month;
 			selected_datarow_old[ DayColumn ]	= day;
@@ -1154,20 +1154,20 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 				selected_datarow_old[ DescriptionColumn ]		= place_old;
 
 				selected_datarow_old[ IncomeColumn ]	= System.DBNull.Value;	// 収入
-				if ( koume.HasValue )
+				if ( income.HasValue )
 				{
-					selected_datarow_old[ IncomeColumn ]	= koume.Value;	// 収入
+					selected_datarow_old[ IncomeColumn ]	= income.Value;	// 収入
 				}
 
 				selected_datarow_old[ ExpenseColumn ]	= System.DBNull.Value;	// 支出
-				if ( meari.HasValue )
+				if ( expense.HasValue )
 				{
-					selected_datarow_old[ ExpenseColumn ]	= meari;	// 支出
+					selected_datarow_old[ ExpenseColumn ]	= expense;	// 支出
 				}
 
 				selected_datarow_old[ ReferenceColumn ]	= reference_old;
 				selected_datarow_old[ NoteColumn ]	= biko_old;			// 備考
-				selected_datarow_old[ DateTextColumn ]	= datetome;
+				selected_datarow_old[ DateTextColumn ]	= dateText;
 			}
 			item_old.Tag = selected_datarow_old;
 
@@ -1249,12 +1249,12 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 		}
 		string filename = sfd.FileName;
 
-		string naiyo = AppUtilities.ListViewToText( this.recordListView );
+		string text = AppUtilities.ListViewToText( this.recordListView );
 		try
 		{
 			// The file is written in code page 932 (Shift_JIS) so that Japanese text reads
 			// correctly in tools that expect that encoding.
-			System.IO.File.WriteAllText(filename, naiyo, System.Text.Encoding.GetEncoding(932) );
+			System.IO.File.WriteAllText(filename, text, System.Text.Encoding.GetEncoding(932) );
 		}
 		catch
 		{
@@ -1270,26 +1270,26 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 		System.Data.DataTable dt = AppUtilities.ListViewToDataTable( this.recordListView );
 		// Seven alignments match the seven list columns: day, item, reference, income, expense,
 		// balance, note; only day and the three amount columns are right-aligned.
-		TextAlignment[] ha = new TextAlignment[7];
-		ha[0] = TextAlignment.Right;
-		ha[3] = TextAlignment.Right;	// 収入
-		ha[4] = TextAlignment.Right;	// 支出
-		ha[5] = TextAlignment.Right;	// 残高
-		this.ShowPrint(dt, ha, this.Font, Color.Silver);
+		TextAlignment[] alignments = new TextAlignment[7];
+		alignments[0] = TextAlignment.Right;
+		alignments[3] = TextAlignment.Right;	// 収入
+		alignments[4] = TextAlignment.Right;	// 支出
+		alignments[5] = TextAlignment.Right;	// 残高
+		this.ShowPrint(dt, alignments, this.Font, Color.Silver);
 	}
 
 	/// <summary>
 	/// 印刷
 	/// </summary>
-	private void ShowPrint(System.Data.DataTable dt, TextAlignment[] ha, System.Drawing.Font font, Color grid)
+	private void ShowPrint(System.Data.DataTable dt, TextAlignment[] alignments, System.Drawing.Font font, Color grid)
 	{
-		string jffng = EmbeddedStrings.LookupString(-896207000);
+		string separator = EmbeddedStrings.LookupString(-896207000);
 		string title		= this.reportTitle +
-			jffng + this.navigator.GetSelectedYear() + EmbeddedStrings.LookupString(-896207017) +
-			jffng + this.navigator.GetSelectedMonth() + EmbeddedStrings.LookupString(-896207010);
+			separator + this.navigator.GetSelectedYear() + EmbeddedStrings.LookupString(-896207017) +
+			separator + this.navigator.GetSelectedMonth() + EmbeddedStrings.LookupString(-896207010);
 		if ( 0 < this.navigator.GetSelectedLabel().Length )
 		{
-			title = title + jffng + this.navigator.GetItemText();
+			title = title + separator + this.navigator.GetItemText();
 		}
 
 		PrintPreviewDialog p = new PrintPreviewDialog();
@@ -1300,7 +1300,7 @@ public sealed class LedgerView : System.Windows.Forms.UserControl
 			p.SetDataSource( dt );
 
 			// 可視カラムにフラグを立てる
-			p.SetColumnAlignments( ha );
+			p.SetColumnAlignments( alignments );
 
 			// 用紙
 			p.SetPaperKind( System.Drawing.Printing.PaperKind.A4 );
