@@ -218,43 +218,43 @@ internal sealed class ItemListPanel3 : UserControl
     /// Uses the image index when Position2 is 0 or more, otherwise the key from Description2.
     /// UpdateItem follows the same rule.
     /// </summary>
-    public void AddItem(ListEntry 追加)
+    public void AddItem(ListEntry entry)
     {
-        ListViewItem li = listView.Items.Add(追加.Label2());
-        if (-1 < 追加.Position2())
+        ListViewItem li = listView.Items.Add(entry.Label2());
+        if (-1 < entry.Position2())
         {
-            li.ImageIndex = 追加.Position2();
+            li.ImageIndex = entry.Position2();
         }
         else
         {
-            li.ImageKey = 追加.Description2();
+            li.ImageKey = entry.Description2();
         }
-        li.Tag = 追加;
+        li.Tag = entry;
 
         // Unlike InsertItem, this does not call Owner2.
-        追加.Parent2(listView);
-        追加.ListItem2(li);
+        entry.Parent2(listView);
+        entry.ListItem2(li);
     }
 
     /// <summary>
     /// index follows ListView.Items.Insert rules, so it must be between 0 and the current count.
     /// </summary>
-    public void InsertItem(int index, ListEntry 追加)
+    public void InsertItem(int index, ListEntry entry)
     {
-        ListViewItem li = listView.Items.Insert(index, 追加.Label2());
-        if (-1 < 追加.Position2())
+        ListViewItem li = listView.Items.Insert(index, entry.Label2());
+        if (-1 < entry.Position2())
         {
-            li.ImageIndex = 追加.Position2();
+            li.ImageIndex = entry.Position2();
         }
         else
         {
-            li.ImageKey = 追加.Description2();
+            li.ImageKey = entry.Description2();
         }
-        li.Tag = 追加;
+        li.Tag = entry;
 
-        追加.Owner2(this);
-        追加.Parent2(listView);
-        追加.ListItem2(li);
+        entry.Owner2(this);
+        entry.Parent2(listView);
+        entry.ListItem2(li);
     }
 
     /// <summary>
@@ -274,8 +274,8 @@ internal sealed class ItemListPanel3 : UserControl
         }
 
         {
-            ListViewItem[] ths = (ListViewItem[])matches.ToArray(typeof(ListViewItem));
-            foreach (ListViewItem li in ths)
+            ListViewItem[] matchedItems = (ListViewItem[])matches.ToArray(typeof(ListViewItem));
+            foreach (ListViewItem li in matchedItems)
             {
                 listView.Items.Remove(li);
             }
@@ -304,8 +304,8 @@ internal sealed class ItemListPanel3 : UserControl
         }
 
         {
-            ListViewItem[] ths = (ListViewItem[])matches.ToArray(typeof(ListViewItem));
-            foreach (ListViewItem li in ths)
+            ListViewItem[] matchedItems = (ListViewItem[])matches.ToArray(typeof(ListViewItem));
+            foreach (ListViewItem li in matchedItems)
             {
                 listView.Items.Remove(li);
             }
@@ -341,8 +341,8 @@ internal sealed class ItemListPanel3 : UserControl
         }
 
         {
-            ListViewItem[] ths = (ListViewItem[])matches.ToArray(typeof(ListViewItem));
-            foreach (ListViewItem li in ths)
+            ListViewItem[] matchedItems = (ListViewItem[])matches.ToArray(typeof(ListViewItem));
+            foreach (ListViewItem li in matchedItems)
             {
                 li.Text = entry.Label2();
                 if (-1 < entry.Position2())
