@@ -560,39 +560,39 @@ if( this.entry != null )
 this.ApplyMode();
 
 
-string a = this.entry.Name;
-string b = this.entry.StartDate;
-string c = this.entry.EndDate;
-string d = this.entry.Path;
-string e = this.entry.Notes;
+string name = this.entry.Name;
+string startDate = this.entry.StartDate;
+string endDate = this.entry.EndDate;
+string path = this.entry.Path;
+string notes = this.entry.Notes;
 
 
-this.nameTextBox.Text = a;
+this.nameTextBox.Text = name;
 
 
 // Empty stored date means unchecked; StartDate and EndDate must not be null or Length throws.
-if( 0 < b.Length ) this.startDatePicker.Checked = true;
+if( 0 < startDate.Length ) this.startDatePicker.Checked = true;
 else this.startDatePicker.Checked = false;
 
 
-if( 0 < c.Length ) this.endDatePicker.Checked = true;
+if( 0 < endDate.Length ) this.endDatePicker.Checked = true;
 else this.endDatePicker.Checked = false;
 
 
 // Text is only assigned to a checked picker, so an unchecked one keeps its current date.
 if( this.startDatePicker.Checked )
-this.startDatePicker.Text = b;
+this.startDatePicker.Text = startDate;
 
 if( this.endDatePicker.Checked )
-this.endDatePicker.Text = c;
+this.endDatePicker.Text = endDate;
 
 
-this.pathTextBox.Text = d;
+this.pathTextBox.Text = path;
 
 
-this.notesTextBox.Text = e;
+this.notesTextBox.Text = notes;
 // Sets the notes baseline for undo/redo to the loaded text.
-this.notesTextBox.StartUndoRedoText = e;
+this.notesTextBox.StartUndoRedoText = notes;
 }
 }
 
@@ -601,33 +601,33 @@ private void SaveEntry()
 {
 if( this.entry != null )
 {
-string a = string.Empty;
-string b = string.Empty;
-string c = string.Empty;
-string d = string.Empty;
-string e = string.Empty;
+string name = string.Empty;
+string startDate = string.Empty;
+string endDate = string.Empty;
+string path = string.Empty;
+string notes = string.Empty;
 
 
-a = this.nameTextBox.Text;
+name = this.nameTextBox.Text;
 
 if( this.startDatePicker.Checked )
-b = this.startDatePicker.Text;
+startDate = this.startDatePicker.Text;
 
 if( this.endDatePicker.Checked )
-c = this.endDatePicker.Text;
+endDate = this.endDatePicker.Text;
 
-d = this.pathTextBox.Text;
-
-
-e = this.notesTextBox.Text;
+path = this.pathTextBox.Text;
 
 
-this.entry.Name = a;
+notes = this.notesTextBox.Text;
+
+
+this.entry.Name = name;
 // Unchecked pickers yield an empty string, matching what LoadEntry reads as no date.
-this.entry.StartDate = b.Trim();
-this.entry.EndDate = c.Trim();
-this.entry.Path = d;
-this.entry.Notes = e;
+this.entry.StartDate = startDate.Trim();
+this.entry.EndDate = endDate.Trim();
+this.entry.Path = path;
+this.entry.Notes = notes;
 }
 }
 
@@ -637,18 +637,18 @@ this.entry.Notes = e;
 protected override bool Validate()
 {
 string alarm = EmbeddedStrings.LookupString( -896158705 );
-string a = this.nameTextBox.Text;
+string name = this.nameTextBox.Text;
 
 
 // Only an exactly empty name is refused; whitespace passes.
-if( a == string.Empty )
+if( name == string.Empty )
 {
 string text = string.Empty;
 // The message prefix is the source path text before the first '(', e.g. "Tasks (3)" gives "Tasks
 // ". sourcePath must be set before OK is pressed or Split throws.
-string[] ary = this.sourcePath.Split( new char[] { '(' } );
-if( 0 < ary.Length )
-text = ary[0];
+string[] parts = this.sourcePath.Split( new char[] { '(' } );
+if( 0 < parts.Length )
+text = parts[0];
 
 
 if( 0 < text.Length )

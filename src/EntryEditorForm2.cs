@@ -798,7 +798,7 @@ sealed class EntryEditorForm2
 #endregion Propertys
 
 #region Method
-	private void EntryEditorForm2_Load(object ts, System.EventArgs e)
+	private void EntryEditorForm2_Load(object sender, System.EventArgs e)
 	{
 		try
 		{
@@ -807,9 +807,9 @@ sealed class EntryEditorForm2
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.btnGetAddress.Image = this.imglist.Images["help.jpg"];
 		}
-		catch (Exception we)
+		catch (Exception ex)
 		{
-			AppUtilities.ShowError(this, we);
+			AppUtilities.ShowError(this, ex);
 		}
 		finally
 		{
@@ -822,7 +822,7 @@ sealed class EntryEditorForm2
 	/// Focus is set on Shown rather than Load, because a control cannot take focus before the form
 	/// is visible.
 	/// </summary>
-	private void EntryEditorForm2_Shown(object ts, System.EventArgs e)
+	private void EntryEditorForm2_Shown(object sender, System.EventArgs e)
 	{
 		this.txtMemberNo.Focus();
 	}
@@ -830,16 +830,16 @@ sealed class EntryEditorForm2
 	/// Clearing the name box also clears the reading built from it. Otherwise new readings would be
 	/// appended to stale text.
 	/// </summary>
-	private void txtName_TextCleared(object ts, System.EventArgs e)
+	private void txtName_TextCleared(object sender, System.EventArgs e)
 	{
 		try
 		{
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.txtLastNameInEn.Text = "";
 		}
-		catch (Exception we)
+		catch (Exception ex)
 		{
-			AppUtilities.ShowError(this, we);
+			AppUtilities.ShowError(this, ex);
 		}
 		finally
 		{
@@ -850,32 +850,32 @@ sealed class EntryEditorForm2
 	/// Each phonetic event appends its text to the reading box, so the reading builds up piece by
 	/// piece as the user types. Clearing the source box empties it again.
 	/// </summary>
-	private void txtName_Phonetic(object ts, TextEventArgs5 e)
+	private void txtName_Phonetic(object sender, TextEventArgs5 e)
 	{
 		try
 		{
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.txtLastNameInEn.Text += e.GetText();
 		}
-		catch (Exception we)
+		catch (Exception ex)
 		{
-			AppUtilities.ShowError(this, we);
+			AppUtilities.ShowError(this, ex);
 		}
 		finally
 		{
 			this.Cursor = System.Windows.Forms.Cursors.Default;
 		}
 	}
-	private void txtMemberNo_TextCleared(object ts, System.EventArgs e)
+	private void txtMemberNo_TextCleared(object sender, System.EventArgs e)
 	{
 		try
 		{
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.txtFirstNameInEn.Text = "";
 		}
-		catch (Exception we)
+		catch (Exception ex)
 		{
-			AppUtilities.ShowError(this, we);
+			AppUtilities.ShowError(this, ex);
 		}
 		finally
 		{
@@ -885,16 +885,16 @@ sealed class EntryEditorForm2
 	/// <summary>
 	/// Same pairing for the other name box: its reading goes into the first-name box.
 	/// </summary>
-	private void txtMemberNo_Phonetic(object ts, TextEventArgs5 e)
+	private void txtMemberNo_Phonetic(object sender, TextEventArgs5 e)
 	{
 		try
 		{
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			this.txtFirstNameInEn.Text += e.GetText();
 		}
-		catch (Exception we)
+		catch (Exception ex)
 		{
-			AppUtilities.ShowError(this, we);
+			AppUtilities.ShowError(this, ex);
 		}
 		finally
 		{
@@ -906,7 +906,7 @@ sealed class EntryEditorForm2
 	/// counts hyphens while typing, so a hyphenated entry can lose digits to the limit before they
 	/// are stripped.
 	/// </summary>
-	private void txtCompanyNo_Validated(object ts, System.EventArgs e)
+	private void txtCompanyNo_Validated(object sender, System.EventArgs e)
 	{
 		try
 		{
@@ -916,9 +916,9 @@ sealed class EntryEditorForm2
 
 			this.txtCompanyNo.Text = sb;
 		}
-		catch (Exception we)
+		catch (Exception ex)
 		{
-			AppUtilities.ShowError(this, we);
+			AppUtilities.ShowError(this, ex);
 		}
 		finally
 		{
@@ -928,7 +928,7 @@ sealed class EntryEditorForm2
 		}
 	}
 #endregion Foucus
-	private void btnGetAddress_Click(object ts, System.EventArgs e)
+	private void btnGetAddress_Click(object sender, System.EventArgs e)
 	{
 		try
 		{
@@ -1003,9 +1003,9 @@ sealed class EntryEditorForm2
 			this.txt_inviteViaInformation.Text = selectedSubcategory;
 			this.txt_guideFarmer.Text = selectedDetail;
 		}
-		catch (Exception we)
+		catch (Exception ex)
 		{
-			AppUtilities.ShowError(this, we);
+			AppUtilities.ShowError(this, ex);
 		}
 		finally
 		{
@@ -1017,27 +1017,27 @@ sealed class EntryEditorForm2
 	/// Lets a click on a sample image select the radio button beside it. A sender that is not one
 	/// of the five panels changes nothing.
 	/// </summary>
-	private void panel_Click(object ts, System.EventArgs e)
+	private void panel_Click(object sender, System.EventArgs e)
 	{
 		RadioButton rdo = null;
 
-		if (ts == this.panel4)
+		if (sender == this.panel4)
 		{
 			rdo = this.rdo_Font4;
 		}
-		if (ts == this.panel3)
+		if (sender == this.panel3)
 		{
 			rdo = this.rdo_Font3;
 		}
-		if (ts == this.panel2)
+		if (sender == this.panel2)
 		{
 			rdo = this.rdo_Font2;
 		}
-		if (ts == this.panel1)
+		if (sender == this.panel1)
 		{
 			rdo = this.rdo_Font1;
 		}
-		if (ts == this.panelFontDefault)
+		if (sender == this.panelFontDefault)
 		{
 			rdo = this.rdo_FontDefault;
 		}

@@ -173,9 +173,9 @@ using System.Windows.Forms;
           return this.secondary_table;
       }
 
-      public void SetSecondaryTable( DataTable info_syste_table )
+      public void SetSecondaryTable( DataTable info_system_table )
       {
-          this.secondary_table = info_syste_table;
+          this.secondary_table = info_system_table;
       }
 
       /// <summary>
@@ -208,8 +208,8 @@ using System.Windows.Forms;
                   // ファイル名を保存しておく
                   string cur_file = this.InputBox.Text;
 
-                  OpenFileDialog open_file_common1 = new OpenFileDialog();
-                  open_file_common1.Title = ThemeCatalog.FontFamily;
+                  OpenFileDialog file_dialog = new OpenFileDialog();
+                  file_dialog.Title = ThemeCatalog.FontFamily;
 
                   // ファイルが存在したら、それを表示するように値設定
                   try {
@@ -222,55 +222,55 @@ using System.Windows.Forms;
                       // opens there. Otherwise the parent folder is used if it exists.
                       if( File.Exists( cur_file ) )
                       {
-                        open_file_common1.InitialDirectory = dir;
+                        file_dialog.InitialDirectory = dir;
 
                         string txt = info_file.Name;
-                        open_file_common1.FileName = txt;
+                        file_dialog.FileName = txt;
                       } 
                       else if( Directory.Exists( cur_file ) )
                       {
                         dir = cur_file;
-                        open_file_common1.InitialDirectory = dir;
+                        file_dialog.InitialDirectory = dir;
                       } 
                       else if( Directory.Exists( dir ) )
                       {
-                        open_file_common1.InitialDirectory = dir;
+                        file_dialog.InitialDirectory = dir;
                       }
 
                       // ダイアログ表示
-                      if( DialogResult.Cancel == open_file_common1.ShowDialog( this ) )
+                      if( DialogResult.Cancel == file_dialog.ShowDialog( this ) )
                           return;
                   }
                   catch
                   {
-                    open_file_common1.FileName = string.Empty;
+                    file_dialog.FileName = string.Empty;
                     if( DialogResult.Cancel
-                         == open_file_common1.ShowDialog( this ) )
+                         == file_dialog.ShowDialog( this ) )
                       return;
                   }
 
                   // ファイル名を取得して、テキスト内容に設定
-                  cur_file = open_file_common1.FileName;
+                  cur_file = file_dialog.FileName;
                   this.InputBox.Text = cur_file;
 
                   break;
                 case ItemKind.DIRECTORY:
                   string  cur_directory = this.InputBox.Text;
-                  FolderBrowserDialog open_diretory_common2 
+                  FolderBrowserDialog folder_dialog 
                                        = new FolderBrowserDialog();
-                  open_diretory_common2.SelectedPath
+                  folder_dialog.SelectedPath
                                             = cur_directory;
-                  open_diretory_common2.Description
+                  folder_dialog.Description
                                             = EmbeddedStrings.LookupString( -896253605 );
                   
 
                   // ダイアログ表示
                   if( DialogResult.Cancel
-                       == open_diretory_common2.ShowDialog( this ) )
+                       == folder_dialog.ShowDialog( this ) )
                       return;
 
                   // フォルダー名を取得して、テキスト内容に設定
-                  cur_directory = open_diretory_common2.SelectedPath;
+                  cur_directory = folder_dialog.SelectedPath;
                   this.InputBox.Text = cur_directory;
 
                   break;
@@ -287,37 +287,37 @@ using System.Windows.Forms;
                   break;
                 case ItemKind.DATA_SOURCE:
 
-                  RecordPickerDialog app_yes_source2 = new RecordPickerDialog();
-                  app_yes_source2.SetSourceTable( this.secondary_table );
+                  RecordPickerDialog record_dialog = new RecordPickerDialog();
+                  record_dialog.SetSourceTable( this.secondary_table );
 
                   if( DialogResult.Cancel 
-                       == app_yes_source2.ShowDialog( this ) )
+                       == record_dialog.ShowDialog( this ) )
                       return;
          
-                  string db_no_source1 = app_yes_source2.GetSelectedValue();
-                  this.InputBox.Text = db_no_source1;
+                  string record_value = record_dialog.GetSelectedValue();
+                  this.InputBox.Text = record_value;
 
-                  string  con_no_source1 = app_yes_source2.GetSelectedName();
+                  string  record_name = record_dialog.GetSelectedName();
                   // SetResultTarget must be called first. If it is not, the box text has already
                   // changed when the null reference throws to the outer catch.
-                  this.result_target.SetNameText( con_no_source1 );
+                  this.result_target.SetNameText( record_name );
 
                   break;
                 case ItemKind.TABLE:
 
-                  ItemPickerDialog app_yes_source3 = new ItemPickerDialog();
-                  app_yes_source3.SetSourceTable( this.primary_table );
+                  ItemPickerDialog item_dialog = new ItemPickerDialog();
+                  item_dialog.SetSourceTable( this.primary_table );
 
                   if( DialogResult.Cancel
-                       == app_yes_source3.ShowDialog( this ) )
+                       == item_dialog.ShowDialog( this ) )
                       return;
 
-                  string db_no_source2 = app_yes_source3.GetSelectedDisplay();
-                  this.InputBox.Text = db_no_source2;
+                  string item_display = item_dialog.GetSelectedDisplay();
+                  this.InputBox.Text = item_display;
 
-                  string con_no_source2 = app_yes_source3.GetSelectedKey();
+                  string item_key = item_dialog.GetSelectedKey();
                   // Same ordering as above: the text is set before result_target is used.
-                  this.result_target.SetNameText( con_no_source2 );
+                  this.result_target.SetNameText( item_key );
 
                   break;
                 default:

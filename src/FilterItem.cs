@@ -9,10 +9,10 @@ internal sealed class FilterItem
     /// <summary>
     /// Both fields are stored as given, with no check on null text.
     /// </summary>
-    internal FilterItem(CategoryKind BoxType, string BoxNa)
+    internal FilterItem(CategoryKind filter, string text)
     {
-        this.filter = BoxType;
-        this.text = BoxNa;
+        this.filter = filter;
+        this.text = text;
     }
     internal CategoryKind filter;
 

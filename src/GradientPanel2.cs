@@ -18,9 +18,9 @@ public class GradientPanel2 : Panel
     private bool m_DrawBorders;
     private bool m_DrawGlass;
     private string m_GlassText;
-    private EventHandler EventBCC;
-    private EventHandler EventBIC;
-    private EventHandler EventBIL;
+    private EventHandler backColorChanged;
+    private EventHandler backgroundImageChanged;
+    private EventHandler backgroundImageLayoutChanged;
 
     // Methods
     public GradientPanel2()
@@ -217,9 +217,9 @@ public class GradientPanel2 : Panel
     /// Layout with both frames on: outer dark frame at the client edge, light frame one pixel in,
     /// gradient filled inside the outer frame so the light frame is drawn over it.
     /// </summary>
-    protected override void OnPaint(PaintEventArgs EArgs)
+    protected override void OnPaint(PaintEventArgs e)
     {
-        Graphics graphicsObj = EArgs.Graphics;
+        Graphics graphicsObj = e.Graphics;
         Rectangle rectangleObj = base.ClientRectangle;
 
         // A minimised or collapsed panel has an empty client area; LinearGradientBrush throws on a
@@ -242,17 +242,17 @@ public class GradientPanel2 : Panel
         }
 
         // Vertical is the fallback, so NS and any unmatched value paint top to bottom.
-        LinearGradientMode modeGL = LinearGradientMode.Vertical;
+        LinearGradientMode gradientMode = LinearGradientMode.Vertical;
         switch (this.m_ColorMode)
         {
             case (GradientStyle2.NWSE):
-                modeGL = LinearGradientMode.BackwardDiagonal;
+                gradientMode = LinearGradientMode.BackwardDiagonal;
                 break;
             case (GradientStyle2.NESW):
-                modeGL = LinearGradientMode.ForwardDiagonal;
+                gradientMode = LinearGradientMode.ForwardDiagonal;
                 break;
             case (GradientStyle2.WE):
-                modeGL = LinearGradientMode.Horizontal;
+                gradientMode = LinearGradientMode.Horizontal;
                 break;
         }
         Color startcolorLocal = this.m_StartColor;
@@ -265,10 +265,10 @@ public class GradientPanel2 : Panel
         {
             rect.Inflate(-1, -1);
         }
-        LinearGradientBrush brushL = new LinearGradientBrush(rect, startcolorLocal, endcolorLocal, modeGL);
-        brushL.GammaCorrection = this.m_Style3D;
-        graphicsObj.FillRectangle(brushL, rect);
-        brushL.Dispose();
+        LinearGradientBrush gradientBrush = new LinearGradientBrush(rect, startcolorLocal, endcolorLocal, gradientMode);
+        gradientBrush.GammaCorrection = this.m_Style3D;
+        graphicsObj.FillRectangle(gradientBrush, rect);
+        gradientBrush.Dispose();
 
         if (this.m_DrawBorders || this.m_DrawGlass)
         {
@@ -351,121 +351,121 @@ public class GradientPanel2 : Panel
     /// </summary>
     public void AddBaseBackColorChanged(EventHandler value)
     {
-        System.EventHandler eventHandlerObj;
-        EventHandler eventhandlerObj = this.EventBCC;
+        System.EventHandler snapshot;
+        EventHandler current = this.backColorChanged;
 
         // Loop ends when the value swapped out equals the snapshot the new delegate was built
         // from.
         do
         {
-            eventHandlerObj = eventhandlerObj;
-            System.EventHandler eventHandlerBuf = (System.EventHandler)System.Delegate.Combine(eventHandlerObj, value);
-            eventhandlerObj = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
-                                ref this.EventBCC,
-                                eventHandlerBuf,
-                                eventHandlerObj);
+            snapshot = current;
+            System.EventHandler combined = (System.EventHandler)System.Delegate.Combine(snapshot, value);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
+                                ref this.backColorChanged,
+                                combined,
+                                snapshot);
         }
-        while (eventhandlerObj != eventHandlerObj);
+        while (current != snapshot);
     }
 
     public void RemoveBaseBackColorChanged(EventHandler value)
     {
-        System.EventHandler eventHandlerObj;
-        EventHandler eventhandlerObj = this.EventBCC;
+        System.EventHandler snapshot;
+        EventHandler current = this.backColorChanged;
 
         do
         {
-            eventHandlerObj = eventhandlerObj;
-            System.EventHandler eventHandlerBuf = (System.EventHandler)System.Delegate.Remove(eventHandlerObj, value);
-            eventhandlerObj = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
-                                ref this.EventBCC,
-                                eventHandlerBuf,
-                                eventHandlerObj);
+            snapshot = current;
+            System.EventHandler combined = (System.EventHandler)System.Delegate.Remove(snapshot, value);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
+                                ref this.backColorChanged,
+                                combined,
+                                snapshot);
         }
-        while (eventhandlerObj != eventHandlerObj);
+        while (current != snapshot);
     }
 
     public void AddBaseBackgroundImageChanged(EventHandler value)
     {
-        System.EventHandler eventHandlerObj;
-        EventHandler eventhandlerObj = this.EventBIC;
+        System.EventHandler snapshot;
+        EventHandler current = this.backgroundImageChanged;
 
         do
         {
-            eventHandlerObj = eventhandlerObj;
-            System.EventHandler eventHandlerBuf = (System.EventHandler)System.Delegate.Combine(eventHandlerObj, value);
-            eventhandlerObj = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
-                                ref this.EventBIC,
-                                eventHandlerBuf,
-                                eventHandlerObj);
+            snapshot = current;
+            System.EventHandler combined = (System.EventHandler)System.Delegate.Combine(snapshot, value);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
+                                ref this.backgroundImageChanged,
+                                combined,
+                                snapshot);
         }
-        while (eventhandlerObj != eventHandlerObj);
+        while (current != snapshot);
     }
 
     public void RemoveBaseBackgroundImageChanged(EventHandler value)
     {
-        System.EventHandler eventHandlerObj;
-        EventHandler eventhandlerObj = this.EventBIC;
+        System.EventHandler snapshot;
+        EventHandler current = this.backgroundImageChanged;
 
         do
         {
-            eventHandlerObj = eventhandlerObj;
-            System.EventHandler eventHandlerBuf = (System.EventHandler)System.Delegate.Remove(eventHandlerObj, value);
-            eventhandlerObj = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
-                                ref this.EventBIC,
-                                eventHandlerBuf,
-                                eventHandlerObj);
+            snapshot = current;
+            System.EventHandler combined = (System.EventHandler)System.Delegate.Remove(snapshot, value);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
+                                ref this.backgroundImageChanged,
+                                combined,
+                                snapshot);
         }
-        while (eventhandlerObj != eventHandlerObj);
+        while (current != snapshot);
     }
 
     public void AddBaseBackgroundImageLayoutChanged(EventHandler value)
     {
-        System.EventHandler eventHandlerObj;
-        EventHandler eventhandlerObj = this.EventBIL;
+        System.EventHandler snapshot;
+        EventHandler current = this.backgroundImageLayoutChanged;
 
         do
         {
-            eventHandlerObj = eventhandlerObj;
-            System.EventHandler eventHandlerBuf = (System.EventHandler)System.Delegate.Combine(eventHandlerObj, value);
-            eventhandlerObj = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
-                                ref this.EventBIL,
-                                eventHandlerBuf,
-                                eventHandlerObj);
+            snapshot = current;
+            System.EventHandler combined = (System.EventHandler)System.Delegate.Combine(snapshot, value);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
+                                ref this.backgroundImageLayoutChanged,
+                                combined,
+                                snapshot);
         }
-        while (eventhandlerObj != eventHandlerObj);
+        while (current != snapshot);
     }
 
     public void RemoveBaseBackgroundImageLayoutChanged(EventHandler value)
     {
-        System.EventHandler eventHandlerObj;
-        EventHandler eventhandlerObj = this.EventBIL;
+        System.EventHandler snapshot;
+        EventHandler current = this.backgroundImageLayoutChanged;
 
         do
         {
-            eventHandlerObj = eventhandlerObj;
-            System.EventHandler eventHandlerBuf = (System.EventHandler)System.Delegate.Remove(eventHandlerObj, value);
-            eventhandlerObj = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
-                                ref this.EventBIL,
-                                eventHandlerBuf,
-                                eventHandlerObj);
+            snapshot = current;
+            System.EventHandler combined = (System.EventHandler)System.Delegate.Remove(snapshot, value);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(
+                                ref this.backgroundImageLayoutChanged,
+                                combined,
+                                snapshot);
         }
-        while (eventhandlerObj != eventHandlerObj);
+        while (current != snapshot);
     }
 
     /// <summary>
     /// Overridden as empty so the base change notifications for background properties are not
     /// raised.
     /// </summary>
-    protected override void OnBackColorChanged(EventArgs EArgs)
+    protected override void OnBackColorChanged(EventArgs e)
     {
     }
 
-    protected override void OnBackgroundImageChanged(EventArgs EArgs)
+    protected override void OnBackgroundImageChanged(EventArgs e)
     {
     }
 
-    protected override void OnBackgroundImageLayoutChanged(EventArgs EArgs)
+    protected override void OnBackgroundImageLayoutChanged(EventArgs e)
     {
     }
 }

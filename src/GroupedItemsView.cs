@@ -105,29 +105,29 @@ public sealed class GroupedItemsView : System.Windows.Forms.UserControl
 					string answerTitle = drAnswer[GroupKeyColumn].ToString();
 					string orderID = drAnswer[ItemPrimaryTextColumn].ToString();
 					string questionTitle = drAnswer[ItemSecondaryTextColumn].ToString();
-					string enumPossibility = drAnswer[ItemTypeColumn].ToString();
+					string itemType = drAnswer[ItemTypeColumn].ToString();
 					// Rows whose two text columns are both blank or whitespace are skipped and
 					// never shown.
 					if(orderID.Trim().Length != 0 || questionTitle.Trim().Length != 0) {
-						string strHex = "#" + orderID;
+						string strOrder = "#" + orderID;
 						string strQuestion = "#" + questionTitle;
 						// Unmatched types keep StringKeyV as the image key; if several keys were
 						// equal, the last matching test wins.
-						string mykey = ObjectBrowser.StringKeyV;
-						if(ObjectBrowser.StringKeyW == enumPossibility) {
-							mykey = ObjectBrowser.StringKeyW;
+						string imageKey = ObjectBrowser.StringKeyV;
+						if(ObjectBrowser.StringKeyW == itemType) {
+							imageKey = ObjectBrowser.StringKeyW;
 						}
-						if(ObjectBrowser.StringKeyX == enumPossibility) {
-							mykey = ObjectBrowser.StringKeyX;
+						if(ObjectBrowser.StringKeyX == itemType) {
+							imageKey = ObjectBrowser.StringKeyX;
 						}
-						if(ObjectBrowser.StringKeyY == enumPossibility) {
-							mykey = ObjectBrowser.StringKeyY;
+						if(ObjectBrowser.StringKeyY == itemType) {
+							imageKey = ObjectBrowser.StringKeyY;
 						}
-						if(ObjectBrowser.StringKeyZ == enumPossibility) {
-							mykey = ObjectBrowser.StringKeyZ;
+						if(ObjectBrowser.StringKeyZ == itemType) {
+							imageKey = ObjectBrowser.StringKeyZ;
 						}
-						ListViewItem it = itemList.AddRow(false, new string[] { answerTitle, strHex, strQuestion });
-						it.ImageKey = mykey;
+						ListViewItem it = itemList.AddRow(false, new string[] { answerTitle, strOrder, strQuestion });
+						it.ImageKey = imageKey;
 						it.Group = grp;
 						// Subitems 1 and 2 exist because AddRow is given two text values after the
 						// title, matching the three columns added in the constructor.

@@ -321,18 +321,18 @@ public sealed partial class ItemBrowserForm : StatusBarForm {
 
         ListViewItem item = this.itemListView.SelectedItems[0];
         System.Data.DataRow dr = (System.Data.DataRow)item.Tag;
-        string sikteKey = dr[ItemBrowserForm.KeyColumn].ToString();
+        string itemKey = dr[ItemBrowserForm.KeyColumn].ToString();
 
         // Deleting the record marked for copying clears the mark, so paste cannot act on a record
         // no longer listed.
-        if (sikteKey == this.copiedKey) {
+        if (itemKey == this.copiedKey) {
             this.copiedKey = string.Empty;
             this.pasteButton.Enabled = false;
             this.pasteMenuItem.Enabled = false;
         }
 
         if (this.relationsTable != null) {
-            string filterRelations = ItemBrowserForm.ParentKeyColumn + EmbeddedStrings.LookupString(-896207318) + sikteKey + EmbeddedStrings.LookupString(-896207295);
+            string filterRelations = ItemBrowserForm.ParentKeyColumn + EmbeddedStrings.LookupString(-896207318) + itemKey + EmbeddedStrings.LookupString(-896207295);
             foreach (System.Data.DataRow drZairyo in this.relationsTable.Select(filterRelations)) {
                 this.relationsTable.Rows.Remove(drZairyo);
             }
@@ -351,9 +351,9 @@ public sealed partial class ItemBrowserForm : StatusBarForm {
 
         ListViewItem item = this.itemListView.SelectedItems[0];
         System.Data.DataRow dr = (System.Data.DataRow)item.Tag;
-        string sikteKey = dr[ItemBrowserForm.KeyColumn].ToString();
+        string itemKey = dr[ItemBrowserForm.KeyColumn].ToString();
 
-        this.copiedKey = sikteKey;
+        this.copiedKey = itemKey;
         this.pasteButton.Enabled = true;
         this.pasteMenuItem.Enabled = true;
     }
@@ -391,8 +391,8 @@ public sealed partial class ItemBrowserForm : StatusBarForm {
                         this.relationsTable.Rows.Add(drNewZairyo);
                     }
 
-                    string funa = drSikuteKihonSagyo[ItemBrowserForm.DisplayColumn].ToString();
-                    ListViewItem item = this.itemListView.AddItem(true, new string[] { funa });
+                    string displayText = drSikuteKihonSagyo[ItemBrowserForm.DisplayColumn].ToString();
+                    ListViewItem item = this.itemListView.AddItem(true, new string[] { displayText });
                     item.Tag = drNewSikuteKihonSagyo;
                     item.ImageKey = EmbeddedStrings.LookupString(-896246601);
                 }
