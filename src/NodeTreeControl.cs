@@ -372,20 +372,20 @@ internal sealed class NodeTreeControl : UserControl
     /// </summary>
     internal string GetSelectedKey()
     {
-        string zk = null;
+        string key = null;
 
         if (null == treeView1.SelectedNode)
         {
             treeView1.SelectedNode = rootNode;
 
-            zk = TextExtractor.FirstText(rootNode.Tag); // Select Root.
+            key = TextExtractor.FirstText(rootNode.Tag); // Select Root.
         }
         else
         {
-            zk = TextExtractor.FirstText(treeView1.SelectedNode.Tag);
+            key = TextExtractor.FirstText(treeView1.SelectedNode.Tag);
         }
 
-        return zk;
+        return key;
     }
 
 
@@ -466,22 +466,22 @@ internal sealed class NodeTreeControl : UserControl
 
         TreeNode newn = tn.Nodes.Add(n);
 
-        string tbl =
+        string nodeKey =
             AppUtilities.GetNextValue(table, EmbeddedStrings.LookupString(-896213959));
 
-        TextHolder3 hprdct =
+        TextHolder3 tagHolder =
             new TextHolder3();
 
-        hprdct.SetFirstText(tbl);
-        hprdct.SetSecondText(string.Empty);
-        hprdct.SetThirdText(string.Empty);
+        tagHolder.SetFirstText(nodeKey);
+        tagHolder.SetSecondText(string.Empty);
+        tagHolder.SetThirdText(string.Empty);
 
-        newn.Tag = hprdct;
+        newn.Tag = tagHolder;
 
-        string docs = ItemImageKey;
+        string imageKey = ItemImageKey;
 
-        newn.ImageKey = docs;
-        newn.SelectedImageKey = docs;
+        newn.ImageKey = imageKey;
+        newn.SelectedImageKey = imageKey;
 
         if (false == tn.IsExpanded)
         {
@@ -511,9 +511,9 @@ internal sealed class NodeTreeControl : UserControl
         key = string.Empty;
         type = string.Empty;
 
-        string dfn = string.Empty;
-        string tk = string.Empty;
-        string ty = string.Empty;
+        string folderName = string.Empty;
+        string keyText = string.Empty;
+        string typeText = string.Empty;
 
         TextEntryDialog dlg = new TextEntryDialog();
 
@@ -528,13 +528,13 @@ internal sealed class NodeTreeControl : UserControl
                 return false;
             }
 
-            dfn =
+            folderName =
                 dlg.GetTitleText();
 
-            tk =
+            keyText =
                 dlg.GetSubtitleText();
 
-            ty =
+            typeText =
                 dlg.GetBodyText();
         }
         finally
@@ -546,30 +546,30 @@ internal sealed class NodeTreeControl : UserControl
 
         // The node is added before the save, so the new folder, which has no Tag yet, is included
         // in the table that GetNextValue reads.
-        TreeNode newn = selected.Nodes.Add(dfn);
+        TreeNode newn = selected.Nodes.Add(folderName);
 
         SaveTreeToTable();
 
-        string tbl =
+        string nodeKey =
             AppUtilities.GetNextValue(table, EmbeddedStrings.LookupString(-896213959));
 
-        TextHolder3 prdct = new TextHolder3();
+        TextHolder3 tagHolder = new TextHolder3();
 
-        prdct.SetFirstText(tbl);
-        prdct.SetSecondText(tk);
-        prdct.SetThirdText(ty);
+        tagHolder.SetFirstText(nodeKey);
+        tagHolder.SetSecondText(keyText);
+        tagHolder.SetThirdText(typeText);
 
-        newn.Tag = prdct;
+        newn.Tag = tagHolder;
 
-        string docs = FolderImageKey;
+        string imageKey = FolderImageKey;
 
-        newn.ImageKey = docs;
-        newn.SelectedImageKey = docs;
+        newn.ImageKey = imageKey;
+        newn.SelectedImageKey = imageKey;
 
         treeView1.SelectedNode = newn;
 
-        key = tk;
-        type = ty;
+        key = keyText;
+        type = typeText;
 
         return true;
     }
@@ -586,8 +586,8 @@ internal sealed class NodeTreeControl : UserControl
         TreeNode selected = treeView1.SelectedNode;
 
         string curName = selected.Text;
-        string curTk = TextExtractor.SecondText(selected.Tag);
-        string curTy = TextExtractor.ThirdText(selected.Tag);
+        string curKey = TextExtractor.SecondText(selected.Tag);
+        string curType = TextExtractor.ThirdText(selected.Tag);
 
         TextEntryDialog dlg = new TextEntryDialog();
 
@@ -597,8 +597,8 @@ internal sealed class NodeTreeControl : UserControl
             dlg.SetDataSource(table);
             dlg.SetTitleText(curName);
 
-            dlg.SetSubtitleText(curTk);
-            dlg.SetBodyText(curTy);
+            dlg.SetSubtitleText(curKey);
+            dlg.SetBodyText(curType);
 
             if (DialogResult.Cancel ==
                 dlg.ShowDialog(this))
@@ -609,11 +609,11 @@ internal sealed class NodeTreeControl : UserControl
             curName =
             dlg.GetTitleText();
 
-            curTk =
+            curKey =
                 dlg.GetSubtitleText();
 
             
-            curTy =
+            curType =
                 dlg.GetBodyText();
         }
         finally
@@ -624,13 +624,13 @@ internal sealed class NodeTreeControl : UserControl
         selected.Text = curName;
 
         // Make name changes.
-        TextHolder3 prdct = TextExtractor.Unpack(selected.Tag);
+        TextHolder3 tagHolder = TextExtractor.Unpack(selected.Tag);
 
-        prdct.SetSecondText(curTk);
-        prdct.SetThirdText(curTy);
+        tagHolder.SetSecondText(curKey);
+        tagHolder.SetThirdText(curType);
 
-        key = curTk;
-        type = curTy;
+        key = curKey;
+        type = curType;
 
         return true;
     }
@@ -699,40 +699,40 @@ internal sealed class NodeTreeControl : UserControl
 
 
         // Build the confirmation text.
-        string ctg = string.Empty;
+        string confirmText = string.Empty;
 
         if (FolderImageKey == selected.ImageKey)
         {
-            ctg +=
+            confirmText +=
                 EmbeddedStrings.LookupString(-896217136) +
                 n +
                 EmbeddedStrings.LookupString(-896217128);
 
-            ctg +=
+            confirmText +=
                 EmbeddedStrings.LookupString(-896211037);
         }
         else
         {
-            ctg +=
+            confirmText +=
                 EmbeddedStrings.LookupString(-896217159);
 
-            ctg +=
+            confirmText +=
                 EmbeddedStrings.LookupString(-896217216);
 
-            ctg +=
+            confirmText +=
                 EmbeddedStrings.LookupString(-896212899);
 
-            ctg +=
+            confirmText +=
                 EmbeddedStrings.LookupString(-896217136) +
                 n +
                 EmbeddedStrings.LookupString(-896217128);
 
-            ctg +=
+            confirmText +=
                 EmbeddedStrings.LookupString(-896211037);
         }
 
         if (DialogResult.Cancel ==
-            AppUtilities.ConfirmOkCancel(this, ctg))
+            AppUtilities.ConfirmOkCancel(this, confirmText))
         {
             return false;
         }
@@ -744,10 +744,10 @@ internal sealed class NodeTreeControl : UserControl
 
         if (null != nodeDeleted)
         {
-            TreeViewEventArgs ebxy =
+            TreeViewEventArgs eventArgs =
                 new TreeViewEventArgs(selected);
 
-            nodeDeleted(this, ebxy);
+            nodeDeleted(this, eventArgs);
         }
 
         return true;
@@ -869,10 +869,10 @@ internal sealed class NodeTreeControl : UserControl
                 return false;
             }
 
-            int sibCt =
+            int siblingCount =
                 p.Nodes.Count;
 
-            if (1 == sibCt)
+            if (1 == siblingCount)
             {
                 return false; // Inconsequential.
             }
@@ -880,7 +880,7 @@ internal sealed class NodeTreeControl : UserControl
             int cur =
                 selected.Index;
 
-            if ((sibCt - 1) ==
+            if ((siblingCount - 1) ==
                 cur)
             {
                 return false;
@@ -923,13 +923,13 @@ internal sealed class NodeTreeControl : UserControl
     {
         for (int ndx = 0; ndx < treeView1.Nodes.Count; ndx++)
         {
-            TreeNode tnd = treeView1.Nodes[ndx];
+            TreeNode node = treeView1.Nodes[ndx];
 
             // Update the image state.
-            tnd.ImageKey = tnd.ImageKey;
-            tnd.SelectedImageKey = tnd.SelectedImageKey;
+            node.ImageKey = node.ImageKey;
+            node.SelectedImageKey = node.SelectedImageKey;
 
-            VisitDescendants(tnd);
+            VisitDescendants(node);
         }
 
         return;
@@ -1068,11 +1068,11 @@ internal sealed class NodeTreeControl : UserControl
 
                     if (0 < familyRows.Length)
                     {
-                        System.Data.DataRow pdrw =
+                        System.Data.DataRow familyRow =
                             familyRows[0];
 
                         string isExp =
-                           pdrw[(EmbeddedStrings.LookupString(-896218026))].ToString();
+                           familyRow[(EmbeddedStrings.LookupString(-896218026))].ToString();
 
                         bool exp = false;
 
@@ -1113,31 +1113,31 @@ internal sealed class NodeTreeControl : UserControl
         string index =
             ndxS;
 
-        TreeNode prnt = node;
+        TreeNode ancestor = node;
 
         while (true)
         {
-            prnt =
-                prnt.Parent;
+            ancestor =
+                ancestor.Parent;
 
-            if (null == prnt)
+            if (null == ancestor)
             {
                 break;
             }
 
-            int pndx =
-                prnt.Index;
+            int ancestorIndex =
+                ancestor.Index;
 
-            string pndxS =
-                pndx.ToString(ThemeCatalog.ButtonText);
+            string ancestorIndexText =
+                ancestorIndex.ToString(ThemeCatalog.ButtonText);
 
-            index = pndxS +
+            index = ancestorIndexText +
                 ThemeCatalog.ButtonTag +
                 index;
 
             // The root's own index is still prepended before the loop stops. Every path under the
             // root therefore begins with rootNode's index.
-            if (rootNode == prnt)
+            if (rootNode == ancestor)
             {
                 break; // Halt at the root.
             }
@@ -1149,7 +1149,7 @@ internal sealed class NodeTreeControl : UserControl
 
     /// <summary>
     /// Rebuilds the tree level by level from the table, so every parent exists before its children
-    /// are attached. frtTbl mirrors each added row together with its TreeNode, which lets a child
+    /// are attached. mirrorTable mirrors each added row together with its TreeNode, which lets a child
     /// find its parent by path.
     /// </summary>
     private void LoadTreeFromTable()
@@ -1166,19 +1166,19 @@ internal sealed class NodeTreeControl : UserControl
         System.Data.DataTable backTbl =
             table.Copy();
 
-        System.Data.DataView bktdw =
+        System.Data.DataView backView =
             backTbl.DefaultView;
 
         int maxLev = 0;
 
         // The sort picks the row whose level is read as maxLev. Only levels 1 through maxLev are
         // loaded.
-        bktdw.Sort = EmbeddedStrings.LookupString(-896218047);
+        backView.Sort = EmbeddedStrings.LookupString(-896218047);
 
-        if (0 < bktdw.Count)
+        if (0 < backView.Count)
         {
             System.Data.DataRowView tmp =
-                bktdw[0];
+                backView[0];
 
             // Level 1 rows are the root's children, because item.Level counts rootNode as level 0
             // on save.
@@ -1188,58 +1188,58 @@ internal sealed class NodeTreeControl : UserControl
         }
 
 
-        System.Data.DataTable frtTbl =
+        System.Data.DataTable mirrorTable =
             table.Clone();
 
         if (false ==
-            frtTbl.Columns.Contains(EmbeddedStrings.LookupString(-896218052)))
+            mirrorTable.Columns.Contains(EmbeddedStrings.LookupString(-896218052)))
         {
-            frtTbl.Columns.Add(EmbeddedStrings.LookupString(-896218052),
+            mirrorTable.Columns.Add(EmbeddedStrings.LookupString(-896218052),
                 typeof(object));
         }
 
         for (int lev = 1; lev <= maxLev; lev++)
         {
-            bktdw.RowFilter =
+            backView.RowFilter =
                 (EmbeddedStrings.LookupString(-896218071))
                 + lev;
 
-            bktdw.Sort = EmbeddedStrings.LookupString(-896218092);
+            backView.Sort = EmbeddedStrings.LookupString(-896218092);
 
-            for (int ndx = 0; ndx < bktdw.Count; ndx++)
+            for (int ndx = 0; ndx < backView.Count; ndx++)
             {
-                System.Data.DataRowView bkrw =
-                    bktdw[ndx];
+                System.Data.DataRowView backRow =
+                    backView[ndx];
 
-                string tel =
-                    bkrw[(EmbeddedStrings.LookupString(-896206348))].ToString();
+                string nodeText =
+                    backRow[(EmbeddedStrings.LookupString(-896206348))].ToString();
 
-                string pi = bkrw[(EmbeddedStrings.LookupString(-896217874))].ToString();
+                string parentPath = backRow[(EmbeddedStrings.LookupString(-896217874))].ToString();
                 
-                string tbl = bkrw[(EmbeddedStrings.LookupString(-896213959))].ToString();
+                string nodeKey = backRow[(EmbeddedStrings.LookupString(-896213959))].ToString();
 
-                string slt = bkrw[(EmbeddedStrings.LookupString(-896213974))].ToString();
+                string imageKey = backRow[(EmbeddedStrings.LookupString(-896213974))].ToString();
 
-                string key = bkrw[(EmbeddedStrings.LookupString(-896219064))].ToString();
-                string ver = bkrw[(EmbeddedStrings.LookupString(-896219078))].ToString();
+                string key = backRow[(EmbeddedStrings.LookupString(-896219064))].ToString();
+                string type = backRow[(EmbeddedStrings.LookupString(-896219078))].ToString();
 
                 TreeNode item = new TreeNode();
 
-                item.Text = tel;
+                item.Text = nodeText;
 
-                item.ImageKey = slt; // Set a branch state image.
-                item.SelectedImageKey = slt;
+                item.ImageKey = imageKey; // Set a branch state image.
+                item.SelectedImageKey = imageKey;
 
 
-                TextHolder3 prdct =
+                TextHolder3 tagHolder =
                     new TextHolder3();
 
-                prdct.SetFirstText(tbl);
-                prdct.SetSecondText(key);
-                prdct.SetThirdText(ver);
+                tagHolder.SetFirstText(nodeKey);
+                tagHolder.SetSecondText(key);
+                tagHolder.SetThirdText(type);
 
                 item.Tag =
-                    prdct;
+                    tagHolder;
 
 
                 if (1 == lev)
@@ -1250,71 +1250,71 @@ internal sealed class NodeTreeControl : UserControl
                 {
                     // Find the parent branch.
                     System.Data.DataView familyView =
-                        frtTbl.DefaultView;
+                        mirrorTable.DefaultView;
 
                     // The parent is found by matching its stored path against the mirror table.
                     // Quotes are doubled for the filter expression, for example O'Neil becomes
                     // O''Neil.
                     familyView.RowFilter =
                         EmbeddedStrings.LookupString(-896217905) +
-                        pi.Replace("'", "''") +
+                        parentPath.Replace("'", "''") +
                         EmbeddedStrings.LookupString(-896207295);
 
                     // A row whose parent path is not found is silently dropped along with its
                     // descendants. Only the first match is used.
                     if (0 < familyView.Count)
                     { // Attach.
-                        System.Data.DataRowView pnr =
+                        System.Data.DataRowView parentRow =
                             familyView[0];
 
-                        TreeNode pn = (TreeNode)pnr[(EmbeddedStrings.LookupString(-896218052))];
+                        TreeNode pn = (TreeNode)parentRow[(EmbeddedStrings.LookupString(-896218052))];
                         pn.Nodes.Add(item);
                     }
                 }
 
-                string iEx = bkrw[(EmbeddedStrings.LookupString(-896218026))].ToString();
-                bool ise = false;
-                bool.TryParse(iEx, out ise);
+                string iEx = backRow[(EmbeddedStrings.LookupString(-896218026))].ToString();
+                bool expanded = false;
+                bool.TryParse(iEx, out expanded);
 
-                if (true == ise)
+                if (true == expanded)
                 { // Leaves will be walked, if needed.
                     item.Expand();
                 }
 
 
                 // Mirror the Editor rows.
-                System.Data.DataRow fr =
-                    frtTbl.NewRow();
+                System.Data.DataRow newRow =
+                    mirrorTable.NewRow();
 
-                fr[(EmbeddedStrings.LookupString(-896206348))] = bkrw[(EmbeddedStrings.LookupString(-896206348))]; // Text
+                newRow[(EmbeddedStrings.LookupString(-896206348))] = backRow[(EmbeddedStrings.LookupString(-896206348))]; // Text
 
-                fr[(EmbeddedStrings.LookupString(-896218064))] = bkrw[(EmbeddedStrings.LookupString(-896218064))]; // Level
-                fr[(EmbeddedStrings.LookupString(-896206356))] = bkrw[(EmbeddedStrings.LookupString(-896206356))]; // Index
-                fr[(EmbeddedStrings.LookupString(-896206526))] = bkrw[(EmbeddedStrings.LookupString(-896206526))]; // Full path.
+                newRow[(EmbeddedStrings.LookupString(-896218064))] = backRow[(EmbeddedStrings.LookupString(-896218064))]; // Level
+                newRow[(EmbeddedStrings.LookupString(-896206356))] = backRow[(EmbeddedStrings.LookupString(-896206356))]; // Index
+                newRow[(EmbeddedStrings.LookupString(-896206526))] = backRow[(EmbeddedStrings.LookupString(-896206526))]; // Full path.
 
-                fr[(EmbeddedStrings.LookupString(-896213959))] =
-                    bkrw[(EmbeddedStrings.LookupString(-896213959))];
+                newRow[(EmbeddedStrings.LookupString(-896213959))] =
+                    backRow[(EmbeddedStrings.LookupString(-896213959))];
 
-                fr[(EmbeddedStrings.LookupString(-896218102))] =
-                    bkrw[(EmbeddedStrings.LookupString(-896218102))];
+                newRow[(EmbeddedStrings.LookupString(-896218102))] =
+                    backRow[(EmbeddedStrings.LookupString(-896218102))];
 
-                fr[(EmbeddedStrings.LookupString(-896217864))] =
-                    bkrw[(EmbeddedStrings.LookupString(-896217864))];
+                newRow[(EmbeddedStrings.LookupString(-896217864))] =
+                    backRow[(EmbeddedStrings.LookupString(-896217864))];
 
-                fr[(EmbeddedStrings.LookupString(-896217874))] =
-                    bkrw[(EmbeddedStrings.LookupString(-896217874))];
+                newRow[(EmbeddedStrings.LookupString(-896217874))] =
+                    backRow[(EmbeddedStrings.LookupString(-896217874))];
 
-                fr[(EmbeddedStrings.LookupString(-896218026))] =
-                    bkrw[(EmbeddedStrings.LookupString(-896218026))];
+                newRow[(EmbeddedStrings.LookupString(-896218026))] =
+                    backRow[(EmbeddedStrings.LookupString(-896218026))];
 
-                fr[(EmbeddedStrings.LookupString(-896213974))] =
-                    bkrw[(EmbeddedStrings.LookupString(-896213974))];
+                newRow[(EmbeddedStrings.LookupString(-896213974))] =
+                    backRow[(EmbeddedStrings.LookupString(-896213974))];
 
                 // The live TreeNode is stored in an object column, so rows at deeper levels can
                 // attach their children to it.
-                fr[(EmbeddedStrings.LookupString(-896218052))] = item;
+                newRow[(EmbeddedStrings.LookupString(-896218052))] = item;
 
-                frtTbl.Rows.Add(fr);
+                mirrorTable.Rows.Add(newRow);
             }
         }
     }
@@ -1350,76 +1350,76 @@ internal sealed class NodeTreeControl : UserControl
         foreach (TreeNode item in
             coll)
         {
-            System.Data.DataRow fr =
+            System.Data.DataRow newRow =
                 table.NewRow();
 
-            fr[(EmbeddedStrings.LookupString(-896206348))] =
+            newRow[(EmbeddedStrings.LookupString(-896206348))] =
                 item.Text;
 
             // Level counts from the top of the TreeView, so rootNode is 0 and its children are 1.
             // This matches the first pass in LoadTreeFromTable.
-            fr[(EmbeddedStrings.LookupString(-896218064))] =
+            newRow[(EmbeddedStrings.LookupString(-896218064))] =
                 item.Level;
 
-            fr[(EmbeddedStrings.LookupString(-896206356))] =
+            newRow[(EmbeddedStrings.LookupString(-896206356))] =
                 item.Index;
 
-            string frt =
+            string path =
                 BuildNodePath(item);
 
-            fr[(EmbeddedStrings.LookupString(-896206526))] =
-                frt;
+            newRow[(EmbeddedStrings.LookupString(-896206526))] =
+                path;
 
             if (null !=
                 item.Tag)
             {
-                string tbl = string.Empty;
-                string ky = string.Empty;
-                string vr = string.Empty;
+                string nodeKey = string.Empty;
+                string key = string.Empty;
+                string type = string.Empty;
 
                 TextExtractor.UnpackAll(item.Tag,
-                    out tbl, out ky, out vr);
+                    out nodeKey, out key, out type);
 
-                fr[(EmbeddedStrings.LookupString(-896213959))] =
-                    tbl;
+                newRow[(EmbeddedStrings.LookupString(-896213959))] =
+                    nodeKey;
 
-                fr[(EmbeddedStrings.LookupString(-896219064))] =
-                    ky;
+                newRow[(EmbeddedStrings.LookupString(-896219064))] =
+                    key;
 
-                fr[(EmbeddedStrings.LookupString(-896219078))] =
-                    vr;
+                newRow[(EmbeddedStrings.LookupString(-896219078))] =
+                    type;
             }
 
-            fr[(EmbeddedStrings.LookupString(-896218102))] =
+            newRow[(EmbeddedStrings.LookupString(-896218102))] =
                 parent.Level;
 
-            fr[(EmbeddedStrings.LookupString(-896217864))] =
+            newRow[(EmbeddedStrings.LookupString(-896217864))] =
                 parent.Index;
 
-            string pfrt =
+            string parentPath =
                 BuildNodePath(parent);
 
-            fr[(EmbeddedStrings.LookupString(-896217874))] =
-                pfrt;
+            newRow[(EmbeddedStrings.LookupString(-896217874))] =
+                parentPath;
 
-            bool apte = false;
+            bool expanded = false;
 
             if (true == item.IsExpanded)
             {
-                apte = true;
+                expanded = true;
             }
 
-            fr[(EmbeddedStrings.LookupString(-896218026))] =
-                apte;
+            newRow[(EmbeddedStrings.LookupString(-896218026))] =
+                expanded;
 
-            string slt =
+            string imageKey =
                 item.ImageKey;
 
-            fr[(EmbeddedStrings.LookupString(-896213974))] =
-                slt;
+            newRow[(EmbeddedStrings.LookupString(-896213974))] =
+                imageKey;
 
 
-            table.Rows.Add(fr);
+            table.Rows.Add(newRow);
 
             if (0 < item.Nodes.Count)
             {
@@ -1448,13 +1448,13 @@ internal sealed class NodeTreeControl : UserControl
             if (0 <
                 item.Nodes.Count)
             {
-                System.Collections.ArrayList lvlMems =
+                System.Collections.ArrayList descendants =
                     CollectDescendants(item);
 
-                for (int ndx = 0; ndx < lvlMems.Count; ndx++)
+                for (int ndx = 0; ndx < descendants.Count; ndx++)
                 {
                     members.Add(
-                        lvlMems[ndx]);
+                        descendants[ndx]);
                 }
             }
         }
@@ -1714,10 +1714,10 @@ internal sealed class NodeTreeControl : UserControl
             // DoDragDrop blocks until the drop finishes. The effect it returns is the one left in
             // e.Effect by HandleDrop, so a refused drop comes back as None and the source node
             // stays where it is.
-            DragDropEffects ddf =
+            DragDropEffects dropResult =
                thisTv.DoDragDrop(e.Item, DragDropEffects.All);
 
-            if (DragDropEffects.Move == ddf)
+            if (DragDropEffects.Move == dropResult)
             { // Remove the dragged item.
 
                 // A move is carried out as clone-then-remove. HandleDrop has already added a clone
@@ -1726,8 +1726,8 @@ internal sealed class NodeTreeControl : UserControl
                 thisTv.Nodes.Remove(e.Item as TreeNode);
             }
 
-            if (DragDropEffects.Move == ddf ||
-                DragDropEffects.Copy == ddf)
+            if (DragDropEffects.Move == dropResult ||
+                DragDropEffects.Copy == dropResult)
             {
                 // The tree-changed notice goes out only when the drop really created a node. A
                 // drop that was accepted but refused in HandleDrop leaves dropCreatedNode
@@ -1842,7 +1842,7 @@ internal sealed class NodeTreeControl : UserControl
             //  Autoscroll.
             if (null != pt)
             {
-                TreeNode fvsbl =
+                TreeNode topVisible =
                     tv.TopNode;
 
                 TreeNode tgt =
@@ -1851,7 +1851,7 @@ internal sealed class NodeTreeControl : UserControl
                 // When the cursor is over the top visible node, the tree scrolls up by one node.
                 // Over any other node it scrolls down by one, so the view keeps moving while the
                 // user hovers near an edge.
-                if (tgt == fvsbl)
+                if (tgt == topVisible)
                 { // Up
                     TreeNode prev =
                         tgt.PrevVisibleNode;
@@ -1890,7 +1890,7 @@ internal sealed class NodeTreeControl : UserControl
                 }
             }
 
-            bool mata = false; // Valid target for the dragged node.
+            bool validTarget = false; // Valid target for the dragged node.
 
             switch (dropPosition)
             {
@@ -1915,7 +1915,7 @@ internal sealed class NodeTreeControl : UserControl
                                     (pt != dragged) &&
                                     IsSameTreeView(dragged, pt))
                                 {
-                                    mata = true;
+                                    validTarget = true;
                                 }
                             }
                             else
@@ -1926,11 +1926,11 @@ internal sealed class NodeTreeControl : UserControl
                                     IsSameTreeView(dragged, pt) &&
                                     (false == IsParentOf(pt, dragged)))
                                 {
-                                    mata = true;
+                                    validTarget = true;
                                 }
                             }
 
-                            if (true == mata)
+                            if (true == validTarget)
                             {// Focus the target.
                                 if (false == pt.IsSelected)
                                 {
@@ -1956,7 +1956,7 @@ internal sealed class NodeTreeControl : UserControl
                                 (pt != dragged) &&
                                 IsSameTreeView(dragged, pt))
                             {
-                                mata = true;
+                                validTarget = true;
                             }
                         }
                         else
@@ -1967,11 +1967,11 @@ internal sealed class NodeTreeControl : UserControl
                                 IsSameTreeView(dragged, pt) &&
                                 (false == IsParentOf(pt, dragged)))
                             {
-                                mata = true;
+                                validTarget = true;
                             }
                         }
 
-                        if (true == mata)
+                        if (true == validTarget)
                         {// Focus the target.
                             if (false == pt.IsSelected)
                             {
@@ -2019,20 +2019,20 @@ internal sealed class NodeTreeControl : UserControl
 
 
 
-        bool grWdFn = false;
-        object asndr = null;
-        TreeNode rslnd = null;
+        bool nodeCreated = false;
+        object dropParent = null;
+        TreeNode createdNode = null;
         HandleDrop(sender, e,
-            out grWdFn, out asndr, out rslnd);
+            out nodeCreated, out dropParent, out createdNode);
 
         dropCreatedNode =
-            grWdFn;
+            nodeCreated;
 
         droppedNode =
-            rslnd;
+            createdNode;
 
         dropTarget =
-            asndr;
+            dropParent;
     }
 
 
@@ -2084,7 +2084,7 @@ internal sealed class NodeTreeControl : UserControl
                 }
             }
 
-            bool mata = false; // Valid target for the dragged node.
+            bool validTarget = false; // Valid target for the dragged node.
 
             switch (dropPosition)
             {
@@ -2123,7 +2123,7 @@ internal sealed class NodeTreeControl : UserControl
                                     (pt != sourceNode) &&
                                     IsSameTreeView(sourceNode, pt))
                                 {
-                                    mata = true;
+                                    validTarget = true;
                                 }
                             }
                             else
@@ -2134,11 +2134,11 @@ internal sealed class NodeTreeControl : UserControl
                                     IsSameTreeView(sourceNode, pt) &&
                                     (false == IsParentOf(pt, sourceNode)))
                                 {
-                                    mata = true;
+                                    validTarget = true;
                                 }
                             }
 
-                            if (true == mata)
+                            if (true == validTarget)
                             {
                                 // Clone copies the whole subtree along with the Tag reference. The
                                 // copy therefore shares the source's TextHolder3 object, so its
@@ -2178,7 +2178,7 @@ internal sealed class NodeTreeControl : UserControl
                                 (pt != sourceNode) &&
                                 IsSameTreeView(sourceNode, pt))
                             {
-                                mata = true;
+                                validTarget = true;
                             }
                         }
                         else
@@ -2189,11 +2189,11 @@ internal sealed class NodeTreeControl : UserControl
                                 IsSameTreeView(sourceNode, pt) &&
                                 (false == IsParentOf(pt, sourceNode)))
                             {
-                                mata = true;
+                                validTarget = true;
                             }
                         }
 
-                        if (true == mata)
+                        if (true == validTarget)
                         {
                             TreeNode clonedTn =
                                 (TreeNode)sourceNode.Clone();
