@@ -376,34 +376,34 @@ internal sealed class PrintOptions : Component
     internal void ShowPrintDialog(IWin32Window owner)
     {
         PrintSetupDialog dialog = new PrintSetupDialog();
-        dialog.gcq(contentFormat);
+        dialog.SetContentFormat(contentFormat);
         // Rtf content passes the RTF and font; any other format passes the font, pages per sheet
         // and header instead, so the header is ignored for Rtf.
         if (contentFormat == ContentFormat.Rtf)
         {
-            dialog.gcs(contentRtf);
-            dialog.gcq(headerFont);
+            dialog.SetContentRtf(contentRtf);
+            dialog.SetTextFont(headerFont);
         }
         else
         {
-            dialog.gcq(headerFont);
-            dialog.gcs(pagesPerSheet);
-            dialog.gcr(header);
+            dialog.SetTextFont(headerFont);
+            dialog.SetTabLength(pagesPerSheet);
+            dialog.SetBodyText(header);
         }
-        dialog.gcq(paperKind);
-        dialog.gcq(landscape);
-        dialog.gcq(margins);
+        dialog.SetPaperKind(paperKind);
+        dialog.SetLandscape(landscape);
+        dialog.SetMargins(margins);
         dialog.Size = pageSize;
-        dialog.gcq(alignment);
-        dialog.gct(footer);
-        dialog.gcq(leftPadding);
-        dialog.gcu(caption);
-        dialog.gcr(rightPadding);
-        dialog.gcs(topPadding);
-        dialog.gcv(watermark);
-        dialog.gct(bottomPadding);
-        dialog.gcu(footerPadding);
-        dialog.gcq(frame);
+        dialog.SetAlignment(alignment);
+        dialog.SetFooter(footer);
+        dialog.SetLeftPadding(leftPadding);
+        dialog.SetCaption(caption);
+        dialog.SetRightPadding(rightPadding);
+        dialog.SetTopPadding(topPadding);
+        dialog.SetWatermark(watermark);
+        dialog.SetBottomPadding(bottomPadding);
+        dialog.SetFooterPadding(footerPadding);
+        dialog.SetFrame(frame);
         dialog.StartPosition = FormStartPosition.CenterScreen;
         // With no owner, the dialog is shown without an owner window.
         if (owner != null)
@@ -422,32 +422,32 @@ internal sealed class PrintOptions : Component
         // This repeats the dialog setup of ShowPrintDialog but does not pass frame or the start
         // position; both methods must be kept in step when a setting is added.
         PrintSetupDialog dialog = new PrintSetupDialog();
-        dialog.gcq(contentFormat);
+        dialog.SetContentFormat(contentFormat);
         if (contentFormat == ContentFormat.Rtf)
         {
-            dialog.gcs(contentRtf);
-            dialog.gcq(headerFont);
+            dialog.SetContentRtf(contentRtf);
+            dialog.SetTextFont(headerFont);
         }
         else
         {
-            dialog.gcq(headerFont);
-            dialog.gcs(pagesPerSheet);
-            dialog.gcr(header);
+            dialog.SetTextFont(headerFont);
+            dialog.SetTabLength(pagesPerSheet);
+            dialog.SetBodyText(header);
         }
-        dialog.gcq(paperKind);
-        dialog.gcq(landscape);
-        dialog.gcq(margins);
+        dialog.SetPaperKind(paperKind);
+        dialog.SetLandscape(landscape);
+        dialog.SetMargins(margins);
         dialog.Size = pageSize;
-        dialog.gcq(alignment);
-        dialog.gct(footer);
-        dialog.gcq(leftPadding);
-        dialog.gcu(caption);
-        dialog.gcr(rightPadding);
-        dialog.gcs(topPadding);
-        dialog.gcv(watermark);
-        dialog.gct(bottomPadding);
-        dialog.gcu(footerPadding);
-        dialog.och();
+        dialog.SetAlignment(alignment);
+        dialog.SetFooter(footer);
+        dialog.SetLeftPadding(leftPadding);
+        dialog.SetCaption(caption);
+        dialog.SetRightPadding(rightPadding);
+        dialog.SetTopPadding(topPadding);
+        dialog.SetWatermark(watermark);
+        dialog.SetBottomPadding(bottomPadding);
+        dialog.SetFooterPadding(footerPadding);
+        dialog.ShowPreviewOnly();
     }
 
     /// <summary>

@@ -66,101 +66,101 @@ internal sealed class PrintSetupDialog : Form
         this.Load += new EventHandler(this.OnDialogLoad);
     }
 
-    /// <summary>Sets whether the content is RTF (gcs(string)) or plain text (gcr(string)).</summary>
-    internal void gcq(ContentFormat value)
+    /// <summary>Sets whether the content is RTF (SetContentRtf) or plain text (SetBodyText).</summary>
+    internal void SetContentFormat(ContentFormat value)
     {
         this.contentFormat = value;
     }
 
     /// <summary>Sets the font of the text; the caption is drawn in it, bold and larger.</summary>
-    internal void gcq(Font value)
+    internal void SetTextFont(Font value)
     {
         this.textFont = value;
     }
 
-    internal void gcq(PaperKind value)
+    internal void SetPaperKind(PaperKind value)
     {
         this.paperKind = value;
     }
 
     /// <summary>Sets landscape (true) or portrait paper.</summary>
-    internal void gcq(bool value)
+    internal void SetLandscape(bool value)
     {
         this.landscape = value;
     }
 
     /// <summary>Sets the page margins, in hundredths of an inch like all lengths here.</summary>
-    internal void gcq(Margins value)
+    internal void SetMargins(Margins value)
     {
         this.margins = value;
     }
 
     /// <summary>Sets where the watermark stands in the text area.</summary>
-    internal void gcq(PrintAlignment value)
+    internal void SetAlignment(PrintAlignment value)
     {
         this.alignment = value;
     }
 
-    internal void gcq(float leftPadding)
+    internal void SetLeftPadding(float leftPadding)
     {
         this.leftPadding = leftPadding;
     }
 
-    internal void gcq(PrintFrame value)
+    internal void SetFrame(PrintFrame value)
     {
         this.frame = value;
     }
 
     /// <summary>Sets the plain text to print.</summary>
-    internal void gcr(string text)
+    internal void SetBodyText(string text)
     {
         this.bodyText = text ?? string.Empty;
     }
 
-    internal void gcr(float rightPadding)
+    internal void SetRightPadding(float rightPadding)
     {
         this.rightPadding = rightPadding;
     }
 
     /// <summary>Sets the RTF to print.</summary>
-    internal void gcs(string rtf)
+    internal void SetContentRtf(string rtf)
     {
         this.contentRtf = rtf ?? string.Empty;
     }
 
     /// <summary>Sets how many spaces a tab of the plain text takes (PrintOptions' pages per sheet).</summary>
-    internal void gcs(int tabLength)
+    internal void SetTabLength(int tabLength)
     {
         this.tabLength = tabLength;
     }
 
-    internal void gcs(float topPadding)
+    internal void SetTopPadding(float topPadding)
     {
         this.topPadding = topPadding;
     }
 
-    internal void gct(string footer)
+    internal void SetFooter(string footer)
     {
         this.footer = footer ?? string.Empty;
     }
 
-    internal void gct(float bottomPadding)
+    internal void SetBottomPadding(float bottomPadding)
     {
         this.bottomPadding = bottomPadding;
     }
 
-    internal void gcu(string caption)
+    internal void SetCaption(string caption)
     {
         this.caption = caption ?? string.Empty;
     }
 
     /// <summary>Sets the gap between the text area and the footer.</summary>
-    internal void gcu(float footerPadding)
+    internal void SetFooterPadding(float footerPadding)
     {
         this.footerPadding = footerPadding;
     }
 
-    internal void gcv(string watermark)
+    internal void SetWatermark(string watermark)
     {
         this.watermark = watermark ?? string.Empty;
     }
@@ -168,7 +168,7 @@ internal sealed class PrintSetupDialog : Form
     /// <summary>
     /// Shows the pages as a preview only, without the print command.
     /// </summary>
-    internal void och()
+    internal void ShowPreviewOnly()
     {
         this.printButton.Visible = false;
         this.StartPosition = FormStartPosition.CenterScreen;
