@@ -47,7 +47,7 @@ internal sealed class MediaInterop {
     /// <summary>
     /// Plays the system sound of the level: the exclamation for a warning, the asterisk otherwise.
     /// </summary>
-    internal static void Show(NotifyLevel level) {
+    internal static void Play(NotifyLevel level) {
       if (level == NotifyLevel.Warning) {
         System.Media.SystemSounds.Exclamation.Play();
       } else {
@@ -74,7 +74,7 @@ internal sealed class MediaInterop {
     /// <summary>
     /// Plays a wave file to its end; a file the player cannot read is skipped without a message.
     /// </summary>
-    internal static void Open(string path) {
+    internal static void Play(string path) {
       SoundCue cue = new SoundCue();
       cue.soundFile = path;
       using (cue.player = new System.Media.SoundPlayer(cue.soundFile)) {

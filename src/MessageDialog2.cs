@@ -206,11 +206,11 @@ sealed class MessageDialog2 : DataBoundForm
 
             if (File.Exists(mo帮助文件))
             {
-                MediaInterop.SoundCue.Open(mo帮助文件);
+                MediaInterop.SoundCue.Play(mo帮助文件);
             }
             else
             {
-                MediaInterop.PlaceholderScope.Show(NotifyLevel.Warning);//帮助文件缺失
+                MediaInterop.PlaceholderScope.Play(NotifyLevel.Warning);//帮助文件缺失
             }
 
             // Pumps pending messages so the dialog finishes painting after the help file is opened

@@ -121,9 +121,9 @@ internal sealed class MessageDialog4 : DataBoundForm
             soundPath += ThemeCatalog.SessionKey;
 
             if (System.IO.File.Exists(soundPath))
-                MediaInterop.SoundCue.Open(soundPath);
+                MediaInterop.SoundCue.Play(soundPath);
             else
-                MediaInterop.PlaceholderScope.Show(NotifyLevel.Information);
+                MediaInterop.PlaceholderScope.Play(NotifyLevel.Information);
 
             // Pumps pending messages so the dialog paints while the sound starts.
             System.Windows.Forms.Application.DoEvents();
