@@ -590,14 +590,14 @@ internal sealed class NodeTreeEditor : UserControl
 	/// <returns>ノードを作成できたかどうか</returns>
 	internal bool InsertNode(bool isFolder, string itemName, string comment)
 	{
-		TreeNode selectTrnd = this._View.SelectedNode;
-		if (selectTrnd == null)
+		TreeNode selectedNode = this._View.SelectedNode;
+		if (selectedNode == null)
 		{
-			selectTrnd = this._RootNode;
+			selectedNode = this._RootNode;
 		}
 		// A new node is only added under a node that does not show the folder icon; with no
 		// selection it is added under the root node.
-		if (NodeTreeEditor.FolderImageKey == selectTrnd.ImageKey)
+		if (NodeTreeEditor.FolderImageKey == selectedNode.ImageKey)
 		{
 			return false;
 		}
@@ -626,7 +626,7 @@ internal sealed class NodeTreeEditor : UserControl
 		this.WriteNodesToTable();
 
 		// 選択されているノードの直下へノード追加。
-		TreeNode newTrnd = selectTrnd.Nodes.Add(newItemName);
+		TreeNode newNode = selectedNode.Nodes.Add(newItemName);
 
 		string key = AppUtilities.GetNextValue(this._Table, COL_NAME_KEY);
 
@@ -634,30 +634,30 @@ internal sealed class NodeTreeEditor : UserControl
 		tag.SetPrimary(key);
 		tag.SetSecondary(comment);
 
-		newTrnd.Tag = tag;
+		newNode.Tag = tag;
 
 		string icon = NodeTreeEditor.LeafImageKey;
 		if (isFolder)
 		{
 			icon = NodeTreeEditor.FolderImageKey;
 		}
-		newTrnd.ImageKey = icon;
-		newTrnd.SelectedImageKey = icon;
+		newNode.ImageKey = icon;
+		newNode.SelectedImageKey = icon;
 
 		// 展開しておく。
-		if ( ! selectTrnd.IsExpanded)
+		if ( ! selectedNode.IsExpanded)
 		{
-			selectTrnd.Expand();
+			selectedNode.Expand();
 		}
-		this._View.SelectedNode = newTrnd;
+		this._View.SelectedNode = newNode;
 		// The new node is selected and made visible before BeginEdit, so the label editor opens on
 		// a node that is on screen.
-		if ( ! newTrnd.IsVisible)
+		if ( ! newNode.IsVisible)
 		{
-			newTrnd.EnsureVisible();
+			newNode.EnsureVisible();
 		}
 		// 編集状態へ移行。
-		newTrnd.BeginEdit();
+		newNode.BeginEdit();
 		return true;
 	}
 
@@ -679,7 +679,7 @@ internal sealed class NodeTreeEditor : UserControl
 
 		// Here the node is added before the table is written, so the new node is already in the
 		// table, without a key, when the next key value is chosen.
-		TreeNode newTrnd = node.Nodes.Add(newItemName);
+		TreeNode newNode = node.Nodes.Add(newItemName);
 
 		// キーの採番のため、テーブルを現在のツリーの内容で更新しておく。
 		this.WriteNodesToTable();
@@ -688,9 +688,9 @@ internal sealed class NodeTreeEditor : UserControl
 		TextPair tag = new TextPair();
 		tag.SetPrimary(key);
 		tag.SetSecondary(String.Empty);
-		newTrnd.Tag = tag;
+		newNode.Tag = tag;
 
-		this._View.SelectedNode = newTrnd;
+		this._View.SelectedNode = newNode;
 		return true;
 	}
 
@@ -711,8 +711,8 @@ internal sealed class NodeTreeEditor : UserControl
 	/// <returns>名称を変更できたかどうか</returns>
 	internal bool RenameSelected()
 	{
-		TreeNode selectTrnd = this._View.SelectedNode;
-		string name = selectTrnd.Text;
+		TreeNode selectedNode = this._View.SelectedNode;
+		string name = selectedNode.Text;
 
 		using (SearchDialog fm = new SearchDialog())
 		{
@@ -725,7 +725,7 @@ internal sealed class NodeTreeEditor : UserControl
 			name = fm.GetCaption();
 		}
 
-		selectTrnd.Text = name;
+		selectedNode.Text = name;
 		return true;
 	}
 
@@ -735,25 +735,25 @@ internal sealed class NodeTreeEditor : UserControl
 	/// <returns>ノードを削除できたかどうか</returns>
 	internal bool DeleteSelected()
 	{
-		TreeNode selectTrnd = this._View.SelectedNode;
-		if (selectTrnd == null)
+		TreeNode selectedNode = this._View.SelectedNode;
+		if (selectedNode == null)
 		{
 			return false;
 		}
 
 		// The root node can never be deleted, since every load and add step hangs nodes beneath
 		// it.
-		if (this._RootNode == selectTrnd)
+		if (this._RootNode == selectedNode)
 		{
 			// ルートノードは消せないため。
 			return false;
 		}
 
-		string text = selectTrnd.Text;
+		string text = selectedNode.Text;
 		string message = string.Empty;
 
 		// フォルダノードを削除する場合のメッセージ
-		if (NodeTreeEditor.FolderImageKey == selectTrnd.ImageKey)
+		if (NodeTreeEditor.FolderImageKey == selectedNode.ImageKey)
 		{
 			message = message + EmbeddedStrings.LookupString(-896217136) + text + EmbeddedStrings.LookupString(-896217128);
 			message += EmbeddedStrings.LookupString(-896211037);
@@ -774,14 +774,14 @@ internal sealed class NodeTreeEditor : UserControl
 		}
 
 		// ノードを削除する。
-		this._View.Nodes.Remove(selectTrnd);
+		this._View.Nodes.Remove(selectedNode);
 
 		// 削除したノードを通知する。
 		if (this._NodeDeleted != null)
 		{
 			// The event argument holds the node after it was removed, so handlers get a node that
 			// is no longer in the tree.
-			TreeViewEventArgs args = new TreeViewEventArgs(selectTrnd);
+			TreeViewEventArgs args = new TreeViewEventArgs(selectedNode);
 			this._NodeDeleted(this, args);
 		}
 		return true;
@@ -967,10 +967,10 @@ internal sealed class NodeTreeEditor : UserControl
 	{
 		if (0 < rootNode.Nodes.Count)
 		{
-			ArrayList trnds = this.GetAllNodes(rootNode);
-			for (int i = 0; i < trnds.Count; i++)
+			ArrayList allNodes = this.GetAllNodes(rootNode);
+			for (int i = 0; i < allNodes.Count; i++)
 			{
-				TreeNode node = (TreeNode)trnds[i];
+				TreeNode node = (TreeNode)allNodes[i];
 			}
 		}
 	}
@@ -1001,10 +1001,10 @@ internal sealed class NodeTreeEditor : UserControl
 	/// <returns>発見したノードか、null</returns>
 	internal TreeNode FindNodeByKey(String key)
 	{
-		ArrayList trnds = this.GetAllNodes(this._RootNode);
-		for (int i = 0; i < trnds.Count; i++)
+		ArrayList allNodes = this.GetAllNodes(this._RootNode);
+		for (int i = 0; i < allNodes.Count; i++)
 		{
-			TreeNode node = (TreeNode)trnds[i];
+			TreeNode node = (TreeNode)allNodes[i];
 			if (PairReader.GetPrimaryText(node.Tag) == key)
 			{
 				return node;
@@ -1093,10 +1093,10 @@ internal sealed class NodeTreeEditor : UserControl
 	/// </summary>
 	/// <param name="brandchNode">末端から親に向かって、パスを作成するノード。</param>
 	/// <returns>ノードのパス</returns>
-	internal String GetNodePath(TreeNode brandchNode)
+	internal String GetNodePath(TreeNode branchNode)
 	{
 		// 現在インデックス
-		int index = brandchNode.Index;
+		int index = branchNode.Index;
 		// A path joins child indexes from the root downward; for example, a node at index 2 under
 		// a node at index 1 under the root gives the root's index, then 1, then 2, joined by the
 		// separator.
@@ -1104,7 +1104,7 @@ internal sealed class NodeTreeEditor : UserControl
 
 		// 親から順にインデックスを連結する。
 		String parentPath = path;
-		TreeNode currentNode = brandchNode;
+		TreeNode currentNode = branchNode;
 		while (true)
 		{
 			// 親ノード
@@ -1223,9 +1223,9 @@ internal sealed class NodeTreeEditor : UserControl
 				}
 
 				String isExpand = vw[COL_NAME_EXPANDED].ToString();
-				bool isEpn = false;
-				Boolean.TryParse(isExpand, out isEpn);
-				if (isEpn)
+				bool expanded = false;
+				Boolean.TryParse(isExpand, out expanded);
+				if (expanded)
 				{
 					childNode.Expand();
 				}

@@ -695,10 +695,10 @@ public sealed class NodeTreeEditor2 : System.Windows.Forms.UserControl {
 			treeArray.Add( one);
 			if (0 < one.Nodes.Count)
 			{
-				ArrayList wk1 = GetNodeAllArrayList( one);
-				for( int i = 0; i < wk1.Count; i++)
+				ArrayList descendants = GetNodeAllArrayList( one);
+				for( int i = 0; i < descendants.Count; i++)
 				{
-					treeArray.Add( wk1[i]);
+					treeArray.Add( descendants[i]);
 				}
 			}
 		}
@@ -889,10 +889,10 @@ public sealed class NodeTreeEditor2 : System.Windows.Forms.UserControl {
 	{
 		if (e.Data.GetDataPresent(typeof(System.Windows.Forms.ListViewItem)))
 		{
-			System.Windows.Forms.ListViewItem samp = (System.Windows.Forms.ListViewItem)e.Data.GetData(typeof(System.Windows.Forms.ListViewItem));
-			if (samp.Tag != null)
+			System.Windows.Forms.ListViewItem draggedItem = (System.Windows.Forms.ListViewItem)e.Data.GetData(typeof(System.Windows.Forms.ListViewItem));
+			if (draggedItem.Tag != null)
 			{
-				if (samp.Tag.GetType() == typeof(DataRow))
+				if (draggedItem.Tag.GetType() == typeof(DataRow))
 				{
 					OnDragOver_FromListViewItem( sender, e);
 				}
@@ -1112,8 +1112,8 @@ public sealed class NodeTreeEditor2 : System.Windows.Forms.UserControl {
 	{
 		if (e.Data.GetDataPresent(typeof(System.Windows.Forms.ListViewItem)))
 		{
-			System.Windows.Forms.ListViewItem samp = (System.Windows.Forms.ListViewItem)e.Data.GetData(typeof(System.Windows.Forms.ListViewItem));
-			if (samp.Tag != null && samp.Tag.GetType() == typeof(DataRow))
+			System.Windows.Forms.ListViewItem draggedItem = (System.Windows.Forms.ListViewItem)e.Data.GetData(typeof(System.Windows.Forms.ListViewItem));
+			if (draggedItem.Tag != null && draggedItem.Tag.GetType() == typeof(DataRow))
 			{
 				OnDragDrop_FromListView( sender, e);
 				return;
@@ -1255,8 +1255,8 @@ public sealed class NodeTreeEditor2 : System.Windows.Forms.UserControl {
 		if (target != null)
 		{
 			String tableCaption = target.Tag.ToString();
-			System.Windows.Forms.ListViewItem samp = (System.Windows.Forms.ListViewItem)e.Data.GetData(typeof(System.Windows.Forms.ListViewItem));
-			DataRow row = (DataRow)samp.Tag;
+			System.Windows.Forms.ListViewItem draggedItem = (System.Windows.Forms.ListViewItem)e.Data.GetData(typeof(System.Windows.Forms.ListViewItem));
+			DataRow row = (DataRow)draggedItem.Tag;
 			DataTable table = row.Table;
 			DataView v = table.DefaultView;
 			v.RowFilter = FilterListTagPrefix + tableCaption + FilterSuffix;
