@@ -288,18 +288,18 @@ public sealed partial class PageManagerForm : HideOnCloseForm
             }
             // The counter starts at zero, so the first collected node gets key 1 and keys number
             // every node in depth-first order, e.g. A(1), A/B(2), C(3).
-            decimal columns = new decimal(0);
-            ArrayList pointVert = this.CollectNodes(this.数据节点TreeView, ref columns);
-            NodeInfo[] pointHori = ((NodeInfo[])pointVert.ToArray(typeof(NodeInfo)));
-            bool partial = false;
+            decimal keyCounter = new decimal(0);
+            ArrayList nodeList = this.CollectNodes(this.数据节点TreeView, ref keyCounter);
+            NodeInfo[] nodeInfos = ((NodeInfo[])nodeList.ToArray(typeof(NodeInfo)));
+            bool pageAdded = false;
             // A false return means the user cancelled the overwrite dialog and nothing was
-            // written; partial is true when a new page row was added.
-            bool rows = this.SavePage(keys, title, pointHori, out partial);
+            // written; pageAdded is true when a new page row was added.
+            bool rows = this.SavePage(keys, title, nodeInfos, out pageAdded);
             if (!rows) {
                 return;//点击“取消”
             }
             string mess = string.Empty;
-            if (partial) {
+            if (pageAdded) {
                 mess += EmbeddedStrings.LookupString(-896245390);
             }
             mess = mess + EmbeddedStrings.LookupString(-896217136) + title + EmbeddedStrings.LookupString(-896245395);
@@ -704,31 +704,31 @@ public sealed partial class PageManagerForm : HideOnCloseForm
             return false;
         }
         //目录命名
-        bool partial = false;
+        bool hasError = false;
         TreeNode nodeError = null;
-        decimal columns = new decimal(0);
-        ArrayList pointVert = this.CollectNodes(this.数据节点TreeView, ref columns);
-        NodeInfo[] pointHori = ((NodeInfo[])pointVert.ToArray(typeof(NodeInfo)));
-        int len = pointHori.Length;
-        for (int vert = 0; vert < len; vert++) {
-            NodeInfo pop = pointHori[vert];
-            string tag = pop.Title2;
+        decimal keyCounter = new decimal(0);
+        ArrayList nodeList = this.CollectNodes(this.数据节点TreeView, ref keyCounter);
+        NodeInfo[] nodeInfos = ((NodeInfo[])nodeList.ToArray(typeof(NodeInfo)));
+        int len = nodeInfos.Length;
+        for (int i = 0; i < len; i++) {
+            NodeInfo info = nodeInfos[i];
+            string tag = info.Title2;
             // Only the first bad name is reported; the loop stops there, so the message names one
             // node even when several fail.
             if (!this.IsValidFolderName(tag)) {
-                partial = true;
-                nodeError = pop.Node;
+                hasError = true;
+                nodeError = info.Node;
                 break;
             }
         }
-        if (partial) {
+        if (hasError) {
             string nodeName = nodeError.Text;
             string nodePath = nodeError.FullPath;
             char[] invalidChars = Path.GetInvalidFileNameChars();
-            System.Text.StringBuilder quot = new System.Text.StringBuilder();
+            System.Text.StringBuilder charBuilder = new System.Text.StringBuilder();
             for (int c = 0; c < invalidChars.Length; c++) {
-                char tw = invalidChars[c];
-                switch (tw) {
+                char ch = invalidChars[c];
+                switch (ch) {
                     // NUL, CR and LF are left out of the list shown to the user, since they would
                     // not appear as readable characters.
                     case '\0':
@@ -738,13 +738,13 @@ public sealed partial class PageManagerForm : HideOnCloseForm
                     case '\n':
                         continue;
                 }
-                if (0 < quot.Length) {
-                    quot.Append(EmbeddedStrings.LookupString(-896221915) + tw.ToString());
+                if (0 < charBuilder.Length) {
+                    charBuilder.Append(EmbeddedStrings.LookupString(-896221915) + ch.ToString());
                 } else {
-                    quot.Append(tw.ToString());
+                    charBuilder.Append(ch.ToString());
                 }
             }
-            string charList = quot.ToString();
+            string charList = charBuilder.ToString();
             mess = string.Empty;
             mess = mess + EmbeddedStrings.LookupString(-896217136) + charList + EmbeddedStrings.LookupString(-896246047);
             mess += EmbeddedStrings.LookupString(-896246064);
@@ -766,8 +766,8 @@ public sealed partial class PageManagerForm : HideOnCloseForm
     /// </summary>
     /// <param name="pages"></param>
     /// <returns></returns>
-    private bool IsValidFolderName(string pages) {
-        bool exist = AppUtilities.HasInvalidFileNameChars(pages);
+    private bool IsValidFolderName(string name) {
+        bool exist = AppUtilities.HasInvalidFileNameChars(name);
         if (exist) {
             return false;
         }
@@ -778,62 +778,62 @@ public sealed partial class PageManagerForm : HideOnCloseForm
     /// </summary>
     /// <returns></returns>
     private System.Collections.ArrayList CollectNodes(System.Windows.Forms.TreeView tv, ref decimal numCode) {
-        ArrayList vector = new ArrayList();
+        ArrayList result = new ArrayList();
         System.Windows.Forms.TreeNodeCollection nodes = tv.Nodes;
-        for (int pen = 0; pen < nodes.Count; pen++) {
-            System.Windows.Forms.TreeNode parentNode = nodes[pen];
+        for (int i = 0; i < nodes.Count; i++) {
+            System.Windows.Forms.TreeNode parentNode = nodes[i];
             // numCode is passed by ref through every level, so keys run in one sequence across the
             // whole tree instead of restarting under each parent.
             numCode = decimal.Add(numCode, 1);
-            string case1 = numCode.ToString(ThemeCatalog.ButtonText);
+            string key = numCode.ToString(ThemeCatalog.ButtonText);
             string text = parentNode.Text;
-            int vert = parentNode.Index;
+            int index = parentNode.Index;
             int level = parentNode.Level;
-            NodeInfo pop = new NodeInfo();
-            pop.Key = case1;
-            pop.Title2 = text;
-            pop.Index = vert;
-            pop.Level = level;
+            NodeInfo info = new NodeInfo();
+            info.Key = key;
+            info.Title2 = text;
+            info.Index = index;
+            info.Level = level;
             // Root nodes get an empty parent key; LoadTreeFromTable finds roots by level, not by
             // parent.
-            pop.ParentKey = string.Empty;
-            pop.Node = parentNode;
-            vector.Add(pop);
+            info.ParentKey = string.Empty;
+            info.Node = parentNode;
+            result.Add(info);
             if (0 < parentNode.Nodes.Count) {
                 // Children are appended right after their parent, so the list is in pre-order and
                 // every parent key appears before its children.
-                vector.AddRange(this.CollectNodes(parentNode, ref numCode, case1));
+                result.AddRange(this.CollectNodes(parentNode, ref numCode, key));
             }
         }
-        return vector;
+        return result;
     }
     /// <summary>
     /// 遍历列表
     /// </summary>
     /// <returns></returns>
     private System.Collections.ArrayList CollectNodes(System.Windows.Forms.TreeNode parentTN, ref decimal numCode, string parentNO) {
-        ArrayList vector = new ArrayList();
+        ArrayList result = new ArrayList();
         System.Windows.Forms.TreeNodeCollection nodes = parentTN.Nodes;
-        for (int pen = 0; pen < nodes.Count; pen++) {
-            System.Windows.Forms.TreeNode node = nodes[pen];
+        for (int i = 0; i < nodes.Count; i++) {
+            System.Windows.Forms.TreeNode node = nodes[i];
             numCode = decimal.Add(numCode, 1);
-            string case1 = numCode.ToString(ThemeCatalog.ButtonText);
+            string key = numCode.ToString(ThemeCatalog.ButtonText);
             string text = node.Text;
-            int vert = node.Index;
+            int index = node.Index;
             int level = node.Level;
-            NodeInfo pop = new NodeInfo();
-            pop.Key = case1;
-            pop.Title2 = text;
-            pop.Index = vert;
-            pop.Level = level;
-            pop.ParentKey = parentNO;
-            pop.Node = node;
-            vector.Add(pop);
+            NodeInfo info = new NodeInfo();
+            info.Key = key;
+            info.Title2 = text;
+            info.Index = index;
+            info.Level = level;
+            info.ParentKey = parentNO;
+            info.Node = node;
+            result.Add(info);
             if (0 < node.Nodes.Count) {
-                vector.AddRange(this.CollectNodes(node, ref numCode, case1));
+                result.AddRange(this.CollectNodes(node, ref numCode, key));
             }
         }
-        return vector;
+        return result;
     }
     /// <summary>
     /// 保存页面及其节点
@@ -843,8 +843,8 @@ public sealed partial class PageManagerForm : HideOnCloseForm
     /// <param name="keyVal"></param>
     /// <param name="pen"></param>
     /// <returns></returns>
-    private bool SavePage(string value, string path, NodeInfo[] keyVal, out bool pen) {
-        pen = false;
+    private bool SavePage(string value, string path, NodeInfo[] keyVal, out bool pageAdded) {
+        pageAdded = false;
         string parentValue = value;
         System.Data.DataRow parentRow = null;//选中的页面行
         bool bNew = false;
@@ -902,13 +902,13 @@ public sealed partial class PageManagerForm : HideOnCloseForm
             }
         }
         if (bNew) {
-            // The new key comes from the page table's existing keys; pen is set so the caller can
+            // The new key comes from the page table's existing keys; pageAdded is set so the caller can
             // report that a page was added.
             value = AppUtilities.GetNextValue(this._dataLoaded, COL_KEY);
             parentRow = this._dataLoaded.NewRow();
             parentRow[COL_KEY] = value;
             this._dataLoaded.Rows.Add(parentRow);
-            pen = true;
+            pageAdded = true;
         }
         int col = 0;
         parentRow[COL_TITLE] = path;
@@ -919,20 +919,20 @@ public sealed partial class PageManagerForm : HideOnCloseForm
         System.Data.DataRow[] nodesToChange = this._tableStandard.Select(expr);
         // Rows are removed from last to first over a Select snapshot, so removing them does not
         // disturb the indexes still to visit.
-        for (int vert = nodesToChange.Length - 1; vert >= 0; vert--) {
-            System.Data.DataRow row = nodesToChange[vert];
+        for (int i = nodesToChange.Length - 1; i >= 0; i--) {
+            System.Data.DataRow row = nodesToChange[i];
             this._tableStandard.Rows.Remove(row);
         }
         //批量添加节点
-        for (int vert = 0; vert < keyVal.Length; vert++) {
-            NodeInfo pop = keyVal[vert];
+        for (int i = 0; i < keyVal.Length; i++) {
+            NodeInfo info = keyVal[i];
             System.Data.DataRow rowStandard = this._tableStandard.NewRow();
             rowStandard[COL_PAGE] = value;
-            rowStandard[COL_KEY] = pop.Key;
-            rowStandard[COL_TITLE] = pop.Title2;
-            rowStandard[COL_INDEX] = pop.Index;
-            rowStandard[COL_LEVEL] = pop.Level;
-            rowStandard[COL_PARENT] = pop.ParentKey;
+            rowStandard[COL_KEY] = info.Key;
+            rowStandard[COL_TITLE] = info.Title2;
+            rowStandard[COL_INDEX] = info.Index;
+            rowStandard[COL_LEVEL] = info.Level;
+            rowStandard[COL_PARENT] = info.ParentKey;
             this._tableStandard.Rows.Add(rowStandard);
         }
         this._pageKey = value;
@@ -955,8 +955,8 @@ public sealed partial class PageManagerForm : HideOnCloseForm
             if (!dirProject.EndsWith(EmbeddedStrings.LookupString(-896205193))) {
                 dirProject += EmbeddedStrings.LookupString(-896205193);
             }
-            for (int vert = 0; vert < this.数据节点TreeView.Nodes.Count; vert++) {
-                System.Windows.Forms.TreeNode node = this.数据节点TreeView.Nodes[vert];
+            for (int i = 0; i < this.数据节点TreeView.Nodes.Count; i++) {
+                System.Windows.Forms.TreeNode node = this.数据节点TreeView.Nodes[i];
                 string code = node.Text;
                 string dirChild = dirProject + code;
                 // Children are visited when this folder exists or was newly created; a folder
@@ -986,8 +986,8 @@ public sealed partial class PageManagerForm : HideOnCloseForm
         if (!dirProject.EndsWith(EmbeddedStrings.LookupString(-896205193))) {
             dirProject += EmbeddedStrings.LookupString(-896205193);
         }
-        for (int vert = 0; vert < parentTN.Nodes.Count; vert++) {
-            System.Windows.Forms.TreeNode node = parentTN.Nodes[vert];
+        for (int i = 0; i < parentTN.Nodes.Count; i++) {
+            System.Windows.Forms.TreeNode node = parentTN.Nodes[i];
             string code = node.Text;
             string dirChild = dirProject + code;
             if (this.EnsureDirectory(dirChild, ref keys) && 0 < node.Nodes.Count) {
