@@ -474,18 +474,18 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 	{
 		try
 		{
-			TabbedImportDialog scFm = new TabbedImportDialog();
+			TabbedImportDialog importDialog = new TabbedImportDialog();
 			try
 			{
-				scFm.SetSettingsTable(m_Icon);
-				scFm.SetSecondaryTable(m_Stamp);
-				scFm.SetPrimaryImages(m_IconList);
-				scFm.SetTertiaryTable(m_Sound);
-				scFm.SetSecondaryImages(m_SoundList);
+				importDialog.SetSettingsTable(m_Icon);
+				importDialog.SetSecondaryTable(m_Stamp);
+				importDialog.SetPrimaryImages(m_IconList);
+				importDialog.SetTertiaryTable(m_Sound);
+				importDialog.SetSecondaryImages(m_SoundList);
 
-				scFm.ShowDialog(this);
+				importDialog.ShowDialog(this);
 
-				if (!scFm.HasChanges())
+				if (!importDialog.HasChanges())
 				{
 					return;
 				}
@@ -494,11 +494,11 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 				// while the current choice is kept.
 				DataToLock();
 
-				m_bModify = scFm.HasChanges();
+				m_bModify = importDialog.HasChanges();
 			}
 			finally
 			{
-				scFm.Dispose();
+				importDialog.Dispose();
 			}
 		}
 		catch (Exception exception)
@@ -519,9 +519,9 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 
 		DataRow T = m_TmpRow;
 		// Set sent out data to the control. 
-		string endstr = T[PageBrowser.ColorColumn].ToString();
-		string endtime = T[PageBrowser.FromDateColumn].ToString();
-		string enddate = T[PageBrowser.ToDateColumn].ToString();
+		string dateText = T[PageBrowser.ColorColumn].ToString();
+		string fromText = T[PageBrowser.FromDateColumn].ToString();
+		string toText = T[PageBrowser.ToDateColumn].ToString();
 		string str1 = T[PageBrowser.RemarksColumn].ToString();
 		string str2 = T[PageBrowser.LabelColumn].ToString();
 		string str3 = T[PageBrowser.TextColumn].ToString();
@@ -532,54 +532,54 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 		string strSign = T[PageBrowser.SortColumn].ToString();
 		string strAlarm = T[PageBrowser.NotesColumn].ToString();
 
-		DateTime torg = m_Date;
+		DateTime startDate = m_Date;
 		// An empty or unparsable start date leaves the picker on the selected date.
-		if (0 < endstr.Length)
+		if (0 < dateText.Length)
 		{
-			if (!DateTime.TryParse(endstr, out torg)) //Parse Start date.
+			if (!DateTime.TryParse(dateText, out startDate)) //Parse Start date.
 			{
-				torg = m_Date;
+				startDate = m_Date;
 			}
 		}
 
 		// Set parsed date.
-		DateTime defendtime = DateTime.Now;
-		DateTime parendtime = DateTime.Now;
+		DateTime fromTime = DateTime.Now;
+		DateTime toTime = DateTime.Now;
 
 		// Stored times hold only a time of day, so they are joined to the selected date before
 		// parsing; a failure falls back to the whole day.
-		string sDateFrom = m_Date.ToString(ThemeCatalog.ConfigFile) + " " + endtime;
-		string sDateTo = m_Date.ToString(ThemeCatalog.ConfigFile) + " " + enddate;
+		string sDateFrom = m_Date.ToString(ThemeCatalog.ConfigFile) + " " + fromText;
+		string sDateTo = m_Date.ToString(ThemeCatalog.ConfigFile) + " " + toText;
 
-		if (endtime.Length == 0 || !DateTime.TryParse(sDateFrom, out defendtime))
+		if (fromText.Length == 0 || !DateTime.TryParse(sDateFrom, out fromTime))
 		{
-			defendtime = new DateTime(m_Date.Year, m_Date.Month, m_Date.Day, 0, 0, 0);
+			fromTime = new DateTime(m_Date.Year, m_Date.Month, m_Date.Day, 0, 0, 0);
 		}
 
-		if (enddate.Length == 0 || !DateTime.TryParse(sDateTo, out parendtime))
+		if (toText.Length == 0 || !DateTime.TryParse(sDateTo, out toTime))
 		{
-			parendtime = new DateTime(m_Date.Year, m_Date.Month, m_Date.Day, 23, 59, 59);
+			toTime = new DateTime(m_Date.Year, m_Date.Month, m_Date.Day, 23, 59, 59);
 		}
 
 		// Set sent out data to the instance variable.
-		bool binI = false;
+		bool isFixedClock = false;
 		// TryParse leaves false on text other than "True"/"False", including an empty cell.
-		bool.TryParse(str1, out binI);
-		bool bsignAlarm = false;
-		bool.TryParse(strAlarm, out bsignAlarm);
+		bool.TryParse(str1, out isFixedClock);
+		bool isCheckAlarm = false;
+		bool.TryParse(strAlarm, out isCheckAlarm);
 
 		// Setup date start.
-		this.m_DateTimePicker1.Value = torg;
+		this.m_DateTimePicker1.Value = startDate;
 		// Setup complete date(start).
-		this.m_TimePeriod.SetStartDate(defendtime);
+		this.m_TimePeriod.SetStartDate(fromTime);
 		// Setup complete date(end).
-		this.m_TimePeriod.SetEndDate(parendtime);
+		this.m_TimePeriod.SetEndDate(toTime);
 		// Set display string.
 		this.m_TextBox1.Text = str2;
 		// Set note.
 		this.m_TextBox5.Text = str3;
 		// Set fixed clock.
-		this.m_CheckBox2.Checked = binI;
+		this.m_CheckBox2.Checked = isFixedClock;
 
 		// Set fixed position switch.
 		if (PageBrowser.IdColumn == isSign)
@@ -595,7 +595,7 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 		this.m_TextBox2.SetPath(strstamp);
 
 		// Set alam is period.
-		this.m_CheckBox3.Checked = bsignAlarm;
+		this.m_CheckBox3.Checked = isCheckAlarm;
 
 		// Alarm is period setting.
 		if (PageBrowser.IdColumn == strSign)
@@ -644,22 +644,22 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 		DataRow r = m_TmpRow;
 
 		//Aquire control value. 
-		string endstr, dateText, startText, endText, endtime, enddate, str2, str3, str4, str7, isSound;
-		System.DateTime torg = m_DateTimePicker1.Value;
-		endstr = torg.ToString(ThemeCatalog.TaskQueue);
+		string captionText, dateText, startText, endText, fromText, toText, str2, str3, str4, str7, isSound;
+		System.DateTime pickedDate = m_DateTimePicker1.Value;
+		captionText = pickedDate.ToString(ThemeCatalog.TaskQueue);
 		dateText = m_DateTimePicker1.Value.ToString(ThemeCatalog.ConfigFile);
 		{
-			DateTime? Nullable = m_TimePeriod.GetStartDate();
+			DateTime? start = m_TimePeriod.GetStartDate();
 			// Throws if the range control has no start or end value; the caller's catch handles
 			// it.
-			DateTime DefEndTime = Nullable.Value; // Set parsed date.
+			DateTime startTime = start.Value; // Set parsed date.
 
-			DateTime PerEndTime = m_TimePeriod.GetEndDate().Value; // Set parsed date.
+			DateTime endTime = m_TimePeriod.GetEndDate().Value; // Set parsed date.
 
-			startText = DefEndTime.ToString(ThemeCatalog.TaskTag);
-			endText = PerEndTime.ToString(ThemeCatalog.TaskTag);
-			endtime = DefEndTime.ToString(ThemeCatalog.ConfigValue);
-			enddate = PerEndTime.ToString(ThemeCatalog.ConfigValue);
+			startText = startTime.ToString(ThemeCatalog.TaskTag);
+			endText = endTime.ToString(ThemeCatalog.TaskTag);
+			fromText = startTime.ToString(ThemeCatalog.ConfigValue);
+			toText = endTime.ToString(ThemeCatalog.ConfigValue);
 			str2 = m_TextBox1.Text;
 			str3 = m_TextBox5.Text;
 			bool str5 = m_CheckBox2.Checked;
@@ -680,7 +680,7 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 			}
 
 			//Set control data to the row. 
-			r[PageBrowser.CaptionColumn] = endstr;
+			r[PageBrowser.CaptionColumn] = captionText;
 			r[PageBrowser.StartTimeColumn] = startText;
 			r[PageBrowser.EndTimeColumn] = endText;
 			r[PageBrowser.LabelColumn] = str2;
@@ -693,8 +693,8 @@ public sealed class ScheduleEditorForm : OkCancelDialog {
 			// The display date and the times are also written a second time in their own formats,
 			// and SetDisplay reads them back from these columns.
 			r[PageBrowser.ColorColumn] = dateText;
-			r[PageBrowser.FromDateColumn] = endtime;
-			r[PageBrowser.ToDateColumn] = enddate;
+			r[PageBrowser.FromDateColumn] = fromText;
+			r[PageBrowser.ToDateColumn] = toText;
 
 			FilterItem o = m_Sparrow1.GetSelection();
 
