@@ -6,11 +6,11 @@ using System.Windows.Forms;
 
 public sealed class MainForm : HideOnCloseForm2
 {
-	private IContainer cmp;
+	private IContainer components;
 
-	private ImageList ils;
+	private ImageList imageList;
 
-	private ResultGrid frm;
+	private ResultGrid resultGrid;
 
 	private bool blnReadOnly;
 
@@ -32,37 +32,37 @@ public sealed class MainForm : HideOnCloseForm2
 		StartPosition = FormStartPosition.Manual;
 		// Fill docking makes the grid follow the form's size, overriding the fixed location and
 		// size set in InitializeComponent.
-		frm.Dock = DockStyle.Fill;
+		resultGrid.Dock = DockStyle.Fill;
 		blnBusy = false;
 	}
 
 	protected override void Dispose(bool disposing)
 	{
-		if (disposing && cmp != null)
+		if (disposing && components != null)
 		{
-			cmp.Dispose();
+			components.Dispose();
 		}
 		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()
 	{
-		cmp = new Container();
+		components = new Container();
 		ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(MainForm));
-		ils = new ImageList(cmp);
-		frm = new ResultGrid();
+		imageList = new ImageList(components);
+		resultGrid = new ResultGrid();
 		SuspendLayout();
-		ils.ColorDepth = ColorDepth.Depth32Bit;
-		ils.ImageSize = new Size(16, 16);
-		ils.TransparentColor = Color.Transparent;
-		frm.Location = new Point(16, 20);
-		frm.Name = "FormFields1";
-		frm.Size = new Size(336, 304);
-		frm.TabIndex = 0;
+		imageList.ColorDepth = ColorDepth.Depth32Bit;
+		imageList.ImageSize = new Size(16, 16);
+		imageList.TransparentColor = Color.Transparent;
+		resultGrid.Location = new Point(16, 20);
+		resultGrid.Name = "FormFields1";
+		resultGrid.Size = new Size(336, 304);
+		resultGrid.TabIndex = 0;
 		base.AutoScaleDimensions = new SizeF(6f, 12f);
 		base.AutoScaleMode = AutoScaleMode.Font;
 		base.ClientSize = new Size(392, 366);
-		Controls.Add(frm);
+		Controls.Add(resultGrid);
 		base.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
 		Name = "hw";
 		Text = "LY Hardware Info";
@@ -112,7 +112,7 @@ public sealed class MainForm : HideOnCloseForm2
 	public void SetReadOnly(bool readOnly)
 	{
 		blnReadOnly = readOnly;
-		frm.SetShowHidden(blnReadOnly);
+		resultGrid.SetShowHidden(blnReadOnly);
 	}
 
 	public bool GetAllowSort()
@@ -123,7 +123,7 @@ public sealed class MainForm : HideOnCloseForm2
 	public void SetAllowSort(bool allowSort)
 	{
 		blnAllowSort = allowSort;
-		frm.SetAutoRefresh(blnAllowSort);
+		resultGrid.SetAutoRefresh(blnAllowSort);
 	}
 
 	internal DataTable GetDataSource()
@@ -138,7 +138,7 @@ public sealed class MainForm : HideOnCloseForm2
 	internal void SetDataSource(DataTable table)
 	{
 		dtb = table;
-		frm.SetLinkTable(dtb);
+		resultGrid.SetLinkTable(dtb);
 	}
 
 	internal bool GetBusy()
@@ -153,6 +153,6 @@ public sealed class MainForm : HideOnCloseForm2
 
 	internal void ApplyFilter(LinkKind kind, string strFirst, string strSecond, string strThird)
 	{
-		frm.AddLink(kind, strFirst, strSecond, strThird);
+		resultGrid.AddLink(kind, strFirst, strSecond, strThird);
 	}
 }

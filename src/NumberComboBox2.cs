@@ -40,15 +40,15 @@ using System.Windows.Forms;
 		}
 		#endregion
 		
-		private bool flag;
-		private int setu;
+		private bool allowEmpty;
+		private int selectedValue;
 		
 		public NumberComboBox2() : base()
 		{
 			this.InitializeComponent();
 			
 			this.DropDownStyle = ComboBoxStyle.DropDownList;	// ドロップダウンからの選択のみ可とする。
-			this.flag = false;
+			this.allowEmpty = false;
 			this.DisplayMember = "Text";
 			this.ValueMember = "Value";
 			this.MaxDropDownItems = 12;
@@ -57,12 +57,12 @@ using System.Windows.Forms;
 		
 		public bool GetAllowEmpty()
 		{
-			return this.flag;
+			return this.allowEmpty;
 		}
 		
 		public void SetAllowEmpty(bool allowEmpty)
 		{
-			this.flag = allowEmpty;
+			this.allowEmpty = allowEmpty;
 			this.UpdateItems();
 		}
 
@@ -79,19 +79,19 @@ using System.Windows.Forms;
 			}
 			else
 			{
-				this.setu = h.Value;
-				return this.setu;
+				this.selectedValue = h.Value;
+				return this.selectedValue;
 			}
 		}
 
-		public void SetSelectedValue(int setuTo)
+		public void SetSelectedValue(int value)
 		{
-			this.setu = setuTo;
+			this.selectedValue = value;
 			bool b = false;
 			for( int i = 0; i < this.Items.Count; i++ )
 			{
 				NumberComboBox2.NumberItem h = (NumberComboBox2.NumberItem)this.Items[i];
-				if( h.Value == this.setu )
+				if( h.Value == this.selectedValue )
 				{
 					this.SelectedIndex = i;
 					b = true;
@@ -118,7 +118,7 @@ using System.Windows.Forms;
 			}
 			ArrayList al = new ArrayList();
 
-			if( this.flag )
+			if( this.allowEmpty )
 			{
 				// The blank entry goes first and uses -1 to match GetSelectedValue's "nothing
 				// selected" result.
