@@ -1,4 +1,3 @@
-using krnl = Microsoft.VisualBasic.CompilerServices.NewLateBinding;
 using System;
 using System.Text;
 using System.Threading;
