@@ -238,9 +238,9 @@ using System.Data;
 		   return;
 		   }
 		
-		  IconSetComponent cwc=new IconSetComponent();
+		  IconSetComponent iconSet=new IconSetComponent();
 		  // Edit メニューアイコン取得
-		  this.menuImages=cwc.FirstGroupImages;
+		  this.menuImages=iconSet.FirstGroupImages;
 		  this.openFolderMenuItem.Image=this.menuImages.Images[EmbeddedStrings.LookupString(-896214801)];
 		  this.openMenuItem.Image=this.menuImages.Images[EmbeddedStrings.LookupString(-896236876)];
 		  this.editMenuItem.Image=this.menuImages.Images[EmbeddedStrings.LookupString(-896206408)];
@@ -280,8 +280,8 @@ using System.Data;
 		    this.moveUpMenuItem.Enabled=true;
 		    this.moveDownMenuItem.Enabled=true;
 		
-		    LinkKind ite=this.GetSelectedLinkKind();
-		     if(LinkKind.NormalLink!=ite)
+		    LinkKind selectedKind=this.GetSelectedLinkKind();
+		     if(LinkKind.NormalLink!=selectedKind)
 		      {
 		      this.editMenuItem.Enabled=false;
 		      }
@@ -304,36 +304,36 @@ using System.Data;
 		   // The menu layout depends on the first selected row. The list allows only one
 		   // selection.
 		   DataRow dr=(DataRow)(lvi.Tag);
-		   LinkKind logt=LinkKind.Unknow;
+		   LinkKind itemType=LinkKind.Unknow;
 		    try
 		     {
-		     logt=(LinkKind)(Convert.ToInt32(dr[ItemTypeField]));
+		     itemType=(LinkKind)(Convert.ToInt32(dr[ItemTypeField]));
 		     }
 		    catch {}
-		   if(LinkKind.NormalLink==logt)
+		   if(LinkKind.NormalLink==itemType)
 		    {
-		    int lnkt=Convert.ToInt32(dr[LinkTypeField]);
-		     ItemKind lnkt2=ItemKind.UnknownLink;
+		    int linkTypeValue=Convert.ToInt32(dr[LinkTypeField]);
+		     ItemKind linkType=ItemKind.UnknownLink;
 		      try
 		       {
-		       lnkt2=(ItemKind)(lnkt);
+		       linkType=(ItemKind)(linkTypeValue);
 		       }
 		    catch {}
 		
-		    string cm=dr[NameField].ToString();
+		    string name=dr[NameField].ToString();
 		    string dt=dr[DataField].ToString();
 		
 		    // logo
-		    int imgi=lvi.ImageIndex;
+		    int imageIndex=lvi.ImageIndex;
 		    Image img=null;
-		    if(imgi<this.itemImages.Images.Count)
+		    if(imageIndex<this.itemImages.Images.Count)
 		     {
-		     img=this.itemImages.Images[imgi];
+		     img=this.itemImages.Images[imageIndex];
 		     }
 		
-		     if(ItemKind.FolderLink==lnkt2)
+		     if(ItemKind.FolderLink==linkType)
 		      {
-		      this.openSubfoldersMenuItem.Text=cm+EmbeddedStrings.LookupString(-896240715);
+		      this.openSubfoldersMenuItem.Text=name+EmbeddedStrings.LookupString(-896240715);
 		      this.openSubfoldersMenuItem.Image=img;
 		      this.openSubfoldersMenuItem.ShortcutKeyDisplayString=EmbeddedStrings.LookupString(-896240722);
 		      this.openSubfoldersMenuItem.Visible=true;
@@ -342,8 +342,8 @@ using System.Data;
 		       // "open folder" stays hidden.
 		       try
 		        {
-		        DirectoryInfo odf=new DirectoryInfo(dt);
-		        string parent=odf.Parent.FullName;
+		        DirectoryInfo folder=new DirectoryInfo(dt);
+		        string parent=folder.Parent.FullName;
 		        if(Directory.Exists(parent))
 		         {
 		         this.openFolderMenuItem.Visible=true;
@@ -352,14 +352,14 @@ using System.Data;
 		       catch {}
 		      this.openSeparator.Visible=true;
 		      }
-		     else if(ItemKind.FileLink==lnkt2)
+		     else if(ItemKind.FileLink==linkType)
 		      {
 		      // フォルダが存在する場合
 		      // フォルダを開くメニューを表示可能にする
 		       try
 		        {
-		        FileInfo fli=new FileInfo(dt);
-		        string parent=fli.DirectoryName;
+		        FileInfo file=new FileInfo(dt);
+		        string parent=file.DirectoryName;
 		        if(Directory.Exists(parent))
 		         {
 		         this.openFolderMenuItem.Visible=true;
@@ -413,18 +413,17 @@ using System.Data;
 		   // 初期処理
 		   ListViewItem lvi=this.listView.SelectedItems[0];
 		   DataRow dr=(DataRow)(lvi.Tag);
-		   int dtigt=Convert.ToInt32(dr[LinkTypeField]);
-		   ItemKind dtigt2=(ItemKind)dtigt;
-		   string cm=dr[NameField].ToString();
+		   int linkTypeValue=Convert.ToInt32(dr[LinkTypeField]);
+		   ItemKind linkType=(ItemKind)linkTypeValue;
 		   string dt=dr[DataField].ToString();
 		
-		   switch(dtigt2)
+		   switch(linkType)
 		    {
 		    case ItemKind.FileLink:
 		     try
 		      {
-		      FileInfo fli=new FileInfo(dt);
-		      string parent=fli.DirectoryName;
+		      FileInfo file=new FileInfo(dt);
+		      string parent=file.DirectoryName;
 		      AppUtilities.TryOpenPath(parent);
 		      }
 		     catch {}
@@ -432,8 +431,8 @@ using System.Data;
 		    case ItemKind.FolderLink:
 		     try
 		      {
-		      DirectoryInfo odf=new DirectoryInfo(dt);
-		      string parent=odf.Parent.FullName;
+		      DirectoryInfo folder=new DirectoryInfo(dt);
+		      string parent=folder.Parent.FullName;
 		      AppUtilities.TryOpenPath(parent);
 		      }
 		     catch {}
@@ -610,9 +609,9 @@ using System.Data;
 		    // cancel
 		    return;
 		    }
-		   string clm=e.Label;
+		   string label=e.Label;
 		   DataRow dr=(DataRow)(this.listView.Items[e.Item].Tag);
-		   dr[NameField]=clm;
+		   dr[NameField]=label;
 		   // Pumps messages so the list view can take in the new label before the columns are
 		   // measured.
 		   Application.DoEvents();	
@@ -643,11 +642,11 @@ using System.Data;
 		    {
 		    ListViewItem lvi=this.listView.SelectedItems[0];
 		    DataRow dr=(DataRow)(lvi.Tag);
-		    string sty=dr[ItemTypeField].ToString();
+		    string itemTypeText=dr[ItemTypeField].ToString();
 		    LinkKind ty=LinkKind.Unknow;
 		     try
 		      {
-		      ty=(LinkKind)(Convert.ToInt32(sty));
+		      ty=(LinkKind)(Convert.ToInt32(itemTypeText));
 		      }
 		     catch
 		      {
@@ -656,16 +655,16 @@ using System.Data;
 		      {
 		      return;
 		      }
-		    string slta=dr[LinkTypeField].ToString();
-		    ItemKind lta=ItemKind.UnknownLink;
+		    string linkTypeText=dr[LinkTypeField].ToString();
+		    ItemKind linkType=ItemKind.UnknownLink;
 		     try
 		      {
-		      lta=(ItemKind)(Convert.ToInt32(slta));
+		      linkType=(ItemKind)(Convert.ToInt32(linkTypeText));
 		      }
 		     catch
 		      {
 		      }
-		     if(ItemKind.FolderLink!=lta)
+		     if(ItemKind.FolderLink!=linkType)
 		      {
 		      return;
 		      }
@@ -708,8 +707,8 @@ using System.Data;
 		    this.moveUpMenuItem.Enabled=true;
 		    this.moveDownMenuItem.Enabled=true;
 		
-		    LinkKind ite=this.GetSelectedLinkKind();
-		     if(LinkKind.NormalLink!=ite)
+		    LinkKind selectedKind=this.GetSelectedLinkKind();
+		     if(LinkKind.NormalLink!=selectedKind)
 		      {
 		      this.editMenuItem.Enabled=false;
 		      }
@@ -753,23 +752,23 @@ using System.Data;
 		   this.listView.BeginUpdate();
 		
 		   DataSet dst=ToolbarDataFactory.BuildDataSet();
-		   DataTable mtbl=dst.Tables[ThemeCatalog.ModeKey];
+		   DataTable modeTable=dst.Tables[ThemeCatalog.ModeKey];
 		   // The icon tables are built only on first use and then kept. Later reloads reuse them.
 		   if(null==this.GetIconTable())
 		    {
-		    this.SetIconTable(ToolbarDataFactory.FillMainRows(this.Handle,mtbl));
+		    this.SetIconTable(ToolbarDataFactory.FillMainRows(this.Handle,modeTable));
 		    }
 		   if(null==this.GetExtraIconTable())
 		    {
-		    this.SetExtraIconTable(ToolbarDataFactory.FillSecondaryRows(this.Handle,mtbl));
+		    this.SetExtraIconTable(ToolbarDataFactory.FillSecondaryRows(this.Handle,modeTable));
 		    }
 		
 		   // Images are cleared together with the items, because per-item icons are appended and
 		   // would otherwise pile up across reloads.
 		   this.listView.Items.Clear();
 		   this.itemImages.Images.Clear();
-		   IconSetComponent cwc=new IconSetComponent();
-		   cwc.FillImageList(this.itemImages);
+		   IconSetComponent iconSet=new IconSetComponent();
+		   iconSet.FillImageList(this.itemImages);
 		   foreach(DataRow dr in this.iconTable.Rows)
 		    {
 		    string key=dr[IconKeyField].ToString();
@@ -777,13 +776,13 @@ using System.Data;
 		     try
 		      {
 		      // Each icon is cloned so that the image list never holds the image still owned by
-		      // the table row. If a row has no usable image, the fallback from cwc.GetLeadingImage() takes its
+		      // the table row. If a row has no usable image, the fallback from iconSet.GetLeadingImage() takes its
 		      // place.
 		      img=(Image)(((Image)(dr[IconField])).Clone());
 		      }
 		     catch
 		      {
-		      img=cwc.GetLeadingImage();
+		      img=iconSet.GetLeadingImage();
 		      }
 		
 		    this.itemImages.Images.Add(key,img);
@@ -798,13 +797,13 @@ using System.Data;
 		      }
 		     catch
 		      {
-		      img=cwc.GetLeadingImage();
+		      img=iconSet.GetLeadingImage();
 		      }
 		
 		    this.itemImages.Images.Add(key,img);
 		    }
 		
-		   ArrayList nullg=new ArrayList();
+		   ArrayList invalidRows=new ArrayList();
 		
 		   // The rows are taken as a sorted array first, so removing rows from itemTable further
 		   // down cannot disturb this loop.
@@ -813,23 +812,23 @@ using System.Data;
 		   for(int _=0;_<tbl.Length;_++)
 		    {
 		    DataRow dr=tbl[_];
-		    string cm=dr[NameField].ToString();
+		    string name=dr[NameField].ToString();
 		    string dt=dr[DataField].ToString();
-		    string sty=dr[ItemTypeField].ToString();
+		    string itemTypeText=dr[ItemTypeField].ToString();
 		    LinkKind ty=LinkKind.Unknow;
 		     try
 		      {
-		      ty=(LinkKind)(Convert.ToInt32(sty));
+		      ty=(LinkKind)(Convert.ToInt32(itemTypeText));
 		      }
 		     catch
 		      {
 		      }
 		
-		    string slkt=dr[LinkTypeField].ToString();
-		    ItemKind lkt=ItemKind.UnknownLink;
+		    string linkTypeText=dr[LinkTypeField].ToString();
+		    ItemKind linkType=ItemKind.UnknownLink;
 		     try
 		      {
-		      lkt=(ItemKind)(Convert.ToInt32(slkt));
+		      linkType=(ItemKind)(Convert.ToInt32(linkTypeText));
 		      }
 		     catch
 		      {
@@ -839,12 +838,12 @@ using System.Data;
 		     // parse, is not shown and is collected for removal.
 		     if(LinkKind.Unknow==ty)
 		      {
-		      nullg.Add(dr);
+		      invalidRows.Add(dr);
 		      continue;
 		      }
-		     else if(LinkKind.NormalLink==ty && ItemKind.UnknownLink==lkt)
+		     else if(LinkKind.NormalLink==ty && ItemKind.UnknownLink==linkType)
 		      {
-		      nullg.Add(dr);
+		      invalidRows.Add(dr);
 		      continue;
 		      }
 		
@@ -859,16 +858,16 @@ using System.Data;
 		     {
 		     // The detail column shows the stored data only for normal links. Other kinds get an
 		     // empty second cell.
-		     lvit=this.listView.AddItem(false,new string[]{cm,key});
+		     lvit=this.listView.AddItem(false,new string[]{name,key});
 		     }
 		    else
 		     {
-		     lvit=this.listView.AddItem(false,new string[]{cm});
+		     lvit=this.listView.AddItem(false,new string[]{name});
 		     }
 		
 		    lvit.Tag=dr;
 		    
-		    this.ApplyItemImage(lvit,ty,lkt,dt);
+		    this.ApplyItemImage(lvit,ty,linkType,dt);
 		    // Display order is written back as 0, 1, 2... in the order shown. Skipped rows do not
 		    // use up a number.
 		    dr[OrderField]=count;
@@ -876,9 +875,9 @@ using System.Data;
 		    }
 		   // Unusable rows are deleted from itemTable only after every shown row has been
 		   // renumbered.
-		   for(int _=0;_<nullg.Count;_++)
+		   for(int _=0;_<invalidRows.Count;_++)
 		    {
-		    DataRow dr=(DataRow)nullg[_];
+		    DataRow dr=(DataRow)invalidRows[_];
 		    this.itemTable.Rows.Remove(dr);
 		    }
 		   this.ResizeListColumns();
@@ -978,18 +977,17 @@ using System.Data;
 		
 		  ListViewItem lvi=this.listView.SelectedItems[0];
 		  DataRow dr=(DataRow)(lvi.Tag);
-		  int dtigt=Convert.ToInt32(dr[LinkTypeField]);
-		  ItemKind dtigt2=(ItemKind)(dtigt);
-		  string cm=dr[NameField].ToString();
+		  int linkTypeValue=Convert.ToInt32(dr[LinkTypeField]);
+		  ItemKind linkType=(ItemKind)(linkTypeValue);
 		  string dt=dr[DataField].ToString();
 		
-		  switch(dtigt2)
+		  switch(linkType)
 		   {
 		   case ItemKind.FileLink:
 		    try
 		     {
-		     FileInfo fli=new FileInfo(dt);
-		     string parent=fli.DirectoryName;
+		     FileInfo file=new FileInfo(dt);
+		     string parent=file.DirectoryName;
 		     AppUtilities.TryOpenPath(parent);
 		     }
 		    catch {}
@@ -997,8 +995,8 @@ using System.Data;
 		   case ItemKind.FolderLink:
 		    try
 		     {
-		     DirectoryInfo odf=new DirectoryInfo(dt);
-		     string parent=odf.Parent.FullName;
+		     DirectoryInfo folder=new DirectoryInfo(dt);
+		     string parent=folder.Parent.FullName;
 		     AppUtilities.TryOpenPath(parent);
 		     }
 		    catch {}
@@ -1012,18 +1010,17 @@ using System.Data;
 		   }
 		  ListViewItem lvi=this.listView.SelectedItems[0];
 		  DataRow dr=(DataRow)(lvi.Tag);
-		  LinkKind logt=LinkKind.Unknow;
+		  LinkKind itemType=LinkKind.Unknow;
 		   try
 		    {
-		    logt=(LinkKind)(Convert.ToInt32(dr[ItemTypeField]));
+		    itemType=(LinkKind)(Convert.ToInt32(dr[ItemTypeField]));
 		    }
 		   catch {}
-		  if(LinkKind.Unknow==logt)
+		  if(LinkKind.Unknow==itemType)
 		   {
 		   return;
 		   }
-		  LinkKind ojat=logt;
-		  switch(ojat)
+		  switch(itemType)
 		   {
 		   case LinkKind.NormalLink:
 		    this.OpenFileOrLink();
@@ -1047,14 +1044,14 @@ using System.Data;
 		   this.listView.BeginUpdate();
 		
 		   string sortkey=OrderField;
-		   string aasc=EmbeddedStrings.LookupString(-896207147);
-		   DataRow[] bdr=this.itemTable.Select(string.Empty,sortkey+aasc);
+		   string descSuffix=EmbeddedStrings.LookupString(-896207147);
+		   DataRow[] rows=this.itemTable.Select(string.Empty,sortkey+descSuffix);
 		   int idx=0;
-		   if(0<bdr.Length)
+		   if(0<rows.Length)
 		    {
-		    string asrly=bdr[0][OrderField].ToString();
+		    string maxOrderText=rows[0][OrderField].ToString();
 		    // If TryParse fails, idx is left at 0.
-		    int.TryParse(asrly,out idx);
+		    int.TryParse(maxOrderText,out idx);
 		    }
 		   idx++;
 		
@@ -1088,15 +1085,15 @@ using System.Data;
 		    }
 		   lvit.Tag=row;
 		
-		   ItemKind ctt=ItemKind.UnknownLink;
+		   ItemKind linkKind=ItemKind.UnknownLink;
 		    try
 		     {
 		     // A link type that does not parse falls back to UnknownLink, which ApplyItemImage
 		     // shows with no image.
-		     ctt=(ItemKind)(Convert.ToInt32(linkType));
+		     linkKind=(ItemKind)(Convert.ToInt32(linkType));
 		     }
 		    catch {}
-		   this.ApplyItemImage(lvit,kind,ctt,data);
+		   this.ApplyItemImage(lvit,kind,linkKind,data);
 		
 		   this.ResizeListColumns();
 		   return(lvit);
@@ -1114,24 +1111,24 @@ using System.Data;
 		   {
 		   this.listView.BeginUpdate();
 		
-		   LinkKind logt=this.GetSelectedLinkKind();
-		   if(LinkKind.NormalLink!=logt)
+		   LinkKind itemType=this.GetSelectedLinkKind();
+		   if(LinkKind.NormalLink!=itemType)
 		    {
 		    return;
 		    }
 		
-		   using(PathInputDialog dialg=new PathInputDialog())
+		   using(PathInputDialog dialog=new PathInputDialog())
 		    {
 		    ListViewItem lvi=this.listView.SelectedItems[0];
 		    DataRow dr=(DataRow)(lvi.Tag);
-		    string cm=dr[NameField].ToString();
-		    string lkt=dr[LinkTypeField].ToString();
+		    string name=dr[NameField].ToString();
+		    string linkTypeText=dr[LinkTypeField].ToString();
 		    string dt=dr[DataField].ToString();
 		
-		    ItemKind iink=ItemKind.UnknownLink;
+		    ItemKind linkKind=ItemKind.UnknownLink;
 		     try
 		      {
-		      iink=(ItemKind)(Convert.ToInt32(lkt));
+		      linkKind=(ItemKind)(Convert.ToInt32(linkTypeText));
 		      }
 		     catch
 		      {
@@ -1139,40 +1136,40 @@ using System.Data;
 		      return;
 		      }
 		
-		    dialg.Text=EmbeddedStrings.LookupString(-896240742);
-		    dialg.SetEntryKind(iink);
-		    dialg.SetNameText(cm);
-		    dialg.SetPathText(dt);
-		    dialg.SetExpanded(false);
-		    if(DialogResult.Cancel==dialg.ShowDialog(this))
+		    dialog.Text=EmbeddedStrings.LookupString(-896240742);
+		    dialog.SetEntryKind(linkKind);
+		    dialog.SetNameText(name);
+		    dialog.SetPathText(dt);
+		    dialog.SetExpanded(false);
+		    if(DialogResult.Cancel==dialog.ShowDialog(this))
 		     {
 		     return;
 		     }
-		    iink=dialg.GetEntryKind();
-		    cm=dialg.GetNameText();
-		    dt=dialg.GetPathText();
+		    linkKind=dialog.GetEntryKind();
+		    name=dialog.GetNameText();
+		    dt=dialog.GetPathText();
 		
-		    dr[NameField]=cm;
+		    dr[NameField]=name;
 		    // The link type is stored as an int here, while AddItem stores it as a string. Readers
 		    // go through Convert.ToInt32, which accepts both.
-		    dr[LinkTypeField]=(int)(iink);
+		    dr[LinkTypeField]=(int)(linkKind);
 		    dr[DataField]=dt;
 		
 		    string key=string.Empty;
-		    if(logt==LinkKind.NormalLink)
+		    if(itemType==LinkKind.NormalLink)
 		     {
 		     key=dt;
 		     }
 		    if(this.detailedView)
 		     {
-		     this.listView.UpdateItem(lvi,new string[]{cm,key});
+		     this.listView.UpdateItem(lvi,new string[]{name,key});
 		     }
 		    else
 		     {
-		     this.listView.UpdateItem(lvi,new string[]{cm});
+		     this.listView.UpdateItem(lvi,new string[]{name});
 		     }
 		
-		    this.ApplyItemImage(lvi,logt,iink,dt);
+		    this.ApplyItemImage(lvi,itemType,linkKind,dt);
 		    }
 		   this.ResizeListColumns();
 		   }
@@ -1217,12 +1214,12 @@ using System.Data;
 		 /// becomes the saved order through RenumberRows.
 		 /// </summary>
 		 internal void ReloadListing(bool descending) {
-		  string srtarr=NameField;
+		  string sortExpression=NameField;
 		  if(descending)
 		   {
-		   srtarr=srtarr+EmbeddedStrings.LookupString(-896207147);
+		   sortExpression=sortExpression+EmbeddedStrings.LookupString(-896207147);
 		   }
-		  this.LoadItems(srtarr);
+		  this.LoadItems(sortExpression);
 		
 		  this.RenumberRows();
 		
@@ -1248,8 +1245,8 @@ using System.Data;
 		   this.moveUpMenuItem.Enabled=true;
 		   this.moveDownMenuItem.Enabled=true;
 		
-		   LinkKind ite=this.GetSelectedLinkKind();
-		   if(LinkKind.NormalLink!=ite)
+		   LinkKind selectedKind=this.GetSelectedLinkKind();
+		   if(LinkKind.NormalLink!=selectedKind)
 		    {
 		    this.editMenuItem.Enabled=false;
 		    }
@@ -1266,22 +1263,22 @@ using System.Data;
 		 internal void OpenFileOrLink() {
 		  if(0<this.listView.SelectedItems.Count)
 		   {
-		   ListViewItem sitm=this.listView.SelectedItems[0];
-		   if(null!=sitm.Tag)
+		   ListViewItem item=this.listView.SelectedItems[0];
+		   if(null!=item.Tag)
 		    {
-		    DataRow dr=(DataRow)(sitm.Tag);
+		    DataRow dr=(DataRow)(item.Tag);
 		    string dt=dr[EmbeddedStrings.LookupString(-896217772)].ToString();
-		    int tyt=Convert.ToInt32(dr[EmbeddedStrings.LookupString(-896221023)]);
-		    ItemKind tyt2=ItemKind.UnknownLink;
-		    tyt2=(ItemKind)(tyt);
-		    string dmess=string.Empty;
-		    switch(tyt2)
+		    int linkTypeValue=Convert.ToInt32(dr[EmbeddedStrings.LookupString(-896221023)]);
+		    ItemKind linkType=ItemKind.UnknownLink;
+		    linkType=(ItemKind)(linkTypeValue);
+		    string message=string.Empty;
+		    switch(linkType)
 		     {
 		     case ItemKind.FileLink:
 		      if(!File.Exists(dt))
 		       {
-		       dmess+=EmbeddedStrings.LookupString(-896240753);
-		       AppUtilities.ShowWarning(this,dmess);
+		       message+=EmbeddedStrings.LookupString(-896240753);
+		       AppUtilities.ShowWarning(this,message);
 		       return;
 		       }
 		      break;
@@ -1294,50 +1291,50 @@ using System.Data;
 		       name+=EmbeddedStrings.LookupString(-896205193);
 		       }
 		      bool found=false;
-		      DriveInfo[] dri=DriveInfo.GetDrives();
-		      DriveInfo dri2=null;
-		      foreach(DriveInfo dritm in dri)
+		      DriveInfo[] drives=DriveInfo.GetDrives();
+		      DriveInfo drive=null;
+		      foreach(DriveInfo candidate in drives)
 		       {
-		       if(name==dritm.Name)
+		       if(name==candidate.Name)
 		        {
 		        found=true;
-		        dri2=dritm;
+		        drive=candidate;
 		        break;
 		        }
 		       }
 		      // A drive that exists but is not ready gets its own warning, instead of the generic
 		      // "not found" message.
-		      if(found && !dri2.IsReady)
+		      if(found && !drive.IsReady)
 		       {
-		       dmess+=dri2.Name.TrimEnd(new char[]{'\\'})+EmbeddedStrings.LookupString(-896241558);
-		       AppUtilities.ShowWarning(this,dmess);
+		       message+=drive.Name.TrimEnd(new char[]{'\\'})+EmbeddedStrings.LookupString(-896241558);
+		       AppUtilities.ShowWarning(this,message);
 		       return;
 		       }
 		      if(!Directory.Exists(name))
 		       {
-		       dmess+=EmbeddedStrings.LookupString(-896240753);
-		       AppUtilities.ShowWarning(this,dmess);
+		       message+=EmbeddedStrings.LookupString(-896240753);
+		       AppUtilities.ShowWarning(this,message);
 		       return;
 		       }
 		      break;
 		     case ItemKind.ExecComm:
-		      string tkt=EmbeddedStrings.LookupString(-896206238);
+		      string execPrefix=EmbeddedStrings.LookupString(-896206238);
 		      // Exec commands are prefixed only when they do not already start with the prefix.
 		      // The check is case-insensitive on the data side.
-		      if(!dt.ToLower().StartsWith(tkt))
+		      if(!dt.ToLower().StartsWith(execPrefix))
 		       {
-		       dt=tkt+dt;
+		       dt=execPrefix+dt;
 		       }
 		      break;
 		     case ItemKind.RunComm:
-		      string xpr=string.Empty;
+		      string output=string.Empty;
 		      // Output is shown only when the command printed something. Either way the method
 		      // returns here and never calls TryOpenPath.
-		      AppUtilities.RunCommandCapture(dt,out xpr);
-		      if(0<xpr.Length)
+		      AppUtilities.RunCommandCapture(dt,out output);
+		      if(0<output.Length)
 		       {
 		       TextViewerForm fm=new TextViewerForm();
-		       fm.SetText(xpr);
+		       fm.SetText(output);
 		       fm.ShowDialog(this);
 		       }
 		      return;
@@ -1351,8 +1348,8 @@ using System.Data;
 		   {
 		   return;
 		   }
-		  ListViewItem sitm=this.listView.SelectedItems[0];
-		  DataRow dr=(DataRow)(sitm.Tag);
+		  ListViewItem item=this.listView.SelectedItems[0];
+		  DataRow dr=(DataRow)(item.Tag);
 		  string dt=dr[DataField].ToString();
 		
 		  ShellLauncher.OpenShortcut(dt);
@@ -1362,8 +1359,8 @@ using System.Data;
 		   {
 		   return;
 		   }
-		  ListViewItem sitm=this.listView.SelectedItems[0];
-		  DataRow dr=(DataRow)(sitm.Tag);
+		  ListViewItem item=this.listView.SelectedItems[0];
+		  DataRow dr=(DataRow)(item.Tag);
 		  string dt=dr[DataField].ToString();
 		  PowerCommands.RunShellAction(dt);
 		  }
@@ -1379,27 +1376,27 @@ using System.Data;
 		   {
 		   ListViewItem lvi=this.listView.SelectedItems[0];
 		   DataRow dr=(DataRow)(lvi.Tag);
-		   int dtigt=Convert.ToInt32(dr[LinkTypeField]);
-		   ItemKind dtigt2=(ItemKind)(dtigt);
-		   if(ItemKind.FolderLink!=dtigt2)
+		   int linkTypeValue=Convert.ToInt32(dr[LinkTypeField]);
+		   ItemKind linkType=(ItemKind)(linkTypeValue);
+		   if(ItemKind.FolderLink!=linkType)
 		    {
 		    return(false);
 		    }
 		   Point pnt=lvi.Position;
 		   int x=pnt.X;
 		   int y=pnt.Y;
-		   int ww=this.listView.Width;
+		   int width=this.listView.Width;
 		   // The popup opens a quarter of the list width to the right of the item. For example,
 		   // width 400 gives x + 100. When the width is 0 the quarter is not less than the width,
 		   // and x moves by 0.
-		   int qt=((this.listView.Width)/4);
-		   if(qt<ww)
+		   int quarter=((this.listView.Width)/4);
+		   if(quarter<width)
 		    {
-		    x+=qt;
+		    x+=quarter;
 		    }
 		   else
 		    {
-		    x+=ww;
+		    x+=width;
 		    }
 		   // Only folder links reach this point.
 		   ShowSubfolderMenu(lvi,x,y);
@@ -1414,9 +1411,9 @@ using System.Data;
 		   {
 		   ListViewItem lvi=this.listView.SelectedItems[0];
 		   DataRow dr=(DataRow)(lvi.Tag);
-		   int dtigt=Convert.ToInt32(dr[LinkTypeField]);
-		   ItemKind dtigt2=(ItemKind)(dtigt);
-		   if(ItemKind.FolderLink!=dtigt2)
+		   int linkTypeValue=Convert.ToInt32(dr[LinkTypeField]);
+		   ItemKind linkType=(ItemKind)(linkTypeValue);
+		   if(ItemKind.FolderLink!=linkType)
 		    {
 		    return(false);
 		    }
@@ -1430,127 +1427,125 @@ using System.Data;
 		   this.Cursor=Cursors.WaitCursor;
 		
 		   DataRow dr=(DataRow)(item.Tag);
-		   int dtigt=Convert.ToInt32(dr[LinkTypeField]);
-		   ItemKind dtigt2=(ItemKind)(dtigt);
-		   if(ItemKind.FolderLink!=dtigt2)
+		   int linkTypeValue=Convert.ToInt32(dr[LinkTypeField]);
+		   ItemKind linkType=(ItemKind)(linkTypeValue);
+		   if(ItemKind.FolderLink!=linkType)
 		    {
 		    return;
 		    }
-		   string cm=dr[NameField].ToString();
+		   string name=dr[NameField].ToString();
 		   string dt=dr[DataField].ToString();
 		   // The stored type alone is not trusted. The path must still resolve to a folder now, or
 		   // no menu is shown.
-		   ItemKind ast=AppUtilities.GetPathKind(dt);
-		   if(ItemKind.FolderLink!=ast)
+		   ItemKind pathKind=AppUtilities.GetPathKind(dt);
+		   if(ItemKind.FolderLink!=pathKind)
 		    {
 		    return;
 		    }
 		
-		   DirectoryInfo adrf=new DirectoryInfo(dt);
+		   DirectoryInfo folder=new DirectoryInfo(dt);
 		
-		   FileSystemInfo onyf=adrf;
 		   Image img=null;
-		   FileSystemInfo[] adrfs=null;
+		   FileSystemInfo[] entries=null;
 		   try
 		    {
-		    ListView ivt1=item.ListView;
-		    ImageList ilst=ivt1.SmallImageList;
-		    if(null!=ilst && item.ImageIndex<ilst.Images.Count)
+		    ListView ownerList=item.ListView;
+		    ImageList smallImages=ownerList.SmallImageList;
+		    if(null!=smallImages && item.ImageIndex<smallImages.Images.Count)
 		     {
-		     img=ilst.Images[item.ImageIndex];
+		     img=smallImages.Images[item.ImageIndex];
 		     }
-		    adrfs=adrf.GetFileSystemInfos();
+		    entries=folder.GetFileSystemInfos();
 		    }
 		   catch
 		    {
 		    // An unreadable folder is treated as empty, so the menu still opens with the
 		    // placeholder entry.
-		    adrfs=new FileSystemInfo[0];
+		    entries=new FileSystemInfo[0];
 		    }
 		
 		   ContextMenuStrip cms=new ContextMenuStrip();
-		   ArrayList ats=this.BuildEntryMenuItems(adrfs);
+		   ArrayList menuItems=this.BuildEntryMenuItems(entries);
 		   // An empty folder gets a single text entry with no click handler, so the popup is never
 		   // blank.
-		   if(0==adrfs.Length)
+		   if(0==entries.Length)
 		    {
-		    ToolStripMenuItem nams=new ToolStripMenuItem();
-		    nams.Text=EmbeddedStrings.LookupString(-896241605);
-		    ats.Add(nams);
+		    ToolStripMenuItem emptyItem=new ToolStripMenuItem();
+		    emptyItem.Text=EmbeddedStrings.LookupString(-896241605);
+		    menuItems.Add(emptyItem);
 		    }
 		
 		   ToolStripSeparator tsep1=new ToolStripSeparator();
-		   ats.Add(tsep1);
+		   menuItems.Add(tsep1);
 		
 		   ToolStripMenuItem tsmi=new ToolStripMenuItem();
 		   // The name goes through the same replacement as every other menu caption in this class
 		   // before it is used as a menu caption.
-		   tsmi.Text=cm.Replace(EmbeddedStrings.LookupString(-896241632),EmbeddedStrings.LookupString(-896241624));
-		   tsmi.Tag=onyf;
+		   tsmi.Text=name.Replace(EmbeddedStrings.LookupString(-896241632),EmbeddedStrings.LookupString(-896241624));
+		   tsmi.Tag=folder;
 		   tsmi.Image=img;
 		   tsmi.Click+=new EventHandler(this.OnFolderClick);
-		   ats.Add(tsmi);
+		   menuItems.Add(tsmi);
 		
-		   string fnta=onyf.FullName;
+		   string folderPath=folder.FullName;
 		   bool rooted=false;
-		   string rtt=EmbeddedStrings.LookupString(-896241641);
+		   string rootPrefix=EmbeddedStrings.LookupString(-896241641);
 		   // The root prefix is stripped before splitting on '\' and added back to the first
 		   // segment. Otherwise its own separators would produce empty or wrong segments.
-		   if(fnta.StartsWith(rtt))
+		   if(folderPath.StartsWith(rootPrefix))
 		    {
-		    fnta=fnta.Substring(rtt.Length,fnta.Length-rtt.Length);
+		    folderPath=folderPath.Substring(rootPrefix.Length,folderPath.Length-rootPrefix.Length);
 		    rooted=true;
 		    }
-		   string pttaa=fnta;
-		   string[] pttd2=pttaa.Split(new char[]{'\\'});
+		   string[] segments=folderPath.Split(new char[]{'\\'});
 		   // Builds a breadcrumb from each ancestor prefix that exists on disk, indenting one more
 		   // space per level. For example, X\a\b gives "X\", " a", "  b". Only one separator goes
 		   // before the first crumb.
-		   if(1<pttd2.Length)
+		   if(1<segments.Length)
 		    {
-		    bool sprdn=false;
+		    bool separatorAdded=false;
 		    StringBuilder tsb=new StringBuilder();
 		    int ind=0;
-		    for(int _=0;_<pttd2.Length;_++)
+		    for(int _=0;_<segments.Length;_++)
 		     {
-		     string paln=pttd2[_];
-		     if(0==paln.Length)
+		     string segment=segments[_];
+		     if(0==segment.Length)
 		      {
 		      continue;
 		      }
 		     if(rooted && 0==tsb.Length)
 		      {
-		      paln=rtt+paln;
+		      segment=rootPrefix+segment;
 		      }
-		     tsb.Append(paln+EmbeddedStrings.LookupString(-896205193));
-		     string stspt=tsb.ToString();
-		     if(Directory.Exists(stspt))
+		     tsb.Append(segment+EmbeddedStrings.LookupString(-896205193));
+		     string prefixPath=tsb.ToString();
+		     if(Directory.Exists(prefixPath))
 		      {
-		      DirectoryInfo subdir=new DirectoryInfo(stspt);
-		      Image simg=null;
-		      Icon sicn=IconExtractor.GetIcon(stspt);
-		      if(null!=sicn)
+		      DirectoryInfo subdir=new DirectoryInfo(prefixPath);
+		      Image segmentImage=null;
+		      Icon segmentIcon=IconExtractor.GetIcon(prefixPath);
+		      if(null!=segmentIcon)
 		       {
-		       simg=sicn.ToBitmap();
+		       segmentImage=segmentIcon.ToBitmap();
 		       }
-		      if(!sprdn)
+		      if(!separatorAdded)
 		       {
 		       ToolStripSeparator tsp=new ToolStripSeparator();
-		       ats.Add(tsp);
-		       sprdn=true;
+		       menuItems.Add(tsp);
+		       separatorAdded=true;
 		       }
 		      ToolStripMenuItem tsm=new ToolStripMenuItem();
-		      tsm.Text=new string(' ',ind)+paln.Replace(EmbeddedStrings.LookupString(-896241632),EmbeddedStrings.LookupString(-896241624));
+		      tsm.Text=new string(' ',ind)+segment.Replace(EmbeddedStrings.LookupString(-896241632),EmbeddedStrings.LookupString(-896241624));
 		      tsm.Tag=subdir;
-		      tsm.Image=simg;
+		      tsm.Image=segmentImage;
 		      tsm.Click+=new EventHandler(this.OnFolderClick);
-		      ats.Add(tsm);
+		      menuItems.Add(tsm);
 		      ind++;
 		      }
 		     }
 		    }
-		   ToolStripItem[] tslit=(ToolStripItem[])(ats.ToArray(typeof(ToolStripItem)));
-		   cms.Items.AddRange(tslit);
+		   ToolStripItem[] items=(ToolStripItem[])(menuItems.ToArray(typeof(ToolStripItem)));
+		   cms.Items.AddRange(items);
 		 
 		   cms.Show(this.listView,x,y);
 		   }
@@ -1564,10 +1559,10 @@ using System.Data;
 		 /// in OnSubmenuOpening, the first time the submenu opens.
 		 /// </summary>
 		 void AddLoadingPlaceholder(ToolStripMenuItem menuItem) {
-		  ToolStripMenuItem tmi=new ToolStripMenuItem(EmbeddedStrings.LookupString(-896205109));
-		  tmi.Tag=menuItem;
+		  ToolStripMenuItem placeholder=new ToolStripMenuItem(EmbeddedStrings.LookupString(-896205109));
+		  placeholder.Tag=menuItem;
 		  menuItem.DropDownOpening+=new EventHandler(this.OnSubmenuOpening);
-		  menuItem.DropDownItems.Add(tmi);
+		  menuItem.DropDownItems.Add(placeholder);
 		  }
 		 /// <summary>
 		 /// Replaces the placeholder with the folder's entries, plus a last item that opens the
@@ -1575,28 +1570,28 @@ using System.Data;
 		 /// </summary>
 		 void OnSubmenuOpening(object sender, EventArgs e) {
 		  ToolStripMenuItem tsm=(ToolStripMenuItem)(sender);
-		  FileSystemInfo mitn=(FileSystemInfo)(tsm.Tag);
-		  string stspt=mitn.FullName;
-		  DirectoryInfo subdir=new DirectoryInfo(stspt);
-		  FileSystemInfo[] ats=subdir.GetFileSystemInfos();
+		  FileSystemInfo folderInfo=(FileSystemInfo)(tsm.Tag);
+		  string folderPath=folderInfo.FullName;
+		  DirectoryInfo subdir=new DirectoryInfo(folderPath);
+		  FileSystemInfo[] entries=subdir.GetFileSystemInfos();
 		  
-		  if(0==ats.Length)
+		  if(0==entries.Length)
 		   {
 		   return;
 		   }
-		  ArrayList tsl=this.BuildEntryMenuItems(ats);
+		  ArrayList menuItems=this.BuildEntryMenuItems(entries);
 		  ToolStripSeparator tsep=new ToolStripSeparator();
-		  tsl.Add(tsep);
+		  menuItems.Add(tsep);
 		  ToolStripMenuItem tsm2=new ToolStripMenuItem();
 		  tsm2.Text=tsm.Text;
-		  tsm2.Tag=mitn;
+		  tsm2.Tag=folderInfo;
 		  tsm2.Image=tsm.Image;
 		  tsm2.Click+=new EventHandler(this.OnFolderClick);
-		  tsl.Add(tsm2);
+		  menuItems.Add(tsm2);
 		  
-		  ToolStripItem[] tslit=(ToolStripItem[])(tsl.ToArray(typeof(ToolStripItem)));
+		  ToolStripItem[] items=(ToolStripItem[])(menuItems.ToArray(typeof(ToolStripItem)));
 		  tsm.DropDownItems.Clear();
-		  tsm.DropDownItems.AddRange(tslit);
+		  tsm.DropDownItems.AddRange(items);
 		  }
 		 /// <summary>
 		 /// Returns folders first, then files, each group in the order given. Hidden entries are
@@ -1605,60 +1600,60 @@ using System.Data;
 		 /// </summary>
 		 ArrayList BuildEntryMenuItems(FileSystemInfo[] entries) {
 		  ArrayList retall=new ArrayList();
-		  ArrayList rtdir=new ArrayList();
-		  ArrayList rtfl=new ArrayList();
+		  ArrayList folderItems=new ArrayList();
+		  ArrayList fileItems=new ArrayList();
 		  for(int _=0;_<entries.Length;_++)
 		   {
 		   try
 		    {
-		    FileSystemInfo dfi=entries[_];
-		    string cm=dfi.Name;
-		    string stspt=dfi.FullName;
-		    string tt1=AppUtilities.GetFileDisplayName(stspt);
-		    if(0<tt1.Length)
+		    FileSystemInfo entry=entries[_];
+		    string name=entry.Name;
+		    string path=entry.FullName;
+		    string displayName=AppUtilities.GetFileDisplayName(path);
+		    if(0<displayName.Length)
 		     {
-		     cm=tt1;
+		     name=displayName;
 		     }
-		    Image nyf=null;
-		    Icon boifi=IconExtractor.GetIcon(stspt);
-		    if(null!=boifi)
+		    Image image=null;
+		    Icon icon=IconExtractor.GetIcon(path);
+		    if(null!=icon)
 		     {
-		     nyf=boifi.ToBitmap();
+		     image=icon.ToBitmap();
 		     }
-		    ToolStripMenuItem adpi=new ToolStripMenuItem();
-		    adpi.Text=cm.Replace(EmbeddedStrings.LookupString(-896241632),EmbeddedStrings.LookupString(-896241624));
-		    adpi.Image=nyf;
-		    adpi.Tag=dfi;
+		    ToolStripMenuItem menuItem=new ToolStripMenuItem();
+		    menuItem.Text=name.Replace(EmbeddedStrings.LookupString(-896241632),EmbeddedStrings.LookupString(-896241624));
+		    menuItem.Image=image;
+		    menuItem.Tag=entry;
 		    // in edit mode, show hidden info
-		    FileAttributes ata=dfi.Attributes;
+		    FileAttributes attributes=entry.Attributes;
 		    // The hidden check comes after the menu item is built, so a skipped entry has still
 		    // had its icon extracted.
-		    if(!this.showHidden && (ata & FileAttributes.Hidden)==FileAttributes.Hidden)
+		    if(!this.showHidden && (attributes & FileAttributes.Hidden)==FileAttributes.Hidden)
 		     {
 		     continue;
 		     }
-		    if((ata & FileAttributes.Directory)==FileAttributes.Directory)
+		    if((attributes & FileAttributes.Directory)==FileAttributes.Directory)
 		     {
-		     string[] ddtty=Directory.GetFileSystemEntries(stspt);
+		     string[] children=Directory.GetFileSystemEntries(path);
 
 		     // A non-empty folder opens a submenu on hover and opens in the shell on double-click.
 		     // An empty folder opens on a single click.
-		     if(0<ddtty.Length)
+		     if(0<children.Length)
 		      {
-		      this.AddLoadingPlaceholder(adpi);
-		      adpi.DoubleClickEnabled=true;
-		      adpi.DoubleClick+=new EventHandler(this.OnFolderDoubleClick);
+		      this.AddLoadingPlaceholder(menuItem);
+		      menuItem.DoubleClickEnabled=true;
+		      menuItem.DoubleClick+=new EventHandler(this.OnFolderDoubleClick);
 		      }
 		     else
 		      {
-		      adpi.Click+=new EventHandler(this.OnFolderClick);
+		      menuItem.Click+=new EventHandler(this.OnFolderClick);
 		      }
-		     rtdir.Add(adpi);
+		     folderItems.Add(menuItem);
 		     }
 		    else
 		     {
-		     adpi.Click+=new EventHandler(this.OnFileClick);
-		     rtfl.Add(adpi);
+		     menuItem.Click+=new EventHandler(this.OnFileClick);
+		     fileItems.Add(menuItem);
 		     }
 		    }
 		   catch
@@ -1667,45 +1662,45 @@ using System.Data;
 		    }
 		   }
 		  
-		  retall.AddRange(rtdir);
-		  retall.AddRange(rtfl);
+		  retall.AddRange(folderItems);
+		  retall.AddRange(fileItems);
 		  return(retall);
 		  }
 		 void OnFolderDoubleClick(object sender, EventArgs e) {
-		  ToolStripItem tsmt=(ToolStripItem)(sender);
-		  if(null!=tsmt.Tag)
+		  ToolStripItem menuItem=(ToolStripItem)(sender);
+		  if(null!=menuItem.Tag)
 		   {
-		   FileSystemInfo adrf=(FileSystemInfo)(tsmt.Tag);
-		   string fnta=adrf.FullName;
-		   if(Directory.Exists(fnta))
+		   FileSystemInfo info=(FileSystemInfo)(menuItem.Tag);
+		   string path=info.FullName;
+		   if(Directory.Exists(path))
 		    {
-		    AppUtilities.TryOpenPath(fnta);
+		    AppUtilities.TryOpenPath(path);
 		    }
 		   }
 		  }
 		
 		 void OnFolderClick(object sender, EventArgs e) {
-		  ToolStripItem tsmt=(ToolStripItem)(sender);
-		  if(null!=tsmt.Tag)
+		  ToolStripItem menuItem=(ToolStripItem)(sender);
+		  if(null!=menuItem.Tag)
 		   {
-		   FileSystemInfo adrf=(FileSystemInfo)(tsmt.Tag);
-		   string fnta=adrf.FullName;
-		   if(Directory.Exists(fnta))
+		   FileSystemInfo info=(FileSystemInfo)(menuItem.Tag);
+		   string path=info.FullName;
+		   if(Directory.Exists(path))
 		    {
-		    AppUtilities.TryOpenPath(fnta);
+		    AppUtilities.TryOpenPath(path);
 		    }
 		   }
 		  }
 		
 		 void OnFileClick(object sender, EventArgs e) {
-		  ToolStripItem tsmt=(ToolStripItem)(sender);
-		  if(null!=tsmt.Tag)
+		  ToolStripItem menuItem=(ToolStripItem)(sender);
+		  if(null!=menuItem.Tag)
 		   {
-		   FileSystemInfo adrf=(FileSystemInfo)(tsmt.Tag);
-		   string fnta=adrf.FullName;
-		   if(File.Exists(fnta))
+		   FileSystemInfo info=(FileSystemInfo)(menuItem.Tag);
+		   string path=info.FullName;
+		   if(File.Exists(path))
 		    {
-		    AppUtilities.TryOpenPath(fnta);
+		    AppUtilities.TryOpenPath(path);
 		    }
 		   }
 		  }
@@ -1722,107 +1717,107 @@ using System.Data;
 		this.dropReady=false;
 		this.droppedEntries=null;
 		// ComText
-		  object obj1=e.Data.GetData(DataFormats.Text);
+		  object textData=e.Data.GetData(DataFormats.Text);
 		// FileDrop
-		  object obj2=e.Data.GetData(DataFormats.FileDrop);
+		  object fileData=e.Data.GetData(DataFormats.FileDrop);
 		  // Every name and value is cut to at most this many characters. For example, with a limit
 		  // of 5, "abcdefg" becomes "abcde".
-		  int nama_hani=ThemeCatalog.MaxBufferSize;
+		  int maxLength=ThemeCatalog.MaxBufferSize;
 		
-		  if(null!=obj1)
+		  if(null!=textData)
 		   {
-		   string otal=obj1.ToString();
+		   string text=textData.ToString();
 		   // Line breaks are normalised first, so that a single split separates one entry per
 		   // line.
-		   otal=otal.Replace(EmbeddedStrings.LookupString(-896212899),EmbeddedStrings.LookupString(-896217785));
-		   otal=otal.Replace('\r','\n');
-		   string[] lasi=System.Text.RegularExpressions.Regex.Split(otal,EmbeddedStrings.LookupString(-896217785));
-		   ArrayList rtal=new ArrayList();
-		   for(int _=0;_<lasi.Length;_++)
+		   text=text.Replace(EmbeddedStrings.LookupString(-896212899),EmbeddedStrings.LookupString(-896217785));
+		   text=text.Replace('\r','\n');
+		   string[] lines=System.Text.RegularExpressions.Regex.Split(text,EmbeddedStrings.LookupString(-896217785));
+		   ArrayList entries=new ArrayList();
+		   for(int _=0;_<lines.Length;_++)
 		    {
-		     string ttax=lasi[_];
-		     if(0==ttax.Trim().Length)
+		     string line=lines[_];
+		     if(0==line.Trim().Length)
 		      {
 		      continue;
 		      }
-		     string[] lbsal=System.Text.RegularExpressions.Regex.Split(ttax,EmbeddedStrings.LookupString(-896212924));
-		     int lbsla=lbsal.Length;
+		     string[] parts=System.Text.RegularExpressions.Regex.Split(line,EmbeddedStrings.LookupString(-896212924));
+		     int partCount=parts.Length;
 		     // A line holding the separator is treated as name and value. Only the first two parts
 		     // are kept, each cleaned and cut, and then joined again.
-		     if(1<lbsla)
+		     if(1<partCount)
 		      {
-		      string magt=lbsal[0];
-		      magt=magt.Trim();
-		      magt=magt.Replace(EmbeddedStrings.LookupString(-896212899),string.Empty);
-		      magt=magt.Replace(EmbeddedStrings.LookupString(-896217777),string.Empty);
-		      magt=magt.Replace(EmbeddedStrings.LookupString(-896217785),string.Empty);
-		      magt=magt.Replace(EmbeddedStrings.LookupString(-896212924),string.Empty);
-		      int length=magt.Length;
-		      if(nama_hani<length)
+		      string namePart=parts[0];
+		      namePart=namePart.Trim();
+		      namePart=namePart.Replace(EmbeddedStrings.LookupString(-896212899),string.Empty);
+		      namePart=namePart.Replace(EmbeddedStrings.LookupString(-896217777),string.Empty);
+		      namePart=namePart.Replace(EmbeddedStrings.LookupString(-896217785),string.Empty);
+		      namePart=namePart.Replace(EmbeddedStrings.LookupString(-896212924),string.Empty);
+		      int length=namePart.Length;
+		      if(maxLength<length)
 		       {
-		       length=nama_hani;
+		       length=maxLength;
 		       }
-		      magt=magt.Substring(0,length);
-		      string lmg=lbsal[1];
-		      lmg=lmg.Trim();
-		      lmg=lmg.Replace(EmbeddedStrings.LookupString(-896212899),string.Empty);
-		      lmg=lmg.Replace(EmbeddedStrings.LookupString(-896217777),string.Empty);
-		      lmg=lmg.Replace(EmbeddedStrings.LookupString(-896217785),string.Empty);
-		      lmg=lmg.Replace(EmbeddedStrings.LookupString(-896212924),string.Empty);
-		      int length2=lmg.Length;
-		      if(nama_hani<length2)
+		      namePart=namePart.Substring(0,length);
+		      string valuePart=parts[1];
+		      valuePart=valuePart.Trim();
+		      valuePart=valuePart.Replace(EmbeddedStrings.LookupString(-896212899),string.Empty);
+		      valuePart=valuePart.Replace(EmbeddedStrings.LookupString(-896217777),string.Empty);
+		      valuePart=valuePart.Replace(EmbeddedStrings.LookupString(-896217785),string.Empty);
+		      valuePart=valuePart.Replace(EmbeddedStrings.LookupString(-896212924),string.Empty);
+		      int length2=valuePart.Length;
+		      if(maxLength<length2)
 		       {
-		       length2=nama_hani;
+		       length2=maxLength;
 		       }
-		      lmg=lmg.Substring(0,length2);
-		      ttax=magt+EmbeddedStrings.LookupString(-896212924)+lmg;
+		      valuePart=valuePart.Substring(0,length2);
+		      line=namePart+EmbeddedStrings.LookupString(-896212924)+valuePart;
 		      }
 		     else
 		      {
-		      string paln=lbsal[0];
-		      paln=paln.Trim();
-		      paln=paln.Replace(EmbeddedStrings.LookupString(-896212899),string.Empty);
-		      paln=paln.Replace(EmbeddedStrings.LookupString(-896217777),string.Empty);
-		      paln=paln.Replace(EmbeddedStrings.LookupString(-896217785),string.Empty);
-		      paln=paln.Replace(EmbeddedStrings.LookupString(-896212924),string.Empty);
-		      int length=paln.Length;
-		      if(nama_hani<length)
+		      string part=parts[0];
+		      part=part.Trim();
+		      part=part.Replace(EmbeddedStrings.LookupString(-896212899),string.Empty);
+		      part=part.Replace(EmbeddedStrings.LookupString(-896217777),string.Empty);
+		      part=part.Replace(EmbeddedStrings.LookupString(-896217785),string.Empty);
+		      part=part.Replace(EmbeddedStrings.LookupString(-896212924),string.Empty);
+		      int length=part.Length;
+		      if(maxLength<length)
 		       {
-		       length=nama_hani;
+		       length=maxLength;
 		       }
-		      paln=paln.Substring(0,length);
-		      ttax=paln;
+		      part=part.Substring(0,length);
+		      line=part;
 		      }
-		    rtal.Add(ttax);		     
+		    entries.Add(line);		     
 		    }
-		   rtal.TrimToSize();
-		   this.droppedEntries=(string[])(rtal.ToArray(typeof(string)));
+		   entries.TrimToSize();
+		   this.droppedEntries=(string[])(entries.ToArray(typeof(string)));
 		
 		   this.dropReady=true;
 		   }
 		  // When the drop carries both text and a file list, the file list replaces the text
 		  // entries. Its paths are sorted before use.
-		  if(null!=obj2)
+		  if(null!=fileData)
 		   {
-		   Type obt=obj2.GetType();
-		   if(obt==typeof(string[]))
+		   Type dataType=fileData.GetType();
+		   if(dataType==typeof(string[]))
 		    {
-		    ArrayList lar=new ArrayList();
-		    string[] aras=(string[])(obj2);
-		    foreach(string bn in aras)
+		    ArrayList paths=new ArrayList();
+		    string[] files=(string[])(fileData);
+		    foreach(string file in files)
 		     {
-		     string xx=bn;
-		     int tith=xx.Length;
-		     if(nama_hani<tith)
+		     string path=file;
+		     int pathLength=path.Length;
+		     if(maxLength<pathLength)
 		      {
-		      tith=nama_hani;
+		      pathLength=maxLength;
 		      }
-		     xx=xx.Substring(0,tith);
-		     lar.Add(xx); 
+		     path=path.Substring(0,pathLength);
+		     paths.Add(path); 
 		     }
-		    lar.Sort();
-		    lar.TrimToSize();
-		    this.droppedEntries=(string[])(lar.ToArray(typeof(string)));
+		    paths.Sort();
+		    paths.TrimToSize();
+		    this.droppedEntries=(string[])(paths.ToArray(typeof(string)));
 		    this.dropReady=true;
 		    }
 		   }
@@ -1838,17 +1833,17 @@ using System.Data;
 		  if(!this.dropReady)
 		   {
 		   // listview のアイテムのドラッグ可
-		   bool ggwp=true;
+		   bool rejectDrag=true;
 		   if(e.Data.GetDataPresent(typeof(ListViewItem)))
 		    {
 		    ListViewItem lvi=(ListViewItem)(e.Data.GetData(typeof(ListViewItem)));
 		    if(null!=lvi.Tag && lvi.Tag.GetType()==typeof(System.Data.DataRow))
 		     {
-		     ggwp=false;
+		     rejectDrag=false;
 		     }
 		    }
 		
-		   if(ggwp)
+		   if(rejectDrag)
 		    {
 		    e.Effect=DragDropEffects.None;
 		    return;
@@ -1867,12 +1862,12 @@ using System.Data;
 		   }
 		  if(MouseButtons.Left==e.Button)
 		   {
-		   object bnm=e.Item;
-		   if(null!=bnm)
+		   object dragged=e.Item;
+		   if(null!=dragged)
 		    {
-		    ListViewItem lvi=(ListViewItem)(bnm);
-		    ListView nm1=lvi.ListView;
-		    DragDropEffects nga=nm1.DoDragDrop(e.Item,DragDropEffects.All);
+		    ListViewItem lvi=(ListViewItem)(dragged);
+		    ListView ownerList=lvi.ListView;
+		    ownerList.DoDragDrop(e.Item,DragDropEffects.All);
 		    }
 		   }
 		  }
@@ -1885,34 +1880,34 @@ using System.Data;
 		  // waits for it to finish before taking the next entry.
 		  if(null!=this.droppedEntries)
 		   {
-		   int aar=this.droppedEntries.Length;
-		   Form efm=this.FindForm();
+		   int entryCount=this.droppedEntries.Length;
+		   Form form=this.FindForm();
 		
-		   bool disp=false;
+		   bool disableForm=false;
 		   // Several entries, or a single web address, can take a while. The form is disabled
 		   // meanwhile and re-enabled in finally.
-		   if(1<aar)
+		   if(1<entryCount)
 		    {
-		    disp=true;
+		    disableForm=true;
 		    }
-		    else if(1==aar)
+		    else if(1==entryCount)
 		     {
-		     string wwnt=this.droppedEntries[0];
-		     ItemKind t1t=AppUtilities.GetPathKind(wwnt);
-		     if(t1t==ItemKind.NormalLink)
+		     string entry=this.droppedEntries[0];
+		     ItemKind firstKind=AppUtilities.GetPathKind(entry);
+		     if(firstKind==ItemKind.NormalLink)
 		      {
-		      disp=true;
+		      disableForm=true;
 		      }
 		     }
-		   if(disp)
+		   if(disableForm)
 		    {
-		    efm.Enabled=false;
+		    form.Enabled=false;
 		    }
 		   try
 		    {
 		    if(this.dropReady)
 		     {
-		     int mg=0;
+		     int index=0;
 		     while(true)
 		      {
 		      // Pumping messages lets DocumentTitleChanged run and clear navigating. Until then,
@@ -1920,27 +1915,27 @@ using System.Data;
 		      Application.DoEvents();
 		      if(!this.navigating)
 		       {
-		       if(mg==aar)
+		       if(index==entryCount)
 		        {
 		        break;
 		        }
-		        string wwnt=this.droppedEntries[mg];
+		        string entry=this.droppedEntries[index];
 		
-		        ItemKind ctow=ItemKind.FileLink;
+		        ItemKind linkType=ItemKind.FileLink;
 		        string title=string.Empty;
-		        string euo=string.Empty;
-		        title=wwnt;
-		        euo=wwnt;
-		        ctow=AppUtilities.GetPathKind(wwnt);
+		        string target=string.Empty;
+		        title=entry;
+		        target=entry;
+		        linkType=AppUtilities.GetPathKind(entry);
 		
-		        switch(ctow)
+		        switch(linkType)
 		         {
 		         case ItemKind.FileLink:
-		          bool sattr=false;
+		          bool useDisplayName=false;
 		          try
 		           {
-		           FileVersionInfo gyf=AppUtilities.GetFileVersionInfo(wwnt);
-		           title=gyf.ProductName;
+		           FileVersionInfo versionInfo=AppUtilities.GetFileVersionInfo(entry);
+		           title=versionInfo.ProductName;
 		           if(null==title)
 		            {
 		            title=string.Empty;
@@ -1949,26 +1944,26 @@ using System.Data;
 		           }
 		          catch
 		           {
-		           sattr=true;
+		           useDisplayName=true;
 		           }
 		          if(0==title.Length)
 		           {
-		           sattr=true;
+		           useDisplayName=true;
 		           }
-		          if(sattr)
+		          if(useDisplayName)
 		           {
-		           title=AppUtilities.GetFileDisplayName(wwnt);
+		           title=AppUtilities.GetFileDisplayName(entry);
 		           }
 		          break;
 		         case ItemKind.FolderLink:
-		          title=AppUtilities.GetFileDisplayName(wwnt);
+		          title=AppUtilities.GetFileDisplayName(entry);
 		          break;
 		         case ItemKind.NormalLink:
 		          try
 		           {
 		           // navigating is set only after Navigate returns. If Navigate throws, the entry
 		           // is still added, with the address as its title.
-		           this.titleBrowser.Navigate(new Uri(euo));
+		           this.titleBrowser.Navigate(new Uri(target));
 		           this.navigating=true;
 		           }
 		          catch
@@ -1978,36 +1973,36 @@ using System.Data;
 		         case ItemKind.RunComm:
 		          // A run command given as "title<sep>command" is split on the separator. Without
 		          // a separator, the whole text is both title and command.
-		          string[] rnbc2=Regex.Split(wwnt,EmbeddedStrings.LookupString(-896212924));
-		          int rnblen=rnbc2.Length;
-		          if(1<rnblen)
+		          string[] parts=Regex.Split(entry,EmbeddedStrings.LookupString(-896212924));
+		          int partCount=parts.Length;
+		          if(1<partCount)
 		           {
-		           title=rnbc2[0];
-		           euo=rnbc2[1];
+		           title=parts[0];
+		           target=parts[1];
 		           }
 		          else
 		           {
-		           title=rnbc2[0];
-		           euo=rnbc2[0];
+		           title=parts[0];
+		           target=parts[0];
 		           }
 		          break;
 		         // Anything unrecognised is stored as a file link.
 		         case ItemKind.UnknownLink:
-		          ctow=ItemKind.FileLink;
+		          linkType=ItemKind.FileLink;
 		          break;
 		         }
 		        title=AppUtilities.TruncateLeft(title,ThemeCatalog.MaxBufferSize);
-		        int dstw=(int)(ctow);
-		        ListViewItem lvi=AddItem(LinkKind.NormalLink,title,euo,dstw.ToString());
+		        int linkTypeValue=(int)(linkType);
+		        ListViewItem lvi=AddItem(LinkKind.NormalLink,title,target,linkTypeValue.ToString());
 		        // The new item is remembered so that the page title, once it arrives, can replace
 		        // the placeholder name.
-		        if(ItemKind.NormalLink==ctow)
+		        if(ItemKind.NormalLink==linkType)
 		         {
 		         DataRow dr=(DataRow)(lvi.Tag);
 		         this.pendingTitleItem=lvi;
 		         this.pendingTitleRow=dr;
 		         }
-		       mg++;
+		       index++;
 		       }
 		      }
 		     // Clearing the cache means a later drag must go through OnDragEnter again.
@@ -2022,13 +2017,13 @@ using System.Data;
 		   finally
 		    {
 		    this.navigating=false;
-		    efm.Enabled=true;
+		    form.Enabled=true;
 		    }
 		   }
 		  else
 		   {
 		   // リストビュー上からの選択完了
-		   bool byt=false;
+		   bool isRow=false;
 		   DataRow dr=null;
 		   if(e.Data.GetDataPresent(typeof(ListViewItem)))
 		    {
@@ -2036,10 +2031,10 @@ using System.Data;
 		    if(null!=lvi.Tag && lvi.Tag.GetType()==typeof(DataRow))
 		     {
 		     dr=(DataRow)(lvi.Tag);
-		     byt=true;
+		     isRow=true;
 		     }
 		    }
-		   if(!byt)
+		   if(!isRow)
 		    {
 		    return;
 		    }
@@ -2053,12 +2048,12 @@ using System.Data;
 		     return;
 		     }
 		
-		    int dtigt=Convert.ToInt32(dr[LinkTypeField]);
-		    ItemKind dtigt2=(ItemKind)(dtigt);
+		    int linkTypeValue=Convert.ToInt32(dr[LinkTypeField]);
+		    ItemKind linkType=(ItemKind)(linkTypeValue);
 		
-		    string cm=dr[NameField].ToString();
+		    string name=dr[NameField].ToString();
 		    string dt=dr[DataField].ToString();
-		    switch(dtigt2)
+		    switch(linkType)
 		     {
 		     case ItemKind.NormalLink:
 		      try
@@ -2072,21 +2067,21 @@ using System.Data;
 		       }
 		      break;
 		     case ItemKind.UnknownLink:
-		      dtigt2=ItemKind.FileLink;
+		      linkType=ItemKind.FileLink;
 		      break;
 		     case ItemKind.FileLink:
 		      break;
 		     case ItemKind.FolderLink:
 		      break;
 		     }
-		    cm=AppUtilities.TruncateLeft(cm,ThemeCatalog.MaxBufferSize);
-		    int ntiw=(int)(dtigt2);
-		    ListViewItem nani=AddItem(LinkKind.NormalLink,cm,dt,ntiw.ToString());
-		    if(ItemKind.NormalLink==dtigt2)
+		    name=AppUtilities.TruncateLeft(name,ThemeCatalog.MaxBufferSize);
+		    int newLinkTypeValue=(int)(linkType);
+		    ListViewItem newItem=AddItem(LinkKind.NormalLink,name,dt,newLinkTypeValue.ToString());
+		    if(ItemKind.NormalLink==linkType)
 		     {
-		     DataRow ndr=(DataRow)(nani.Tag);
-		     this.pendingTitleItem=nani;
-		     this.pendingTitleRow=ndr;
+		     DataRow newRow=(DataRow)(newItem.Tag);
+		     this.pendingTitleItem=newItem;
+		     this.pendingTitleRow=newRow;
 		     }
 		    }
 		   catch
@@ -2109,16 +2104,16 @@ using System.Data;
 		
 		   if(null != this.titleBrowser.Document)
 		    {
-		    string cmg=AppUtilities.TruncateLeft(this.titleBrowser.Document.Title,ThemeCatalog.MaxBufferSize);
-		    if(0<cmg.Length)
+		    string title=AppUtilities.TruncateLeft(this.titleBrowser.Document.Title,ThemeCatalog.MaxBufferSize);
+		    if(0<title.Length)
 		     {
 		     if(null != this.pendingTitleItem)
 		      {
-		      this.pendingTitleItem.Text = cmg;
+		      this.pendingTitleItem.Text = title;
 		      }
 		     if(null != this.pendingTitleRow)
 		      {
-		      this.pendingTitleRow[NameField]=cmg;
+		      this.pendingTitleRow[NameField]=title;
 		      }
 		     }
 		    }
@@ -2149,7 +2144,7 @@ using System.Data;
 		 /// Returns Unknow when nothing is selected or the stored type is not numeric.
 		 /// </summary>
 		 LinkKind GetSelectedLinkKind() {
-		  LinkKind logt=LinkKind.Unknow;
+		  LinkKind itemType=LinkKind.Unknow;
 		  // 前処理
 		  if(0<this.listView.SelectedItems.Count)
 		   {
@@ -2157,13 +2152,13 @@ using System.Data;
 		   DataRow dr=(DataRow)(lvi.Tag);
 		    try
 		     {
-		     logt=(LinkKind)(Convert.ToInt32(dr[ItemTypeField]));
+		     itemType=(LinkKind)(Convert.ToInt32(dr[ItemTypeField]));
 		     }
 		    catch
 		     {
 		     }
 		  }
-		  return(logt);
+		  return(itemType);
 		  }
 		 void ResizeListColumns() {
 		  this.listView.ResizeColumns();
