@@ -9,7 +9,7 @@ using System.Threading;
 
 public sealed partial class TreeEditorControl : UserControl
 {
-    private PropertyEventHandler _itemOpened;
+    private PropertyEventHandler _itemRemoved;
     private ResultEventHandler _selectionChanged;
     private DataTable _table;
     private bool _isRefreshing = false;
@@ -76,10 +76,10 @@ public sealed partial class TreeEditorControl : UserControl
     #endregion
 
     //UserControl 公開メソッド-----//
-    internal void AddItemOpenedHandler(PropertyEventHandler value)
+    internal void AddItemRemovedHandler(PropertyEventHandler value)
     {
         PropertyEventHandler prev2;
-        PropertyEventHandler prev3 = _itemOpened;
+        PropertyEventHandler prev3 = _itemRemoved;
         do
         {
             prev2 = prev3;
@@ -87,22 +87,22 @@ public sealed partial class TreeEditorControl : UserControl
             // This is a lock-free add. If another thread replaced the handler list between the
             // read and the swap, CompareExchange returns that newer list and the loop combines
             // again, so no subscription is lost.
-            prev3 = Interlocked.CompareExchange(ref _itemOpened, value2, prev2);
+            prev3 = Interlocked.CompareExchange(ref _itemRemoved, value2, prev2);
         }
         while (prev3 != prev2);
     }
 
-    internal void RemoveItemOpenedHandler(PropertyEventHandler value)
+    internal void RemoveItemRemovedHandler(PropertyEventHandler value)
     {
         PropertyEventHandler prev2;
-        PropertyEventHandler prev3 = _itemOpened;
+        PropertyEventHandler prev3 = _itemRemoved;
         do
         {
             prev2 = prev3;
             // This is the same retry loop as the add. Removing a handler that was never added
             // leaves the list unchanged, and the loop then ends on the first pass.
             PropertyEventHandler value2 = (PropertyEventHandler)Delegate.Remove(prev2, value);
-            prev3 = Interlocked.CompareExchange(ref _itemOpened, value2, prev2);
+            prev3 = Interlocked.CompareExchange(ref _itemRemoved, value2, prev2);
         }
         while (prev3 != prev2);
     }
@@ -152,7 +152,7 @@ public sealed partial class TreeEditorControl : UserControl
         // The tree is rebuilt at once, so ORDER in the new table is renumbered 0..n-1 as soon as
         // it is set.
         updatetreeview();
-        pbotctrl();
+        UpdateButtonStates();
     }
 
     /// <summary>
@@ -289,7 +289,7 @@ public sealed partial class TreeEditorControl : UserControl
         // SetImageList before Load is the one used.
         setimage();
         updatetreeview();
-        pbotctrl();
+        UpdateButtonStates();
     }
 
     /// <summary>
@@ -359,7 +359,7 @@ public sealed partial class TreeEditorControl : UserControl
                 TreeNode prPj = _treeview.Nodes.Add(pjName);
                 prPj.Tag = drPjROW;
 
-                rilevelsetter(prPj);
+                SetNodeImage(prPj);
                 // ORDER is rewritten to 0..n-1 in display order on every rebuild, so after a name
                 // sort the table keeps the new order. For example, rows with ORDER 5, 9 and 12
                 // become 0, 1 and 2.
@@ -377,12 +377,12 @@ public sealed partial class TreeEditorControl : UserControl
     /// 各ノードのイメージを設定する
     /// </summary>
     /// <param name="node"></param>
-    private void rilevelsetter(TreeNode node)
+    private void SetNodeImage(TreeNode node)
     {
         node.ImageIndex = 0;
     }
 
-    private void pupdateorder()
+    private void UpdateOrderColumn()
     {
         foreach (TreeNode ndRoot in _treeview.Nodes)
         {
@@ -447,7 +447,7 @@ public sealed partial class TreeEditorControl : UserControl
             TreeNode newNode = _treeview.Nodes.Add(level);
             newNode.Tag = drNew;
 
-            rilevelsetter(newNode);
+            SetNodeImage(newNode);
             // Setting the selection raises AfterSelect, so listeners receive the new MAPID before
             // the caller starts label editing.
             _treeview.SelectedNode = newNode;
@@ -505,7 +505,7 @@ public sealed partial class TreeEditorControl : UserControl
     /// 指定階層のアイテム削除を行う
     /// </summary>
     /// <returns></returns>
-    internal void OpenNode()
+    internal void RemoveSelectedNode()
     {
         if (_treeview.SelectedNode == null)
             return;
@@ -517,18 +517,18 @@ public sealed partial class TreeEditorControl : UserControl
         // afterwards.
         string idValue = drSelect[SMAPID].ToString();
 
-        bool bdel = _treeview.RemoveNode(ndSelect, true);
+        bool removed = _treeview.RemoveNode(ndSelect, true);
 
         // Listeners are told only when RemoveNode reports that the node was actually removed.
-        if (!bdel)
+        if (!removed)
             return;
 
         //削除したときのイベント
-        if (_itemOpened != null)
+        if (_itemRemoved != null)
         {
-            TextHolder2 rsmcc = new TextHolder2();
-            rsmcc.Text(idValue);
-            _itemOpened(this, rsmcc);
+            TextHolder2 eventArgs = new TextHolder2();
+            eventArgs.Text(idValue);
+            _itemRemoved(this, eventArgs);
         }
     }
 
@@ -547,7 +547,7 @@ public sealed partial class TreeEditorControl : UserControl
 
             // The table's ORDER values are copied from the nodes' new positions, so the next
             // rebuild keeps the moved order.
-            pupdateorder();
+            UpdateOrderColumn();
         }
         finally
         {
@@ -565,7 +565,7 @@ public sealed partial class TreeEditorControl : UserControl
             this._isRefreshing = true;
             _treeview.MoveSelectedNodeDown();
 
-            pupdateorder();
+            UpdateOrderColumn();
         }
         finally
         {
@@ -577,26 +577,26 @@ public sealed partial class TreeEditorControl : UserControl
     /// 名称順に並べ替えて再表示する
     /// </summary>
     /// <param name="editFlag"></param>
-    internal void DuplicateNode(bool editFlag)
+    internal void SortByName(bool descending)
     {
         // The selected key is saved because the rebuild clears the tree and its selection. The
         // same item is selected again afterwards by its key.
         string strOld = GetTree().GetSelectedKey();
 
-        // The NAME column is the sort key. editFlag adds "desc", so false sorts ascending and true
+        // The NAME column is the sort key. descending adds "desc", so false sorts ascending and true
         // sorts descending.
         string strFilt = SNAME;
 
-        if (editFlag)
+        if (descending)
             strFilt = strFilt + " desc";
 
         updatetreeview(strFilt);
         // ORDER is set again from node positions, so the table matches exactly what is shown after
         // the sort.
-        pupdateorder();
+        UpdateOrderColumn();
         GetTree().SelectNodeByKey(strOld);
         // Button states are refreshed because the selection may have changed during the rebuild.
-        pbotctrl();
+        UpdateButtonStates();
     }
 
     private void _cms_Opening(object sender, CancelEventArgs e)
@@ -607,7 +607,7 @@ public sealed partial class TreeEditorControl : UserControl
             this.Cursor = Cursors.WaitCursor;
             // Enabled states are recomputed just before the menu appears, so items that need a
             // selection are disabled when nothing is selected.
-            pbotctrl();
+            UpdateButtonStates();
         }
         catch (Exception ex)
         {
@@ -669,7 +669,7 @@ public sealed partial class TreeEditorControl : UserControl
         {
             // ハンドル要求イベント処理
             this.Cursor = Cursors.WaitCursor;
-            this.OpenNode();
+            this.RemoveSelectedNode();
         }
         catch (Exception ex)
         {
@@ -726,7 +726,7 @@ public sealed partial class TreeEditorControl : UserControl
         {
             // ハンドル要求イベント処理
             this.Cursor = Cursors.WaitCursor;
-            this.DuplicateNode(false);
+            this.SortByName(false);
         }
         catch (Exception ex)
         {
@@ -745,7 +745,7 @@ public sealed partial class TreeEditorControl : UserControl
         {
             // ハンドル要求イベント処理
             this.Cursor = Cursors.WaitCursor;
-            this.DuplicateNode(true);
+            this.SortByName(true);
         }
         catch (Exception ex)
         {
@@ -790,7 +790,7 @@ public sealed partial class TreeEditorControl : UserControl
         {
             // ハンドル要求イベント処理
             this.Cursor = Cursors.WaitCursor;
-            this.OpenNode();
+            this.RemoveSelectedNode();
         }
         catch (Exception ex)
         {
@@ -812,7 +812,7 @@ public sealed partial class TreeEditorControl : UserControl
             this.Cursor = Cursors.WaitCursor;
 
             // ボタンの制御
-            pbotctrl();
+            UpdateButtonStates();
 
             // newFlg tells listeners whether anything is selected. With no selection they get a
             // null node and an empty label.
@@ -860,7 +860,7 @@ public sealed partial class TreeEditorControl : UserControl
         }
     }
 
-    private void pbotctrl()
+    private void UpdateButtonStates()
     {
         // New and the sort commands are never disabled here, so they stay usable with an empty
         // tree or no selection.
@@ -897,6 +897,6 @@ public sealed partial class TreeEditorControl : UserControl
         _treeview.Nodes.Clear();
 
         // ボタンの制御
-        pbotctrl();
+        UpdateButtonStates();
     }
 }
