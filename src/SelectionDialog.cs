@@ -79,9 +79,9 @@ public sealed class SelectionDialog : OkCancelDialog
 		return sourceList;
 	}
 	
-	internal void PageList(ListView @as)
+	internal void PageList(ListView value)
 	{
-		sourceList = @as;
+		sourceList = value;
 	}
 	
 	internal ListView.CheckedIndexCollection CheckedPages()
@@ -102,12 +102,12 @@ public sealed class SelectionDialog : OkCancelDialog
 	/// <summary>
 	/// Only the name and size are handed to the picker; style, such as bold or italic, is dropped.
 	/// </summary>
-	internal void SetFont(Font @as)
+	internal void SetFont(Font value)
 	{
-		string by = @as.Name;
-		float cb = @as.Size;
-		fontPicker.SetSelectedFontName(by);
-		fontPicker.SetSelectedSize(cb);
+		string fontName = value.Name;
+		float fontSize = value.Size;
+		fontPicker.SetSelectedFontName(fontName);
+		fontPicker.SetSelectedSize(fontSize);
 	}
 	
 	internal Color GetTint()
@@ -115,12 +115,12 @@ public sealed class SelectionDialog : OkCancelDialog
 		return colorPicker.GetColor();
 	}
 	
-	internal void SetTint(Color @as)
+	internal void SetTint(Color value)
 	{
-		tint = @as;
+		tint = value;
 	}
 	
-	private void SelectionDialog_Load(object @as, EventArgs by)
+	private void SelectionDialog_Load(object sender, EventArgs e)
 	{
 		if (this.DesignMode) {
 			return;
@@ -141,12 +141,12 @@ public sealed class SelectionDialog : OkCancelDialog
 			pagesMenu.SetAllChecked(true);
 			targetsMenu.SetAllChecked(true);
 		}
-		catch (Exception cb) {
-			AppUtilities.ShowError(this, cb);
+		catch (Exception ex) {
+			AppUtilities.ShowError(this, ex);
 		}
 	}
 	
-	private void ColorSamplePanel_Paint(object @as, PaintEventArgs by)
+	private void ColorSamplePanel_Paint(object sender, PaintEventArgs e)
 	{
 		if (this.DesignMode) {
 			return;
@@ -154,36 +154,36 @@ public sealed class SelectionDialog : OkCancelDialog
 		try {
 			try {
 				this.Cursor = Cursors.WaitCursor;
-				Color cb = colorPicker.GetColor();
-				Color @do = Color.DimGray;
-				Color @if = Color.Black;
-				RectangleF @in = new RectangleF(0f, 0f, colorSamplePanel.Width, colorSamplePanel.Height);
-				// Inset by one pixel on every side so the centred text stays inside the one-pixel
+				Color sampleColor = colorPicker.GetColor();
+				Color frameColor = Color.DimGray;
+				Color textColor = Color.Black;
+				RectangleF bounds = new RectangleF(0f, 0f, colorSamplePanel.Width, colorSamplePanel.Height);
+				// Inset e one pixel g every side so the centred text stays inside the one-pixel
 				// frame drawn round the edge.
-				RectangleF @is = new RectangleF(1f, 1f, colorSamplePanel.Width - 2, colorSamplePanel.Height - 2);
-				Graphics on = by.Graphics;
+				RectangleF textBounds = new RectangleF(1f, 1f, colorSamplePanel.Width - 2, colorSamplePanel.Height - 2);
+				Graphics g = e.Graphics;
 				// A top-to-bottom fade from white into the picked colour, filling the whole panel.
-				System.Drawing.Drawing2D.LinearGradientBrush @or = new System.Drawing.Drawing2D.LinearGradientBrush(@in, Color.White, cb, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
-				Pen pv = new Pen(@do);
-				Brush @add = new SolidBrush(@if);
-				StringFormat @and = new StringFormat();
-				@and.Alignment = StringAlignment.Center;
-				@and.LineAlignment = StringAlignment.Center;
+				System.Drawing.Drawing2D.LinearGradientBrush fillBrush = new System.Drawing.Drawing2D.LinearGradientBrush(bounds, Color.White, sampleColor, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+				Pen framePen = new Pen(frameColor);
+				Brush textBrush = new SolidBrush(textColor);
+				StringFormat format = new StringFormat();
+				format.Alignment = StringAlignment.Center;
+				format.LineAlignment = StringAlignment.Center;
 				try {
-					on.FillRectangle(@or, @in);
+					g.FillRectangle(fillBrush, bounds);
 					// Width and height are one less than the panel because DrawRectangle's outline
 					// reaches one pixel past the given size.
-					on.DrawRectangle(pv, 0, 0, colorSamplePanel.Width - 1, colorSamplePanel.Height - 1);
-					on.DrawString(EmbeddedStrings.LookupString(-896211975), colorSamplePanel.Font, @add, @is, @and);
+					g.DrawRectangle(framePen, 0, 0, colorSamplePanel.Width - 1, colorSamplePanel.Height - 1);
+					g.DrawString(EmbeddedStrings.LookupString(-896211975), colorSamplePanel.Font, textBrush, textBounds, format);
 				}
 				finally {
-					@or.Dispose();
-					pv.Dispose();
-					@add.Dispose();
+					fillBrush.Dispose();
+					framePen.Dispose();
+					textBrush.Dispose();
 				}
 			}
-			catch (Exception @for) {
-				AppUtilities.ShowError(this, @for);
+			catch (Exception ex) {
+				AppUtilities.ShowError(this, ex);
 			}
 		}
 		finally {
@@ -191,15 +191,15 @@ public sealed class SelectionDialog : OkCancelDialog
 		}
 	}
 	
-	private void FontPicker_FontChanged(object @as, FontChangedEventArgs by)
+	private void FontPicker_FontChanged(object sender, FontChangedEventArgs e)
 	{
 		try {
 			try {
 				this.Cursor = Cursors.WaitCursor;
-				sampleLabel.Font = by.GetSelectedFont();
+				sampleLabel.Font = e.GetSelectedFont();
 			}
-			catch (Exception cb) {
-				AppUtilities.ShowError(this, cb);
+			catch (Exception ex) {
+				AppUtilities.ShowError(this, ex);
 			}
 		}
 		finally {
@@ -207,7 +207,7 @@ public sealed class SelectionDialog : OkCancelDialog
 		}
 	}
 	
-	private void ColorPicker_ColorChanged(object @as, ColorEventArgs by)
+	private void ColorPicker_ColorChanged(object sender, ColorEventArgs e)
 	{
 		try {
 			try {
@@ -216,8 +216,8 @@ public sealed class SelectionDialog : OkCancelDialog
 				// handler returns.
 				colorSamplePanel.Refresh();
 			}
-			catch (Exception cb) {
-				AppUtilities.ShowError(this, cb);
+			catch (Exception ex) {
+				AppUtilities.ShowError(this, ex);
 			}
 		}
 		finally {
@@ -227,22 +227,22 @@ public sealed class SelectionDialog : OkCancelDialog
 	
 	private void FillLists()
 	{
-		var @as = sourceList.Columns;
-		var by = sourceList.Items;
+		var columns = sourceList.Columns;
+		var items = sourceList.Items;
 		try {
 			ByLocNo.BeginUpdate();
 			ByLocArea.BeginUpdate();
 			// Starts at 1, so the source list's first column is never offered; a list with only
 			// one column gives an empty column list, and Validate then always refuses OK.
-			for (int cb = 1; (cb < @as.Count); cb++) {
-				var @do = @as[cb];
-				string @if = @do.Text;
-				ByLocNo.AddRow(false, new string[] { @if });
+			for (int i = 1; (i < columns.Count); i++) {
+				var column = columns[i];
+				string columnText = column.Text;
+				ByLocNo.AddRow(false, new string[] { columnText });
 			}
-			for (int @in = 0; (@in < by.Count); @in++) {
-				var @is = by[@in];
-				string on = @is.Text;
-				ByLocArea.AddRow(false, new string[] { on });
+			for (int j = 0; (j < items.Count); j++) {
+				var item = items[j];
+				string itemText = item.Text;
+				ByLocArea.AddRow(false, new string[] { itemText });
 			}
 			ByLocNo.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
 			ByLocArea.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
@@ -276,12 +276,12 @@ public sealed class SelectionDialog : OkCancelDialog
 		return true;
 	}
 	
-	protected override void Dispose(bool @as)
+	protected override void Dispose(bool disposing)
 	{
-		if (@as && components != null) {
+		if (disposing && components != null) {
 			components.Dispose();
 		}
-		base.Dispose(@as);
+		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()
@@ -553,24 +553,24 @@ public sealed class ListViewContextMenu : ContextMenuStrip
 		uncheckAllItem.Click += UncheckAllItem_Click;
 	}
 	
-	protected override void Dispose(bool @as)
+	protected override void Dispose(bool disposing)
 	{
-		if (@as && components != null) {
+		if (disposing && components != null) {
 			components.Dispose();
 		}
-		base.Dispose(@as);
+		base.Dispose(disposing);
 	}
 	
 	private void InitializeComponent()
 	{
 		components = new Container();
-		ComponentResourceManager @as = new ComponentResourceManager(typeof(ListViewContextMenu));
+		ComponentResourceManager resources = new ComponentResourceManager(typeof(ListViewContextMenu));
 		images = new ImageList(components);
 		this.SuspendLayout();
 		//
 		//images
 		//
-		images.ImageStream = (ImageListStreamer)@as.GetObject(EmbeddedStrings.LookupString(-896206164));
+		images.ImageStream = (ImageListStreamer)resources.GetObject(EmbeddedStrings.LookupString(-896206164));
 		images.TransparentColor = Color.Transparent;
 		images.Images.SetKeyName(0, EmbeddedStrings.LookupString(-896212420));
 		images.Images.SetKeyName(1, EmbeddedStrings.LookupString(-896212434));
@@ -582,15 +582,15 @@ public sealed class ListViewContextMenu : ContextMenuStrip
 		return targetList;
 	}
 	
-	internal void TargetList(ListView @as)
+	internal void TargetList(ListView value)
 	{
-		targetList = @as;
+		targetList = value;
 	}
 	
 	/// <summary>
 	/// Both items are greyed out when no list is bound or the list has no entries.
 	/// </summary>
-	private void Menu_Opening(object @as, CancelEventArgs by)
+	private void Menu_Opening(object sender, CancelEventArgs e)
 	{
 		if (targetList == null) {
 			checkAllItem.Enabled = false;
@@ -606,12 +606,12 @@ public sealed class ListViewContextMenu : ContextMenuStrip
 		uncheckAllItem.Enabled = true;
 	}
 	
-	private void CheckAllItem_Click(object @as, EventArgs by)
+	private void CheckAllItem_Click(object sender, EventArgs e)
 	{
 		SetAllChecked(true);
 	}
 	
-	private void UncheckAllItem_Click(object @as, EventArgs by)
+	private void UncheckAllItem_Click(object sender, EventArgs e)
 	{
 		SetAllChecked(false);
 	}
@@ -620,7 +620,7 @@ public sealed class ListViewContextMenu : ContextMenuStrip
 	/// Does nothing when no list is bound or the list has no check boxes; otherwise every item is
 	/// set, which raises the list's ItemCheck events once per item.
 	/// </summary>
-	internal void SetAllChecked(bool @as)
+	internal void SetAllChecked(bool value)
 	{
 		if (targetList == null) {
 			return;
@@ -628,8 +628,8 @@ public sealed class ListViewContextMenu : ContextMenuStrip
 		if (!targetList.CheckBoxes) {
 			return;
 		}
-		for (int by = 0; by < targetList.Items.Count; by++) {
-			targetList.Items[by].Checked = @as;
+		for (int i = 0; i < targetList.Items.Count; i++) {
+			targetList.Items[i].Checked = value;
 		}
 	}
 }
