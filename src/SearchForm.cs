@@ -188,14 +188,14 @@ public sealed class SearchForm : OkCancelDialog
 
             lvwFilteredEntry.Items.Clear();
 
-            string pnrif = txtItFirst.Text;
+            string itemKeyword = txtItFirst.Text;
             string firstWh = txtF1stWh.Text;
             string secondWh = txtF2ndWh.Text;
             string thirdWh = txtF3rdWh.Text;
 
             // All four keywords get the same replacement before they are spliced into the filter
             // expression. Each field must be handled the same way.
-            string passWh1 = pnrif.Replace(
+            string passWh1 = itemKeyword.Replace(
                 EmbeddedStrings.LookupString(-896207295), EmbeddedStrings.LookupString(-896207287));
             string passWh2 = firstWh.Replace(
                 EmbeddedStrings.LookupString(-896207295), EmbeddedStrings.LookupString(-896207287));

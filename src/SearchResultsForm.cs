@@ -692,20 +692,20 @@ public sealed class SearchResultsForm : OkCancelDialog
         strLstNama = GetFolderPath(strLstNama, strNama1);
 
         // 上位階層から順に連結
-        StringBuilder sbDth = new StringBuilder();
+        StringBuilder pathBuilder = new StringBuilder();
         // The names are joined from the top level down; for example, the list ["C","B","A"] gives
         // "A\B\C".
         for (int i = strLstNama.Count - 1; 0 <= i; i--)
         {
             string strNama = strLstNama[i];
-            if (0 < sbDth.Length)
+            if (0 < pathBuilder.Length)
             {
                 // The backslash goes only between names, never at the start or the end.
-                sbDth.Append('\\');
+                pathBuilder.Append('\\');
             }
-            sbDth.Append(strNama);
+            pathBuilder.Append(strNama);
         }
-        strDth = sbDth.ToString();
+        strDth = pathBuilder.ToString();
 
         // 作成したパスを返却する
         return strDth;

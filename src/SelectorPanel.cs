@@ -363,19 +363,19 @@ public sealed class SelectorPanel : UserControl
 
 			//クエリ1行ごとの値を抜き出す。
 			string indexNostr = dr1[ LookupSchema.DescriptionColumn ].ToString();
-			string tana = dr1[ LookupSchema.ValueColumn ].ToString();
-			string tanaImageKey = dr1[ LookupSchema.ExtraColumn ].ToString();	//イメージキー
+			string itemText = dr1[ LookupSchema.ValueColumn ].ToString();
+			string imageKey = dr1[ LookupSchema.ExtraColumn ].ToString();	//イメージキー
 
-			ImageItem itemwakure = new ImageItem( tana, tanaImageKey );
-			ImageItem itemphone = new ImageItem( tana, tanaImageKey );
+			ImageItem leftItem = new ImageItem( itemText, imageKey );
+			ImageItem rightItem = new ImageItem( itemText, imageKey );
 
 			//各項目には、値を持たせたい(ToStringでの表示とは別に)
-			itemwakure.SetSecondaryText( indexNostr );
-			itemphone.SetSecondaryText( indexNostr );
+			leftItem.SetSecondaryText( indexNostr );
+			rightItem.SetSecondaryText( indexNostr );
 		
 			//ボックスへ追加
-			leftCombo.Items.Add(itemwakure);
-			rightCombo.Items.Add(itemphone);
+			leftCombo.Items.Add(leftItem);
+			rightCombo.Items.Add(rightItem);
 		}
 	}
 
@@ -396,9 +396,9 @@ public sealed class SelectorPanel : UserControl
 			string str = dr1[ LookupSchema.ValueColumn ].ToString();
 
 			//中央のボックスへ追加
-			ImageItem itemwakure = new ImageItem( str );
-			itemwakure.SetSecondaryText(indexNostr);
-			middleCombo.Items.Add(itemwakure);
+			ImageItem leftItem = new ImageItem( str );
+			leftItem.SetSecondaryText(indexNostr);
+			middleCombo.Items.Add(leftItem);
 		}
 	}
 

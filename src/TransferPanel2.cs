@@ -300,9 +300,9 @@ public sealed class TransferPanel2 : UserControl
 
       this.change_item_view( this.left, this.right, lst );
     }
-    catch( Exception ope )
+    catch( Exception ex )
     {
-      AppUtilities.ShowError( this, ope );
+      AppUtilities.ShowError( this, ex );
     }
     finally
     {
@@ -325,9 +325,9 @@ public sealed class TransferPanel2 : UserControl
       this.change_item_view( this.right, 
                              this.left, lst );
     }
-    catch( Exception ope )
+    catch( Exception ex )
     {
-      AppUtilities.ShowError( this, ope );
+      AppUtilities.ShowError( this, ex );
     }
     finally
     {
@@ -349,9 +349,9 @@ public sealed class TransferPanel2 : UserControl
   
       this.right.MoveSelectedUp();
     }
-    catch( Exception ope )
+    catch( Exception ex )
     {
-      AppUtilities.ShowError( this, ope );
+      AppUtilities.ShowError( this, ex );
     }
     finally
     {
@@ -370,9 +370,9 @@ public sealed class TransferPanel2 : UserControl
 
       this.right.MoveSelectedDown();
     }
-    catch( Exception ope )
+    catch( Exception ex )
     {
-      AppUtilities.ShowError( this, ope );
+      AppUtilities.ShowError( this, ex );
     }
     finally
     {
@@ -400,9 +400,9 @@ public sealed class TransferPanel2 : UserControl
       this.change_item_view( this.left, this.right, 
                              item );
     }
-    catch( Exception ope )
+    catch( Exception ex )
     {
-      AppUtilities.ShowError( this, ope );
+      AppUtilities.ShowError( this, ex );
     }
     finally
     {
@@ -428,9 +428,9 @@ public sealed class TransferPanel2 : UserControl
       this.change_item_view( this.right, this.left, 
                              item );
     }
-    catch( Exception ope )
+    catch( Exception ex )
     {
-      AppUtilities.ShowError( this, ope );
+      AppUtilities.ShowError( this, ex );
     }
     finally
     {

@@ -763,21 +763,21 @@ internal class UndoTextBox : System.Windows.Forms.TextBox
 
         foreach (System.Text.Encoding enc in (System.Text.Encoding[])firstEncodingArray.ToArray(typeof(System.Text.Encoding)))
         {
-            ToolStripMenuItem kiso = new ToolStripMenuItem();
-            kiso.Text = enc.EncodingName;
-            kiso.Tag = enc;
-            kiso.Click += new EventHandler(this.insideToolMenuItemEncoding_Click);
-            this.insideSelectedEncodingToolStripMenuItem.DropDownItems.Add(kiso);
+            ToolStripMenuItem encodingItem = new ToolStripMenuItem();
+            encodingItem.Text = enc.EncodingName;
+            encodingItem.Tag = enc;
+            encodingItem.Click += new EventHandler(this.insideToolMenuItemEncoding_Click);
+            this.insideSelectedEncodingToolStripMenuItem.DropDownItems.Add(encodingItem);
         }
 
         ToolStripSeparator tlb_separator = new ToolStripSeparator();
         this.insideSelectedEncodingToolStripMenuItem.DropDownItems.Add(tlb_separator);
 
-        ToolStripMenuItem kihon = new ToolStripMenuItem();
+        ToolStripMenuItem otherEncodingsItem = new ToolStripMenuItem();
         // This item has no Tag, so clicking it does nothing itself. It only groups the remaining
         // system encodings.
-        kihon.Text = EmbeddedStrings.LookupString(-896145375);
-        this.insideSelectedEncodingToolStripMenuItem.DropDownItems.Add(kihon);
+        otherEncodingsItem.Text = EmbeddedStrings.LookupString(-896145375);
+        this.insideSelectedEncodingToolStripMenuItem.DropDownItems.Add(otherEncodingsItem);
 
         System.Text.EncodingInfo[] encArray = System.Text.Encoding.GetEncodings();
         foreach (System.Text.EncodingInfo enc in encArray)
@@ -798,7 +798,7 @@ internal class UndoTextBox : System.Windows.Forms.TextBox
             toolSubItem.Text = display_name;
             toolSubItem.Tag = getEnc;
             toolSubItem.Click += new EventHandler(this.insideToolMenuItemEncoding_Click);
-            kihon.DropDownItems.Add(toolSubItem);
+            otherEncodingsItem.DropDownItems.Add(toolSubItem);
                 
         }
 

@@ -413,8 +413,8 @@ internal sealed partial class MainForm4 : DataBoundForm
             {
                 try
                 {
-                    TimerForm fz = (TimerForm)listWindows[ix];
-                    fz.SetIsHidden(true);
+                    TimerForm window = (TimerForm)listWindows[ix];
+                    window.SetIsHidden(true);
                 }
                 catch { }
             }
@@ -422,8 +422,8 @@ internal sealed partial class MainForm4 : DataBoundForm
             {
                 try
                 {
-                    ExplorerForm fz = (ExplorerForm)editorWindows[ix];
-                    fz.SetIsHidden(true);
+                    ExplorerForm window = (ExplorerForm)editorWindows[ix];
+                    window.SetIsHidden(true);
                 }
                 catch { }
             }
@@ -436,8 +436,8 @@ internal sealed partial class MainForm4 : DataBoundForm
             {
                 try
                 {
-                    RichNoteForm fz = (RichNoteForm)openWindows[ix];
-                    fz.SetIsHidden(true);
+                    RichNoteForm window = (RichNoteForm)openWindows[ix];
+                    window.SetIsHidden(true);
                 }
                 catch { }
             }
