@@ -318,7 +318,7 @@ public sealed class ResultGrid : UserControl
         try
         {
             Cursor = Cursors.WaitCursor;
-            browser.BeginRename();
+            browser.RemoveSelectedItem();
             RaiseChanged();
         }
         catch (Exception ex)
@@ -336,7 +336,7 @@ public sealed class ResultGrid : UserControl
         try
         {
             Cursor = Cursors.WaitCursor;
-            browser.SortAscending();
+            browser.MoveSelectedUp();
             RaiseChanged();
         }
         catch (Exception ex)
@@ -354,7 +354,7 @@ public sealed class ResultGrid : UserControl
         try
         {
             Cursor = Cursors.WaitCursor;
-            browser.SortDescending();
+            browser.MoveSelectedDown();
             RaiseChanged();
         }
         catch (Exception ex)
@@ -372,7 +372,7 @@ public sealed class ResultGrid : UserControl
         try
         {
             Cursor = Cursors.WaitCursor;
-            browser.ReloadListing(false);
+            browser.SortByName(false);
             // Button states are recomputed from the selection count read after the reload. This
             // method never touches Edit, which keeps its previous state.
             UpdateButtonStates();
@@ -393,7 +393,7 @@ public sealed class ResultGrid : UserControl
         try
         {
             Cursor = Cursors.WaitCursor;
-            browser.ReloadListing(true);
+            browser.SortByName(true);
             UpdateButtonStates();
             RaiseChanged();
         }

@@ -484,7 +484,7 @@ using System.Data;
 		  try
 		   {
 		   this.Cursor=Cursors.WaitCursor;
-		   this.BeginRename();
+		   this.RemoveSelectedItem();
 		
 		   }
 		  catch(Exception ex)
@@ -500,7 +500,7 @@ using System.Data;
 		  try
 		   {
 		   this.Cursor=Cursors.WaitCursor;
-		   this.SortAscending();
+		   this.MoveSelectedUp();
 		
 		   }
 		  catch(Exception ex)
@@ -516,7 +516,7 @@ using System.Data;
 		  try
 		   {
 		   this.Cursor=Cursors.WaitCursor;
-		   this.SortDescending();
+		   this.MoveSelectedDown();
 		
 		   }
 		  catch(Exception ex)
@@ -532,7 +532,7 @@ using System.Data;
 		  try
 		   {
 		   this.Cursor=Cursors.WaitCursor;
-		   this.ReloadListing(false);
+		   this.SortByName(false);
 		
 		   }
 		  catch(Exception ex)
@@ -548,7 +548,7 @@ using System.Data;
 		  try
 		   {
 		   this.Cursor=Cursors.WaitCursor;
-		   this.ReloadListing(true);
+		   this.SortByName(true);
 		
 		   }
 		  catch(Exception ex)
@@ -587,7 +587,7 @@ using System.Data;
 		   {
 		   this.Cursor=Cursors.WaitCursor;
 		
-		   this.BeginRename();
+		   this.RemoveSelectedItem();
 		   }
 		  catch(Exception ex)
 		   {
@@ -1182,7 +1182,7 @@ using System.Data;
 		 /// Removes the selected item through the list view's RemoveItem. The columns are resized
 		 /// only when RemoveItem reports success.
 		 /// </summary>
-		 internal void BeginRename() {
+		 internal void RemoveSelectedItem() {
 		  if(0==this.listView.SelectedItems.Count)
 		   {
 		   return;
@@ -1199,12 +1199,12 @@ using System.Data;
 		 /// Moves the selection up by one, then renumbers so that OrderField follows the new
 		 /// visible order.
 		 /// </summary>
-		 internal void SortAscending() {
+		 internal void MoveSelectedUp() {
 		  // move up
 		  this.listView.MoveSelectedUp();
 		  this.RenumberRows();
 		  }
-		 internal void SortDescending() {
+		 internal void MoveSelectedDown() {
 		  // move down
 		  this.listView.MoveSelectedDown();
 		  this.RenumberRows();
@@ -1213,7 +1213,7 @@ using System.Data;
 		 /// Sorts by name, ascending, or with the suffix appended when descending. The result
 		 /// becomes the saved order through RenumberRows.
 		 /// </summary>
-		 internal void ReloadListing(bool descending) {
+		 internal void SortByName(bool descending) {
 		  string sortExpression=NameField;
 		  if(descending)
 		   {
