@@ -19,7 +19,7 @@ internal static class NativeMethods2
     {
     }
 
-    internal static System.IntPtr ciq(string path, uint attributes, ref NativeInfo info, uint size, uint flags)
+    internal static System.IntPtr SHGetFileInfo(string path, uint attributes, ref NativeInfo info, uint size, uint flags)
     {
         if (systemImages == null)
         {
@@ -29,7 +29,7 @@ internal static class NativeMethods2
         return systemImages.Handle;
     }
 
-    internal static int ciq(System.IntPtr window, uint message, uint wParam, System.IntPtr lParam)
+    internal static int SendMessage(System.IntPtr window, uint message, uint wParam, System.IntPtr lParam)
     {
         TreeView tree = Control.FromHandle(window) as TreeView;
         if (message == SetImageListMessage && tree != null && systemImages != null && lParam == systemImages.Handle)
