@@ -564,15 +564,15 @@ public sealed class DetailListView : ListView {
 		//アイコンが有効なときだけソートする
 		if (this.iconsEnabled) {
 			//今回クリックした列が、これまでと同じだったら逆順にする
-			if (e.Column == this.sorter.yf()) {
-				if (this.sorter.mxy() == SortOrder.Ascending) {
-					this.sorter.yf(SortOrder.Descending);
+			if (e.Column == this.sorter.GetSortColumn()) {
+				if (this.sorter.GetSortOrder() == SortOrder.Ascending) {
+					this.sorter.SetSortOrder(SortOrder.Descending);
 				} else {
-					this.sorter.yf(SortOrder.Ascending);
+					this.sorter.SetSortOrder(SortOrder.Ascending);
 				}
 			} else {		//新しい列をクリックした時は、昇順から始める
-				this.sorter.yf(e.Column);
-				this.sorter.yf(SortOrder.Ascending);
+				this.sorter.SetSortColumn(e.Column);
+				this.sorter.SetSortOrder(SortOrder.Ascending);
 			}
 
 			//列をクリックをした後、アイテムのソートを行う
@@ -583,7 +583,7 @@ public sealed class DetailListView : ListView {
 			int icon = -1;
 			// The icon is taken from the sorter's order after sorting, so the arrow matches the
 			// order actually applied.
-			switch (this.sorter.mxy()) {
+			switch (this.sorter.GetSortOrder()) {
 			case SortOrder.Ascending:
 				icon = SortIconAscending;
 				break;

@@ -49,22 +49,22 @@ public sealed class ListViewItemComparer : System.Collections.IComparer
 		return 0;
 	}
 
-	internal int yf()
+	internal int GetSortColumn()
 	{
 		return this.sortColumn;
 	}
 
-	internal void yf(int column)
+	internal void SetSortColumn(int column)
 	{
 		this.sortColumn = column;
 	}
 
-	internal void yf(System.Windows.Forms.SortOrder order)
+	internal void SetSortOrder(System.Windows.Forms.SortOrder order)
 	{
 		this.sortOrder = order;
 	}
 
-	internal System.Windows.Forms.SortOrder mxy()
+	internal System.Windows.Forms.SortOrder GetSortOrder()
 	{
 		return this.sortOrder;
 	}

@@ -515,21 +515,21 @@ public class SortableListView : System.Windows.Forms.ListView
 		{
 			// Clicking the column that is already sorted flips the order; clicking another column
 			// sorts it ascending.
-			if (e.Column == this.columnSorter.yf())
+			if (e.Column == this.columnSorter.GetSortColumn())
 			{
-				if (this.columnSorter.mxy() == System.Windows.Forms.SortOrder.Ascending)
+				if (this.columnSorter.GetSortOrder() == System.Windows.Forms.SortOrder.Ascending)
 				{
-					this.columnSorter.yf(System.Windows.Forms.SortOrder.Descending);
+					this.columnSorter.SetSortOrder(System.Windows.Forms.SortOrder.Descending);
 				}
 				else
 				{
-					this.columnSorter.yf(System.Windows.Forms.SortOrder.Ascending);
+					this.columnSorter.SetSortOrder(System.Windows.Forms.SortOrder.Ascending);
 				}
 			}
 			else
 			{
-				this.columnSorter.yf(e.Column);
-				this.columnSorter.yf(System.Windows.Forms.SortOrder.Ascending);
+				this.columnSorter.SetSortColumn(e.Column);
+				this.columnSorter.SetSortOrder(System.Windows.Forms.SortOrder.Ascending);
 			}
 
 			this.Sort();
@@ -537,7 +537,7 @@ public class SortableListView : System.Windows.Forms.ListView
 			// Image slots 1 and 2 are the ascending and descending arrows, and slot 0 is the
 			// neutral image.
 			int imageIndex = -1;
-			switch (this.columnSorter.mxy())
+			switch (this.columnSorter.GetSortOrder())
 			{
 				case System.Windows.Forms.SortOrder.Ascending:
 					imageIndex = 1;
