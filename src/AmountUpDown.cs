@@ -140,19 +140,12 @@ public sealed partial class AmountUpDown : TextBox {
 	}
 
 	/// <summary>
-	/// The property and short forms the dialogs call, joined to the methods above.
+	/// The properties the dialogs call, joined to the methods above.
 	/// </summary>
 	public decimal? Value { get { return this.GetValue(); } set { this.SetValue(value); } }
 	public decimal Minimum { get { return this.GetMinimum(); } set { this.SetMinimum(value); } }
 	public decimal Maximum { get { return this.GetMaximum(); } set { this.SetMaximum(value); } }
 	public int DecimalPlaces { get { return this.GetDecimalPlaces(); } set { this.SetDecimalPlaces(value); } }
-	public decimal? nev() { return this.GetValue(); }
-	public void bac(decimal? value) { this.SetValue(value); }
-	public void bac(decimal value) { this.SetMaximum(value); }
-	public void bac(int value) { this.SetDecimalPlaces(value); }
-	public void bac(bool value) { this.SetLeadingZero(value); }
-	public void bad(decimal value) { this.SetMinimum(value); }
-	public void bae(bool value) { this.SetTrailingZeros(value); }
 
 	#endregion
 

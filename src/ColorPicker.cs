@@ -136,15 +136,6 @@ public class ColorPicker : UserControl
         return Color.Empty;
     }
 
-    /// <summary>
-    /// The short forms ExportDialog calls, joined to the methods above.
-    /// </summary>
-    internal void cqr(ColorPreset preset) { this.SetPreset(preset); }
-    internal void cqr(ExportEventHandler handler) { this.AddColorChangedHandler(handler); }
-    internal void cqr(Color color) { this.SetColor(color); }
-    internal void cqs(bool value) { this.SetEditable(value); }
-    internal Color nkv() { return this.GetColor(); }
-
     private void ComboBoxSelectedIndexChanged(object sender, EventArgs e)
     {
         if (MoreText.Equals(this.comboBox.SelectedItem))

@@ -53,16 +53,16 @@ public sealed class DifferenceForm : OkCancelDialog
         // The settings below run after the designer code and replace the limits it set, so they
         // must stay after InitializeComponent.
         InitializeComponent();
-        firstAmountUpDown.bad(new decimal(0));
-        firstAmountUpDown.bac(new decimal(999999999999));
+        firstAmountUpDown.SetMinimum(new decimal(0));
+        firstAmountUpDown.SetMaximum(new decimal(999999999999));
         firstAmountUpDown.ImeMode = ImeMode.Disable;
-        firstAmountUpDown.bac(true);
-        firstAmountUpDown.bac(null);
-        secondAmountUpDown.bad(new decimal(0));
-        secondAmountUpDown.bac(new decimal(999999999999));
+        firstAmountUpDown.SetLeadingZero(true);
+        firstAmountUpDown.SetValue(null);
+        secondAmountUpDown.SetMinimum(new decimal(0));
+        secondAmountUpDown.SetMaximum(new decimal(999999999999));
         secondAmountUpDown.ImeMode = ImeMode.Disable;
-        secondAmountUpDown.bac(true);
-        secondAmountUpDown.bac(null);
+        secondAmountUpDown.SetLeadingZero(true);
+        secondAmountUpDown.SetValue(null);
         differenceTextBox.ReadOnly = true;
         // This text shows only until Load runs the first recalculation.
         differenceTextBox.Text = EmbeddedStrings.LookupString(-896206074);
@@ -151,7 +151,7 @@ public sealed class DifferenceForm : OkCancelDialog
     internal decimal? GetFirstAmount()
     {
         // This may be null when the field is empty; callers must handle that.
-        firstAmount = firstAmountUpDown.nev();
+        firstAmount = firstAmountUpDown.GetValue();
 
         return firstAmount;
     }
@@ -160,13 +160,13 @@ public sealed class DifferenceForm : OkCancelDialog
     internal void SetFirstAmount(decimal? value)
     {
         firstAmount = value;
-        firstAmountUpDown.bac(firstAmount);
+        firstAmountUpDown.SetValue(firstAmount);
     }
 
     /// <summary>外税</summary>
     internal decimal? GetSecondAmount()
     {
-        secondAmount = secondAmountUpDown.nev();
+        secondAmount = secondAmountUpDown.GetValue();
 
         return secondAmount;
     }
@@ -175,7 +175,7 @@ public sealed class DifferenceForm : OkCancelDialog
     internal void SetSecondAmount(decimal? value)
     {
         secondAmount = value;
-        secondAmountUpDown.bac(secondAmount);
+        secondAmountUpDown.SetValue(secondAmount);
     }
 
     /// <summary>手形</summary>
@@ -254,14 +254,14 @@ public sealed class DifferenceForm : OkCancelDialog
         // This starts at zero, so an empty field or a failed read counts as 0 in the difference.
         decimal first = new decimal(0);
         decimal second;
-        decimal? firstValue = firstAmountUpDown.nev();
+        decimal? firstValue = firstAmountUpDown.GetValue();
         decimal? current;
 
         if (firstValue != null)
         {
             try
             {
-                current = firstAmountUpDown.nev();
+                current = firstAmountUpDown.GetValue();
                 first = current.Value;
             }
             catch
@@ -271,13 +271,13 @@ public sealed class DifferenceForm : OkCancelDialog
 
         // Same rule as the amount: the tax stays 0 when the field is empty or cannot be read.
         second = new decimal(0);
-        decimal? secondValue = secondAmountUpDown.nev();
+        decimal? secondValue = secondAmountUpDown.GetValue();
 
         if (secondValue != null)
         {
             try
             {
-                second = secondAmountUpDown.nev().Value;
+                second = secondAmountUpDown.GetValue().Value;
             }
             catch
             {
@@ -442,12 +442,12 @@ public sealed class DifferenceForm : OkCancelDialog
         // 
         firstAmountUpDown.ImeMode = System.Windows.Forms.ImeMode.Disable;
         firstAmountUpDown.Location = new System.Drawing.Point(8, 160);
-        firstAmountUpDown.bac(new decimal(new int[] {
+        firstAmountUpDown.SetMaximum(new decimal(new int[] {
             99999,
             0,
             0,
             0}));
-        firstAmountUpDown.bad(new decimal(new int[] {
+        firstAmountUpDown.SetMinimum(new decimal(new int[] {
             0,
             0,
             0,
@@ -460,12 +460,12 @@ public sealed class DifferenceForm : OkCancelDialog
         // 
         secondAmountUpDown.ImeMode = System.Windows.Forms.ImeMode.Disable;
         secondAmountUpDown.Location = new System.Drawing.Point(116, 160);
-        secondAmountUpDown.bac(new decimal(new int[] {
+        secondAmountUpDown.SetMaximum(new decimal(new int[] {
             99999,
             0,
             0,
             0}));
-        secondAmountUpDown.bad(new decimal(new int[] {
+        secondAmountUpDown.SetMinimum(new decimal(new int[] {
             0,
             0,
             0,

@@ -74,8 +74,8 @@ public sealed class ExportDialog: OkCancelDialog
 
 		// Passing the preset and passing the handler go to differently typed overloads of the same
 		// name.
-		this.colorPicker.cqr(ColorPreset.Standard);
-		this.colorPicker.cqr(new ExportEventHandler(this.colorPicker_ColorChanged));
+		this.colorPicker.SetPreset(ColorPreset.Standard);
+		this.colorPicker.AddColorChangedHandler(new ExportEventHandler(this.colorPicker_ColorChanged));
 		this.fontPicker.AddFontChangedHandler(new MessageEventHandler(this.fontPicker_FontChanged));
 		this.colorSamplePanel.Paint+= colorSamplePanel_Paint;
 
@@ -309,11 +309,11 @@ public sealed class ExportDialog: OkCancelDialog
 		// 
 		this.colorPicker.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
 		this.colorPicker.BackColor = System.Drawing.SystemColors.Window;
-		this.colorPicker.cqs(false);
+		this.colorPicker.SetEditable(false);
 		this.colorPicker.ForeColor = System.Drawing.SystemColors.WindowText;
 		this.colorPicker.Location = new System.Drawing.Point(384, 235);
 		this.colorPicker.Name = EmbeddedStrings.LookupString(-896212155);
-		this.colorPicker.cqr(System.Drawing.Color.Empty);
+		this.colorPicker.SetColor(System.Drawing.Color.Empty);
 		this.colorPicker.Size = new System.Drawing.Size(136, 28);
 		this.colorPicker.TabIndex = 7;
 		// 
@@ -472,7 +472,7 @@ public sealed class ExportDialog: OkCancelDialog
 			this.CreateColumnList();
 			// Silver is set only after both lists exist, so the colour-changed repaint runs on a
 			// built form.
-			this.colorPicker.cqr(Color.Silver);
+			this.colorPicker.SetColor(Color.Silver);
 		} catch (Exception ex) {
 			AppUtilities.ShowError(this, ex);
 		} finally {
@@ -548,7 +548,7 @@ public sealed class ExportDialog: OkCancelDialog
 			// The preview dialog gets the caption row, A4 paper, the picked header colour and the
 			// picked font for its two font settings.
 			using (PrintPreviewDialog previewDialog= new PrintPreviewDialog()) {
-				Color headerColor= this.colorPicker.nkv();
+				Color headerColor= this.colorPicker.GetColor();
 				Font printFont= this.fontPicker.GetSelectedFont();
 				previewDialog.SetFitToWidth(true);
 				previewDialog.SetDataSource(table);
@@ -618,7 +618,7 @@ public sealed class ExportDialog: OkCancelDialog
 
 		try {
 			this.Cursor= Cursors.WaitCursor;
-			Color gradationEnd= this.colorPicker.nkv();
+			Color gradationEnd= this.colorPicker.GetColor();
 			Color borderColor= Color.DimGray;
 			Color textColor= Color.Black;
 			RectangleF area= new RectangleF(0F, 0F, this.colorSamplePanel.Width, this.colorSamplePanel.Height);

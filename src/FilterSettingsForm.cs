@@ -274,20 +274,20 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         DataRow target = row;
         // These are written with the current culture's number format. LoadFromDataRow reads them
         // back with the same culture.
-        String valueG = firstAmountUpDown1.nev().ToString();
-        String valueH = firstAmountUpDown2.nev().ToString();
-        String valueJ = secondAmountUpDown1.nev().ToString();
-        String valueK = secondAmountUpDown2.nev().ToString();
-        String valueL = secondAmountUpDown3.nev().ToString();
-        String valueM = thirdFromUpDown1.nev().ToString();
-        String valueN = thirdToUpDown1.nev().ToString();
-        String valueO = thirdFromUpDown2.nev().ToString();
-        String valueP = thirdToUpDown2.nev().ToString();
-        String valueQ = thirdFromUpDown3.nev().ToString();
-        String valueR = thirdToUpDown3.nev().ToString();
-        String valueS = fourthAmountUpDown1.nev().ToString();
-        String valueT = fourthAmountUpDown2.nev().ToString();
-        String valueU = fourthAmountUpDown3.nev().ToString();
+        String valueG = firstAmountUpDown1.GetValue().ToString();
+        String valueH = firstAmountUpDown2.GetValue().ToString();
+        String valueJ = secondAmountUpDown1.GetValue().ToString();
+        String valueK = secondAmountUpDown2.GetValue().ToString();
+        String valueL = secondAmountUpDown3.GetValue().ToString();
+        String valueM = thirdFromUpDown1.GetValue().ToString();
+        String valueN = thirdToUpDown1.GetValue().ToString();
+        String valueO = thirdFromUpDown2.GetValue().ToString();
+        String valueP = thirdToUpDown2.GetValue().ToString();
+        String valueQ = thirdFromUpDown3.GetValue().ToString();
+        String valueR = thirdToUpDown3.GetValue().ToString();
+        String valueS = fourthAmountUpDown1.GetValue().ToString();
+        String valueT = fourthAmountUpDown2.GetValue().ToString();
+        String valueU = fourthAmountUpDown3.GetValue().ToString();
         // An unchecked picker is stored as an empty string, not a time. That keeps the checked
         // state intact on the next load.
         String valueV = String.Empty;
@@ -327,10 +327,10 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         decimal value = 0;
         bool parsed = decimal.TryParse(text, out value);
         if (!parsed) {
-            upDown.bac(null);
+            upDown.SetValue(null);
             return false;
         }
-        upDown.bac(new decimal?(value));
+        upDown.SetValue(new decimal?(value));
         return true;
     }
 
@@ -543,11 +543,11 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         // firstAmountUpDown1
         // 
-        firstAmountUpDown1.bac(1);
+        firstAmountUpDown1.SetDecimalPlaces(1);
         firstAmountUpDown1.ImeMode = ImeMode.Disable;
         firstAmountUpDown1.Location = new Point(12, 40);
-        firstAmountUpDown1.bac(new decimal(new int[] {9999, 0, 0, 65536}));
-        firstAmountUpDown1.bad(new decimal(new int[] {0, 0, 0, 0}));
+        firstAmountUpDown1.SetMaximum(new decimal(new int[] {9999, 0, 0, 65536}));
+        firstAmountUpDown1.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         firstAmountUpDown1.Name = EmbeddedStrings.LookupString(-896222222);
         firstAmountUpDown1.Size = new Size(44, 19);
         firstAmountUpDown1.TabIndex = 1;
@@ -555,11 +555,11 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         // firstAmountUpDown3
         // 
-        firstAmountUpDown3.bac(1);
+        firstAmountUpDown3.SetDecimalPlaces(1);
         firstAmountUpDown3.ImeMode = ImeMode.Disable;
         firstAmountUpDown3.Location = new Point(12, 128);
-        firstAmountUpDown3.bac(new decimal(new int[] {9999, 0, 0, 65536}));
-        firstAmountUpDown3.bad(new decimal(new int[] {0, 0, 0, 0}));
+        firstAmountUpDown3.SetMaximum(new decimal(new int[] {9999, 0, 0, 65536}));
+        firstAmountUpDown3.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         firstAmountUpDown3.Name = EmbeddedStrings.LookupString(-896222238);
         firstAmountUpDown3.Size = new Size(44, 19);
         firstAmountUpDown3.TabIndex = 7;
@@ -568,11 +568,11 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         // firstAmountUpDown2
         // 
-        firstAmountUpDown2.bac(1);
+        firstAmountUpDown2.SetDecimalPlaces(1);
         firstAmountUpDown2.ImeMode = ImeMode.Disable;
         firstAmountUpDown2.Location = new Point(12, 84);
-        firstAmountUpDown2.bac(new decimal(new int[] {9999, 0, 0, 65536}));
-        firstAmountUpDown2.bad(new decimal(new int[] {0, 0, 0, 0}));
+        firstAmountUpDown2.SetMaximum(new decimal(new int[] {9999, 0, 0, 65536}));
+        firstAmountUpDown2.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         firstAmountUpDown2.Name = EmbeddedStrings.LookupString(-896222227);
         firstAmountUpDown2.Size = new Size(44, 19);
         firstAmountUpDown2.TabIndex = 4;
@@ -616,12 +616,12 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         // secondAmountUpDown3
         // 
-        secondAmountUpDown3.bac(1);
-        secondAmountUpDown3.bae(true);
+        secondAmountUpDown3.SetDecimalPlaces(1);
+        secondAmountUpDown3.SetTrailingZeros(true);
         secondAmountUpDown3.ImeMode = ImeMode.Disable;
         secondAmountUpDown3.Location = new Point(12, 128);
-        secondAmountUpDown3.bac(new decimal(new int[] {999, 0, 0, 65536}));
-        secondAmountUpDown3.bad(new decimal(new int[] {0, 0, 0, 0}));
+        secondAmountUpDown3.SetMaximum(new decimal(new int[] {999, 0, 0, 65536}));
+        secondAmountUpDown3.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         secondAmountUpDown3.Name = EmbeddedStrings.LookupString(-896222312);
         secondAmountUpDown3.Size = new Size(36, 19);
         secondAmountUpDown3.TabIndex = 7;
@@ -647,12 +647,12 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         // secondAmountUpDown2
         // 
-        secondAmountUpDown2.bac(1);
-        secondAmountUpDown2.bae(true);
+        secondAmountUpDown2.SetDecimalPlaces(1);
+        secondAmountUpDown2.SetTrailingZeros(true);
         secondAmountUpDown2.ImeMode = ImeMode.Disable;
         secondAmountUpDown2.Location = new Point(12, 84);
-        secondAmountUpDown2.bac(new decimal(new int[] {999, 0, 0, 65536}));
-        secondAmountUpDown2.bad(new decimal(new int[] {0, 0, 0, 0}));
+        secondAmountUpDown2.SetMaximum(new decimal(new int[] {999, 0, 0, 65536}));
+        secondAmountUpDown2.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         secondAmountUpDown2.Name = EmbeddedStrings.LookupString(-896223129);
         secondAmountUpDown2.Size = new Size(36, 19);
         secondAmountUpDown2.TabIndex = 4;
@@ -660,12 +660,12 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         // secondAmountUpDown1
         // 
-        secondAmountUpDown1.bac(1);
-        secondAmountUpDown1.bae(true);
+        secondAmountUpDown1.SetDecimalPlaces(1);
+        secondAmountUpDown1.SetTrailingZeros(true);
         secondAmountUpDown1.ImeMode = ImeMode.Disable;
         secondAmountUpDown1.Location = new Point(12, 40);
-        secondAmountUpDown1.bac(new decimal(new int[] {999, 0, 0, 65536}));
-        secondAmountUpDown1.bad(new decimal(new int[] {0, 0, 0, 0}));
+        secondAmountUpDown1.SetMaximum(new decimal(new int[] {999, 0, 0, 65536}));
+        secondAmountUpDown1.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         secondAmountUpDown1.Name = EmbeddedStrings.LookupString(-896223143);
         secondAmountUpDown1.Size = new Size(36, 19);
         secondAmountUpDown1.TabIndex = 1;
@@ -726,8 +726,8 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         thirdFromUpDown3.ImeMode = ImeMode.Disable;
         thirdFromUpDown3.Location = new Point(56, 128);
-        thirdFromUpDown3.bac(new decimal(new int[] {999, 0, 0, 0}));
-        thirdFromUpDown3.bad(new decimal(new int[] {0, 0, 0, 0}));
+        thirdFromUpDown3.SetMaximum(new decimal(new int[] {999, 0, 0, 0}));
+        thirdFromUpDown3.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         thirdFromUpDown3.Name = EmbeddedStrings.LookupString(-896222977);
         thirdFromUpDown3.Size = new Size(32, 19);
         thirdFromUpDown3.TabIndex = 9;
@@ -737,8 +737,8 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         thirdToUpDown3.ImeMode = ImeMode.Disable;
         thirdToUpDown3.Location = new Point(136, 128);
-        thirdToUpDown3.bac(new decimal(new int[] {999, 0, 0, 0}));
-        thirdToUpDown3.bad(new decimal(new int[] {0, 0, 0, 0}));
+        thirdToUpDown3.SetMaximum(new decimal(new int[] {999, 0, 0, 0}));
+        thirdToUpDown3.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         thirdToUpDown3.Name = EmbeddedStrings.LookupString(-896223020);
         thirdToUpDown3.Size = new Size(32, 19);
         thirdToUpDown3.TabIndex = 11;
@@ -757,8 +757,8 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         thirdFromUpDown2.ImeMode = ImeMode.Disable;
         thirdFromUpDown2.Location = new Point(56, 84);
-        thirdFromUpDown2.bac(new decimal(new int[] {999, 0, 0, 0}));
-        thirdFromUpDown2.bad(new decimal(new int[] {0, 0, 0, 0}));
+        thirdFromUpDown2.SetMaximum(new decimal(new int[] {999, 0, 0, 0}));
+        thirdFromUpDown2.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         thirdFromUpDown2.Name = EmbeddedStrings.LookupString(-896223071);
         thirdFromUpDown2.Size = new Size(32, 19);
         thirdFromUpDown2.TabIndex = 5;
@@ -768,8 +768,8 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         thirdToUpDown2.ImeMode = ImeMode.Disable;
         thirdToUpDown2.Location = new Point(136, 84);
-        thirdToUpDown2.bac(new decimal(new int[] {999, 0, 0, 0}));
-        thirdToUpDown2.bad(new decimal(new int[] {0, 0, 0, 0}));
+        thirdToUpDown2.SetMaximum(new decimal(new int[] {999, 0, 0, 0}));
+        thirdToUpDown2.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         thirdToUpDown2.Name = EmbeddedStrings.LookupString(-896223074);
         thirdToUpDown2.Size = new Size(32, 19);
         thirdToUpDown2.TabIndex = 7;
@@ -815,8 +815,8 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         thirdFromUpDown1.ImeMode = ImeMode.Disable;
         thirdFromUpDown1.Location = new Point(56, 40);
-        thirdFromUpDown1.bac(new decimal(new int[] {999, 0, 0, 0}));
-        thirdFromUpDown1.bad(new decimal(new int[] {0, 0, 0, 0}));
+        thirdFromUpDown1.SetMaximum(new decimal(new int[] {999, 0, 0, 0}));
+        thirdFromUpDown1.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         thirdFromUpDown1.Name = EmbeddedStrings.LookupString(-896222869);
         thirdFromUpDown1.Size = new Size(32, 19);
         thirdFromUpDown1.TabIndex = 1;
@@ -826,8 +826,8 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         thirdToUpDown1.ImeMode = ImeMode.Disable;
         thirdToUpDown1.Location = new Point(136, 40);
-        thirdToUpDown1.bac(new decimal(new int[] {999, 0, 0, 0}));
-        thirdToUpDown1.bad(new decimal(new int[] {0, 0, 0, 0}));
+        thirdToUpDown1.SetMaximum(new decimal(new int[] {999, 0, 0, 0}));
+        thirdToUpDown1.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         thirdToUpDown1.Name = EmbeddedStrings.LookupString(-896222912);
         thirdToUpDown1.Size = new Size(32, 19);
         thirdToUpDown1.TabIndex = 3;
@@ -974,11 +974,11 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         // fourthAmountUpDown3
         // 
-        fourthAmountUpDown3.bae(true);
+        fourthAmountUpDown3.SetTrailingZeros(true);
         fourthAmountUpDown3.ImeMode = ImeMode.Disable;
         fourthAmountUpDown3.Location = new Point(12, 128);
-        fourthAmountUpDown3.bac(new decimal(new int[] {999, 0, 0, 0}));
-        fourthAmountUpDown3.bad(new decimal(new int[] {0, 0, 0, 0}));
+        fourthAmountUpDown3.SetMaximum(new decimal(new int[] {999, 0, 0, 0}));
+        fourthAmountUpDown3.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         fourthAmountUpDown3.Name = EmbeddedStrings.LookupString(-896223544);
         fourthAmountUpDown3.Size = new Size(36, 19);
         fourthAmountUpDown3.TabIndex = 7;
@@ -1004,11 +1004,11 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         // fourthAmountUpDown2
         // 
-        fourthAmountUpDown2.bae(true);
+        fourthAmountUpDown2.SetTrailingZeros(true);
         fourthAmountUpDown2.ImeMode = ImeMode.Disable;
         fourthAmountUpDown2.Location = new Point(12, 84);
-        fourthAmountUpDown2.bac(new decimal(new int[] {999, 0, 0, 0}));
-        fourthAmountUpDown2.bad(new decimal(new int[] {0, 0, 0, 0}));
+        fourthAmountUpDown2.SetMaximum(new decimal(new int[] {999, 0, 0, 0}));
+        fourthAmountUpDown2.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         fourthAmountUpDown2.Name = EmbeddedStrings.LookupString(-896223596);
         fourthAmountUpDown2.Size = new Size(36, 19);
         fourthAmountUpDown2.TabIndex = 4;
@@ -1034,11 +1034,11 @@ public sealed class FilterSettingsForm : OkCancelDialog {
         // 
         // fourthAmountUpDown1
         // 
-        fourthAmountUpDown1.bae(true);
+        fourthAmountUpDown1.SetTrailingZeros(true);
         fourthAmountUpDown1.ImeMode = ImeMode.Disable;
         fourthAmountUpDown1.Location = new Point(12, 40);
-        fourthAmountUpDown1.bac(new decimal(new int[] {999, 0, 0, 0}));
-        fourthAmountUpDown1.bad(new decimal(new int[] {0, 0, 0, 0}));
+        fourthAmountUpDown1.SetMaximum(new decimal(new int[] {999, 0, 0, 0}));
+        fourthAmountUpDown1.SetMinimum(new decimal(new int[] {0, 0, 0, 0}));
         fourthAmountUpDown1.Name = EmbeddedStrings.LookupString(-896223392);
         fourthAmountUpDown1.Size = new Size(36, 19);
         fourthAmountUpDown1.TabIndex = 1;
