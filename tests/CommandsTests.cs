@@ -11,7 +11,7 @@ using Xunit;
 
 /// <summary>
 /// The main window's tool windows, floating panels, sticky notes, window placement, tray and
-/// clock (J27-J33), run through the menu items the way a click runs them, with the settings in a
+/// clock, run through the menu items the way a click runs them, with the settings in a
 /// private folder. Where the known hidden-filter failure in BindTables keeps the workspace tables
 /// from the window, the tables it would hand out are given first.
 /// </summary>
@@ -112,7 +112,7 @@ public class CommandsTests : MainWindowTestBase
     /// window warns and opens empty.
     /// </summary>
     [Fact]
-    public void J33_ToolsMenuOpensEachToolWindow()
+    public void ToolsMenuOpensEachToolWindow()
     {
         using (MainForm4 form = new MainForm4())
         using (Answer answer = new Answer())
@@ -140,7 +140,7 @@ public class CommandsTests : MainWindowTestBase
     /// settings values each window gives back) is what the next start gives them again.
     /// </summary>
     [Fact]
-    public void J33_ToolWindowPlacesAndValuesSurviveARestart()
+    public void ToolWindowPlacesAndValuesSurviveARestart()
     {
         Rectangle bounds = new Rectangle(30, 40, 500, 400);
         using (MainForm4 first = new MainForm4())
@@ -177,7 +177,7 @@ public class CommandsTests : MainWindowTestBase
     /// reminder pages through a hidden filter first, which fails: the error is shown instead.
     /// </summary>
     [Fact]
-    public void J27_ViewMenuShowsTheFloatingPanels()
+    public void ViewMenuShowsTheFloatingPanels()
     {
         using (MainForm4 form = new MainForm4())
         using (Answer answer = new Answer())
@@ -199,7 +199,7 @@ public class CommandsTests : MainWindowTestBase
     /// The memo's print request (its Ctrl+P menu item) opens the print dialog.
     /// </summary>
     [Fact]
-    public void J28_MemoPrintRequestOpensThePrintDialog()
+    public void MemoPrintRequestOpensThePrintDialog()
     {
         using (MainForm4 form = new MainForm4())
         using (Answer answer = new Answer())
@@ -217,7 +217,7 @@ public class CommandsTests : MainWindowTestBase
     /// nor text is listed under a running number. Its item brings the note forward.
     /// </summary>
     [Fact]
-    public void J29_NotesSubmenuOpensAndListsNotes()
+    public void NotesSubmenuOpensAndListsNotes()
     {
         using (MainForm4 form = new MainForm4())
         using (Answer answer = new Answer())
@@ -244,7 +244,7 @@ public class CommandsTests : MainWindowTestBase
     /// whole working area; the two View check items keep the window and the viewer on top.
     /// </summary>
     [Fact]
-    public void J32_WindowPlacementAndAlwaysOnTop()
+    public void WindowPlacementAndAlwaysOnTop()
     {
         using (MainForm4 form = new MainForm4())
         {
@@ -275,7 +275,7 @@ public class CommandsTests : MainWindowTestBase
     /// showing; another button does nothing.
     /// </summary>
     [Fact]
-    public void J30_TrayClickBringsTheWindowBack()
+    public void TrayClickBringsTheWindowBack()
     {
         using (MainForm4 form = new MainForm4())
         using (Answer answer = new Answer())
@@ -302,7 +302,7 @@ public class CommandsTests : MainWindowTestBase
     /// label holds the date).
     /// </summary>
     [Fact]
-    public void J31_ClockTimerTicks()
+    public void ClockTimerTicks()
     {
         using (MainForm4 form = new MainForm4())
         {

@@ -84,7 +84,7 @@ public class JoinsTests : MainWindowTestBase
     }
 
     [Fact]
-    public void J24_TreeOpenShowsTheCategoryInAnExplorerWindow()
+    public void TreeOpenShowsTheCategoryInAnExplorerWindow()
     {
         using (MainForm4 form = Start())
         {
@@ -102,7 +102,7 @@ public class JoinsTests : MainWindowTestBase
     }
 
     [Fact]
-    public void J23_AssignmentOpensOnTheItemTableAndTheTree()
+    public void AssignmentOpensOnTheItemTableAndTheTree()
     {
         using (MainForm4 form = Start())
         {
@@ -124,7 +124,7 @@ public class JoinsTests : MainWindowTestBase
     /// The button that has the order dialog's title opens that dialog, not Save As.
     /// </summary>
     [Fact]
-    public void J22_OrderButtonOpensTheOrderDialog()
+    public void OrderButtonOpensTheOrderDialog()
     {
         using (MainForm4 form = Start())
         using (Answer answer = Cancel<QueryBuilderForm>(d => { }))
@@ -138,7 +138,7 @@ public class JoinsTests : MainWindowTestBase
     /// Each bottom list's edit item opens the chooser of that list on the list's own table.
     /// </summary>
     [Fact]
-    public void J25_J26_ListEditorsOpenOnTheirLists()
+    public void ListEditorsOpenOnTheirLists()
     {
         using (MainForm4 form = Start())
         {
@@ -160,7 +160,7 @@ public class JoinsTests : MainWindowTestBase
     /// The text preview's print request prints the selected item with its name and path.
     /// </summary>
     [Fact]
-    public void J20_PreviewPrintRequestPrintsTheSelectedItem()
+    public void PreviewPrintRequestPrintsTheSelectedItem()
     {
         using (MainForm4 form = Start())
         {
@@ -207,7 +207,7 @@ public class JoinsTests : MainWindowTestBase
     /// string, so the variable of the placeholder's name points at this machine's echo.
     /// </summary>
     [Fact]
-    public void J17_OpenButtonLaunchesTheItemByItsKind()
+    public void OpenButtonLaunchesTheItemByItsKind()
     {
         string shell = EmbeddedStrings.LookupString(-896164593);
         Environment.SetEnvironmentVariable(shell, "/bin/echo");
@@ -243,7 +243,7 @@ public class JoinsTests : MainWindowTestBase
     /// hidden ones, and a picked entry starts: a missing file is warned of.
     /// </summary>
     [Fact]
-    public void J30_TrayMenuListsTheLinksAndStartsThePickedOne()
+    public void TrayMenuListsTheLinksAndStartsThePickedOne()
     {
         string folder = Directory.CreateDirectory(Path.Combine(home, "folder")).FullName;
         File.WriteAllText(Path.Combine(folder, "a.txt"), "a");

@@ -78,7 +78,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J21_ItemDetailsShowTheKindOfTheItem()
+    public void ItemDetailsShowTheKindOfTheItem()
     {
         using (ItemDetailsForm dialog = new ItemDetailsForm())
         {
@@ -114,7 +114,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J12_AddingAnItemAsksAgainWhenTheNameIsEmpty()
+    public void AddingAnItemAsksAgainWhenTheNameIsEmpty()
     {
         DataTable items;
         using (Form host = new Form())
@@ -147,7 +147,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J13_EditingAnItemRewritesItsRow()
+    public void EditingAnItemRewritesItsRow()
     {
         DataTable items;
         using (Form host = new Form())
@@ -163,7 +163,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J14_DeletingAnItemIsConfirmedAndSelectsTheNext()
+    public void DeletingAnItemIsConfirmedAndSelectsTheNext()
     {
         DataTable items;
         using (Form host = new Form())
@@ -186,7 +186,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J15_ReorderingStoresTheNewPositions()
+    public void ReorderingStoresTheNewPositions()
     {
         DataTable items;
         using (Form host = new Form())
@@ -203,7 +203,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J16_CutAndPasteInTheSameCategoryMovesTheItemToTheEnd()
+    public void CutAndPasteInTheSameCategoryMovesTheItemToTheEnd()
     {
         DataTable items;
         using (Form host = new Form())
@@ -228,7 +228,7 @@ public class LauncherTests : IDisposable
     /// item is alone, since with other rows the new key's sort is a hidden string.
     /// </summary>
     [Fact]
-    public void J16_CutAndPasteIntoAnotherCategoryMovesTheItemOnce()
+    public void CutAndPasteIntoAnotherCategoryMovesTheItemOnce()
     {
         DataTable items;
         using (Form host = new Form())
@@ -246,7 +246,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J17_LaunchingAMissingFileWarnsAndOpensNothing()
+    public void LaunchingAMissingFileWarnsAndOpensNothing()
     {
         DataTable items;
         using (Form host = new Form())
@@ -261,7 +261,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J18_OnlyAFolderItemOpensAsASubmenu()
+    public void OnlyAFolderItemOpensAsASubmenu()
     {
         DataTable items;
         using (Form host = new Form())
@@ -293,7 +293,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J10_CategoriesAreRenamedAndReorderedButTheTopStays()
+    public void CategoriesAreRenamedAndReorderedButTheTopStays()
     {
         using (Form host = new Form())
         using (NodeTreeEditor2 tree = new NodeTreeEditor2())
@@ -356,7 +356,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J22_QueryBuilderNeedsAFirstCategory()
+    public void QueryBuilderNeedsAFirstCategory()
     {
         using (QueryBuilderForm dialog = new QueryBuilderForm())
         using (Answer answer = new Answer((d, seen) =>
@@ -375,7 +375,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J23_AssignmentWarnsWhenBothListsShowTheSameCategory()
+    public void AssignmentWarnsWhenBothListsShowTheSameCategory()
     {
         DataTable items = DataSetFactory.CreateDefaultDataSet().Tables[ThemeCatalog.CacheKey];
         using (ItemAssignmentForm form = new ItemAssignmentForm())
@@ -398,7 +398,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J24_ExplorerWindowListsTheCategoriesInTreeOrder()
+    public void ExplorerWindowListsTheCategoriesInTreeOrder()
     {
         using (ExplorerForm form = new ExplorerForm())
         using (Answer answer = new Answer((d, seen) => { }))
@@ -414,7 +414,7 @@ public class LauncherTests : IDisposable
     }
 
     [Fact]
-    public void J25_EverySpecialFolderOfTheListIsKnownToTheLauncher()
+    public void EverySpecialFolderOfTheListIsKnownToTheLauncher()
     {
         using (Form host = new Form())
         using (ImageGalleryView folders = new ImageGalleryView())

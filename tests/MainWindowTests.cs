@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The main window's start, session and document jobs (J01-J09), run the way the program runs
+/// The main window's start, session and document jobs, run the way the program runs
 /// them, with the settings in a private folder. Where a file dialog would give a path, the step
 /// after the dialog is called with that path; message boxes are closed and OK dialogs confirmed.
 /// </summary>
@@ -144,7 +144,7 @@ public class MainWindowTests : MainWindowTestBase
     /// What the close of one run saved is what the next start restores.
     /// </summary>
     [Fact]
-    public void J01_StartRestoresWhatTheLastExitSaved()
+    public void StartRestoresWhatTheLastExitSaved()
     {
         string path = SavedWorkspace("a.dat");
         System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(70, 60, 640, 480);
@@ -168,7 +168,7 @@ public class MainWindowTests : MainWindowTestBase
     /// window takes its path, so the path is put in the settings file as an exit saves it.
     /// </summary>
     [Fact]
-    public void J09_SkipChoiceMadeAtStartIsKeptByExit()
+    public void SkipChoiceMadeAtStartIsKeptByExit()
     {
         string path = SavedWorkspace("a.dat"), settings;
         using (MainForm4 first = Start(new MainForm4()))
@@ -193,7 +193,7 @@ public class MainWindowTests : MainWindowTestBase
     }
 
     [Fact]
-    public void J02_CommandLineDocumentIsOpened()
+    public void CommandLineDocumentIsOpened()
     {
         string path = SavedWorkspace("a.dat");
         using (MainForm4 form = Start(new MainForm4(path)))
@@ -203,7 +203,7 @@ public class MainWindowTests : MainWindowTestBase
     }
 
     [Fact]
-    public void J02_MissingCommandLineDocumentGivesANewWorkspace()
+    public void MissingCommandLineDocumentGivesANewWorkspace()
     {
         using (MainForm4 form = Start(new MainForm4(Path.Combine(home, "missing.dat"))))
         {
@@ -217,7 +217,7 @@ public class MainWindowTests : MainWindowTestBase
     /// holds the instance lock, and the second start runs in this process.
     /// </summary>
     [Fact]
-    public void J03_SecondStartWarnsAndDoesNotOpenTheWindow()
+    public void SecondStartWarnsAndDoesNotOpenTheWindow()
     {
         System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(MainForm4).Assembly.Location + "\" none.dat");
         info.UseShellExecute = false;
@@ -247,7 +247,7 @@ public class MainWindowTests : MainWindowTestBase
     }
 
     [Fact]
-    public void J04_NewGivesAnEmptyWorkspace()
+    public void NewGivesAnEmptyWorkspace()
     {
         using (MainForm4 form = new MainForm4())
         {
@@ -262,7 +262,7 @@ public class MainWindowTests : MainWindowTestBase
     /// The open step with the path the dialog gives.
     /// </summary>
     [Fact]
-    public void J05_OpenReadsTheChosenFile()
+    public void OpenReadsTheChosenFile()
     {
         string first = SavedWorkspace("a.dat"), second = SavedWorkspace("b.dat");
         using (MainForm4 form = Start(new MainForm4(first)))
@@ -277,7 +277,7 @@ public class MainWindowTests : MainWindowTestBase
     /// after that Save writes back to that file and makes it the new baseline.
     /// </summary>
     [Fact]
-    public void J06_SaveWritesTheCurrentFile()
+    public void SaveWritesTheCurrentFile()
     {
         string path = SavedWorkspace("a.dat"), saved = Path.Combine(home, "saved.dat");
         using (MainForm4 form = Start(new MainForm4(path)))
@@ -297,7 +297,7 @@ public class MainWindowTests : MainWindowTestBase
     /// Save As as the menu runs it, with the path typed into the save dialog.
     /// </summary>
     [Fact]
-    public void J07_SaveAsWritesANewFileThatBecomesCurrent()
+    public void SaveAsWritesANewFileThatBecomesCurrent()
     {
         string path = SavedWorkspace("a.dat"), copy = Path.Combine(home, "copy.dat");
         using (MainForm4 form = Start(new MainForm4(path)))
@@ -312,7 +312,7 @@ public class MainWindowTests : MainWindowTestBase
     }
 
     [Fact]
-    public void J08_RecentListReopensThePickedWorkspace()
+    public void RecentListReopensThePickedWorkspace()
     {
         string first = SavedWorkspace("a.dat"), second = SavedWorkspace("b.dat");
         using (MainForm4 form = new MainForm4())
@@ -326,7 +326,7 @@ public class MainWindowTests : MainWindowTestBase
     }
 
     [Fact]
-    public void J09_ExitWritesTheSettingsFile()
+    public void ExitWritesTheSettingsFile()
     {
         string path = SavedWorkspace("a.dat");
         using (MainForm4 form = Start(new MainForm4(path)))
