@@ -2025,6 +2025,12 @@ internal sealed class NodeTreeControl : UserControl
         HandleDrop(sender, e,
             out nodeCreated, out dropParent, out createdNode);
 
+        if ((true == nodeCreated) &&
+            (DragDropEffects.Copy == e.Effect))
+        { // A copy gets tags of its own, with new keys.
+            RenewCopiedTags(createdNode);
+        }
+
         dropCreatedNode =
             nodeCreated;
 
@@ -2033,6 +2039,30 @@ internal sealed class NodeTreeControl : UserControl
 
         dropTarget =
             dropParent;
+    }
+
+    /// <summary>
+    /// Gives a copied node and each node under it a TextHolder3 of its own, with a new key and the
+    /// source's second and third texts, the same way AddItemNode keys a new node.
+    /// </summary>
+    private void RenewCopiedTags(TreeNode node)
+    {
+        SaveTreeToTable();
+
+        TextHolder3 tagHolder =
+            new TextHolder3();
+
+        tagHolder.SetFirstText(
+            AppUtilities.GetNextValue(table, EmbeddedStrings.LookupString(-896213959)));
+        tagHolder.SetSecondText(TextExtractor.SecondText(node.Tag));
+        tagHolder.SetThirdText(TextExtractor.ThirdText(node.Tag));
+
+        node.Tag = tagHolder;
+
+        foreach (TreeNode child in node.Nodes)
+        {
+            RenewCopiedTags(child);
+        }
     }
 
 
@@ -2140,9 +2170,8 @@ internal sealed class NodeTreeControl : UserControl
 
                             if (true == validTarget)
                             {
-                                // Clone copies the whole subtree along with the Tag reference. The
-                                // copy therefore shares the source's TextHolder3 object, so its
-                                // key is not unique.
+                                // Clone copies the whole subtree along with the Tag reference. A
+                                // copy gets tags of its own in TreeViewDragDrop.
                                 TreeNode clonedTn =
                                     (TreeNode)sourceNode.Clone();
 
