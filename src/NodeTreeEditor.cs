@@ -1804,12 +1804,38 @@ internal sealed class NodeTreeEditor : UserControl
 		// ドロップされた位置にノードを追加する。
 		this.GetCopyToObject(sender, e, out canCopyThis, out copyToObject, out copyToTreeNode);
 
+		// コピーには新しいキーのタグを持たせる。
+		if (canCopyThis && DragDropEffects.Copy == e.Effect)
+		{
+			this.RenewCopiedTags(copyToTreeNode);
+		}
+
 		// 成功を記録する。
 		this._DropOk = canCopyThis;
 		// 追加したノードを記録する。
 		this._DroppedNode = copyToTreeNode;
 		// ドロップ先を記録する。
 		this._DropTarget = copyToObject;
+	}
+
+	/// <summary>
+	/// コピーしたノードとその配下のノードに、InsertNode と同じ採番で新しいキーのタグを付ける。
+	/// </summary>
+	/// <param name="node">コピーしたノード</param>
+	private void RenewCopiedTags(TreeNode node)
+	{
+		// キーの採番のため、テーブルを現在のツリーの内容で更新しておく。
+		this.WriteNodesToTable();
+
+		TextPair tag = new TextPair();
+		tag.SetPrimary(AppUtilities.GetNextValue(this._Table, COL_NAME_KEY));
+		tag.SetSecondary(PairReader.GetSecondaryText(node.Tag));
+		node.Tag = tag;
+
+		foreach (TreeNode child in node.Nodes)
+		{
+			this.RenewCopiedTags(child);
+		}
 	}
 
 	private void GetCopyToObject(object sender, DragEventArgs e, out bool canCopyThis, out object copyToObject, out TreeNode copyToTreeNode)
