@@ -1187,8 +1187,9 @@ public sealed class RecordBrowser : UserControl
             this.recordListView.ResizeColumns();
             item.Selected = true;
             item.Focused = true;
-            // Label editing starts at once so the default name can be overwritten. This depends on
-            // LabelEdit being enabled on the list at that moment.
+            // Label editing starts at once so the default name can be overwritten. The constructor
+            // turns LabelEdit off, and BeginEdit needs it on.
+            this.recordListView.LabelEdit = true;
             item.BeginEdit();
             return item;
         }
